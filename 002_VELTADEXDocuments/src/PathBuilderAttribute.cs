@@ -1,0 +1,28 @@
+using System;
+
+namespace VELTADEX.Documents
+{
+    /// <summary>
+    /// Enables proper sharing of documents with the same context. Used inside contexts.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Field, Inherited = false)]
+    class PathBuilderAttribute : Attribute
+    {
+        public int m_fileContextId;
+        public string m_filesystemTemplate;
+
+        public string FileSystemTemplateContext { get; set; }
+
+        /// <summary>
+        /// Both values are fixed per enum field where the attribute is applied; the template
+        /// context is set only through the named property.
+        /// </summary>
+        public PathBuilderAttribute(int fileContextId, string filesystemTemplate)
+        {
+            this.m_fileContextId = fileContextId;
+            this.m_filesystemTemplate = filesystemTemplate;
+        }
+
+
+    }
+}

@@ -1,0 +1,117 @@
+using VELTADEX.DAL;
+using VELTADEX.DTO;
+using VELTADEX.Entities.Commonholds;
+using VELTADEX.Controllers.Exceptions;
+using VELTADEX.Controllers.Interfaces;
+using VELTADEX.Controllers.utils;
+using Serilog;
+using System;
+using System.Data.Entity;
+using System.Linq;
+using System.Threading.Tasks;
+
+namespace VELTADEX.Controllers.Services
+{
+    /// <summary>
+    /// Unit provider
+    /// </summary>
+    /// <remarks>
+    /// Dependencies: 
+    ///     • VELTADEX.Entities
+    ///     • VELTADEX.DAL
+    /// </remarks>
+    /// <seealso cref="VELTADEX.Controllers.Interfaces.IUnitService" />
+    public class UnitService : IUnitService
+    {
+        /// <summary>
+        /// The legacy factory is called once per query, so each lookup gets its own context and the
+        /// using block disposes it before the method returns.
+        /// </summary>
+        private readonly Func<IGCIEntitiesContext> _dbContextFactoryLegacy;
+        private readonly Func<IGCICoreContext> _dbContextFactory;
+        private static readonly ILogger log = Serilog.Log.ForContext(typeof(UnitService));
+
+        public UnitService(Func<IGCIEntitiesContext> dbContextFactoryLegacy, Func<IGCICoreContext> dbContextFactory)
+        {
+            _dbContextFactoryLegacy = dbContextFactoryLegacy;
+            _dbContextFactory = dbContextFactory;
+        }
+
+        /// <summary>
+        /// Get the Unit by commonholdId, unitId
+        /// </summary>
+        /// <param name="commonholdId">The Commonhold id</param>
+        /// <param name="unitId">The Unit id</param>
+        /// <returns></returns>
+        public async Task<UnitCRUD> GetUnitByIdAsync(string commonholdId, string unitId)
+        {
+            // This always returns null, whatever ids are passed, so callers cannot yet tell a
+            // missing unit from any other result.
+            return null as UnitCRUD;
+        }
+
+        public Task<bool> CreateUnitAsync(UnitCRUD unit)
+        {
+            throw new NotImplementedException();
+        }
+
+        public Task<bool> DeleteUnitByIdAsync(string commonholdId, string unitId)
+        {
+            throw new NotImplementedException();
+        }
+
+        public Task<bool> UpdateUnitAsync(UnitCRUD unit)
+        {
+            throw new NotImplementedException();
+        }
+
+        public async Task<TPagador> GetUnitTenantAsync(string unitId, int tenantId)
+        {
+            try
+            {
+                // The query runs synchronously inside this async method; no await is used, so the
+                // caller's thread does the database work.
+                using (var context = _dbContextFactoryLegacy.Invoke())
+                {
+                    // The join keeps only payers that are the tenant of the matching unit, and
+                    // both the unit id and the tenant id must match. With no match, or with a unit
+                    // whose tenant is another payer, the result is null.
+                    var tenant = (from owners in context.TPagador
+                                  join units in context.TFraccao on owners.CodPagador equals units.CodInquilino
+                                  where units.CodFraccao == unitId && units.CodInquilino == tenantId
+                                  select owners).FirstOrDefault();
+                    return tenant;
+                }
+            }
+            catch (Exception ex)
+            {
+                // Only the message is logged, not the stack trace, and the rethrow keeps the
+                // original exception and stack for the caller.
+                log.Error(ex.Message);
+                throw;
+            }
+        }
+
+        public async Task<TPagador> GetUnitOwnerAsync(string unitId, int ownerId)
+        {
+            try
+            {
+                using (var context = _dbContextFactoryLegacy.Invoke())
+                {
+                    // This is the same shape as the tenant lookup, but it joins on the owner
+                    // column, so a payer who is only the tenant of the unit is not returned here.
+                    var owner = (from owners in context.TPagador
+                                 join units in context.TFraccao on owners.CodPagador equals units.CodProprietario
+                                 where units.CodFraccao == unitId && units.CodProprietario == ownerId
+                                 select owners).FirstOrDefault();
+                    return owner;
+                }
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex.Message);
+                throw;
+            }
+        }
+    }
+}

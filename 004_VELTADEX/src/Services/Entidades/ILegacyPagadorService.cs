@@ -1,0 +1,12 @@
+using VELTADEX.DTO;
+
+namespace VELTADEX.Services.Entidades
+{
+  public interface ILegacyPagadorService
+  {
+    /// <summary>
+    /// Looks up an owner record by its numeric id.
+    /// </summary>
+    Condomino GetCondomino(int id );
+  }
+}

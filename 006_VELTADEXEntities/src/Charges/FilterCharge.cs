@@ -1,0 +1,19 @@
+using VELTADEX.Entities.Interfaces;
+
+namespace VELTADEX.Entities.Charges
+{
+    /// <summary>
+    /// Criteria for charges; Status compares a whole lookup entity, not just its key.
+    /// </summary>
+    public class FilterCharge : IFilter<Charge>
+    {
+
+        public string CommonholdId { get; set; }
+
+        public int? HolderId { get; set; }
+
+        public ChargeStatus Status { get; set; }
+
+        public FilterType FilterType { get; set; }
+    }
+}

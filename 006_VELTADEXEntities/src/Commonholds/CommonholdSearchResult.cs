@@ -1,0 +1,9 @@
+namespace VELTADEX.Entities.Commonholds
+{
+    /// <summary>
+    /// Has no members yet, so it carries no data.
+    /// </summary>
+    public class CommonholdSearchResult
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace VELTADEX.Entities.Enums
+{
+    /// <summary>
+    /// Values are explicit so stored or posted numbers keep their meaning.
+    /// </summary>
+    public enum ExpenseListingTypeEnum
+    {
+        Summarized = 0,
+        Detailed = 1
+    }
+}

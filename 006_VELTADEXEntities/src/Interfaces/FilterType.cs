@@ -1,0 +1,12 @@
+namespace VELTADEX.Entities.Interfaces
+{
+    /// <summary>
+    /// How the criteria of a filter combine: all must match, any may, or none.
+    /// </summary>
+    public enum FilterType
+    {
+        All,
+        Any,
+        None
+    }
+}

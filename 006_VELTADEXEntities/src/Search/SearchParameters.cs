@@ -1,0 +1,25 @@
+namespace VELTADEX.Entities.Search
+{
+    /// <summary>
+    /// Options for alert date choice and ordering of returned results.
+    /// </summary>
+    public static class SearchParameters
+    {
+        /// <summary>
+        /// Which date alerts are measured from: issue date or due date.
+        /// </summary>
+        public enum DatasAviso
+        {
+            DataEmissao,
+            DataVencimento
+        }
+
+        public enum OrdemRetorno
+        {
+            Nenhuma,
+            Fracao,
+            Pagador,
+            Assembleia
+        }
+    }
+}

@@ -1,0 +1,28 @@
+namespace VELTADEX.DAL.Migrations.Auth
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+
+    [GeneratedCode("EntityFramework.Migrations", "6.1.3-40302")]
+    public sealed class UserNameEmail : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(UserNameEmail));
+
+        string IMigrationMetadata.Id
+        {
+            get { return "201712192255459_UserNameEmail"; }
+        }
+
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

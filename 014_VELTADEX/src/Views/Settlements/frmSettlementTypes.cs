@@ -1,0 +1,78 @@
+using VELTADEX.Controls.Settlements;
+using VELTADEX.Services.Settlements;
+using System;
+using System.Windows.Forms;
+
+namespace VELTADEX.Views.Settlements
+{
+    public partial class frmSettlementTypes : Form
+    {
+        private readonly SettlementService _serviceSettlementTypes;
+        private System.ComponentModel.IBindingList _types;
+
+        /// <summary>
+        /// Default constructor
+        /// </summary>
+        /// <param name="settlementService"></param>
+        public frmSettlementTypes(SettlementService settlementService)
+        {
+            InitializeComponent();
+            _serviceSettlementTypes = settlementService;
+        }
+
+        /// <summary>
+        /// Save button click handler
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void ctlTipos_Save(object sender, EventArgs e)
+        {
+            // Closing with OK makes the owner call Save after the dialog has closed.
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+
+        /// <summary>
+        /// Executes saving logic
+        /// </summary>
+        public async void Save()
+        {
+            // After ConfigureAwait(false), the message box below may be shown off the UI thread
+            // and without an owner window.
+            var result = await _serviceSettlementTypes.SaveSettlementTypes().ConfigureAwait(false);
+            // A failure with no message is silent.
+            if (!result.Success && !string.IsNullOrWhiteSpace(result.Message))
+            {
+                string msg;
+                // Known database errors are matched by text: a failure on DELETE means the type
+                // still has agreements, "duplicate key" means a repeated description. Any other
+                // message is shown as is.
+                if (result.Message.Contains("DELETE"))
+                { msg = "Não é possível apagar o tipo de acordo porque ainda tem acordos associados!"; }
+                else if (result.Message.Contains("duplicate key"))
+                { msg = "Já existe um tipo de acordo com a mesma descrição!"; }
+                else { msg = result.Message; }
+                MessageBox.Show(msg, "Erro ao gravar tipos de acordo");
+            }
+        }
+        /// <summary>
+        /// loads the settlements types and sets the data source
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private async void frmAcordosTipos_Load(object sender, EventArgs e)
+        {
+            if (Owner != null)
+            {
+                // Centres over the owner by hand. For example an owner at X 100 and 800 wide with
+                // this form 333 wide gives X 100 + 400 - 166 = 334.
+                Location = new System.Drawing.Point(Owner.Location.X + Owner.Width / 2 - Width / 2,
+                    Owner.Location.Y + Owner.Height / 2 - Height / 2);
+            }
+
+            // The list is kept in _types, and the same list is handed to the control for editing.
+            _types = await _serviceSettlementTypes.GetSettlementTypes();
+            ctlTypes.Update(_types);
+        }
+    }
+}

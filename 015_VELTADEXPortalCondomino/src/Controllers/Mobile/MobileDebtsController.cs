@@ -1,0 +1,44 @@
+using VELTADEX.PortalCondomino.AdminClient;
+using VELTADEX.PortalCondomino.Controllers;
+using VELTADEX.PortalCondomino.Extensions;
+using IdentityServerHost.Quickstart.UI;
+using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Mvc;
+using System.Diagnostics;
+
+namespace VELTADEX.PortalCondomino.Controllers.Mobile
+{
+    [SecurityHeaders]
+    [Authorize(AuthenticationSchemes = "IdentityServerAccessToken", Policy = "mobile")]
+    [Route("api/debts")]
+    public class MobileDebtsController : DebitosControllerBase
+    {
+        public MobileDebtsController(ILogger<MobileDebtsController> logger, IBalanceService serviceBalance) : base(logger, serviceBalance)
+        {
+            Activity.Current.SetTag("area", "mobile");
+        }
+
+        [HttpGet("{commonholdId}")]
+        [Consumes("application/json")]
+        [ProducesResponseType(200)]
+        [ProducesResponseType(401)]
+        [ProducesResponseType(500)]
+        public async Task<IActionResult> Get(string commonholdId)
+        {
+            if (this.GetUserId() == null)
+            {
+                return Unauthorized();
+            }
+
+            // User only has access to commonholds from their own App
+            if (!this.HasCommonholdAccess(commonholdId))
+            {
+                return Unauthorized();
+            }
+
+            var model = InternalGetIndex(commonholdId);
+
+            return Ok(model);
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using Microsoft.AspNetCore.Identity;
+
+namespace VELTADEX.PortalCondomino.Models
+{
+    public class ApplicationUser : IdentityUser
+    {
+    }
+}
