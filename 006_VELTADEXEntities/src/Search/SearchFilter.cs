@@ -14,7 +14,7 @@ namespace VELTADEX.Entities.Search
 
 
 
-        private Dictionary<string, object> Filters { get; set; } = new Dictionary<string, object>();
+        protected Dictionary<string, object> Filters { get; set; } = new Dictionary<string, object>();
 
         public void AddOrUpdate(string key, object value)
         {

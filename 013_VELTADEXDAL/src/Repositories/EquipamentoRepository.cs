@@ -7,7 +7,6 @@ using VELTADEX.DTO.Equipamentos;
 using VELTADEX.DTO.Keys.Entidades;
 using VELTADEX.DTO.Keys.Equipamentos;
 using VELTADEX.DTO.Params.Entidades;
-using VELTADEX.Entities.Equipamentos;
 
 using VELTADEX.UTL;
 using Serilog;

@@ -7,7 +7,6 @@ using System.Linq.Expressions;
 using System.Threading.Tasks;
 
 using VELTADEX.Entities.Interfaces;
-using VELTADEX.Entities.Policies;
 using VELTADEX.UTL;
 using Serilog;
 
@@ -45,6 +44,11 @@ namespace VELTADEX.DAL.Repositories
             await _dbContext.SaveChangesAsync();
             return true;
         }
+
+        /// <summary>
+        /// A base não conhece a relação entre pai e filhos; só um repositório concreto a pode dar.
+        /// </summary>
+        public virtual Task<BindingList<TModel>> Find(int parentId) => throw new NotSupportedException();
     }
 
     public class SettlementAlertsRepository : ObservableRepository<Entities.Settlements.SettlementAlert>
