@@ -43,7 +43,7 @@ namespace VELTADEX.DAL
                 // The same 120 seconds is passed to the procedure as its third argument, so the
                 // database sees the client's timeout.
                 dbContext.CommandTimeout = 120;
-                dbContext.ExecuteSqlCommand("EXEC dbo.db_update_periodic @p0, @p1, @p2", _authority.User.UserName, Environment.MachineName, dbContext.CommandTimeout);
+                dbContext.ExecuteSqlCommand("EXEC dbo.db_update_periodic @p0, @p1, @p2", Authority.User.UserName, Environment.MachineName, dbContext.CommandTimeout);
             }
             // Published only after the context is disposed and only if the procedure did not
             // throw, so listeners are told of completed imports only.
@@ -65,7 +65,7 @@ namespace VELTADEX.DAL
                 // the import, because this is a new context.
                 dbContext.ExecuteSqlCommand(@"
 INSERT INTO [audit].[imports]([Result], [UserId], [MachineName], [StartDate], [ElapsedSeconds], [TimeoutSeconds])
-VALUES(@p0, @p1, @p2, @p3, @p4, @p5)", exception, _authority.User.UserName, Environment.MachineName, startDate, elapsedSeconds, dbContext.CommandTimeout);
+VALUES(@p0, @p1, @p2, @p3, @p4, @p5)", exception, Authority.User.UserName, Environment.MachineName, startDate, elapsedSeconds, dbContext.CommandTimeout);
             }
         }
 

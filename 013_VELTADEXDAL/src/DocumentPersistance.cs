@@ -154,7 +154,7 @@ namespace VELTADEX.DAL
                         // JobSchedules.
                         utlContext.JobSchedules.Add(new UTL.Models.JobSchedule()
                         {
-                            Type = ScheduledMessage.Types.Mail.ToString(),
+                            Type = ScheduledMessage.Types.Email.ToString(),
                             Description = "'" + scheduledMessage.Subject + "' de " + nomeCondomino + " com efeito a partir de " + dataInicioFiltro.ToShortDateString(),
                             MaxRetries = 5,
                             Retries = 0,

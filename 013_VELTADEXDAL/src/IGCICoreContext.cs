@@ -38,6 +38,14 @@ namespace VELTADEX.DAL
 
         #endregion
 
+        #region Contencioso
+
+        DbSet<Litigations.Models.LitigationDAO> Litigations { get; set; }
+        DbSet<Litigations.Models.LitigatorDAO> Litigators { get; set; }
+        DbSet<Litigations.Models.LitigationAuditLogDAO> LitigationAuditLog { get; set; }
+
+        #endregion
+
         #region Condomínio
 
         DbSet<Commonhold> Commonholds { get; set; }

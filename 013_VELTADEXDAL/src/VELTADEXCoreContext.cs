@@ -63,6 +63,9 @@ namespace VELTADEX.DAL
         public DbSet<RevenueEntity> Revenue { get; set; }
         public DbSet<ExtraordinaryBudget> ExtraordinaryBudgets { get; set; }
         public DbSet<ExtraordinaryBudgetDistribution> ExtraordinaryBudgetDistributions { get; set; }
+        public DbSet<Litigations.Models.LitigationDAO> Litigations { get; set; }
+        public DbSet<Litigations.Models.LitigatorDAO> Litigators { get; set; }
+        public DbSet<Litigations.Models.LitigationAuditLogDAO> LitigationAuditLog { get; set; }
 
         /// <summary>
         /// Attaches the entity if untracked and sets it to Added, so SaveChanges inserts it.

@@ -12,7 +12,7 @@ namespace VELTADEX.UTL
 
         public string Nome { get; set; }
 
-        public object Tag { get; set; }
+        public string Tag { get; set; }
 
         public override string ToString() => Nome;
 

@@ -7,6 +7,13 @@ namespace VELTADEX.Entities.Interfaces
     {
         All,
         Any,
-        None
+        None,
+        Search,
+        Simple,
+        Specific,
+        Starts,
+        SearchBy,
+        Negative,
+        Rented
     }
 }

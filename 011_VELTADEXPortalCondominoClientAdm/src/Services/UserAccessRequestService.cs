@@ -115,10 +115,10 @@ public class UserAccessRequestService : BasePortalCondominoService<string, UserA
       var request = new RestRequest(endpoint, Method.PUT)
         .InitializeRequest();
       // The PUT body wraps the original request, the correction and the user flag in one object
-      // with properties uar, corrected and userActive.
+      // with properties Requested, corrected and userActive, as the portal's update model reads them.
       var data = new
       {
-        uar,
+        Requested = uar,
         corrected,
         userActive
       };

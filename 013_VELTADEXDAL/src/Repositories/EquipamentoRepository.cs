@@ -6,7 +6,6 @@ using VELTADEX.DTO.Entidades;
 using VELTADEX.DTO.Equipamentos;
 using VELTADEX.DTO.Keys.Entidades;
 using VELTADEX.DTO.Keys.Equipamentos;
-using VELTADEX.DTO.Params.Entidades;
 
 using VELTADEX.UTL;
 using Serilog;

@@ -37,7 +37,7 @@ namespace VELTADEX.DAL.Repositories
                     .Include(sel => sel.Commonhold)
                     .Include(sel => sel.Holder)
                     .Include(sel => sel.Details)
-                    .Where(sel => sel.Details.Count > 0 && sel.Commonhold.Status != CommonholdStatuses.NoActivo);
+                    .Where(sel => sel.Details.Count > 0 && sel.Commonhold.Status != Commonhold.CommonholdStatus.Inactive);
 
                 // Each filter narrows the query only when set; a null filter returns every
                 // settlement that passes the base conditions.

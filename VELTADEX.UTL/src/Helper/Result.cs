@@ -4,7 +4,7 @@ using VELTADEX.Patterns.ResultObject;
 namespace VELTADEX.UTL.Helper
 {
     /// <summary>
-    /// O resultado de uma operação, com o valor que ela devolveu (Value), quando o há.
+    /// O resultado de uma operação, com o valor que ela devolveu (RelatedData), quando o há.
     /// </summary>
     public class Result : IResult
     {
@@ -12,7 +12,7 @@ namespace VELTADEX.UTL.Helper
 
         public string Message { get; set; }
 
-        public object Value { get; set; }
+        public object RelatedData { get; set; }
 
         public Result(bool success) : this(success, null, string.Empty) { }
 
@@ -23,7 +23,7 @@ namespace VELTADEX.UTL.Helper
         public Result(bool success, object value, string message)
         {
             Success = success;
-            Value = value;
+            RelatedData = value;
             Message = message;
         }
     }

@@ -43,7 +43,7 @@ namespace VELTADEX.DAL.Litigations.Mappers
         /// <param name="model">Collection of Data object (DAO)</param>
         /// <returns>Collection of Entity of Litigation</returns>
         internal static IEnumerable<Litigation> ToEntity(this IEnumerable<LitigationDAO> model)
-             => model?.Select(x => x.ToEntity()).ToList() ?? Array.Empty<Litigation>();
+             => model?.Select(x => x.ToEntity()).ToArray() ?? Array.Empty<Litigation>();
 
         /// <summary>
         /// Maps a litigator DAO model into an entity.
@@ -62,7 +62,7 @@ namespace VELTADEX.DAL.Litigations.Mappers
         /// <param name="model">Collection of Data object (DAO)</param>
         /// <returns>Collection of Entity of litigator</returns>
         internal static IEnumerable<Litigator> ToEntity(this IEnumerable<LitigatorDAO> model)
-             => model?.Select(x => x.ToEntity()).ToList() ?? Array.Empty<Litigator>();
+             => model?.Select(x => x.ToEntity()).ToArray() ?? Array.Empty<Litigator>();
 
         /// <summary>
         /// Maps a document DAO model into an entity.
