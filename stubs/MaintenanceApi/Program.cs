@@ -1,5 +1,5 @@
 // Stand-in for the maintenance REST server of another system (not available here): the routes the maintenance client (001) calls, on 127.0.0.1.
-// Client-credentials token at "/" (the address maintenanceUrl names), bearer token on /api; data kept in <DataFolder>/maintenance.json and files in <DataFolder>/documents.
+// Client-credentials token at "/" (the address maintenanceUrl names), bearer token on /api; data kept in <DataFolder>/maintenance.json and files in <DataFolder>/documents (DataFolder relative to the built server).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -23,7 +23,8 @@ using VELTADEX.Maintenance.Entities.Helpers;
 
 const int Finished = 5, Paid = 6; // status ids: below 5 pending, 5 finished, above 5 paid (as the client's lists read them)
 
-var builder = WebApplication.CreateBuilder(args);
+// settings and data beside the built server, however it is started
+var builder = WebApplication.CreateBuilder(new WebApplicationOptions { Args = args, ContentRootPath = AppContext.BaseDirectory });
 builder.Services.ConfigureHttpJsonOptions(o => o.SerializerOptions.PropertyNamingPolicy = null);
 var app = builder.Build();
 var cfg = app.Configuration.GetSection("Maintenance");

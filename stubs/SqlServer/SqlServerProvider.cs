@@ -84,7 +84,7 @@ namespace VELTADEX.Stubs.SqlServer
             public override DbCommand CreateCommand()
             {
                 var command = (SQLiteCommand)_inner.CreateCommand();
-                return new SqlServerCommand(command, true) { CommandText = _tables(command.CommandText), CommandType = command.CommandType };
+                return new SqlServerCommand(command, true) { CommandText = _tables(TSql.Canonical(command.CommandText)), CommandType = command.CommandType };
             }
         }
     }

@@ -63,6 +63,19 @@ namespace VELTADEX.Stubs.SqlServer
             return Masked.Replace(text, m => literals[int.Parse(m.Groups[1].Value)]);
         }
 
+        private static readonly Regex CanonicalDiffDays = new Regex(@"(?<![\w.])DiffDays\s*\(", Options);
+
+        /// <summary>
+        /// EF's canonical functions that SQLite's SQL generator leaves as they are
+        /// (DbFunctions.DiffDays).
+        /// </summary>
+        public static string Canonical(string sql) =>
+            Calls(sql, CanonicalDiffDays, m => true, (m, args) =>
+            {
+                var a = Split(args).Select(x => Canonical(x).Trim()).ToList();
+                return DateDiff("days", a[0], a[1]);
+            });
+
         private static string Routines(string text, bool procedure, SQLiteCommand command)
         {
             var routines = RoutinesOf(command.Connection);

@@ -17,8 +17,8 @@ namespace VELTADEX.Maintenance.Client.Admin.Contracts
         /// <summary>
         /// The tuple pairs the file bytes with a string returned alongside them.
         /// </summary>
-        Task<(byte[], string)> GetForInterventionAsync(int interventionId, string id, string category);
-        Task<(byte[], string)> GetForInterventionReportAsync(int interventionReportId, string id, string category);
+        Task<(byte[] content, string filename)> GetForInterventionAsync(int interventionId, string id, string category);
+        Task<(byte[] content, string filename)> GetForInterventionReportAsync(int interventionReportId, string id, string category);
         /// <summary>
         /// The result maps a key to a JSON object for each document in the category.
         /// </summary>

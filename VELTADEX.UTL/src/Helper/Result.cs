@@ -14,6 +14,8 @@ namespace VELTADEX.UTL.Helper
 
         public object RelatedData { get; set; }
 
+        public Result() { }
+
         public Result(bool success) : this(success, null, string.Empty) { }
 
         public Result(bool success, string message) : this(success, null, message) { }

@@ -3,10 +3,6 @@ using Serilog;
 using Newtonsoft.Json;
 using System.Data.Entity;
 using VELTADEX.DAL;
-using VELTADEX.DTO.DtoMappers.Insurance;
-using DTOExtraction = VELTADEX.DTO.Dto.Insurance.IndividualInsurance;
-using DTOCommon = VELTADEX.DTO.Dto.Common;
-using VELTADEX.DTO.Dto.Common;
 using System.Data.Entity.Infrastructure;
 
 namespace VELTADEX.Controllers.Insurance

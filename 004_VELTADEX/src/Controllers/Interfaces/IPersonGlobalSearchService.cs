@@ -1,5 +1,5 @@
 using VELTADEX.Entities.People;
-using VELTADEX.Entities.Search.SearchParameters;
+using static VELTADEX.Entities.Search.SearchParameters;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

@@ -1,8 +1,7 @@
 using VELTADEX.Controllers.Interfaces;
 using VELTADEX.DAL;
-using VELTADEX.Entities.Common;
 using VELTADEX.Entities.People;
-using VELTADEX.Entities.Search.SearchParameters;
+using static VELTADEX.Entities.Search.SearchParameters;
 using VELTADEX.UTL;
 using Serilog;
 using System;

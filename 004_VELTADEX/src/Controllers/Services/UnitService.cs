@@ -1,9 +1,7 @@
 using VELTADEX.DAL;
 using VELTADEX.DTO;
 using VELTADEX.Entities.Commonholds;
-using VELTADEX.Controllers.Exceptions;
 using VELTADEX.Controllers.Interfaces;
-using VELTADEX.Controllers.utils;
 using Serilog;
 using System;
 using System.Data.Entity;

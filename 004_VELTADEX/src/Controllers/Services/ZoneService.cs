@@ -5,7 +5,6 @@ using Newtonsoft.Json;
 using VELTADEX.DAL;
 using VELTADEX.Entities.Zone;
 using VELTADEX.Controllers.Services;
-using VELTADEX.Controllers.Exceptions;
 using Serilog;
 using VELTADEX.Controllers.Interfaces;
 

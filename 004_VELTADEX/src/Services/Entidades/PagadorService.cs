@@ -5,7 +5,6 @@ using VELTADEX.Entities.Interfaces;
 using VELTADEX.Entities.People;
 using VELTADEX.Entities.Search;
 using VELTADEX.UTL;
-using VELTADEX.Utils;
 using Serilog;
 using System.Collections.Generic;
 using System.Data.Entity;

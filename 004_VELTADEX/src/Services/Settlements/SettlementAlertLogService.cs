@@ -1,6 +1,5 @@
 using VELTADEX.DAL;
 using VELTADEX.DAL.Repositories;
-using VELTADEX.DTO.Settlements;
 using VELTADEX.Entities.Settlements;
 using VELTADEX.UTL.Helper;
 using System.ComponentModel;

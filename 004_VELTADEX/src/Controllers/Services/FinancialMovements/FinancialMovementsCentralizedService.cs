@@ -1,6 +1,6 @@
 using VELTADEX.Controllers.Interfaces.FinancialMovements;
 using VELTADEX.DAL;
-using VELTADEX.DAL.Authority;
+using static VELTADEX.DAL.Authority;
 using VELTADEX.DTO;
 using VELTADEX.Entities.Enums;
 using VELTADEX.Entities.FinancialMovements;

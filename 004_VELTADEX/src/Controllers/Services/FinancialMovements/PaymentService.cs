@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using VELTADEX.DAL;
-using VELTADEX.DAL.Authority;
+using static VELTADEX.DAL.Authority;
 using VELTADEX.Entities.FinancialMovements;
 using VELTADEX.UTL.Interfaces;
 using VELTADEX.Controllers.Interfaces.FinancialMovements;

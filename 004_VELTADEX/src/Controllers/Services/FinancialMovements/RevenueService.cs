@@ -4,7 +4,6 @@ using VELTADEX.DTO.Common;
 using VELTADEX.Entities.FinancialMovements;
 using VELTADEX.Entities.FinancialMovements.Revenues;
 using VELTADEX.Entities.Suppliers;
-using VELTADEX.UTL.Extensions;
 using VELTADEX.UTL.Interfaces;
 using Serilog;
 using System;

@@ -1,0 +1,7 @@
+namespace VELTADEX.PortalCondomino.Entities.Budgets;
+
+public class FilterBudgetRequest
+{
+    public string BuildingAddress { get; set; }
+    public string ApplicantName { get; set; }
+}
