@@ -1,7 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using VELTADEX.DAL;
-using VELTADEX.DAL.Authority;
+using static VELTADEX.DAL.Authority;
 using VELTADEX.Tasks.Actions;
 using VELTADEX.UTL;
 using Serilog;

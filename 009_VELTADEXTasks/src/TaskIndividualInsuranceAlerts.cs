@@ -13,7 +13,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using VELTADEX.Reports.Generators;
 using VELTADEX.UTL;
-using VELTADEX.Reports.Support;
 
 namespace VELTADEX.Tasks
 {

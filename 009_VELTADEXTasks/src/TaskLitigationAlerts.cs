@@ -1,12 +1,8 @@
 using VELTADEX.UTL;
-using VELTADEX.Entities.Collecting;
 using VELTADEX.Entities.Search;
 using System;
 using Serilog;
-using VELTADEX.Interfaces.Collecting;
 using VELTADEX.Tasks.Actions;
-using VELTADEX.Controllers.Collecting;
-using VELTADEX.Entities.Accounting;
 using VELTADEX.Interfaces;
 using VELTADEX.Controllers.Litigations;
 using System.Collections.Generic;

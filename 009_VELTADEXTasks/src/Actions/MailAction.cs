@@ -2,7 +2,6 @@ namespace VELTADEX.Tasks.Actions
 {
     using VELTADEX.Contracts.Email;
     using VELTADEX.Entities;
-    using VELTADEX.Entities.Emails;
     using VELTADEX.UTL;
     using Serilog;
     using System;

@@ -1,7 +1,5 @@
 using VELTADEX.Contracts;
 using VELTADEX.Controllers.Services;
-using VELTADEX.DTO.Utilities;
-using VELTADEX.Exceptions.Resurcendis;
 using VELTADEX.Tasks.Actions;
 using VELTADEX.Tasks.Models;
 using Serilog;

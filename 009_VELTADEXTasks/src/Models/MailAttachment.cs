@@ -1,4 +1,3 @@
-using VELTADEX.DataContracts;
 using System.IO;
 
 namespace VELTADEX.Tasks.Models

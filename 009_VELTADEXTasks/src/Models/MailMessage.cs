@@ -1,4 +1,3 @@
-using VELTADEX.DataContracts;
 using System.Collections.Generic;
 
 namespace VELTADEX.Tasks.Models
