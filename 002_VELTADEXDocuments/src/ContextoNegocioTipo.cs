@@ -118,6 +118,21 @@ namespace VELTADEX.Documents
 
 		[Description(name: "Folha Rosto")]
         [PathBuilder(codigoContexto: 999, subPathRelativeToRepository: "FolhaRosto")]
-        FolhaRosto = 'U'
+        FolhaRosto = 'U',
+
+        /// <summary>
+        /// The declarations made for one payer share code 998 with DeclaracaoIRS.
+        /// </summary>
+        [Description(name: "Declaração de Não Dívida")]
+        [PathBuilder(codigoContexto: 998, subPathRelativeToRepository: "DeclaracaoNaoDivida")]
+        DeclaracaoNaoDivida = 'L',
+
+        [Description(name: "Declaração de Alienação")]
+        [PathBuilder(codigoContexto: 998, subPathRelativeToRepository: "DeclaracaoAlienacao")]
+        DeclaracaoAlienacao = 'O',
+
+        [Description(name: "Contencioso contra Condomínio")]
+        [PathBuilder(codigoContexto: 61, subPathRelativeToRepository: "Litigation")]
+        Contencioso = 'P'
     }
 }

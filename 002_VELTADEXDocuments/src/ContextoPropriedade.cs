@@ -43,6 +43,13 @@ namespace VELTADEX.Documents
         /// </summary>
         [Description(name: "Processo")]
         [PathBuilder(codigoContexto: 5, subPathRelativeToRepository: "Processos")]
-        Processo = 'X'
+        Processo = 'X',
+
+        /// <summary>
+        /// Identifica um documento de um <b>Contencioso</b> contra o condomínio.
+        /// </summary>
+        [Description(name: "Litigação")]
+        [PathBuilder(codigoContexto: 6, subPathRelativeToRepository: "Contenciosos")]
+        Litigacao = 'L'
     }
 }

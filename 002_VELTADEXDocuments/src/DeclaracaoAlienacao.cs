@@ -13,7 +13,6 @@ namespace VELTADEX.Documents
     using System.Threading.Tasks;
     using VELTADEX.Documents.TemplateBuilders;
     using VELTADEX.Documents.TemplateBuilders.TableBuilders;
-    using VELTADEX.Patterns.Extensions;
     using VELTADEX.Patterns.Filters;
 
     /// <summary>

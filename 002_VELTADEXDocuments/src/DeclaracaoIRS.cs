@@ -19,11 +19,13 @@ namespace VELTADEX.Documents
 
         private readonly TemplateBuilder _templatebuilder;
         private readonly PathBuilder _pathBuilder;
+        private readonly DocumentManager _documentManager;
 
-        public DeclaracaoIRS(TemplateBuilder templateBuilder, PathBuilder pathBuilder)
+        public DeclaracaoIRS(TemplateBuilder templateBuilder, PathBuilder pathBuilder, DocumentManager documentManager)
         {
             this._templatebuilder = templateBuilder;
             this._pathBuilder = pathBuilder;
+            this._documentManager = documentManager;
         }
 
         /// <summary>
@@ -45,7 +47,7 @@ namespace VELTADEX.Documents
                 // own copy of the template.
                 if (PathBuilder.CreateFileFromTemplate(ContextoNegocioTipo.DeclaracaoIRS, @"Templates\Declaração IRS.docx", out var sourceFile, new string[] { pagador.ID.ToString(), ano.ToString() }))
                 {
-                    var searchFilter = new SearchFilter()
+                    var searchFilter = new EntitySearchFilter()
                     {
                         CommonholdId = condominio.ID,
                         HolderId = pagador.ID,
@@ -65,7 +67,7 @@ namespace VELTADEX.Documents
                     ))
                     {
                         // The file opens only after the template was filled without error.
-                        DocumentManager.OpenFile(sourceFile);
+                        _documentManager.OpenFile(sourceFile);
                         ret = true;
                     }
                     else

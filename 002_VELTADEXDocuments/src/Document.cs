@@ -16,7 +16,12 @@ namespace VELTADEX.Documents
         /// </summary>
         public string OwnerID { get; set; }
 
-        public string Name { get; set; }
+        public string Path { get; set; }
+
+        /// <summary>
+        /// The payer the document belongs to, if any
+        /// </summary>
+        public int? HolderId { get; set; }
 
         public DateTime DateEntry { get; set; }
 
@@ -30,24 +35,24 @@ namespace VELTADEX.Documents
         /// <summary>
         /// A char to indicate what type of object owns the document
         /// </summary>
-        public ContextoPropriedade Owner { get; set; }
+        public DocumentContextProperty Owner { get; set; }
 
         /// <summary>
         /// A char to indicate the context of the document
         /// </summary>
-        public ContextoNegocioTipo Context { get; set; }
+        public DocumentContextType Context { get; set; }
 
         /// <summary>
         /// Owner as a single-character string
         /// </summary>
         internal string OwnerAsString
         {
-            // The enum values are character codes, so the cast yields the stored single letter.
-            get { return ((char)this.Owner).ToString(); }
+            // The values are character codes, and ToString yields the stored single letter.
+            get { return this.Owner.ToString(); }
             // Only the first character is used; an empty string throws, and null leaves Owner
             // unchanged.
             set
-            { if (value != null) this.Owner = (ContextoPropriedade)value[0]; }
+            { if (value != null) this.Owner = DocumentContextProperty.FromInt32(value[0]); }
         }
 
         /// <summary>
@@ -55,11 +60,11 @@ namespace VELTADEX.Documents
         /// </summary>
         internal string ContextAsString
         {
-            get { return ((char)this.Context).ToString(); }
+            get { return this.Context.ToString(); }
             // As with OwnerAsString, extra characters are ignored, an empty string throws, and
             // null keeps the current Context.
             set
-            { if (value != null)this.Context = (ContextoNegocioTipo)value[0]; }
+            { if (value != null)this.Context = DocumentContextType.FromInt32(value[0]); }
         }
     }
 }

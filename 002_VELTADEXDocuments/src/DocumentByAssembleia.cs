@@ -19,21 +19,21 @@ namespace VELTADEX.Documents
 		public DateTime? DateCreation { get; set; }
 
 
-		public ContextoPropriedade? Owner { get; set; }
+		public DocumentContextProperty Owner { get; set; }
 
 		/// <summary>
-		/// The enum is stored as a single character; reading it with Owner null throws on the cast.
+		/// The value is stored as a single character; reading it with Owner null throws.
 		/// </summary>
 		internal string OwnerAsString
 		{
-			get { return ((char) Owner).ToString(); }
+			get { return Owner.ToString(); }
 
 			set
 			{
 				if (value != null)
 				{
 					// Only the first character is used; an empty string throws.
-					Owner = (ContextoPropriedade) value[0];
+					Owner = DocumentContextProperty.FromInt32(value[0]);
 				}
 			}
 		}
@@ -44,17 +44,17 @@ namespace VELTADEX.Documents
 
 		// -
 
-		public ContextoNegocioTipo? Context { get; set; }
+		public DocumentContextType Context { get; set; }
 
 		internal string ContextAsString
 		{
-			get { return ((char) Context).ToString(); }
+			get { return Context.ToString(); }
 
 			set
 			{
 				if (value != null)
 				{
-					Context = (ContextoNegocioTipo) value[0];
+					Context = DocumentContextType.FromInt32(value[0]);
 				}
 			}
 		}

@@ -35,6 +35,12 @@ namespace VELTADEX.Documents
         public static DocumentContextProperty FromInt32(int value) => (DocumentContextProperty)value;
 
         /// <summary>
+        /// The older enum keeps the same one-letter codes, so each of its values is the property of
+        /// the same code.
+        /// </summary>
+        public static implicit operator DocumentContextProperty(ContextoPropriedade x) => FromInt32((char)x);
+
+        /// <summary>
         /// Retorna o valor apropriado deste tipo <see cref="System.Int32"/> para escrita na base de dados.
         /// </summary>
         /// <returns>

@@ -130,6 +130,12 @@ namespace VELTADEX.Documents
         public static DocumentContextType FromInt32(int value) => (DocumentContextType)value;
 
         /// <summary>
+        /// The older enum keeps the same one-letter codes, so each of its values is the type of the
+        /// same code.
+        /// </summary>
+        public static implicit operator DocumentContextType(ContextoNegocioTipo x) => FromInt32((char)x);
+
+        /// <summary>
         /// Builds a file name from the template, or, when the template is empty, from Name followed
         /// by all values joined without separators and ".docx".
         /// </summary>

@@ -57,6 +57,12 @@ namespace VELTADEX.Documents
             this.Database.Initialize(false);
         }
 
+        public void MarkAsCreated<TEntity>(TEntity entity) where TEntity : class => Entry(entity).State = EntityState.Added;
+
+        public void MarkAsDeleted<TEntity>(TEntity entity) where TEntity : class => Entry(entity).State = EntityState.Deleted;
+
+        public void MarkAsModified<TEntity>(TEntity entity) where TEntity : class => Entry(entity).State = EntityState.Modified;
+
         DbEntityEntry<TEntity> IDbContext.Entry<TEntity>(TEntity entity)
         {
             return base.Entry(entity);

@@ -35,7 +35,7 @@ namespace VELTADEX.Documents
 			}
 		}
 
-		public static List<Document> GetDocuments(CondominioKey condominio, ContextoPropriedade contextProperty, ContextoNegocioTipo? contextType, List<string> subjects, PagadorKey pagador = null)
+		public List<Document> GetDocuments(CondominioKey condominio, DocumentContextProperty contextProperty, DocumentContextType contextType, List<string> subjects = null, PagadorKey pagador = null)
 		{
 			// A null building yields an empty list rather than every building's documents.
 			if (condominio == null) return new List<Document>();
@@ -43,10 +43,10 @@ namespace VELTADEX.Documents
 			{
 				log.Information("A obter documentos do condominio " + condominio);
 
-				// The enum values are characters, and their one-character strings are the keys
+				// The values are characters, and their one-character strings are the keys
 				// stored in the type columns.
-				var propriedade = ((char)contextProperty).ToString();
-				var tipo = contextType.HasValue ? ((char)contextType.Value).ToString() : null;
+				var propriedade = contextProperty.ToString();
+				var tipo = contextType?.ToString();
 				// Zero stands for no payer filter, so payer ID 0 can never be selected on its own.
 				var pag = pagador != null ? pagador.ID : 0;
 				using (var context = new DocumentDbContext())
@@ -60,7 +60,8 @@ namespace VELTADEX.Documents
 						OwnerID = doc.OwnerId,
 						DateEntry = doc.CreatedOn,
 						DateCreation = doc.Date,
-						Name = doc.PathInRepository,
+						Path = doc.PathInRepository,
+						HolderId = doc.HolderId,
 						ContextAsString = doc.TypeId,
 						OwnerAsString = doc.OwnerTypeId,
 						Version = doc.Version
@@ -85,7 +86,7 @@ namespace VELTADEX.Documents
 
 		}
 
-		public static Document GetDocument(int id)
+		public Document GetDocument(int id)
 		{
 			try
 			{
@@ -100,7 +101,8 @@ namespace VELTADEX.Documents
 						OwnerID = doc.OwnerId,
 						DateEntry = doc.CreatedOn,
 						DateCreation = doc.Date,
-						Name = doc.PathInRepository,
+						Path = doc.PathInRepository,
+						HolderId = doc.HolderId,
 						ContextAsString = doc.TypeId,
 						OwnerAsString = doc.OwnerTypeId,
 						Version = doc.Version
@@ -117,12 +119,12 @@ namespace VELTADEX.Documents
 
 		}
 
-		public static bool ExistsDocument(CondominioKey condominio, ContextoPropriedade contextProperty, ContextoNegocioTipo contextType, string subject)
+		public bool ExistsDocument(CondominioKey condominio, DocumentContextProperty contextProperty, DocumentContextType contextType, string subject = null)
 		{
 			try
 			{
-				var propriedade = ((char)contextProperty).ToString();
-				var tipo = ((char)contextType).ToString();
+				var propriedade = contextProperty.ToString();
+				var tipo = contextType.ToString();
 				using (var context = new DocumentDbContext())
 				{
 					// A null subject matches any owner of this building, category and type.
@@ -133,7 +135,8 @@ namespace VELTADEX.Documents
 						OwnerID = doc.OwnerId,
 						DateEntry = doc.CreatedOn,
 						DateCreation = doc.Date,
-						Name = doc.PathInRepository,
+						Path = doc.PathInRepository,
+						HolderId = doc.HolderId,
 						ContextAsString = doc.TypeId,
 						OwnerAsString = doc.OwnerTypeId,
 						Version = doc.Version
@@ -149,12 +152,12 @@ namespace VELTADEX.Documents
 			}
 		}
 
-		public static bool ExistAllDocuments(CondominioKey condominio, ContextoPropriedade contextProperty, ContextoNegocioTipo contextType, List<string> subjects)
+		public bool ExistAllDocuments(CondominioKey condominio, DocumentContextProperty contextProperty, DocumentContextType contextType, List<string> subjects)
 		{
 			try
 			{
-				var propriedade = ((char)contextProperty).ToString();
-				var tipo = ((char)contextType).ToString();
+				var propriedade = contextProperty.ToString();
+				var tipo = contextType.ToString();
 				using (var context = new DocumentDbContext())
 				{
 					var query = context.ImportedDocuments.Where(doc => doc.CommonholdId == condominio.ID && doc.OwnerTypeId == propriedade && doc.TypeId == tipo).Select(doc => new Document()
@@ -164,7 +167,8 @@ namespace VELTADEX.Documents
 						OwnerID = doc.OwnerId,
 						DateEntry = doc.CreatedOn,
 						DateCreation = doc.Date,
-						Name = doc.PathInRepository,
+						Path = doc.PathInRepository,
+						HolderId = doc.HolderId,
 						ContextAsString = doc.TypeId,
 						OwnerAsString = doc.OwnerTypeId,
 						Version = doc.Version
@@ -190,7 +194,7 @@ namespace VELTADEX.Documents
 			}
 		}
 
-		public static bool DeleteDocument(int documentID, bool deleteParent)
+		public bool DeleteDocument(int documentID, bool deleteParent)
 		{
 			using (var dbDocument = new DocumentDbContext())
 			{
@@ -210,7 +214,7 @@ namespace VELTADEX.Documents
 			return false;
 		}
 
-		public static List<VELTADEXKey<string>> GetContextProprietarios()
+		public List<VELTADEXKey<string>> GetContextProprietarios()
 		{
 			try
 			{
@@ -226,7 +230,7 @@ namespace VELTADEX.Documents
 			}
 		}
 
-		public static List<VELTADEXKey<string>> GetContextNegocio()
+		public List<VELTADEXKey<string>> GetContextNegocio()
 		{
 			try
 			{
@@ -243,11 +247,11 @@ namespace VELTADEX.Documents
 		}
 
 
-		public static List<VELTADEXKey<string>> GetContextNegocioTipo(ContextoNegocio contextNegocio)
+		public List<VELTADEXKey<string>> GetContextNegocioTipo(DocumentContextBusinessArea contextNegocio)
 		{
 			try
 			{
-				var contexto = ((char)contextNegocio).ToString();
+				var contexto = ((char)contextNegocio.Value).ToString();
 				using (var context = new DocumentDbContext())
 				{
 					return context.ImportedDocumentTypes.Where(t => t.BusinessAreaId == contexto).Select(t => new VELTADEXKey<string>() { ID = t.Id, Nome = t.Description }).ToList();
@@ -260,7 +264,7 @@ namespace VELTADEX.Documents
 			}
 		}
 
-		public static List<CondominioKey> GetCondominios()
+		public List<CondominioKey> GetCondominios()
 		{
 			using (var context = new DocumentDbContext())
 			{
@@ -268,7 +272,7 @@ namespace VELTADEX.Documents
 			}
 		}
 
-		public static List<PagadorKey> GetPagadores(CondominioKey condominio)
+		public List<PagadorKey> GetPagadores(CondominioKey condominio)
 		{
 			using (var context = new DocumentDbContext())
 			{
@@ -283,7 +287,7 @@ namespace VELTADEX.Documents
 			}
 		}
 
-		public static List<FracaoKey> GetFracoes(CondominioKey condominio)
+		public List<FracaoKey> GetFracoes(CondominioKey condominio)
 		{
 			using (var context = new DocumentDbContext())
 			{
@@ -310,7 +314,7 @@ namespace VELTADEX.Documents
 		/// uma nova versão do ficheiro com mesmo nome mas numero de versão incrementado
 		/// </param>
 		/// <returns>Sucesso da operação</returns>
-		public static bool IndexDocument(PathBuilder builder, string sourceFile, string filename, Document document, bool deleteSource, bool replaceExistingDocument)
+		public bool IndexDocument(PathBuilder builder, string sourceFile, string filename, Document document, bool deleteSource = false, bool replaceExistingDocument = true)
 		{
 			try
 			{
@@ -329,7 +333,8 @@ namespace VELTADEX.Documents
 					// The latest version is looked up through its own context, so the returned
 					// entity is detached from this one, which is why its state is set explicitly
 					// below.
-					var i = GetDocumentLatestVersion(document, builder.GetCodCondominio(), builder.GetCodPagador());
+					var holder = document.HolderId ?? builder.GetCodPagador();
+					var i = GetDocumentLatestVersion(document, builder.GetCodCondominio(), holder);
 					if (i == null)
 					{
 						log.Information("A criar novo documento");
@@ -339,7 +344,7 @@ namespace VELTADEX.Documents
 							PathInRepository = relativeFullPath,
 							OwnerTypeId = document.OwnerAsString,
 							CommonholdId = builder.GetCodCondominio(),
-							HolderId = builder.GetCodPagador(),
+							HolderId = holder,
 							TypeId = document.ContextAsString,
 							Date = document.DateCreation,
 							ExternalId = document.ExternalID,
@@ -379,7 +384,7 @@ namespace VELTADEX.Documents
 					// Id is read only after SaveChanges, because that is when the database assigns
 					// it to an inserted row.
 					document.ID = i.Id;
-					document.Name = i.PathInRepository;
+					document.Path = i.PathInRepository;
 					fullPath = PathBuilder.GetFullPath(i.PathInRepository);
 				}
 
@@ -409,7 +414,7 @@ namespace VELTADEX.Documents
 		/// <param name="deleteSource">Indica se é para apagar o origem da cópia</param>
 		/// <param name="replaceExistingDocument">Substitui o documento em caso de existir</param>
 		/// <returns>Sucesso da operação</returns>
-		public static bool SavePhysicalDocument(string sourceFile, bool deleteSource, bool replaceExistingDocument, out string generatedPath)
+		public bool SavePhysicalDocument(string sourceFile, bool deleteSource, bool replaceExistingDocument, out string generatedPath)
 		{
 			// The out value is null on every early failure, but once set it keeps the target path
 			// even if the copy then fails.
@@ -434,12 +439,12 @@ namespace VELTADEX.Documents
 			}
 		}
 
-		public static bool OpenIndex(string file)
+		public bool OpenIndex(string file)
 		{
-			return DocumentManager.OpenFile(PathBuilder.GetFullPath(file));
+			return OpenFile(PathBuilder.GetFullPath(file));
 		}
 
-		public static bool OpenFile(string file)
+		public bool OpenFile(string file)
 		{
 			try
 			{

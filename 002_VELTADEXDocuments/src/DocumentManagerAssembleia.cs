@@ -8,7 +8,6 @@ using VELTADEX.DTO;
 using VELTADEX.Entities;
 using DocumentFormat.OpenXml;
 using VELTADEX;
-using VELTADEX.Entities.Financial;
 using VELTADEX.Controllers;
 using VELTADEX.Entities.People;
 
@@ -22,7 +21,7 @@ namespace VELTADEX.Documents
         /// Returns every version of each meeting document in the condominium, not only the latest;
         /// callers filter on IsMaxVersion when they need just the current one.
         /// </summary>
-        public static List<DocumentByAssembleia> GetDocumentsAssembleia(CondominioKey condominio, AssembleiaKey assembleia)
+        public List<DocumentByAssembleia> GetDocumentsAssembleia(CondominioKey condominio, AssembleiaKey assembleia)
         {
 
             try
@@ -89,7 +88,7 @@ namespace VELTADEX.Documents
         }
 
       
-        public static List<DocumentByAssembleia> GetDocumentsAssembleiaPagador(CondominioKey condominio, AssembleiaKey assembleia)
+        public List<DocumentByAssembleia> GetDocumentsAssembleiaPagador(CondominioKey condominio, AssembleiaKey assembleia)
         {
 
             try

@@ -1,5 +1,6 @@
 using VELTADEX.Controllers;
 using VELTADEX.Documents.TemplateBuilders;
+using VELTADEX.Documents.TemplateBuilders.TableBuilders;
 using VELTADEX.DTO;
 using VELTADEX.Entities;
 using VELTADEX.Entities.Search;
@@ -22,11 +23,13 @@ namespace VELTADEX.Documents
         private static readonly ILogger log = Log.ForContext(typeof(MinutaAta));
         private readonly AssembleiaController _serviceAssembleia;
         private TemplateBuilder _templateBuilder;
+        private readonly DocumentManager _documentManager;
 
-        public MinutaAta(TemplateBuilder templateBuilder)
+        public MinutaAta(TemplateBuilder templateBuilder, DocumentManager documentManager)
         {
             _serviceAssembleia = new AssembleiaController();
             _templateBuilder = templateBuilder;
+            _documentManager = documentManager;
 
         }
 
@@ -70,10 +73,10 @@ namespace VELTADEX.Documents
                     // fraction; empty or whitespace uses the default order.
                     var orderAgrupamento = !string.IsNullOrWhiteSpace(agrupamento) ?
                         (agrupamento == "Pagador" ? SearchParameters.OrdemRetorno.Pagador :
-                        SearchParameters.OrdemRetorno.Fração) :
-                        SearchParameters.OrdemRetorno.Padrão;
+                        SearchParameters.OrdemRetorno.Fracao) :
+                        SearchParameters.OrdemRetorno.Nenhuma;
 
-                    var paramsDividas = new SearchFilter
+                    var paramsDividas = new EntitySearchFilter
                     {
                         CommonholdId = condominio.ID,
                         MinDate = inicio,
@@ -83,7 +86,7 @@ namespace VELTADEX.Documents
 
                     // Detailed debts have no minimum date, so they accumulate everything owed up
                     // to the end of the period.
-                    var paramsDividasDetalhadas = new SearchFilter
+                    var paramsDividasDetalhadas = new EntitySearchFilter
                     {
                         CommonholdId = condominio.ID,
                         MaxDate = fim
@@ -91,14 +94,14 @@ namespace VELTADEX.Documents
                     paramsDividasDetalhadas.AddOrUpdate("Order", orderAgrupamento);
                     paramsDividasDetalhadas.AddOrUpdate("ResolveDispute", true);
 
-                    var paramsPresencas = new SearchFilter
+                    var paramsPresencas = new EntitySearchFilter
                     {
                         CommonholdId = condominio.ID,
                         EventDate = assembleia.Data
                     };
                     paramsPresencas.AddOrUpdate("Order", orderAgrupamento);
 
-                    var paramsDespesas = new SearchFilter
+                    var paramsDespesas = new EntitySearchFilter
                     {
                         CommonholdId = condominio.ID,
                         MaxDate = fim
@@ -108,9 +111,9 @@ namespace VELTADEX.Documents
                     // Table keys and filters are paired on purpose: the DividasCondominio table
                     // receives paramsDespesas, and DespesasCondominio receives a new
                     // period-bounded filter.
-                    var filters = new Dictionary<TableBuilder.SupportedTables, SearchFilter>();
+                    var filters = new Dictionary<TableBuilder.SupportedTables, EntitySearchFilter>();
                     filters[TableBuilder.SupportedTables.DividasDetalhadas] = paramsDividasDetalhadas;
-                    filters[TableBuilder.SupportedTables.DespesasCondominio] = new SearchFilter
+                    filters[TableBuilder.SupportedTables.DespesasCondominio] = new EntitySearchFilter
                     {
                         CommonholdId = condominio.ID,
                         MinDate = inicio,
@@ -127,9 +130,9 @@ namespace VELTADEX.Documents
                     {
                         log.Information("Template gerado. A gravar na pasta de temporários");
                         string documentoTempId;
-                        if (DocumentManager.SavePhysicalDocument(sourceFile, true, true, out documentoTempId))
+                        if (_documentManager.SavePhysicalDocument(sourceFile, true, true, out documentoTempId))
                         {
-                            ret = DocumentManager.OpenFile(documentoTempId);
+                            ret = _documentManager.OpenFile(documentoTempId);
                         }
                     }
                     else
@@ -173,14 +176,14 @@ namespace VELTADEX.Documents
                 // part from a null Nullable.
                 if (PathBuilder.CreateFileFromTemplate(ContextoNegocioTipo.ReportSaldosTerceiros, "Templates\\ReportSaldosTerceiros.docx", out sourceFile, assembleia.Ata.ToString(), DateTime.Now.ToString("yyyy-MM-dd HH.mm.ss")))
                 {
-                    var paramsDividasCondominio = new SearchFilter
+                    var paramsDividasCondominio = new EntitySearchFilter
                     {
                         CommonholdId = condominio.ID,
                         MaxDate = assembleia.DataFimExercicio
                     };
                     paramsDividasCondominio.AddOrUpdate("ResolveDispute", true);
 
-                    var filters = new Dictionary<TableBuilder.SupportedTables, SearchFilter>();
+                    var filters = new Dictionary<TableBuilder.SupportedTables, EntitySearchFilter>();
                     filters[TableBuilder.SupportedTables.DividasCondominio] = paramsDividasCondominio;
 
                     var fillerParams = new Dictionary<string, string> { { "DataFim", assembleia.DataFimExercicio.Value.ToShortDateString() } };
@@ -191,9 +194,9 @@ namespace VELTADEX.Documents
                     {
                         log.Information("Template gerado. A gravar na pasta de temporários");
                         string documentoTempId;
-                        if (DocumentManager.SavePhysicalDocument(sourceFile, true, true, out documentoTempId))
+                        if (_documentManager.SavePhysicalDocument(sourceFile, true, true, out documentoTempId))
                         {
-                            ret.Success = DocumentManager.OpenFile(documentoTempId);
+                            ret.Success = _documentManager.OpenFile(documentoTempId);
                         }
                     }
                     else
@@ -234,14 +237,14 @@ namespace VELTADEX.Documents
                 {
                     // The same filter object serves both debt tables, so a change made to it for
                     // one table is seen by the other.
-                    var paramsDividas = new SearchFilter
+                    var paramsDividas = new EntitySearchFilter
                     {
                         CommonholdId = condominio.ID,
                         MaxDate = assembleia.DataFimExercicio
                     };
                     paramsDividas.AddOrUpdate("ResolveDispute", true);
 
-                    var filters = new Dictionary<TableBuilder.SupportedTables, SearchFilter>();
+                    var filters = new Dictionary<TableBuilder.SupportedTables, EntitySearchFilter>();
                     filters[TableBuilder.SupportedTables.DividasPagador] = paramsDividas;
                     filters[TableBuilder.SupportedTables.DividasFracao] = paramsDividas;
 
@@ -251,9 +254,9 @@ namespace VELTADEX.Documents
                     {
                         log.Information("Template gerado. A gravar na pasta de temporários");
                         string documentoTempId;
-                        if (DocumentManager.SavePhysicalDocument(sourceFile, true, true, out documentoTempId))
+                        if (_documentManager.SavePhysicalDocument(sourceFile, true, true, out documentoTempId))
                         {
-                            ret.Success = DocumentManager.OpenFile(documentoTempId);
+                            ret.Success = _documentManager.OpenFile(documentoTempId);
                         }
                     }
                     else
@@ -293,14 +296,14 @@ namespace VELTADEX.Documents
                 {
                     // Expenses are bounded on both sides, unlike debts, which run from the
                     // beginning up to the period end.
-                    var paramsDespesasGerais = new SearchFilter
+                    var paramsDespesasGerais = new EntitySearchFilter
                     {
                         CommonholdId = condominio.ID,
                         MinDate = assembleia.DataInicioExercicio,
                         MaxDate = assembleia.DataFimExercicio
                     };
 
-                    var filters = new Dictionary<TableBuilder.SupportedTables, SearchFilter>();
+                    var filters = new Dictionary<TableBuilder.SupportedTables, EntitySearchFilter>();
                     filters[TableBuilder.SupportedTables.DespesasDetalhadas] = paramsDespesasGerais;
 
                     var fillerParams = new Dictionary<string, string> { { "DataInicio", assembleia.DataInicioExercicio.Value.ToShortDateString() }, { "DataFim", assembleia.DataFimExercicio.Value.ToShortDateString() } };
@@ -309,9 +312,9 @@ namespace VELTADEX.Documents
                     {
                         log.Information("Template gerado. A gravar na pasta de temporários");
                         string documentoTempId;
-                        if (DocumentManager.SavePhysicalDocument(sourceFile, true, true, out documentoTempId))
+                        if (_documentManager.SavePhysicalDocument(sourceFile, true, true, out documentoTempId))
                         {
-                            ret.Success = DocumentManager.OpenFile(documentoTempId);
+                            ret.Success = _documentManager.OpenFile(documentoTempId);
                         }
                     }
                     else
@@ -351,17 +354,17 @@ namespace VELTADEX.Documents
                 {
                     var orderAgrupamento = !string.IsNullOrWhiteSpace(agrupamento) ?
                         (agrupamento == "Pagador" ? SearchParameters.OrdemRetorno.Pagador :
-                        SearchParameters.OrdemRetorno.Fração) :
-                        SearchParameters.OrdemRetorno.Padrão;
+                        SearchParameters.OrdemRetorno.Fracao) :
+                        SearchParameters.OrdemRetorno.Nenhuma;
 
-                    var paramsPresencasDetalhadas = new SearchFilter
+                    var paramsPresencasDetalhadas = new EntitySearchFilter
                     {
                         CommonholdId = condominio.ID,
                         EventDate = assembleia.Data
                     };
                     paramsPresencasDetalhadas.AddOrUpdate("Order", orderAgrupamento);
 
-                    var filters = new Dictionary<TableBuilder.SupportedTables, SearchFilter>();
+                    var filters = new Dictionary<TableBuilder.SupportedTables, EntitySearchFilter>();
                     filters[TableBuilder.SupportedTables.PresencasDetalhadas] = paramsPresencasDetalhadas;
 
                     // Ata.Value throws when no minutes number is set, which ends in the catch with
@@ -372,9 +375,9 @@ namespace VELTADEX.Documents
                     {
                         log.Information("Template gerado. A gravar na pasta de temporários");
                         string documentoTempId;
-                        if (DocumentManager.SavePhysicalDocument(sourceFile, true, true, out documentoTempId))
+                        if (_documentManager.SavePhysicalDocument(sourceFile, true, true, out documentoTempId))
                         {
-                            ret.Success = DocumentManager.OpenFile(documentoTempId);
+                            ret.Success = _documentManager.OpenFile(documentoTempId);
                         }
                     }
                     else
@@ -410,7 +413,7 @@ namespace VELTADEX.Documents
                 string sourceFile = null;
                 if (PathBuilder.CreateFileFromTemplate(ContextoNegocioTipo.FolhaRosto, "Templates\\FolhaRosto.docx", out sourceFile, assembleia.Ata.ToString(), DateTime.Now.ToString("yyyy-MM-dd HH.mm.ss")))
                 {
-                    var paramsAssembleiaUnidades = new SearchFilter
+                    var paramsAssembleiaUnidades = new EntitySearchFilter
                     {
                         CommonholdId = condominio.ID,
                         MeetingId = assembleia.ID
@@ -425,9 +428,9 @@ namespace VELTADEX.Documents
 
                         log.Information("Template gerado. A gravar na pasta de temporários");
                         string documentoTempId;
-                        if (DocumentManager.SavePhysicalDocument(sourceFile, true, true, out documentoTempId))
+                        if (_documentManager.SavePhysicalDocument(sourceFile, true, true, out documentoTempId))
                         {
-                            ret.Success = DocumentManager.OpenFile(documentoTempId);
+                            ret.Success = _documentManager.OpenFile(documentoTempId);
                         }
                     }
                     else

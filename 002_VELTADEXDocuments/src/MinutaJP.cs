@@ -2,6 +2,7 @@ using VELTADEX.DTO;
 using VELTADEX.Entities.Meetings;
 using VELTADEX.Entities.Search;
 using VELTADEX.Documents.TemplateBuilders;
+using VELTADEX.Documents.TemplateBuilders.TableBuilders;
 using Serilog;
 using System;
 using System.Collections.Generic;
@@ -21,11 +22,13 @@ namespace VELTADEX.Documents
         private static readonly ILogger log = Log.ForContext(typeof(MinutaJP));
         private readonly TemplateBuilder _templateBuilder;
         private readonly ContenciosoProcessoController _contenciosoProcesso;
+        private readonly DocumentManager _documentManager;
         
-        public MinutaJP(TemplateBuilder templateBuilder, ContenciosoProcessoController contenciosoProcesso)
+        public MinutaJP(TemplateBuilder templateBuilder, ContenciosoProcessoController contenciosoProcesso, DocumentManager documentManager)
         {
             this._templateBuilder = templateBuilder;
             this._contenciosoProcesso = contenciosoProcesso;
+            this._documentManager = documentManager;
 
         }
 
@@ -33,7 +36,7 @@ namespace VELTADEX.Documents
         /// An empty dataMin leaves the start of the search open; an empty dataMax limits the header
         /// search to the end of today.
         /// </summary>
-        public async Task<bool> GerarMinuta(ContenciosoProcessoKey processo, DateTime? dataMin = null, DateTime? dataMax = null)
+        public async Task<bool> GerarMinutaAsync(ContenciosoProcessoKey processo, DateTime? dataMin = null, DateTime? dataMax = null)
         {
             var ret = false;
             try
@@ -52,18 +55,18 @@ namespace VELTADEX.Documents
 
                     // The header search never looks past the end of today: a dataMax of next month
                     // is cut to today's day end, while an earlier dataMax is kept.
-                    var searchFilterTEMP = new SearchFilter
+                    var searchFilterTEMP = new EntitySearchFilter
                     {
                         CommonholdId = processo.Condominio.ID,
                         HolderId = processo.Pagador.ID,
                         MinDate = dataMin,
                         MaxDate = new DateTime?(!dataMax.HasValue ? DateTime.Now.ToDayEnd() : new DateTime(Math.Min(dataMax.Value.ToDayEnd().Ticks, DateTime.Now.ToDayEnd().Ticks))),
                     };
-                    searchFilterTEMP.AddOrUpdate("TipoDataPesquisa", SearchParameters.DatasAviso.DatasAviso);
+                    searchFilterTEMP.AddOrUpdate("TipoDataPesquisa", SearchParameters.DatasAviso.DataEmissao);
 
                     // The detailed debts table uses the dates as given, without the cap to today,
                     // and lists the newest entries first.
-                    var searchFilter1 = new SearchFilter
+                    var searchFilter1 = new EntitySearchFilter
                     {
                         CommonholdId = processo.Condominio.ID,
                         HolderId = processo.Pagador.ID,
@@ -75,7 +78,7 @@ namespace VELTADEX.Documents
 
                     // Circulars are listed from the last twelve months up to now, whatever period
                     // the process covers.
-                    var searchFilterCircular = new SearchFilter
+                    var searchFilterCircular = new EntitySearchFilter
                     {
                         CommonholdId = processo.Condominio.ID,
                         HolderId = processo.Pagador.ID,
@@ -87,7 +90,7 @@ namespace VELTADEX.Documents
 
                     // Each table in the template gets its own filter; the header fields use
                     // searchFilterTEMP.
-                    Dictionary<TableBuilder.SupportedTables, SearchFilter> tableSearches = new Dictionary<TableBuilder.SupportedTables, SearchFilter>();
+                    Dictionary<TableBuilder.SupportedTables, EntitySearchFilter> tableSearches = new Dictionary<TableBuilder.SupportedTables, EntitySearchFilter>();
                     tableSearches[TableBuilder.SupportedTables.DividasDetalhadas] = searchFilter1;
                     tableSearches[TableBuilder.SupportedTables.Correspondencias] = searchFilterCircular;
 
@@ -113,14 +116,14 @@ namespace VELTADEX.Documents
                         log.Information("A gerar minuta JP em Filesystem");
                         // The draft is written to disk and recorded in the database with the
                         // process as owner before anything opens.
-                        ret = DocumentManager.IndexDocument(Builder, PathFile, null, doc, true, true);
+                        ret = _documentManager.IndexDocument(Builder, PathFile, null, doc, true, true);
 
 
                         // Short-circuits in order: the indexed file moves the process to the
                         // drafted state, and only then is the draft opened. If any step fails, ret
                         // stays false and no supporting documents open.
                         if (ret = ret && (_contenciosoProcesso.UpdateEstadoProcesso(processo, ContenciosoEstadoKey.ContenciosoEstados.MinutaGerada) ?
-                            DocumentManager.OpenIndex(doc.Name) : false))
+                            _documentManager.OpenIndex(doc.Path) : false))
                         {
                             // The result of opening the supporting documents replaces ret, so a
                             // failure there makes the whole call return false even though the
@@ -176,38 +179,38 @@ namespace VELTADEX.Documents
                 var docsToOpen = new List<Document>();
                 // The condominium's tax number document comes first, then the minutes, notices,
                 // absentee records, land records and receipts.
-                docsToOpen.AddRange(DocumentManager.GetDocuments(processo.Condominio, ContextoPropriedade.Condominio, ContextoNegocioTipo.NumeroContribuinte));
+                docsToOpen.AddRange(_documentManager.GetDocuments(processo.Condominio, ContextoPropriedade.Condominio, ContextoNegocioTipo.NumeroContribuinte));
 
                 // Ata de Nomeação
-                docsToOpen.AddRange(DocumentManager.GetDocuments(processo.Condominio, ContextoPropriedade.Assembleia, ContextoNegocioTipo.Ata, new List<string> { nomeacao.ToString(), }));
+                docsToOpen.AddRange(_documentManager.GetDocuments(processo.Condominio, ContextoPropriedade.Assembleia, ContextoNegocioTipo.Ata, new List<string> { nomeacao.ToString(), }));
                 // Ata de Regra 500
-                if (regra500 != nomeacao) { docsToOpen.AddRange(DocumentManager.GetDocuments(processo.Condominio, ContextoPropriedade.Assembleia, ContextoNegocioTipo.Ata, new List<string> { regra500.ToString(), })); }
+                if (regra500 != nomeacao) { docsToOpen.AddRange(_documentManager.GetDocuments(processo.Condominio, ContextoPropriedade.Assembleia, ContextoNegocioTipo.Ata, new List<string> { regra500.ToString(), })); }
 
                 // Convocatória Ata de Nomeação
-                docsToOpen.AddRange(DocumentManager.GetDocuments(processo.Condominio, ContextoPropriedade.Assembleia, ContextoNegocioTipo.RegistoColetivoConvocatoria, new List<string> { nomeacao.ToString(), }));
+                docsToOpen.AddRange(_documentManager.GetDocuments(processo.Condominio, ContextoPropriedade.Assembleia, ContextoNegocioTipo.RegistoColetivoConvocatoria, new List<string> { nomeacao.ToString(), }));
                 // Convocatória Ata de Regra 500
-                if (regra500 != nomeacao) { docsToOpen.AddRange(DocumentManager.GetDocuments(processo.Condominio, ContextoPropriedade.Assembleia, ContextoNegocioTipo.RegistoColetivoConvocatoria, new List<string> { regra500.ToString(), })); }
+                if (regra500 != nomeacao) { docsToOpen.AddRange(_documentManager.GetDocuments(processo.Condominio, ContextoPropriedade.Assembleia, ContextoNegocioTipo.RegistoColetivoConvocatoria, new List<string> { regra500.ToString(), })); }
 
                 // Ata de Ausentes de Nomeação
-                docsToOpen.AddRange(DocumentManager.GetDocuments(processo.Condominio, ContextoPropriedade.Assembleia, ContextoNegocioTipo.RegistoColetivoAusentes, new List<string> { nomeacao.ToString(), }));
+                docsToOpen.AddRange(_documentManager.GetDocuments(processo.Condominio, ContextoPropriedade.Assembleia, ContextoNegocioTipo.RegistoColetivoAusentes, new List<string> { nomeacao.ToString(), }));
                 // Ata de Ausentes de Regra 500
-                if (regra500 != nomeacao) { docsToOpen.AddRange(DocumentManager.GetDocuments(processo.Condominio, ContextoPropriedade.Assembleia, ContextoNegocioTipo.RegistoColetivoAusentes, new List<string> { regra500.ToString(), })); }
+                if (regra500 != nomeacao) { docsToOpen.AddRange(_documentManager.GetDocuments(processo.Condominio, ContextoPropriedade.Assembleia, ContextoNegocioTipo.RegistoColetivoAusentes, new List<string> { regra500.ToString(), })); }
 
 
 
                 // Registo predial das fracções
-                docsToOpen.AddRange(DocumentManager.GetDocuments(processo.Condominio, ContextoPropriedade.Fraccao, ContextoNegocioTipo.RegistoPredial, Fracoes));
+                docsToOpen.AddRange(_documentManager.GetDocuments(processo.Condominio, ContextoPropriedade.Fraccao, ContextoNegocioTipo.RegistoPredial, Fracoes));
 
                 // Aviso recepção nomeação
-                docsToOpen.AddRange(DocumentManager.GetDocuments(processo.Condominio, ContextoPropriedade.Assembleia, ContextoNegocioTipo.AvisoRecepcao, new List<string> { nomeacao.ToString() }, processo.Pagador));
+                docsToOpen.AddRange(_documentManager.GetDocuments(processo.Condominio, ContextoPropriedade.Assembleia, ContextoNegocioTipo.AvisoRecepcao, new List<string> { nomeacao.ToString() }, processo.Pagador));
                 // Aviso recepção regra 500
-                if (regra500 != nomeacao) { docsToOpen.AddRange(DocumentManager.GetDocuments(processo.Condominio, ContextoPropriedade.Assembleia, ContextoNegocioTipo.AvisoRecepcao, new List<string> { regra500.ToString() }, processo.Pagador)); }
+                if (regra500 != nomeacao) { docsToOpen.AddRange(_documentManager.GetDocuments(processo.Condominio, ContextoPropriedade.Assembleia, ContextoNegocioTipo.AvisoRecepcao, new List<string> { regra500.ToString() }, processo.Pagador)); }
 
 
                 // Opening does not stop at the first document; each is opened in the order added.
                 foreach (Document doc in docsToOpen)
                 {
-                    DocumentManager.OpenIndex(doc.Name);
+                    _documentManager.OpenIndex(doc.Path);
                 }
             }
             catch (Exception e)
@@ -219,12 +222,12 @@ namespace VELTADEX.Documents
         }
 
         /// <summary>
-        /// Gathers every missing precondition for the claim into one flag set; OK means nothing is
-        /// missing. Any exception replaces all flags with Outro alone.
+        /// Gathers every missing precondition for the claim into one flag set; Ok means nothing is
+        /// missing. Any exception replaces all flags with Bad alone.
         /// </summary>
         public ValidationResponse ValidarCondicoes(DTO.ContenciosoProcessoKey processo)
         {
-            var res = new ValidationResponse { Codigo = MinutaJPValidacao.OK };
+            var res = new ValidationResponse { Codigo = MinutaJPValidacao.Ok };
 
             try
             {
@@ -263,16 +266,16 @@ namespace VELTADEX.Documents
                     // missing.
                     if (result == null)
                     {
-                        res.Codigo |= MinutaJPValidacao.FaltaAtaNomeacao;
-                        res.Codigo |= MinutaJPValidacao.FaltaAtaRegra500;
+                        res.Codigo |= MinutaJPValidacao.DAF_AtaAgNomeacaoEmFalta;
+                        res.Codigo |= MinutaJPValidacao.DAF_AtaAgRegraEmFalta;
                     }
                     else
                     {
                         nomeacao = result.Nomeacao;
                         regra500 = result.Regra500;
 
-                        if (nomeacao == null || nomeacao.ID == 0) { res.Codigo |= MinutaJPValidacao.FaltaAtaNomeacao; }
-                        if (regra500 == null || regra500.ID == 0) { res.Codigo |= MinutaJPValidacao.FaltaAtaRegra500; }
+                        if (nomeacao == null || nomeacao.ID == 0) { res.Codigo |= MinutaJPValidacao.DAF_AtaAgNomeacaoEmFalta; }
+                        if (regra500 == null || regra500.ID == 0) { res.Codigo |= MinutaJPValidacao.DAF_AtaAgRegraEmFalta; }
 
                     }
                     #endregion
@@ -284,16 +287,16 @@ namespace VELTADEX.Documents
                 }
 
                 #region Registo Predial
-                if (!DocumentManager.ExistAllDocuments(processo.Condominio, ContextoPropriedade.Fraccao, ContextoNegocioTipo.RegistoPredial, Fracoes))
+                if (!_documentManager.ExistAllDocuments(processo.Condominio, ContextoPropriedade.Fraccao, ContextoNegocioTipo.RegistoPredial, Fracoes))
                 {
-                    res.Codigo |= MinutaJPValidacao.FaltaRegistoPredialFracao;
+                    res.Codigo |= MinutaJPValidacao.DEF_RPEmFalta;
                 }
                 #endregion
 
                 #region CC Condominio
-                if (!DocumentManager.ExistsDocument(processo.Condominio, ContextoPropriedade.Condominio, ContextoNegocioTipo.NumeroContribuinte))
+                if (!_documentManager.ExistsDocument(processo.Condominio, ContextoPropriedade.Condominio, ContextoNegocioTipo.NumeroContribuinte))
                 {
-                    res.Codigo |= MinutaJPValidacao.FaltaCCCondominio;
+                    res.Codigo |= MinutaJPValidacao.DAF_ContribuinteEmFalta;
                 }
                 #endregion
 
@@ -301,18 +304,18 @@ namespace VELTADEX.Documents
 
                 if (nomeacao != null && nomeacao.ID > 0)
                 {
-                    if (!DocumentManager.ExistsDocument(processo.Condominio, ContextoPropriedade.Assembleia, ContextoNegocioTipo.Ata, nomeacao.ID.ToString()))
+                    if (!_documentManager.ExistsDocument(processo.Condominio, ContextoPropriedade.Assembleia, ContextoNegocioTipo.Ata, nomeacao.ID.ToString()))
                     {
-                        res.Codigo |= MinutaJPValidacao.FaltaDocumentoAtaNomeacao;
+                        res.Codigo |= MinutaJPValidacao.DEF_DocAtaAgNomeacaoEmFalta;
                     }
                 }
                 // The litigation-costs minutes are checked only when they belong to a different
                 // meeting from the nomination; the same ID would set a second flag for one file.
                 if (regra500 != null && (nomeacao == null || regra500.ID != nomeacao.ID))
                 {
-                    if (!DocumentManager.ExistsDocument(processo.Condominio, ContextoPropriedade.Assembleia, ContextoNegocioTipo.Ata, regra500.ID.ToString()))
+                    if (!_documentManager.ExistsDocument(processo.Condominio, ContextoPropriedade.Assembleia, ContextoNegocioTipo.Ata, regra500.ID.ToString()))
                     {
-                        res.Codigo |= MinutaJPValidacao.FaltaDocumentoAtaRegra500;
+                        res.Codigo |= MinutaJPValidacao.DEF_DocAtaAgRegraEmFalta;
                     }
                 }
                 #endregion
@@ -321,10 +324,10 @@ namespace VELTADEX.Documents
 
                 if (nomeacao != null && nomeacao.ID > 0)
                 {
-                    if (!DocumentManager.ExistsDocument(processo.Condominio, ContextoPropriedade.Assembleia, ContextoNegocioTipo.RegistoColetivoConvocatoria, nomeacao.ID.ToString()))
+                    if (!_documentManager.ExistsDocument(processo.Condominio, ContextoPropriedade.Assembleia, ContextoNegocioTipo.RegistoColetivoConvocatoria, nomeacao.ID.ToString()))
                     {
 
-                        res.Codigo |= MinutaJPValidacao.FaltaConvocatoriaAtaNomeacao;
+                        res.Codigo |= MinutaJPValidacao.DEF_ConvocatoriaADAtaAgNomeacaoEmFalta;
                         // The meeting is returned so the caller knows which meeting's notice is
                         // missing.
                         res.AssembleiaNomeacao = nomeacao;
@@ -335,9 +338,9 @@ namespace VELTADEX.Documents
                 {
                     // Unlike the opening step, this receipt check is not limited to the owner of
                     // the process.
-                    if (!DocumentManager.ExistsDocument(processo.Condominio, ContextoPropriedade.Assembleia, ContextoNegocioTipo.AvisoRecepcao, nomeacao.ID.ToString()))
+                    if (!_documentManager.ExistsDocument(processo.Condominio, ContextoPropriedade.Assembleia, ContextoNegocioTipo.AvisoRecepcao, nomeacao.ID.ToString()))
                     {
-                        res.Codigo |= MinutaJPValidacao.FaltaAvisoRecepcaoAtaNomeacao;
+                        res.Codigo |= MinutaJPValidacao.DEF_MapaEnvioADAtaAgNomeacaoEmFalta;
                         res.AssembleiaNomeacao = nomeacao;
                     }
                 }
@@ -346,18 +349,18 @@ namespace VELTADEX.Documents
                 // is the nomination meeting, so one missing file can set both flags.
                 if (regra500 != null && regra500.ID > 0)
                 {
-                    if (!DocumentManager.ExistsDocument(processo.Condominio, ContextoPropriedade.Assembleia, ContextoNegocioTipo.RegistoColetivoConvocatoria, regra500.ID.ToString()))
+                    if (!_documentManager.ExistsDocument(processo.Condominio, ContextoPropriedade.Assembleia, ContextoNegocioTipo.RegistoColetivoConvocatoria, regra500.ID.ToString()))
                     {
-                        res.Codigo |= MinutaJPValidacao.FaltaConvocatoriaAtaRegra500;
+                        res.Codigo |= MinutaJPValidacao.DEF_ConvocatoriaADAtaAgRegraEmFalta;
                         res.AssembleiaRegra500 = regra500;
                     }
                 }
 
                 if (regra500 != null && regra500.ID > 0)
                 {
-                    if (!DocumentManager.ExistsDocument(processo.Condominio, ContextoPropriedade.Assembleia, ContextoNegocioTipo.AvisoRecepcao, regra500.ID.ToString()))
+                    if (!_documentManager.ExistsDocument(processo.Condominio, ContextoPropriedade.Assembleia, ContextoNegocioTipo.AvisoRecepcao, regra500.ID.ToString()))
                     {
-                        res.Codigo |= MinutaJPValidacao.FaltaAvisoRecepcaoAtaRegra500;
+                        res.Codigo |= MinutaJPValidacao.DEF_MapaEnvioADAtaAgRegraEmFalta;
                         res.AssembleiaRegra500 = regra500;
                     }
                 }
@@ -368,7 +371,7 @@ namespace VELTADEX.Documents
             catch (Exception e)
             {
                 log.Error(e);
-                res.Codigo = MinutaJPValidacao.Outro;
+                res.Codigo = MinutaJPValidacao.Bad;
             }
             return res;
         }
@@ -399,22 +402,22 @@ namespace VELTADEX.Documents
         [Flags]
         public enum MinutaJPValidacao
         {
-            OK = 0,
-            FaltaRegistoPredialFracao = 1 << 0,
-            FaltaAtaNomeacao = 1 << 1,
-            FaltaAtaRegra500 = 1 << 2,
-            FaltaCCCondominio = 1 << 3,
-            FaltaDocumentoAtaNomeacao = 1 << 4,
-            FaltaDocumentoAtaRegra500 = 1 << 5,
-            FaltaAvisoRecepcaoAtaNomeacao = 1 << 6,
-            FaltaConvocatoriaAtaNomeacao = 1 << 7,
-            FaltaAvisoRecepcaoAtaRegra500 = 1 << 8,
-            FaltaConvocatoriaAtaRegra500 = 1 << 9,
+            Ok = 0,
+            DEF_RPEmFalta = 1 << 0,
+            DAF_AtaAgNomeacaoEmFalta = 1 << 1,
+            DAF_AtaAgRegraEmFalta = 1 << 2,
+            DAF_ContribuinteEmFalta = 1 << 3,
+            DEF_DocAtaAgNomeacaoEmFalta = 1 << 4,
+            DEF_DocAtaAgRegraEmFalta = 1 << 5,
+            DEF_MapaEnvioADAtaAgNomeacaoEmFalta = 1 << 6,
+            DEF_ConvocatoriaADAtaAgNomeacaoEmFalta = 1 << 7,
+            DEF_MapaEnvioADAtaAgRegraEmFalta = 1 << 8,
+            DEF_ConvocatoriaADAtaAgRegraEmFalta = 1 << 9,
             /// <summary>
             /// Kept well apart from the document bits and set alone when validation itself fails,
             /// so it is never read as a missing document.
             /// </summary>
-            Outro = 1 << 12,
+            Bad = 1 << 12,
         }
     }
 }

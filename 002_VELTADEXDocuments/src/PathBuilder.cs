@@ -4,7 +4,6 @@ using System.Linq;
 using Serilog;
 using System.Reflection;
 using System.Collections.Generic;
-using VELTADEX.Entities.Models;
 using VELTADEX.DTO;
 using VELTADEX.UTL;
 using VELTADEX.UTL.Models;
@@ -104,7 +103,7 @@ namespace VELTADEX.Documents
                 // Only setting keys of the form "File_Template_" + type template are looked up.
                 // SingleOrDefault returns null when none exists and throws when the key is
                 // duplicated.
-                return m_settings.Where(sel => sel.Chave.Equals(FILE_TEMPLATE + value.GetTemplate())).Select(sel => sel.Valor).SingleOrDefault();
+                return m_settings.Where(sel => sel.Key.Equals(FILE_TEMPLATE + value.GetTemplate())).Select(sel => sel.Value).SingleOrDefault();
             }
 
             #region [IMPLEMENTAÇÃO]
@@ -137,7 +136,8 @@ namespace VELTADEX.Documents
                     // restart.
                     if(m_rootpath == null)
                     {
-                        var path = Settings.GetAppSettingDB<string>("DocumentosExternosRootPath");
+                        // A relative path is taken from the program's folder.
+                        var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Settings.GetAppSettingDB<string>("DocumentosExternosRootPath"));
 
                         // A server named "localhost" or this machine's name gets the configured
                         // path as it is. Any other server gets it as a UNC share on that server.
@@ -182,7 +182,7 @@ namespace VELTADEX.Documents
         /// The templates are loaded once, when the type is first used. If that load fails, this
         /// holds an empty list, so every file name falls back or comes out empty.
         /// </summary>
-        static List<AppSettings> m_settings = InitSettings();
+        static List<AppSetting> m_settings = InitSettings();
         List<string> m_orders;
 
         private List<string> Orders
@@ -291,6 +291,13 @@ namespace VELTADEX.Documents
                     list.Add(ContextoPropriedade.Pagador.GetID());
                     list.Add(ContextoNegocioTipo.DeclaracaoIRS.GetID());
                     m_orders.Add(string.Join(".", list));
+
+                    list.Clear();
+                    list.Add(ExtendedContext.Root.InternalValue); // Configurações
+                    list.Add(ContextoPropriedade.Condominio.GetID());
+                    list.Add(ContextoPropriedade.Litigacao.GetID());
+                    list.Add(ContextoNegocioTipo.Contencioso.GetID());
+                    m_orders.Add(string.Join(".", list));
                 }
 
                 return m_orders;
@@ -379,7 +386,7 @@ namespace VELTADEX.Documents
             { return !string.IsNullOrWhiteSpace(destPath) ? Path.Combine(ExtendedContext.GetName(ExtendedContext.Root), destPath) : string.Empty; }
 
         public static string GetFullReportPath(string filename)
-            { return !string.IsNullOrWhiteSpace(filename) ? Path.Combine(Settings.GetAppSettingDB<string>("ReportOutputPath"), filename) : string.Empty; }
+            { return !string.IsNullOrWhiteSpace(filename) ? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Settings.GetAppSettingDB<string>("ReportOutputPath"), filename) : string.Empty; }
         /// <summary>
         /// The drive colon is removed to form an administrative share, for example "SRV" and
         /// "D:\Docs" give "\\SRV\D\Docs". Every colon in the path is removed, not only the first.
@@ -443,13 +450,15 @@ namespace VELTADEX.Documents
 
         #region [BUILD]
 
-        public bool AppendOrReplace<T>(ContextoPropriedade key, VELTADEXKey<T> value)
+        public PathBuilder AppendOrReplace<T>(DocumentContextProperty key, VELTADEXKey<T> value)
         {
             var stringified = value == null ? null : value.Stringify();
 
             // A null value gives a null key, and InternalAppendOrReplace rejects a null key for a
-            // named context, returning false.
-            return InternalAppendOrReplace(new NamedContext(key, stringified), stringified);
+            // named context, leaving the path as it was. The property is the older enum value of
+            // the same code.
+            InternalAppendOrReplace(new NamedContext((ContextoPropriedade)key.Value, stringified), stringified);
+            return this;
         }
 
         private bool InternalAppendOrReplace(PathContext key, VELTADEXKey<string> value)
@@ -476,6 +485,13 @@ namespace VELTADEX.Documents
         }
 
         #region [UTILS]
+
+        public PathBuilder AppendCondominio(CondominioKey condominio)
+            { Append(condominio); return this; }
+        public PathBuilder AppendPagador(PagadorKey pagador)
+            { return AppendOrReplace(DocumentContextProperty.Holder, pagador); }
+        public PathBuilder AppendFracao(FracaoKey fracao)
+            { return AppendOrReplace(DocumentContextProperty.Unit, fracao); }
 
         public bool Append(CondominioKey condominio)
             { return InternalAppendOrReplace(new NamedContext(ContextoPropriedade.Condominio, condominio), condominio); }
@@ -512,7 +528,7 @@ namespace VELTADEX.Documents
         /// Build referral path, based in specifyed filters on constructor (on start of the process)
         /// </summary>
         /// <returns>Calculated path and filename as string. Full path must be build on server side</returns>
-        public string BuildPath(ContextoNegocioTipo tipo, string filename)
+        public string BuildPath(DocumentContextType tipo, string filename)
         {
             // Context.ToString returns InternalValue, so this joins the numeric IDs of the parts
             // in the order they were appended, starting with Root's 0. With Condominio, Assembleia
@@ -521,7 +537,7 @@ namespace VELTADEX.Documents
             // order of the Append calls decides whether a path is allowed.
             var contexts = string.Join(".", PathParts.Select(p => p.Key).ToList()); // Only real contexts (my be nameds or systemics)
 
-            contexts += "." + tipo.GetID(); // Identifies de document type (it's mandatory)   
+            contexts += "." + ((ContextoNegocioTipo)tipo.Value).GetID(); // Identifies de document type (it's mandatory)   
 
             // The match is exact string equality against each pattern. A missing part, an extra
             // part or parts appended in another order leaves this empty, and BuildPath then
@@ -600,17 +616,41 @@ namespace VELTADEX.Documents
             try
             {
                 filepath = GetFullReportPath(GenerateFileName(context, values));
-                var uri = new Uri(Assembly.GetExecutingAssembly().CodeBase);
-                // The template is looked up next to the executing assembly, using CodeBase
-                // unescaped to a local path. Any file already at the report path is overwritten.
-                File.Copy(Path.Combine(Path.GetDirectoryName(Uri.UnescapeDataString(uri.AbsolutePath)), template), filepath, true);
-                return true;
+                return CopyTemplate(template, filepath);
             }
             catch (Exception ex)
             {
                 log.Error(ex);
                 return false;
             }
+        }
+
+        /// <summary>
+        /// As above, with the file name made from the type's own name template.
+        /// </summary>
+        public static bool CreateFileFromTemplate(DocumentContextType context, string template, out string filepath, params string[] values)
+        {
+            filepath = null;
+
+            try
+            {
+                filepath = GetFullReportPath(context.GenerateFileName(values));
+                return CopyTemplate(template, filepath);
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex);
+                return false;
+            }
+        }
+
+        private static bool CopyTemplate(string template, string filepath)
+        {
+            var uri = new Uri(Assembly.GetExecutingAssembly().CodeBase);
+            // The template is looked up next to the executing assembly, using CodeBase
+            // unescaped to a local path, with the system's folder separator. Any file already at
+            // the report path is overwritten.
+            return Create(Path.Combine(Path.GetDirectoryName(Uri.UnescapeDataString(uri.AbsolutePath)), template.Replace('\\', Path.DirectorySeparatorChar)), filepath, false, true);
         }
 
         public string GetCodCondominio()
@@ -638,7 +678,7 @@ namespace VELTADEX.Documents
 
         #region [AUXS]
 
-        private static List<AppSettings> InitSettings()
+        private static List<AppSetting> InitSettings()
         {
             try
             {
@@ -646,10 +686,10 @@ namespace VELTADEX.Documents
                 {
                     // Only settings whose key starts with FILE_TEMPLATE are loaded. Each one maps
                     // a document type template to a file name format.
-                    return db.AppSettings.Where(t => t.Chave.StartsWith(FILE_TEMPLATE)).ToList();
+                    return db.AppSettings.Where(t => t.Key.StartsWith(FILE_TEMPLATE)).ToList();
                 }
             }
-            catch (Exception ex) { log.Error(ex); return new List<AppSettings>(); }
+            catch (Exception ex) { log.Error(ex); return new List<AppSetting>(); }
         }
         #endregion [AUXS]
 

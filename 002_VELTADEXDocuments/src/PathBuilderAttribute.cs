@@ -17,10 +17,10 @@ namespace VELTADEX.Documents
         /// Both values are fixed per enum field where the attribute is applied; the template
         /// context is set only through the named property.
         /// </summary>
-        public PathBuilderAttribute(int fileContextId, string filesystemTemplate)
+        public PathBuilderAttribute(int codigoContexto, string subPathRelativeToRepository)
         {
-            this.m_fileContextId = fileContextId;
-            this.m_filesystemTemplate = filesystemTemplate;
+            this.m_fileContextId = codigoContexto;
+            this.m_filesystemTemplate = subPathRelativeToRepository;
         }
 
 

@@ -16,7 +16,7 @@ namespace VELTADEX.Maintenance.Client.Reports {
     /// Builds the work-order PDF for one intervention and mails it to the assigned technician.
     /// </summary>
     public class InterventionReportGenerator : ReportGeneratorBase {
-        public InterventionReportGenerator(IPersistanceHandler persistanceHandler, CancellationTokenSource tokenSource = null) : base(persistanceHandler, token: tokenSource?.Token) { }
+        public InterventionReportGenerator(IPersistanceHandler persistanceHandler, CancellationTokenSource tokenSource = null) : base(persistanceHandler, null, null, token: tokenSource?.Token) { }
 
         /// <summary>
         /// Work orders are produced without a licence object; the base class receives null here.
@@ -46,17 +46,17 @@ namespace VELTADEX.Maintenance.Client.Reports {
 
                 // The report name comes from doc.ToString(), i.e. "Intervention", so it must match
                 // the report definition's name; contacts fill the only data series.
-                byte[] report = GeneratePDF<InterventionContactReport, InterventionContactReport, InterventionContactReport>(doc.ToString(), parameters: parameters, Serie1: intervention.Contacts, format: ReportFormat.PDF);
+                byte[] report = GeneratePDF<InterventionContactReport, InterventionContactReport, InterventionContactReport>(doc.ToString(), ReportFormat.A4, intervention.Contacts, null, null, parameters);
                 // The attachment is named after the document type, giving "Intervention.pdf"; the
-                // subject line is passed as the message text with the commonhold name.
+                // subject line names the commonhold.
                 PersistanceHandler.SendMail(doc.ToString(),
-                                            subject: null,
-                                            attachments: new Dictionary<string, byte[]>() { { $"{doc}.pdf", report } },
-                                            receiver: intervention.Technician,
-                                            emailToSplit: intervention.Commonhold,
-                                            contaCom: DateTime.MinValue,
-                                            toAddresses: new List<string> { technicianEmail },
-                                            message: @"Novo pedido de manutenção (" + intervention.Commonhold + ")",
+                                            subtipo: null,
+                                            anexos: new Dictionary<string, byte[]>() { { $"{doc}.pdf", report } },
+                                            nomeCondomino: intervention.Technician,
+                                            nomeCondominio: intervention.Commonhold,
+                                            dataInicioFiltro: DateTime.MinValue,
+                                            emails: new List<string> { technicianEmail },
+                                            subject: @"Novo pedido de manutenção (" + intervention.Commonhold + ")",
                                             body: @"Exmo(a) Sr.(a) " + intervention.Technician + "," + Environment.NewLine + Environment.NewLine + "Junto enviamos o pedido de manutenção." + Environment.NewLine + Environment.NewLine + @"Empresa Exemplo");
 
 

@@ -22,7 +22,7 @@ namespace VELTADEX.Maintenance.Client.Reports
         private readonly IInterventionService interventionService;
         private readonly TLicenca licenca;
 
-        public MaintenanceInvoiceReportGenerator(ICondominioService commonholdService, IPersistanceHandler persistanceHandler, IInterventionService interventionService, TLicenca licenca, CancellationToken? token = null) : base(persistanceHandler, commonholdService: commonholdService, token: token) { this.interventionService = interventionService; this.licenca = licenca; }
+        public MaintenanceInvoiceReportGenerator(ICondominioService commonholdService, IPersistanceHandler persistanceHandler, IInterventionService interventionService, TLicenca licenca, CancellationToken? token = null) : base(persistanceHandler, null, commonholdService, token) { this.interventionService = interventionService; this.licenca = licenca; }
 
         protected override TLicenca GetLicenca() {
             return licenca;
@@ -73,7 +73,7 @@ namespace VELTADEX.Maintenance.Client.Reports
                     return false;
                 }
 
-                byte[] report = GeneratePDF<InvoiceReport, InvoiceReportSummary, InvoiceReport>(MaintenanceDocumentType.Invoice.ToString(), parameters: parameters, Serie1: reports.InvoiceReports, Serie2: reports.InvoiceReportSummaries, format: ReportFormat.PDF);
+                byte[] report = GeneratePDF<InvoiceReport, InvoiceReportSummary, InvoiceReport>(MaintenanceDocumentType.Invoice.ToString(), ReportFormat.A4, reports.InvoiceReports, reports.InvoiceReportSummaries, null, parameters);
 
                 if (this._token != System.Threading.CancellationToken.None && this._token.IsCancellationRequested) {
                     return false;

@@ -308,7 +308,7 @@ namespace VELTADEX.PortalCondomino.Services
             }
             try
             {
-                return await this._dbContext.Users.AsNoTracking().FirstOrDefaultAsync(sel => sel.CustomerId == id).ConfigureAwait(false);
+                return await this._dbContext.Users.AsNoTracking().FirstOrDefaultAsync(sel => sel.Id == id).ConfigureAwait(false);
             }
             catch (Exception fe)
             {

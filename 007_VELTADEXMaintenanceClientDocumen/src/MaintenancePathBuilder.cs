@@ -60,7 +60,7 @@ namespace VELTADEX.Maintenance.Client.Documents
 
                 File.Copy(Path.Combine(
                     Path.GetDirectoryName(Uri.UnescapeDataString(uri.AbsolutePath)),
-                    template),
+                    template.Replace('\\', Path.DirectorySeparatorChar)),
                     filepath,
                     true);
 

@@ -32,6 +32,7 @@ namespace VELTADEX.DAL
         /// bytes.
         /// </summary>
         public byte[] PDF { get; set; }
+        public string Path { get; set; }
         public Nullable<int> CodAssembleia { get; set; }
         public Nullable<short> Ata { get; set; }
         public string Registo { get; set; }

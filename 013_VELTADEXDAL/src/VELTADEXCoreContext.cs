@@ -48,6 +48,7 @@ namespace VELTADEX.DAL
         public DbSet<Entities.Settlements.SettlementDetail> SettlementDetails { get; set; }
         public DbSet<Entities.Settlements.SettlementType> SettlementTypes { get; set; }
         public DbSet<Entities.Settlements.SettlementAlert> SettlementAlerts { get; set; }
+        public DbSet<Entities.Settlements.SettlementAlertLog> SettlementAlertLogs { get; set; }
         public DbSet<Holder> Holders { get; set; }
         public DbSet<LegalRepresentative> LegalRepresentatives { get; set; }
         public DbSet<VELTADEXUser> Users { get; set; }

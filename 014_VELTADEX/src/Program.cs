@@ -7,6 +7,7 @@ using SimpleInjector.Lifestyles;
 using Serilog;
 
 using VELTADEX.Contracts;
+using VELTADEX.Tasks;
 
 namespace VELTADEX {
 	static class Program {

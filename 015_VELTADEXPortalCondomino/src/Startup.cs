@@ -79,24 +79,22 @@ public class Startup
         // AuthContext
         services.AddDbContext<IAuthContext, AuthContext>(options =>
                                                          {
-                                                             options.UseSqlServer(Configuration.GetConnectionString("AuthContext"),
-                                                                                  x =>
-                                                                                  {
-                                                                                      x.MigrationsAssembly("VELTADEX.PortalCondomino.DAL")
-                                                                                       .EnableRetryOnFailure();
-                                                                                  });
+                                                             options.UseSqlite(Configuration.GetConnectionString("AuthContext"),
+                                                                               x =>
+                                                                               {
+                                                                                   x.MigrationsAssembly("VELTADEX.PortalCondomino.DAL");
+                                                                               });
                                                          }
                         );
 
         // VELTADEXContext
         services.AddDbContext<IGCIContext, VELTADEXContext>(options =>
                                                        {
-                                                           options.UseSqlServer(Configuration.GetConnectionString("VELTADEXContext"),
-                                                                                x =>
-                                                                                {
-                                                                                    x.MigrationsAssembly("VELTADEX.PortalCondomino.AdminClient")
-                                                                                     .EnableRetryOnFailure();
-                                                                                });
+                                                           options.UseSqlite(Configuration.GetConnectionString("VELTADEXContext"),
+                                                                             x =>
+                                                                             {
+                                                                                 x.MigrationsAssembly("VELTADEX.PortalCondomino.AdminClient");
+                                                                             });
                                                        }
                        );
 

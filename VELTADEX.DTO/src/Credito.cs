@@ -9,6 +9,10 @@ namespace VELTADEX.DTO
     {
         public int CodCredito { get; set; }
 
+        public string CodCondominio { get; set; }
+
+        public int? CodPagador { get; set; }
+
         public int NumCredito { get; set; }
 
         public DateTime Data { get; set; }

@@ -13,6 +13,8 @@ namespace VELTADEX.DTO
 
         public string CodCondominio { get; set; }
 
+        public CondominioKey Condominio { get; set; }
+
         public string CodFracao { get; set; }
 
         public PagadorKey Proprietario { get; set; }

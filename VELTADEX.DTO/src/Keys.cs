@@ -8,6 +8,10 @@ namespace VELTADEX.DTO
     /// </summary>
     public class PagadorKey : VELTADEXKey<int>
     {
+        /// <summary>
+        /// Nome do cônjuge, quando o há.
+        /// </summary>
+        public string Conjuge { get; set; }
     }
 
     /// <summary>

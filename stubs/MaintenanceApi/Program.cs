@@ -288,6 +288,10 @@ admin.MapPost("/interventions/{id:int}/validate/external", (int id, Intervention
     return Done(e.Id);
 }));
 
+// one external report of an intervention, by both ids (the maintenance documents' client, 007)
+api.MapGet("/interventions/{id:int}/external/{reportId:int}", (int id, int reportId) => Read(() =>
+    store.ExternalReports.FirstOrDefault(x => x.InterventionId == id && x.Id == reportId) is InterventionExternalReportEntityModel e ? Results.Json(e) : Missing("ExternalReport")));
+
 // invoice of a validated intervention (null before validation): reported and adjusted materials at their price, hours declared and adjusted
 admin.MapGet("/interventions/{id:int}/invoice", (int id) => Read(() =>
 {

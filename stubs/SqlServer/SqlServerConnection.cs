@@ -55,7 +55,7 @@ namespace VELTADEX.Stubs.SqlServer
     {
         private readonly SQLiteCommand _inner;
         private readonly Parameters _parameters;
-        // Commands of EF's own SQL are SQLite's already; only their procedure calls need TSql.
+        // EF's own SQL is SQLite's already; the function imports' CommandText calls a routine.
         private readonly bool _generated;
         private SqlServerConnection _connection;
 
@@ -67,7 +67,7 @@ namespace VELTADEX.Stubs.SqlServer
         }
 
         public override string CommandText { get; set; }
-        public override CommandType CommandType { get; set; } = CommandType.Text;
+        public override CommandType CommandType { get => _inner.CommandType; set => _inner.CommandType = value; }
         public override int CommandTimeout { get => _inner.CommandTimeout; set => _inner.CommandTimeout = value; }
         public override UpdateRowSource UpdatedRowSource { get => _inner.UpdatedRowSource; set => _inner.UpdatedRowSource = value; }
         public override bool DesignTimeVisible { get; set; }
@@ -108,10 +108,7 @@ namespace VELTADEX.Stubs.SqlServer
 
         private void Translate()
         {
-            _inner.CommandText = _generated && CommandType == CommandType.Text
-                ? CommandText
-                : TSql.Translate(CommandText, CommandType == CommandType.StoredProcedure, _inner);
-            _inner.CommandType = CommandType.Text;
+            _inner.CommandText = _generated ? CommandText : TSql.Translate(CommandText, _inner);
         }
 
         protected override void Dispose(bool disposing)

@@ -16,7 +16,13 @@ namespace VELTADEX.Stubs.SqlServer
         private static string FileOf(string connectionString)
         {
             var file = new SQLiteConnectionStringBuilder(connectionString).DataSource;
-            return string.IsNullOrEmpty(file) || file.StartsWith(":memory:", StringComparison.OrdinalIgnoreCase) ? null : file;
+            if (string.IsNullOrEmpty(file) || file.StartsWith(":memory:", StringComparison.OrdinalIgnoreCase))
+                return null;
+            // As SQLite reads it: |DataDirectory| is the AppDomain's DataDirectory, else the program's folder.
+            const string dataDirectory = "|DataDirectory|";
+            return file.StartsWith(dataDirectory, StringComparison.OrdinalIgnoreCase)
+                ? Path.Combine(AppDomain.CurrentDomain.GetData("DataDirectory") as string ?? AppDomain.CurrentDomain.BaseDirectory, file.Substring(dataDirectory.Length))
+                : file;
         }
 
         public static bool Exists(string connectionString)

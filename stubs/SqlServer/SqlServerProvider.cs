@@ -44,7 +44,7 @@ namespace VELTADEX.Stubs.SqlServer
 
         protected override DbCommandDefinition CreateDbCommandDefinition(DbProviderManifest providerManifest, DbCommandTree commandTree) =>
             new Definition(Sqlite.CreateCommandDefinition(providerManifest, commandTree),
-                TableNames.GetValue(commandTree.MetadataWorkspace, TableRenamer));
+                TableNames.GetValue(commandTree.MetadataWorkspace, TableRenamer), commandTree is DbFunctionCommandTree);
 
         protected override bool DbDatabaseExists(DbConnection connection, int? commandTimeout, StoreItemCollection storeItemCollection) =>
             SqlServerDatabase.Exists(connection.ConnectionString);
@@ -74,17 +74,19 @@ namespace VELTADEX.Stubs.SqlServer
         {
             private readonly DbCommandDefinition _inner;
             private readonly Func<string, string> _tables;
+            private readonly bool _function;
 
-            public Definition(DbCommandDefinition inner, Func<string, string> tables)
+            public Definition(DbCommandDefinition inner, Func<string, string> tables, bool function)
             {
                 _inner = inner;
                 _tables = tables;
+                _function = function;
             }
 
             public override DbCommand CreateCommand()
             {
                 var command = (SQLiteCommand)_inner.CreateCommand();
-                return new SqlServerCommand(command, true) { CommandText = _tables(TSql.Canonical(command.CommandText)), CommandType = command.CommandType };
+                return new SqlServerCommand(command, !_function) { CommandText = _tables(TSql.Canonical(command.CommandText)) };
             }
         }
     }

@@ -3,9 +3,9 @@
 // GETDATE(), GETDATE()+n, ISNULL, DATEADD, DATEDIFF, CONVERT; DBCC SHRINKDATABASE -> VACUUM.
 // Stored procedures and functions: SQLite has none, so, as SQL Server keeps them in the database,
 // the schema script keeps each routine's body (SQLite SQL) in the table sqlserver_routines, and a
-// call - "EXEC [dbo.]name args", "name @a = {0}, ...", a bare "name", a StoredProcedure command of
-// EF's function imports, or name(args) inside a statement - runs that body with the call's
-// arguments in place of the routine's parameters.
+// call - "EXEC [dbo.]name args" (also the CommandText of the EDMX function imports),
+// "name @a = {0}, ...", a bare "name", or name(args) inside a statement - runs that body with the
+// call's arguments in place of the routine's parameters.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -40,7 +40,7 @@ namespace VELTADEX.Stubs.SqlServer
             public string Body;
         }
 
-        public static string Translate(string sql, bool procedure, SQLiteCommand command)
+        public static string Translate(string sql, SQLiteCommand command)
         {
             if (string.IsNullOrWhiteSpace(sql))
                 return sql;
@@ -59,7 +59,7 @@ namespace VELTADEX.Stubs.SqlServer
             if (Shrink.IsMatch(text))
                 return "VACUUM";
             text = Builtins(text);
-            text = Routines(text, procedure, command);
+            text = Routines(text, command);
             return Masked.Replace(text, m => literals[int.Parse(m.Groups[1].Value)]);
         }
 
@@ -76,16 +76,9 @@ namespace VELTADEX.Stubs.SqlServer
                 return DateDiff("days", a[0], a[1]);
             });
 
-        private static string Routines(string text, bool procedure, SQLiteCommand command)
+        private static string Routines(string text, SQLiteCommand command)
         {
             var routines = RoutinesOf(command.Connection);
-            if (procedure)
-            {
-                var name = text.Trim().Trim('[', ']');
-                var named = command.Parameters.Cast<SQLiteParameter>()
-                    .ToDictionary(p => p.ParameterName.TrimStart('@', ':', '$'), p => "@" + p.ParameterName.TrimStart('@', ':', '$'), StringComparer.OrdinalIgnoreCase);
-                return Body(routines, name, new List<string>(), named);
-            }
             var exec = Exec.Match(text);
             if (exec.Success)
                 return Body(routines, exec.Groups["name"].Value, exec.Groups["args"].Value);

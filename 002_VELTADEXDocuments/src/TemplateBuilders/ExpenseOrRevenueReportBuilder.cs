@@ -3,6 +3,7 @@ namespace VELTADEX.Documents.TemplateBuilders
     using VELTADEX.Entities;
     using VELTADEX.Entities.FinancialMovements;
     using VELTADEX.Patterns.ResultObject;
+    using VELTADEX.UTL.Helper;
     using VELTADEX.UTL;
     using Serilog;
     using System;

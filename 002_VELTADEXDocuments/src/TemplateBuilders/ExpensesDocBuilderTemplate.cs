@@ -4,6 +4,7 @@ namespace VELTADEX.Documents.TemplateBuilders
     using VELTADEX.Entities;
     using VELTADEX.Entities.Search;
     using VELTADEX.Patterns.ResultObject;
+    using VELTADEX.UTL.Helper;
     using VELTADEX.UTL;
     using Serilog;
     using System;

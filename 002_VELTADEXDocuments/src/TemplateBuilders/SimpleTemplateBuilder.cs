@@ -6,7 +6,6 @@ using DocumentFormat.OpenXml.Wordprocessing;
 using System.Collections.Generic;
 using System;
 using System.Threading.Tasks;
-using VELTADEX.Documents.TemplateBuilders.Helpers;
 
 namespace VELTADEX.Documents.TemplateBuilders
 {

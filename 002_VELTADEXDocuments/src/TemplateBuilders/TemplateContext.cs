@@ -8,7 +8,7 @@ namespace VELTADEX.Documents.TemplateBuilders
     /// </summary>
     public sealed class TemplateContext
     {
-        public ContextoNegocioTipo Tipo { get; set; }
+        public DocumentContextType Tipo { get; set; }
 
         public string Ficheiro { get; set; }
 

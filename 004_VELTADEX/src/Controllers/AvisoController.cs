@@ -179,9 +179,9 @@ namespace VELTADEX.Controllers
                     var query = GetQueryBaseAvisos(dbContext, filter);
 
                     var order = filter.GetFilter<SearchParameters.OrdemRetorno?>("Order");
-                    if (order == SearchParameters.OrdemRetorno.Fraccao)
+                    if (order == SearchParameters.OrdemRetorno.Fracao)
                         query = query.OrderBy(sel => sel.Aviso.CodFraccao);
-                    else if (order == SearchParameters.OrdemRetorno.Proprietario)
+                    else if (order == SearchParameters.OrdemRetorno.Pagador)
                         query = query.OrderBy(sel => sel.Aviso.CodPagador);
                     else
                         query = query.OrderBy(sel => sel.Aviso.CriadoEm);

@@ -32,7 +32,11 @@ namespace VELTADEX.DTO {
             Mail = 0x000001,
             CartaSimples = 0x000002,
 			CartaRegistada = 0x000004,
-			CartaRegistadaAR = 0x000008
+			CartaRegistadaAR = 0x000008,
+			NaoDefinido = Nenhuma,
+			Simples = CartaSimples,
+			Registada = CartaRegistada,
+			ComAvisoRecepcao = CartaRegistadaAR
 		}
 
         public int PendenteID { get; set; }

@@ -85,24 +85,25 @@ namespace VELTADEX.Services
             // through the injected factories.
             using (var dbContext = new VELTADEXEntitiesContext())
             {
-                var query = dbContext.Units.Where(u => u.CodCondominio == id);
+                var query = dbContext.TFraccao.Where(u => u.CodCondominio == id);
                 if (!string.IsNullOrEmpty(searchPattern))
-                    query = query.Where(u => searchPattern.Contains(u.CodFracao) || u.CodFracao.Contains(searchPattern));
+                    query = query.Where(u => searchPattern.Contains(u.CodFraccao) || u.CodFraccao.Contains(searchPattern));
 
-                var selectQuery = query.Select(u => new Fracao
-                {
-                    CodCondominio = u.CodCondominio,
-                    CodFracao = u.CodFracao,
-                    NCaixa = u.NCaixa,
-                    QuotaP = u.QuotaP,
-                    QuotaS = u.QuotaS,
-                    Permilagem = u.Permilagem,
-                    RegAssunto = u.RegAssunto,
-                    NProcessoConstr = u.NProcessoConstr,
-                    NProcessoAdmin = u.NprocessoAdmin,
-                    PhotoUrl = u.Foto,
-                    CC = u.CC
-                });
+                var selectQuery = from u in query
+                                  join p in dbContext.TPagador on u.CodProprietario equals (int?)p.CodPagador into owners
+                                  from p in owners.DefaultIfEmpty()
+                                  select new Fracao
+                                  {
+                                      ID = u.CodFraccao,
+                                      Nome = u.Nome,
+                                      CodCondominio = u.CodCondominio,
+                                      CodFracao = u.CodFraccao,
+                                      Proprietario = new PagadorKey { ID = p == null ? 0 : p.CodPagador, Nome = p.Nome },
+                                      QuotaP = u.QuotaOrc,
+                                      QuotaS = u.QuotaSeg,
+                                      Permilagem = u.Permilagem,
+                                      Area = u.Area
+                                  };
 
                 return selectQuery.ToList();
             }
@@ -115,24 +116,33 @@ namespace VELTADEX.Services
         {
             using (var dbContext = this._dbContextFactoryLegacy())
             {
-                // Only links with an Active payer status for this building are returned, one row
-                // per unit and payer pair.
-                var query = from fac in dbContext.Units
-                            join fracPag in dbContext.FractionOwners on fac.CodFracao equals fracPag.CodFracao
+                // Only the current owner links of this building are returned, one row per unit and
+                // payer pair.
+                var proprietario = (short)Pagador.TipoPagador.Proprietario;
+                var query = from fac in dbContext.TFraccao
+                            join fracPag in dbContext.PagadoresCondominios on new { fac.CodCondominio, fac.CodFraccao } equals new { fracPag.CodCondominio, fracPag.CodFraccao }
                             join
 
-                            pag in dbContext.Holders on fracPag.CodPagador
+                            pag in dbContext.TPagador on fracPag.CodPagador
                             equals pag.CodPagador
+                            join cond in dbContext.TCondominio on fac.CodCondominio equals cond.CodCondominio
                             where fracPag.CodCondominio.Equals(condominioId) &&
-                                  fracPag.StatusPagador == Convert.ToInt32(EstadoPagador.Active)
+                                  (fracPag.TipoPagador & proprietario) != 0 && fracPag.DataFim == null
                             select new CommonholdHoldersInformation
                             {
-                                CodFracao = fracPag.CodFracao,
-                                NIF = pag.Nif,
-                                NDoc = pag.NDoc,
-                                Entidade = pag.Entity,
-                                NomePagador = pag.Nome != null ? pag.Nome.ToUpper() : pag.Nome,
-                                StatusPagador = fracPag.StatusPagador ?? 1
+                                UnitId = fac.CodFraccao,
+                                UnitName = fac.Nome,
+                                CommonholdId = cond.CodCondominio,
+                                LandlordId = fac.CodProprietario ?? 0,
+                                CommonholdName = cond.Nome,
+                                Address = cond.Morada,
+                                HolderId = pag.CodPagador,
+                                HolderName = pag.Nome != null ? pag.Nome.ToUpper() : pag.Nome,
+                                VATNumber = pag.NContribuinte,
+                                IdNumber = pag.BIPagador,
+                                SpouseName = pag.Conjuge,
+                                SpouseCCNumber = pag.BIConjuge,
+                                SpouseVATNumber = pag.NContribuinteConjuge
                             };
                 // The `?? new List` result means callers never get null from this method.
                 return await query.ToListAsync().ConfigureAwait(false) ?? new List<CommonholdHoldersInformation>();

@@ -5,7 +5,7 @@ namespace VELTADEX.Services
     using System.Data.SqlTypes;
     using System.Linq;
     using Serilog;
-    using Entities.Search;
+    using VELTADEX.Entities.Search;
     using UTL;
     using DTO.MovimentosFinanceiros;
     using DTO;

@@ -30,5 +30,12 @@ namespace VELTADEX.Entities.Commonholds
         public string Address { get; set; }
 
         public CommonholdStatus Status { get; set; }
+
+        public string VATNumber { get; set; }
+
+        /// <summary>
+        /// JSON with the commonhold's "Documents" and "Dates".
+        /// </summary>
+        public string Metadata { get; set; }
     }
 }

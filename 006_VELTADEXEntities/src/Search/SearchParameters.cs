@@ -21,5 +21,17 @@ namespace VELTADEX.Entities.Search
             Pagador,
             Assembleia
         }
+
+        public enum CockpitSearchType
+        {
+            Person,
+            Unit
+        }
+
+        public enum CommonholdState
+        {
+            Active,
+            Inactive
+        }
     }
 }

@@ -19,7 +19,9 @@ namespace VELTADEX.Entities.Settlements
             [Description("Activo")]
             Active = 1,
             [Description("Inactivo")]
-            Inactive = 2
+            Inactive = 2,
+            [Description("Emitir venda")]
+            EmitirVenda = 3
         }
 
         [Key]

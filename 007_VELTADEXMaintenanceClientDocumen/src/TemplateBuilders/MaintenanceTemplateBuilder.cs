@@ -10,6 +10,7 @@ using VELTADEX.Maintenance.Client.Documents.Solvers;
 using static VELTADEX.Maintenance.Client.Documents.TemplateBuilders.MaintenanceTableBuilder;
 using DocumentFormat.OpenXml.Wordprocessing;
 using VELTADEX.Contracts;
+using VELTADEX.Interfaces;
 
 namespace VELTADEX.Maintenance.Client.Documents.TemplateBuilders
 {
@@ -59,7 +60,7 @@ namespace VELTADEX.Maintenance.Client.Documents.TemplateBuilders
             var total = materialsTotal + servicesTotal;
 
             // The building is looked up from the report, so the report must be loaded first.
-            var condominio = await this.condominioService.GetCondominio(report.CommonholdId);
+            var condominio = await this.condominioService.GetCondominioAsync(report.CommonholdId);
 
             ret.Add($"Commonhold.Name", condominio.Key.Nome);
             ret.Add($"Commonhold.Id", condominio.Key.ID);

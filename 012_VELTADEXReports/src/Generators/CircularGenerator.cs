@@ -285,7 +285,7 @@ namespace VELTADEX.Reports.Generators
                 MaxDate = DateTime.Now.ToDayEnd()
             };
             search.AddOrUpdate("MostrarApenasDebitos", true);
-            search.AddOrUpdate("TipoDataPesquisa", DatasAviso.Aviso);
+            search.AddOrUpdate("TipoDataPesquisa", DatasAviso.DataEmissao);
 
             return _avisoController.GetAvisos(search) ?? new List<Aviso>();
         }
@@ -597,14 +597,14 @@ namespace VELTADEX.Reports.Generators
                 {
                     var emailAddresses = string.IsNullOrWhiteSpace(correspondenciaRecord.NomeProcurador) ? correspondenciaRecord.EmailsCondomino : correspondenciaRecord.EmailsProcurador;
 
-                    var attachments = new Dictionary<string, string>();
+                    var attachments = new Dictionary<string, byte[]>();
                     // Dictionary.Add throws on a duplicate key. Two attachments with the same file
                     // name, or one named like the circular itself, end up in the catch block,
                     // which cancels the whole run and rethrows.
-                    attachments.Add($"{DocumentoKey.TipoDocumento.Circular}.pdf", savedFilePath);
+                    attachments.Add($"{DocumentoKey.TipoDocumento.Circular}.pdf", File.ReadAllBytes(savedFilePath));
                     foreach (var file in anexos)
                     {
-                        attachments.Add(Path.GetFileName(file), file);
+                        attachments.Add(Path.GetFileName(file), File.ReadAllBytes(file));
                     }
 
                     string subtipoToEmail = string.IsNullOrWhiteSpace(correspondenciaRecord.TextoNome) ? string.Empty : $": {correspondenciaRecord.TextoNome}";

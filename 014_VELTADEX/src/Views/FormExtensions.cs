@@ -6,7 +6,7 @@ namespace VELTADEX.Views
 {
     public static class FormExtensions
     {
-        public static void FireNotification(this Form form, string title, string text)
+        public static void FireNotification(this Form form, string title, string text = null)
         {
             // Runs on a pool thread so the caller never waits; the icon is disposed after five
             // seconds, which removes the balloon from the tray.

@@ -1,7 +1,6 @@
 using VELTADEX.DTO;
 using VELTADEX.DTO.MovimentosFinanceiros;
 using VELTADEX.Services;
-using VELTADEX.Utils;
 using VELTADEX.Reports.Generators;
 using System;
 using System.Collections.Generic;

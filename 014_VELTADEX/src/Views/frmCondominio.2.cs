@@ -13,31 +13,22 @@ using VELTADEX.Controllers.Entidades;
 using System.Resources;
 using VELTADEX.Contracts;
 using VELTADEX.Controls;
-using VELTADEX.Controllers.Helper;
 using VELTADEX.Controllers.Interfaces;
 using VELTADEX.Controllers.Services;
 using VELTADEX.Documents;
-using VELTADEX.Documents.Bases;
 using VELTADEX.DTO;
-using VELTADEX.DTO.ContenciosoEstadoKey;
+using static VELTADEX.DTO.ContenciosoEstadoKey;
 using VELTADEX.Entities.Bank;
 using VELTADEX.Entities.Commonholds;
-using VELTADEX.Entities.GestaoFracao;
-using VELTADEX.Entities.Tasks;
 using VELTADEX.Enums;
 using VELTADEX.Helpers;
-using VELTADEX.Patterns.MVP;
 using VELTADEX.Reports.Generators;
 
 using VELTADEX.Services.Equipamentos;
 using VELTADEX.Shared;
-using VELTADEX.Tasks.Jobs;
-using VELTADEX.Tasks.Workflows;
 using VELTADEX.UTL;
-using VELTADEX.Contracts.UTL;
 using VELTADEX.DTO.MovimentosFinanceiros;
 using VELTADEX.Interfaces;
-using VELTADEX.Resources.Messages;
 using VELTADEX.Resources.Strings;
 using VELTADEX.Views.Bank;
 using VELTADEX.Views.Helper;
@@ -45,7 +36,6 @@ using VELTADEX.Views.Helper;
 
 namespace VELTADEX.Views
 {
-    [Guid("6743BC81-F8A1-46F0-9D3A-B4929893D6D0")]
     public partial class frmCondominio : VELTADEXReportForm
     {
         

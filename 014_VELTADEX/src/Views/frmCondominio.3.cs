@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 
-using VELTADEX.Classes;
 using VELTADEX.Controllers;
 using VELTADEX.DAL;
 using VELTADEX.DTO;

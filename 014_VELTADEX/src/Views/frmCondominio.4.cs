@@ -6,14 +6,12 @@ using System.Windows.Forms;
 using VELTADEX.Documents;
 using VELTADEX.DTO;
 using VELTADEX.UIHelpers;
-using VELTADEX.Utils;
 using VELTADEX.Reports;
 using System.Runtime.InteropServices;
 using VELTADEX.Controls;
 
 namespace VELTADEX.Views
 {
-    [Guid("6743BC81-F8A1-46F0-9D3A-B4929893D6D0")]
     public partial class frmCondominio : VELTADEXReportForm
     {        
         /// <summary>

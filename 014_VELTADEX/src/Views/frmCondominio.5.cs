@@ -1,7 +1,5 @@
 using Docs = VELTADEX.Documents;
 using DTO = VELTADEX.DTO;
-using VELTADEX.Exceptions;
-using VELTADEX.PortalCondomino.Utils;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -10,17 +8,14 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using VELTADEX.Shared;
+using VELTADEX.UTL;
 using VELTADEX.UIHelpers.Helpers;
-using VELTADEX.Reports.Specialized;
 using VELTADEX.Tasks.Actions;
 using VELTADEX.Reports;
 using VELTADEX.UIHelpers.Forms;
-using VELTADEX.Controls.Factories.Interfaces;
-using VELTADEX.Components.Reports.Factories;
 using SimpleInjector;
 using Serilog;
 using VELTADEX.Patterns.ResultObject;
-using VELTADEX.Services.ServicesClient;
 using VELTADEX.Entities.Search;
 using VELTADEX.Entities.Commonholds;
 using VELTADEX.Entities.Insurance;
@@ -723,7 +718,7 @@ namespace VELTADEX.Views
                             Descricao = f.Descricao,
                             DocumentoID = doc?.ID ?? default(int),
                             Proprietario = f.Proprietario,
-                            ProprietarioNome = f.Proprietario?.Name ?? "",
+                            ProprietarioNome = f.Proprietario?.Nome ?? "",
                             Permilagem = f.Permilagem,
                             Permilagem2 = f.Permilagem2,
                             Arrendamento = doc?.AccountingConfigId.GetValueOrDefault() ?? default(int),

@@ -1,4 +1,3 @@
-using VELTADEX.Contracts.UTL;
 using VELTADEX.Controllers;
 using VELTADEX.Documents;
 using VELTADEX.DTO;

@@ -2,6 +2,7 @@ using VELTADEX.Documents;
 using VELTADEX.DTO;
 using VELTADEX.Interfaces;
 using VELTADEX.Patterns;
+using VELTADEX.UTL;
 using Serilog;
 using System;
 using System.Collections.Generic;

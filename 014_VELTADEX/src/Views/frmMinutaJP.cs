@@ -2,7 +2,7 @@ using VELTADEX.Controllers.Contencioso;
 using VELTADEX.DTO;
 using VELTADEX.DTO.Contencioso;
 using VELTADEX.Documents;
-using VELTADEX.Patterns.Extensions;
+using VELTADEX.UTL;
 using System;
 using System.Windows.Forms;
 

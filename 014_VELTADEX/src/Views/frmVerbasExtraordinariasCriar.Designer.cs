@@ -34,7 +34,7 @@ namespace VELTADEX.Views
             this.rblDistribution = new GroupControls.RadioButtonList();
             this.gbDistribuicao = new System.Windows.Forms.GroupBox();
             this.txtValor = new CSUST.Data.TNumEditBox();
-            this.cbCondominio = new VELTADEX.UIHelpers.Controls.ctlCommonholdAutoComplete();
+            this.cbCondominio = new VELTADEX.Controls.ctlCommonholdAutoComplete();
             this.bntResetUnits = new System.Windows.Forms.Button();
             this.lblDescription = new System.Windows.Forms.Label();
             this.txtDescription = new System.Windows.Forms.TextBox();
@@ -323,7 +323,7 @@ namespace VELTADEX.Views
         private GroupControls.RadioButtonList rblDistribution;
         private System.Windows.Forms.GroupBox gbDistribuicao;
         private CSUST.Data.TNumEditBox txtValor;
-        private VELTADEX.UIHelpers.Controls.ctlCommonholdAutoComplete cbCondominio;
+        private VELTADEX.Controls.ctlCommonholdAutoComplete cbCondominio;
         private System.Windows.Forms.Button bntResetUnits;
         private System.Windows.Forms.Label lblDescription;
         private System.Windows.Forms.TextBox txtDescription;

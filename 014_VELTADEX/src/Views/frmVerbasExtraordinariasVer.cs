@@ -4,14 +4,12 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using VELTADEX.Contracts;
-using VELTADEX.Contracts.Utl;
 using VELTADEX.Controllers;
 using VELTADEX.Controllers.ExtraordinaryBudgets;
 using VELTADEX.DTO;
 using VELTADEX.Entities.Budgets;
 using VELTADEX.Reports.Generators;
 using VELTADEX.Shared;
-using VELTADEX.UI.Helpers;
 using VELTADEX.UTL;
 
 namespace VELTADEX.Views

@@ -23,7 +23,7 @@ namespace VELTADEX.PortalCondomino.Controllers
 
         public ActionResult Index(string sort)
         {
-            ViewBag.FillBackOfficeViewBag( HttpContext);
+            ViewBagExtensions.FillBackOfficeViewBag(HttpContext, ViewBag);
 
             string commonholdId = HttpContext.Session.GetString("CommonholdId");
             // HolderId comes from the ViewBag filled just above, so that call must run first;

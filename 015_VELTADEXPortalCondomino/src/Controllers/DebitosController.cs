@@ -23,7 +23,7 @@ namespace VELTADEX.PortalCondomino.Controllers
 
         public ActionResult Index()
         {
-            ViewBag.FillBackOfficeViewBag( HttpContext);
+            ViewBagExtensions.FillBackOfficeViewBag(HttpContext, ViewBag);
             // Debts are read for the whole commonhold from the session id; no holder filter is
             // applied here.
             string commonholdId = HttpContext.Session.GetString("CommonholdId");

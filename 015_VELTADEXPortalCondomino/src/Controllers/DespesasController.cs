@@ -26,7 +26,7 @@ namespace VELTADEX.PortalCondomino.Controllers
 
         public async Task<ActionResult<DespesasModel>> Index()
         {
-            ViewBag.FillBackOfficeViewBag(HttpContext);
+            ViewBagExtensions.FillBackOfficeViewBag(HttpContext, ViewBag);
             string commonholdId = HttpContext.Session.GetString("CommonholdId");
 
             // The session value is read before the await. The expense period runs from the day

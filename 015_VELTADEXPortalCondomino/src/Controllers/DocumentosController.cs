@@ -27,7 +27,7 @@ namespace VELTADEX.PortalCondomino.Controllers
 
         public ActionResult Index()
         {
-            ViewBag.FillBackOfficeViewBag(HttpContext);
+            ViewBagExtensions.FillBackOfficeViewBag(HttpContext, ViewBag);
             string commonholdId = HttpContext.Session.GetString("CommonholdId");
             var model = InternalGetIndex(commonholdId);
 

@@ -109,9 +109,11 @@ namespace VELTADEX.PortalCondomino.Controllers
             string reCaptchaResponse = Request.Form["RecaptchaResponse"];
             string reCaptchaPrivateKey = _config.GetValue<string>("SecretKey");
 
+            string verifyUrl = _config.GetValue("RecaptchaVerifyUrl", "https://www.google.com/recaptcha/api/siteverify");
+
             var escapedResponse = Uri.EscapeDataString(reCaptchaResponse ?? string.Empty);
-            var url = $"https://www.google.com/recaptcha/api/siteverify?secret={reCaptchaPrivateKey}&response={escapedResponse}";
-            var logUrl = $"https://www.google.com/recaptcha/api/siteverify?response={escapedResponse}";
+            var url = $"{verifyUrl}?secret={reCaptchaPrivateKey}&response={escapedResponse}";
+            var logUrl = $"{verifyUrl}?response={escapedResponse}";
 
             var request = (HttpWebRequest)WebRequest.Create(url);
 

@@ -27,7 +27,7 @@ namespace VELTADEX.PortalCondomino.Controllers
             UserAccessRequestViewModel userAccessRequest = new UserAccessRequestViewModel();
             userAccessRequest.MsgId = msgid.Value;
 
-            ViewBag.FillGlobalViewBag(this.HttpContext);
+            ViewBagExtensions.FillGlobalViewBag(this.HttpContext, ViewBag);
             return View(userAccessRequest);
         }
 
@@ -38,7 +38,7 @@ namespace VELTADEX.PortalCondomino.Controllers
         [HttpGet("Create")]
         public ActionResult Create()
         {
-            ViewBag.FillGlobalViewBag(this.HttpContext);
+            ViewBagExtensions.FillGlobalViewBag(this.HttpContext, ViewBag);
             return View();
         }
 

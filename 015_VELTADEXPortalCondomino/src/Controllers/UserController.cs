@@ -23,7 +23,7 @@ namespace VELTADEX.PortalCondomino.Controllers
 
         public async Task<ActionResult> Index()
         {
-            ViewBag.FillBackOfficeViewBag(this.HttpContext);
+            ViewBagExtensions.FillBackOfficeViewBag(this.HttpContext, ViewBag);
             int holderId = Int32.Parse(ViewBag.HolderId);
             PagadorModel commontHolder = InternalGetIndex(holderId);
 
@@ -42,7 +42,7 @@ namespace VELTADEX.PortalCondomino.Controllers
                 return View(model);
             }
 
-            ViewBag.FillBackOfficeViewBag(this.HttpContext);
+            ViewBagExtensions.FillBackOfficeViewBag(this.HttpContext, ViewBag);
             int holderId = Int32.Parse(ViewBag.HolderId);
 
             if (holderId != model?.Holder?.Id)

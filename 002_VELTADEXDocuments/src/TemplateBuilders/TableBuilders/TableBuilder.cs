@@ -1,6 +1,5 @@
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Wordprocessing;
-using VELTADEX.Contracts.UTL;
 using VELTADEX.Controllers;
 using VELTADEX.Controllers.Documentos;
 using VELTADEX.Controllers.Interfaces.FinancialMovements;
@@ -8,7 +7,7 @@ using VELTADEX.DTO;
 using VELTADEX.Entities.Enums;
 using VELTADEX.Entities.FinancialMovements.Expenses;
 using VELTADEX.Entities.Search;
-using VELTADEX.Entities.Search.SearchParameters;
+using static VELTADEX.Entities.Search.SearchParameters;
 using VELTADEX.Patterns.Filters;
 using VELTADEX.Services;
 using VELTADEX.UTL;
@@ -395,7 +394,7 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
 
                     rowValues.AddTuple(fracao.ID, GetDefaultRowProperties(JustificationValues.Left, 16));
                     rowValues.AddTuple(fracao.Nome, GetDefaultRowProperties(JustificationValues.Left, 16));
-                    rowValues.AddTuple(fracao.Permilagem.ToString("N4"), GetDefaultRowProperties(JustificationValues.Right, 16));
+                    rowValues.AddTuple(fracao.Permilagem?.ToString("N4"), GetDefaultRowProperties(JustificationValues.Right, 16));
                     rowValues.AddTuple(fracao.Votos.ToString(), GetDefaultRowProperties(JustificationValues.Right, 16));
                     // The representatives cell can span several lines, so it is centred vertically
                     // within the fixed-height row.

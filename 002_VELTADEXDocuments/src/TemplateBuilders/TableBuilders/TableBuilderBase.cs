@@ -34,7 +34,7 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
             return table;
         }
 
-        protected Table GetTable(bool fitDocumentWidth, bool border, TableGrid columns)
+        protected Table GetTable(bool fitDocumentWidth, bool border, TableGrid columns = null)
         {
             var tableProp = new TableProperties(
                 new TableJustification() { Val = TableRowAlignmentValues.Center },

@@ -1,6 +1,5 @@
 using VELTADEX.Controllers;
 using VELTADEX.Entities.Search;
-using VELTADEX.Patterns.Extensions;
 using VELTADEX.UTL;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Wordprocessing;

@@ -100,6 +100,11 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
             Run,
             Paragraph,
             TableCell,
+            // The element a builder adds goes to the group it belongs to.
+            Bold = Run,
+            ContextualSpacing = Paragraph,
+            TableCellProperties = TableCell,
+            TableCellBorders = TableCell,
         }
 
         private readonly Dictionary<PropertyTypes, Dictionary<Type, OpenXmlElement>> _dictionary;

@@ -143,7 +143,7 @@ namespace VELTADEX.Controllers.Documentos
 
                 pendente.DataEstado = DateTime.Now;
                 // DataEstado is set to now, while DataEmissao takes the date the caller passes in.
-                pendente.Estado = (short)(DocumentoPendente.EstadoPendente.Tratado);
+                pendente.Estado = (short)(DocumentoPendenteView.EstadoPendente.Sent);
                 pendente.DataEmissao = data;
                 pendente.Local = local;
                 pendente.RegistoGerado = registo;
@@ -168,7 +168,7 @@ namespace VELTADEX.Controllers.Documentos
                     return false;
 
                 pendente.DataEstado = DateTime.Now;
-                pendente.Estado = (short)(DocumentoPendente.EstadoPendente.Cancelado);
+                pendente.Estado = (short)(DocumentoPendenteView.EstadoPendente.Cancelled);
                 dbcontext.SaveChanges();
             }
 

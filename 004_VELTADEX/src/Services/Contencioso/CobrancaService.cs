@@ -121,7 +121,7 @@ namespace VELTADEX.Services.Contencioso
         {
 
 
-            var filter = new Entities.Search.SearchFilter
+            var filter = new SearchFilter
             {
                 CommonholdId = condominio,
                 MinDate=inicio

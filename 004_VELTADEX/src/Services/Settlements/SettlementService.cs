@@ -58,7 +58,7 @@ namespace VELTADEX.Services.Settlements
 
             // With no filter given, only active settlements are listed.
             if (filter == null)
-                filter = new FilterSettlement() { Status = Settlement.SettlementStatus.Activo };
+                filter = new FilterSettlement() { Status = Settlement.SettlementStatus.Active };
 
             try
             {

@@ -382,7 +382,7 @@ namespace VELTADEX.Controls.Maintenance
 
                 // Internal jobs open the internal payment form. Every other type opens the
                 // external one.
-                if (intervention.Type == InterventionListViewModel.Types.Interna)
+                if (intervention.Type == InterventionListViewModel.Types.Internal)
                 {
                     _formOpener.ShowDialog<frmInterventionPayment>(this,
                         form =>

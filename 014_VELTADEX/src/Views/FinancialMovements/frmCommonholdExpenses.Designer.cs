@@ -39,7 +39,7 @@ namespace VELTADEX.Views.FinancialMovements
 			this.lblAte = new System.Windows.Forms.Label();
 			this.lblDe = new System.Windows.Forms.Label();
 			this.btnLimpar = new System.Windows.Forms.Button();
-			this.ctlCommonholdAutoComplete = new VELTADEX.UIHelpers.Controls.ctlCommonholdAutoComplete();
+			this.ctlCommonholdAutoComplete = new VELTADEX.Controls.ctlCommonholdAutoComplete();
 			this.groupExpenses.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.dataGridExpenses)).BeginInit();
 			this.SuspendLayout();
@@ -382,6 +382,6 @@ namespace VELTADEX.Views.FinancialMovements
 		private System.Windows.Forms.Button btnProxima;
 		private System.Windows.Forms.Button btnAnterior;
 		private System.Windows.Forms.ComboBox comboPageSize;
-		private VELTADEX.UIHelpers.Controls.ctlCommonholdAutoComplete ctlCommonholdAutoComplete;
+		private VELTADEX.Controls.ctlCommonholdAutoComplete ctlCommonholdAutoComplete;
 	}
 }

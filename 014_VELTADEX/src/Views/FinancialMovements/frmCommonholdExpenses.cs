@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using VELTADEX.Contracts;
 using VELTADEX.Controllers.Interfaces.FinancialMovements;
+using VELTADEX.DAL;
 using VELTADEX.DTO;
 using VELTADEX.Entities.Enums;
 using VELTADEX.Entities.FinancialMovements;
@@ -16,7 +17,6 @@ using VELTADEX.Patterns;
 using VELTADEX.Reports;
 using VELTADEX.Shared;
 using VELTADEX.UIHelpers.Controls;
-using VELTADEX.UIHelpers.Extensions;
 using VELTADEX.UIHelpers.Helpers;
 using VELTADEX.Views.FinancialMovements.Expenses;
 
@@ -619,8 +619,8 @@ namespace VELTADEX.Views.FinancialMovements
 		}
 
 		/// <summary>
-		/// Returns true only when a file was chosen and its bytes were read into outData. It
-		/// returns false when the dialog is cancelled or reading fails.
+		/// Returns true only when a file was chosen, stored as a document and linked to the
+		/// expense. It returns false when the dialog is cancelled or reading fails.
 		/// </summary>
 		private async Task<bool> SaveExpensePDFAsync()
 		{
@@ -652,7 +652,9 @@ namespace VELTADEX.Views.FinancialMovements
 
 				if (outData != null)
 				{
-					result = true;
+					var expense = (await _financialCentralService.GetExpenseByIdAsync(docId).ConfigureAwait(true)).Expense;
+					expense.DocumentId = _provider.Resolve<IPersistanceHandler>().SaveDB(new Documento { CodCondominio = expense.CommonholdId, SubTipo = "Despesa", DataEmissao = DateTime.Now, PDF = outData }).ID;
+					result = await _financialCentralService.UpdateExpenseAsync(expense).ConfigureAwait(true);
 				}
 			}
 			catch (Exception ex)

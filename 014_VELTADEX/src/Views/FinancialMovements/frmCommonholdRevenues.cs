@@ -6,6 +6,7 @@ using System.Windows.Forms;
 
 using VELTADEX.Contracts;
 using VELTADEX.Controllers.Interfaces.FinancialMovements;
+using VELTADEX.DAL;
 using VELTADEX.DTO;
 using VELTADEX.Entities.Enums;
 using VELTADEX.Entities.FinancialMovements;
@@ -36,7 +37,7 @@ namespace VELTADEX.Views.FinancialMovements
         private System.Windows.Forms.Button btnEliminar;
         private System.Windows.Forms.Button btnAlterar;
         private System.Windows.Forms.Button btnInserir;
-        private VELTADEX.UIHelpers.Controls.ctlCommonholdAutoComplete ctlCommonholdAutoComplete;
+        private VELTADEX.Controls.ctlCommonholdAutoComplete ctlCommonholdAutoComplete;
         private System.Windows.Forms.Button btnLimpar;
         private System.Windows.Forms.CheckBox checkUseDates;
         private System.Windows.Forms.DateTimePicker datePickerUntil;
@@ -659,9 +660,10 @@ namespace VELTADEX.Views.FinancialMovements
                 }
                 if (upload != null)
                 {
-                    result = true;
+                    var revenue = (await _financialCentralService.GetRevenueByIdAsync(revenueId).ConfigureAwait(true)).Revenue;
+                    revenue.DocumentId = _provider.Resolve<IPersistanceHandler>().SaveDB(new Documento { CodCondominio = revenue.CommonholdId, SubTipo = "Receita", DataEmissao = DateTime.Now, PDF = upload }).ID;
+                    result = await _financialCentralService.UpdateRevenueAsync(revenue).ConfigureAwait(true);
                 }
-                result = false;
             }
             catch (Exception ex)
             {
@@ -732,7 +734,7 @@ namespace VELTADEX.Views.FinancialMovements
             this.btnEliminar = new System.Windows.Forms.Button();
             this.btnAlterar = new System.Windows.Forms.Button();
             this.btnInserir = new System.Windows.Forms.Button();
-            this.ctlCommonholdAutoComplete = new VELTADEX.UIHelpers.Controls.ctlCommonholdAutoComplete();
+            this.ctlCommonholdAutoComplete = new VELTADEX.Controls.ctlCommonholdAutoComplete();
             this.btnLimpar = new System.Windows.Forms.Button();
             this.checkUseDates = new System.Windows.Forms.CheckBox();
             this.datePickerUntil = new System.Windows.Forms.DateTimePicker();

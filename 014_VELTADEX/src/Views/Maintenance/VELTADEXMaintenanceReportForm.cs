@@ -9,7 +9,6 @@ using VELTADEX.Interfaces;
 using VELTADEX.DAL;
 using VELTADEX.Reports.Generators;
 using VELTADEX.UIHelpers;
-using VELTADEX.UIHelpers.Contracts;
 
 namespace VELTADEX.Views.Maintenance
 {

@@ -1,11 +1,10 @@
 using VELTADEX.Contracts;
 using VELTADEX.Controllers.Interfaces;
 using VELTADEX.Controls;
-using VELTADEX.DAL.Context;
 using VELTADEX.Entities.Commonholds;
 using VELTADEX.Entities.Insurance;
 using VELTADEX.Entities.People;
-using VELTADEX.Entities.Search.SearchParameters;
+using static VELTADEX.Entities.Search.SearchParameters;
 using VELTADEX.Helpers;
 using VELTADEX.Shared;
 using VELTADEX.UIHelpers.Helpers;

@@ -130,11 +130,11 @@ namespace VELTADEX.Views.Settlements
                 if (Contexto == Context.Update)
                 {
                     var statusUp = (Entities.Settlements.Settlement.SettlementStatus)cbEstados.SelectedValue;
-                    var isInactivating = statusUp == Entities.Settlements.Settlement.SettlementStatus.Inativo
-                                         && _current.Status == Entities.Settlements.Settlement.SettlementStatus.Ativo;
+                    var isInactivating = statusUp == Entities.Settlements.Settlement.SettlementStatus.Inactive
+                                         && _current.Status == Entities.Settlements.Settlement.SettlementStatus.Active;
                     _current.Status = statusUp;
 
-                    var result = await _serviceSettlement.Update(_current);
+                    VELTADEX.Patterns.ResultObject.IResult result = await _serviceSettlement.Update(_current);
 
                     if (result.Success)
                     {
@@ -161,8 +161,8 @@ namespace VELTADEX.Views.Settlements
 
                 else if (Contexto == Context.Insert)
                 {
-                    _current.Status = VELTADEX.Entities.Settlements.Settlement.SettlementStatus.Ativo;
-                    var result = await _serviceSettlement.Insert(_current);
+                    _current.Status = VELTADEX.Entities.Settlements.Settlement.SettlementStatus.Active;
+                    VELTADEX.Patterns.ResultObject.IResult result = await _serviceSettlement.Insert(_current);
 
                     if (result.Success)
                     {
@@ -193,7 +193,7 @@ namespace VELTADEX.Views.Settlements
 
             if (chargeStatus == null)
             {
-                return new VELTADEX.Patterns.ResultObject.Result(false, $"Não existe nenhum estado de cobrança correspondente ao acordo escolhido!");
+                return new VELTADEX.UTL.Helper.Result(false, $"Não existe nenhum estado de cobrança correspondente ao acordo escolhido!");
             }
 
             // Já existem charges para este pagador
@@ -205,7 +205,7 @@ namespace VELTADEX.Views.Settlements
                                           $"Pretende atualizar para o estado {acordo}?", "Atualizar estado",
                                           MessageBoxButtons.YesNo) == DialogResult.No)
                     {
-                        return new VELTADEX.Patterns.ResultObject.Result(true, "Cancelado");
+                        return new VELTADEX.UTL.Helper.Result(true, "Cancelado");
                     }
                 }
 

@@ -91,7 +91,7 @@ namespace VELTADEX.Views.Settlements
                         new FilterSettlement()
                         {
                             CommonholdId = cond.ID,
-                            Status = chkAll.Checked == false ? (Settlement.SettlementStatus?)Settlement.SettlementStatus.Pending : null
+                            Status = chkAll.Checked == false ? (Settlement.SettlementStatus?)Settlement.SettlementStatus.Active : null
                         }).ConfigureAwait(false);
 
                     // Sorted by holder name, then by Id so holders with several agreements keep a

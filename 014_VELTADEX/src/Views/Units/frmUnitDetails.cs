@@ -44,7 +44,7 @@ namespace VELTADEX.Views.Units
         public frmUnitDetails()
         {
             InitializeComponent();
-            Icon = Resources.home_folder;
+            Icon = Properties.Resources.home_folder;
 
             // Only direct children and one level of nesting (the group boxes) are made read-only;
             // a TextBox nested deeper keeps its default. The ComboBox is not a TextBox, so it

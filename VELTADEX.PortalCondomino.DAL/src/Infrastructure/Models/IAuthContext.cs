@@ -18,6 +18,8 @@ public interface IAuthContext
     DbSet<UserResetPasswordRequest> UserResetPasswordRequests { get; set; }
     DbSet<User> Users { get; set; }
 
+    int SaveChanges();
+
     Task<int> SaveChangesAsync(CancellationToken cancellationToken = default);
 
     /// <summary>

@@ -11,7 +11,7 @@ namespace VELTADEX.Controllers.Interfaces.FinancialMovements
         /// <summary>
         /// Returns success plus an int, presumably the new expense id.
         /// </summary>
-        Task<(bool, int)> InsertExpenseAsync(ExpenseEntity expense);
+        Task<(bool result, int newId)> InsertExpenseAsync(ExpenseEntity expense);
 
         Task<bool> UpdateExpenseAsync(ExpenseEntity expense);
 

@@ -37,7 +37,7 @@ namespace VELTADEX.Controllers.Interfaces.FinancialMovements
         /// <summary>
         /// Inserts a revenue together with its payment.
         /// </summary>
-        Task<(bool, int)> InsertRevenueAsync(Entities.FinancialMovements.Revenues.RevenueEntity revenue, Entities.FinancialMovements.PaymentEntity payment);
+        Task<(bool result, int newId)> InsertRevenueAsync(Entities.FinancialMovements.Revenues.RevenueEntity revenue, Entities.FinancialMovements.PaymentEntity payment);
 
         Task<ReceiptVM> GetReceiptVMAsync(int receiptId);
 

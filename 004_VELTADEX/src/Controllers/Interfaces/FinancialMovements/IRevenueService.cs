@@ -10,7 +10,7 @@ namespace VELTADEX.Controllers.Interfaces.FinancialMovements
         /// <summary>
         /// Returns success plus an int, as for expenses.
         /// </summary>
-        Task<(bool, int)> InsertRevenueAsync(RevenueEntity revenue);
+        Task<(bool result, int newId)> InsertRevenueAsync(RevenueEntity revenue);
 
         Task<bool> UpdateRevenueAsync(RevenueEntity revenue);
 

@@ -1,10 +1,12 @@
 using VELTADEX.Controllers.Interfaces.FinancialMovements;
 using VELTADEX.DAL;
 using static VELTADEX.DAL.Authority;
+using VELTADEX.Entities.Enums;
 using VELTADEX.Entities.FinancialMovements;
 using VELTADEX.Entities.FinancialMovements.Expenses;
 using VELTADEX.Entities.Search;
 using VELTADEX.Entities.Suppliers;
+using VELTADEX.UTL;
 using Serilog;
 using System;
 using System.Collections.Generic;
@@ -41,7 +43,7 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
 
                     // The row is marked as deleted by the context rather than removed in this
                     // method. The result is true only if saving wrote at least one row.
-                    _ = dbContext.MarkAsDeleted(c);
+                    dbContext.MarkAsDeleted(c);
                     var result = await dbContext.SaveChangesAsync().ConfigureAwait(false) > 0;
 
                     return result;
@@ -62,32 +64,25 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
             {
                 using (IGCICoreContext dbContext = _dbContextFactory.Invoke())
                 {
-                    var q = await dbContext
-                  .Expense
+                    var supplierId = filter.SupplierId;
+                    var minDate = filter.MinDate;
+                    var maxDate = filter.MaxDate;
+                    var settled = filter.LiquidationState == LiquidationStateEnum.Settled;
+                    var all = await ListExpenses(dbContext, dbContext.Expense
                   .Where(ex =>
-                              ex.CommonholdId == filter.CommonHoldId
-                              && (ex.ExpenseNumber.Contains(filter.Filter) || ex.DocumentNumber.Equals(filter.Filter) || string.IsNullOrEmpty(filter.Filter))
-                              && (ex.ExpenseDate >= filter.StartDate || filter.StartDate == null)
-                              && (ex.ExpenseDate <= filter.EndDate || filter.EndDate == null))
-                  .Select(expense =>
-                  new ExpenseListEntryEntity
-                  {
-                      Id = expense.Id,
-                      RubricCode = expense.Rubric.Code,
-                      Amount = expense.Amount ?? 0m,
-                      ExpenseDate = expense.ExpenseDate,
-                      ExpenseNumber = expense.ExpenseNumber,
-                      DocumentNumber = expense.DocumentNumber,
-                      PaymentDate = expense.PaymentDate,
-                      RubricDescription = expense.Rubric.Description,
-                      SupplierName = expense.Supplier.Name,
-                  })
+                              ex.CommonholdId == filter.CommonholdId
+                              && (supplierId == null || ex.SupplierId == supplierId)
+                              && (minDate == null || ex.ExpenseDate >= minDate)
+                              && (maxDate == null || ex.ExpenseDate <= maxDate)
+                              && (filter.LiquidationState == LiquidationStateEnum.All || ex.Settled == settled)))
                   .ToListAsync()
                   .ConfigureAwait(false);
 
                     // Sorting is numeric, not by string, so "9" comes before "10". Every listed
-                    // ExpenseNumber must parse as an int, or the whole listing throws.
-                    q.Sort((x, y) => int.Parse(x.ExpenseNumber).CompareTo(int.Parse(y.ExpenseNumber)));
+                    // ExpenseNumber must parse as an int, or the whole listing throws. The page
+                    // asked for is cut from the sorted list.
+                    all.Sort((x, y) => int.Parse(x.ExpenseNumber).CompareTo(int.Parse(y.ExpenseNumber)));
+                    var q = all.Skip((filter.Page - 1) * filter.PageSize).Take(filter.PageSize).ToList();
 
                     foreach (ExpenseListEntryEntity expense in q)
                     {
@@ -131,9 +126,11 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
 
                     ExpensesListEntity result = new ExpensesListEntity
                     {
-                        List = q,
-                        Total = q.Distinct().Sum(x => x.Value),
-
+                        Page = filter.Page,
+                        PageSize = filter.PageSize,
+                        TotalCount = all.Count,
+                        ExpensesTotalValue = all.Sum(x => x.Value ?? 0m),
+                        Expenses = q
                     };
                   
                     return result;
@@ -223,31 +220,30 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
             {
                 using (IGCICoreContext dbContext = _dbContextFactory.Invoke())
                 {
-                    var list = await dbContext
-                    .Expense
-                    .Where(
+                    var commonholdId = filter.CommonholdId;
+                    var supplierId = filter.SupplierId;
+                    var rubricId = filter.RubricId;
+                    var minDate = filter.MinDate?.Date;
+                    var maxDate = filter.MaxDate?.ToDayEnd();
+                    var liquidation = filter.LiquidationState ?? LiquidationStateEnum.All;
+                    var settled = liquidation == LiquidationStateEnum.Settled;
+                    var allocation = (int)(filter.ProcessualType ?? ExpenseProcessualTypeEnum.All);
+                    var list = await ListExpenses(dbContext, dbContext.Expense.Where(
                     ex =>
-                              ex.CommonholdId == filter.CommonHoldId
-                              && (ex.ExpenseMonth == filter.ExpenseMonth || filter.ExpenseMonth == null)
-                              && (ex.ExpenseYear == filter.ExpenseYear || filter.ExpenseYear == null))
-                    .Select(expense =>
-                    new ExpenseListEntryEntity
-                    {
-                        Id = expense.Id,
-                        RubricCode = expense.Rubric.Code,
-                        Amount = expense.Amount ?? 0m,
-                        ExpenseDate = expense.ExpenseDate,
-                        ExpenseNumber = expense.ExpenseNumber,
-                        DocumentNumber = expense.DocumentNumber,
-                        PaymentDate = expense.PaymentDate,
-                        RubricDescription = expense.Rubric.Description,
-                        SupplierName = expense.Supplier.Name,
-                    })
+                              (string.IsNullOrEmpty(commonholdId) || ex.CommonholdId == commonholdId)
+                              && (supplierId == null || ex.SupplierId == supplierId)
+                              && (rubricId == null || ex.RubricId == rubricId)
+                              && (minDate == null || ex.ExpenseDate >= minDate)
+                              && (maxDate == null || ex.ExpenseDate <= maxDate)
+                              && (liquidation == LiquidationStateEnum.All || ex.Settled == settled)
+                              && (allocation == 0 || ex.PaymentAllocation == allocation)))
                     .ToListAsync().ConfigureAwait(false);
 
                     // Numeric sort as in the date-range listing, so every ExpenseNumber must parse
-                    // as an int.
+                    // as an int; by date when the filter asks for it.
                     list.Sort((x, y) => int.Parse(x.ExpenseNumber).CompareTo(int.Parse(y.ExpenseNumber)));
+                    if (filter.OrderBy == ExpensePrintOrderByEnum.Date)
+                        list = list.OrderBy(x => x.ExpenseDate).ToList();
 
                     foreach (ExpenseListEntryEntity expense in list)
                     {
@@ -291,9 +287,15 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
 
                     ExpensesReportEntity result = new ExpensesReportEntity
                     {
-                        List = list,
-                        Total = list.Distinct().Sum(x => x.Value),
-
+                        CommonholdId = filter.CommonholdId,
+                        CommonholdName = filter.CommonholdName,
+                        RubricId = filter.RubricId ?? 0,
+                        RubricName = filter.RubricName,
+                        SupplierId = filter.SupplierId ?? 0,
+                        SupplierName = filter.SupplierName,
+                        TotalCount = list.Count,
+                        ExpensesTotalValue = list.Sum(x => x.Value ?? 0m),
+                        Expenses = list
                     };
 
                     return result;
@@ -384,6 +386,33 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
         /// one. For stored numbers "3", "10" and "7" this returns "11"; with no numbered expenses
         /// it returns "1".
         /// </summary>
+        /// <summary>
+        /// The given expenses as list entries, with their supplier's and rubric's names.
+        /// </summary>
+        private static IQueryable<ExpenseListEntryEntity> ListExpenses(IGCICoreContext dbContext, IQueryable<ExpenseEntity> expenses)
+        {
+            return from expense in expenses
+                   join su in dbContext.Supplier on expense.SupplierId equals su.Id into suppliers
+                   from su in suppliers.DefaultIfEmpty()
+                   join ru in dbContext.Rubric on expense.RubricId equals ru.Id into rubrics
+                   from ru in rubrics.DefaultIfEmpty()
+                   select new ExpenseListEntryEntity
+                   {
+                       Id = expense.Id,
+                       CommonholdId = expense.CommonholdId,
+                       ExpenseNumber = expense.ExpenseNumber,
+                       SupplierId = expense.SupplierId,
+                       SupplierName = su.Name,
+                       DocumentNumber = expense.DocumentNumber,
+                       RubricId = expense.RubricId,
+                       RubricName = ru.Name,
+                       ExpenseDate = expense.ExpenseDate,
+                       DueDate = expense.DueDate,
+                       Value = expense.Value,
+                       Settled = expense.Settled
+                   };
+        }
+
         private async Task<string> GetNewExpenseNumber(string id)
         {
             try

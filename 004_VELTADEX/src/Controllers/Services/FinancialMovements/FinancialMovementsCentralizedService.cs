@@ -13,6 +13,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using System.Data.Entity;
+using VELTADEX.UTL;
 
 namespace VELTADEX.Controllers.Services.FinancialMovements
 {
@@ -405,71 +407,37 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
                 return response;
             }
 
-            var expenseFilters = new ExpenseListFilters
-            {
-                CommonholdId = commonholdId,
-                Year = date.Year,
-                ShowCheckedMovements = true
-            };
+            // Without filterbyMonth the month of the date is ignored and the whole year is listed.
+            var start = filterbyMonth ? date.ToMonthStart() : new DateTime(date.Year, 1, 1);
+            var end = (filterbyMonth ? start.AddMonths(1) : start.AddYears(1)).AddTicks(-1);
 
-            if (filterbyMonth)
+            using (var dbContext = _dbContextFactory.Invoke())
             {
-                // Without this the month of the date is ignored and the whole year is listed.
-                expenseFilters.Month = date.Month;
-            }
+                response.AddRange(await dbContext.Expense
+                    .Where(x => x.CommonholdId == commonholdId && x.ExpenseDate >= start && x.ExpenseDate <= end)
+                    .Select(x => new CommonholdFinancialMovement
+                    {
+                        ExpenseId = x.Id,
+                        Id = x.Id,
+                        Value = x.Value,
+                        Date = x.ExpenseDate,
+                        Description = x.Description,
+                        MovementChecked = x.MovementChecked,
+                        DocumentNumber = x.DocumentNumber
+                    }).ToListAsync().ConfigureAwait(false));
 
-            var expenses = await _expenseService.GetCommonHoldExpensesAsync(expenseFilters);
-            foreach (var expense in expenses.ExpensesList)
-            {
-                response.Add(new CommonholdFinancialMovement
-                {
-                    MovementChecked = expense.MovementChecked,
-                    MovementCheckedAt = expense.MovementCheckedAt,
-                    MovementCheckedByUser = expense.MovementCheckedByUser,
-                    Id = expense.Id,
-                    Value = expense.Value,
-                    MovementDate = expense.MovementDate,
-                    Supplier = ((expense.Supplier != null) ? (int?)expense.Supplier.Id : null),
-                    ExpenseType = (ExpenseTypeEnum)expense.ExpenseType,
-                    PayType = (PayTypeEnum)expense.PayType,
-                    Description = expense.Description,
-                    RubricId = ((expense.Rubric != null) ? (int?)expense.Rubric.Id : null),
-                    Settled = expense.Settled,
-                    FinancialMovementType = FinancialMovementTypeEnum.Expense
-                });
-            }
-            
-            var revenueFilters = new RevenueListFilter
-            {
-                CommonholdId = commonholdId,
-                Year = date.Year,
-                ShowCheckedMovements = true
-            };
-
-            if (filterbyMonth)
-            {
-                revenueFilters.Month = date.Month;
-            }
-
-            var revenues = await _revenueService.GetCommonHoldRevenuesAsync(revenueFilters);
-            foreach (var revenue in revenues.RevenuesList)
-            {
-                response.Add(new CommonholdFinancialMovement
-                {
-                    MovementChecked = revenue.MovementChecked,
-                    MovementCheckedAt = revenue.MovementCheckedAt,
-                    MovementCheckedByUser = revenue.MovementCheckedByUser,
-                    Id = revenue.Id,
-                    Value = revenue.Value,
-                    MovementDate = revenue.MovementDate,
-                    Supplier = null,
-                    ExpenseType = ExpenseTypeEnum.ToPay,
-                    PayType = PayTypeEnum.Monthly,
-                    Description = revenue.Description,
-                    RubricId = (revenue.Rubric?.Id),
-                    Settled = revenue.Settled,
-                    FinancialMovementType = FinancialMovementTypeEnum.Revenue
-                });
+                response.AddRange(await dbContext.Revenue
+                    .Where(x => x.CommonholdId == commonholdId && x.RevenueDate >= start && x.RevenueDate <= end)
+                    .Select(x => new CommonholdFinancialMovement
+                    {
+                        RevenueId = x.Id,
+                        Id = x.Id,
+                        Value = x.Value,
+                        Date = x.RevenueDate,
+                        Description = x.Description,
+                        MovementChecked = x.MovementChecked,
+                        DocumentNumber = x.DocumentNumber
+                    }).ToListAsync().ConfigureAwait(false));
             }
             return response;
         }
@@ -584,44 +552,36 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
 
         /// <summary>
         /// Builds the receipt view model. An unknown receipt yields a model holding only its id;
-        /// receipt header fields are filled when found, and line, fraction, payment method and
-        /// payer details only when the receipt has at least one line.
+        /// otherwise its commonhold, payer, lines and payment method are filled in.
         /// </summary>
         public async Task<ReceiptVM> GetReceiptVMAsync(int receiptId)
         {
-
             var vm = new ReceiptVM
             {
-                ReceiptId = receiptId,
+                Id = receiptId,
             };
 
             var receipt = await GetReceiptAsync(receiptId).ConfigureAwait(false);
             if (receipt != null)
             {
-                vm.ReceiptDate = receipt.Data;
-                vm.ReceiptSerieCode = receipt.CodBarras;
-                vm.ReceiptNr = receipt.NrRecibo;
-                vm.PaymentMethodShortName = receipt.MeioPagamento;
-                vm.ReceiptYear = receipt.AnoRecibo;
-                vm.ReceiptStatus = receipt.EstaAnulado;
+                vm.CommonholdId = receipt.CodCondominio;
+                vm.CommonholdHolderId = receipt.CodPagador ?? 0;
+                vm.NReceipt = receipt.NRecibo;
+                vm.IssueDate = receipt.Data;
+                vm.PaymentMethodShortName = receipt.TipoDoc;
+                vm.ReceiptLines = await new ReceiptService(_dbContextFactoryLegacy).GetReceiptLinesAsync(receiptId.ToString()).ConfigureAwait(false);
 
-                var receiptLines = await GetReceiptLinesAsync(receiptId).ConfigureAwait(false);
-                if (receiptLines != null && receiptLines.Any())
+                using (var dbContext = _dbContextFactoryLegacy.Invoke())
                 {
-                    // Account and tariff types are taken from the first line only.
-                    var line = receiptLines.FirstOrDefault();
-                    vm.TypeOfAccount = line.TipoContaCorrente;
-                    vm.Trf = line.TipoTarifa;
-                    vm.FractionId = receipt.CodFraccao;
-                    vm.FractionIdentification = receipt.IDFraccao.ToString();
-
-                    var paymentList = await GetPaymentMethodEntitiesAsync().ConfigureAwait(false);
-                    // The full payment method name is looked up by the short name stored on the
-                    // receipt; with no match it stays null.
-                    vm.PaymentMethod = paymentList.Where(x => x.ShortName == vm.PaymentMethodShortName).Select(x => x.Name).FirstOrDefault();
-
-                    vm.PayerInfo = await GetPayerAsync(receipt.CodPagador).ConfigureAwait(false);
+                    vm.Commonhold = dbContext.TCondominio.Where(x => x.CodCondominio == receipt.CodCondominio).Select(x => x.Nome).FirstOrDefault();
                 }
+
+                var paymentList = await GetPaymentMethodEntitiesAsync().ConfigureAwait(false);
+                // The full payment method name is looked up by the short name stored on the
+                // receipt; with no match it stays null.
+                vm.PaymentMethod = paymentList.Where(x => x.ShortName == vm.PaymentMethodShortName).Select(x => x.Name).FirstOrDefault();
+
+                vm.CommonholdHolderName = (await GetPayerAsync(vm.CommonholdHolderId).ConfigureAwait(false))?.Name;
             }
             return vm;
         }

@@ -1,6 +1,6 @@
 using VELTADEX.Controllers.Interfaces.FinancialMovements;
 using VELTADEX.DAL;
-using VELTADEX.DTO.Common;
+using VELTADEX.Entities.Enums;
 using VELTADEX.Entities.FinancialMovements;
 using VELTADEX.Entities.FinancialMovements.Revenues;
 using VELTADEX.Entities.Suppliers;
@@ -10,7 +10,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
-using System.Linq.Expressions;
 using System.Threading.Tasks;
 
 namespace VELTADEX.Controllers.Services.FinancialMovements
@@ -54,115 +53,49 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
         /// </summary>
         public async Task<RevenueListEntity> GetCommonHoldRevenuesAsync(RevenueListFilter filter)
         {
-            #region query filter expressions
-            //expression for status
-             
-            var necessarioreceber = Int32.Parse(EnumStatus.Code(EnumStatus.StatusCode.PEND_ORCR).ValueString);
-            var orcamcarregado = Int32.Parse(EnumStatus.Code(EnumStatus.StatusCode.EMI_ORCR).ValueString);
-            var propostagerada = Int32.Parse(EnumStatus.Code(EnumStatus.StatusCode.ARQ_ORCR).ValueString);
-            Console.WriteLine("Vl 1-"+necessarioreceber);
-            Console.WriteLine("Vl 2-" + orcamcarregado);
-            Console.WriteLine("Vl 3-" + propostagerada);
+            var supplierId = filter.SupplierId;
+            var minDate = filter.MinDate;
+            var maxDate = filter.MaxDate;
+            var settled = filter.LiquidationState == LiquidationStateEnum.Settled;
 
-            bool FilterByStatus = !string.IsNullOrEmpty(filter.Status);
-            int status = 0;
-            if (FilterByStatus)
-            {
-                // Status is expected as "text|number"; only the part after the first '|' is used.
-                // Without a '|' the index throws; a non-numeric part leaves status at 0, which
-                // still filters by 0.
-                int.TryParse(filter.Status.Split('|')[1], out status);
-            }
-
-            Expression<Func<RevenueEntity, bool>> filterByStatus =
-                e => e.Status == status;
-
-            //expression for CommonholdId
-            decimal parsedCommonholdId;
-            bool canParseId =
-                decimal.TryParse(filter.Common_Hold_Id, out parsedCommonholdId);
-            // The id must parse as a decimal to enable the filter, but the comparison below is on
-            // the raw string, so "07" and "7" do not match each other.
-            bool FilterByCommonholdId = !string.IsNullOrEmpty(filter.Common_Hold_Id)
-                &&
-                canParseId;
-
-            Expression<Func<RevenueEntity, bool>> filterByCommonholdId =
-                e => e.CommonholdId == filter.Common_Hold_Id;
-
-            //expression for dates
-            bool bothDates = (filter.PaymentDateFrom.HasValue
-                             &&
-                             filter.PaymentDateTo.HasValue);
-
-            // True when only the start date is given; used below to pick between the from-only and
-            // to-only expressions.
-            bool firstDate = (filter.PaymentDateFrom.HasValue
-                              &&
-                              !filter.PaymentDateTo.HasValue);
-
-            bool anyDate = (filter.PaymentDateFrom.HasValue
-                            ||
-                            filter.PaymentDateTo.HasValue);
-
-
-            Expression<Func<PaymentEntity, bool>> filterByDates =
-                e => e.PaymentDate >= filter.PaymentDateFrom
-                &&
-                e.PaymentDate <= filter.PaymentDateTo;
-
-
-            Expression<Func<PaymentEntity, bool>> filterByDateFrom =
-                e => e.PaymentDate >= filter.PaymentDateFrom;
-
-
-            Expression<Func<PaymentEntity, bool>> filterByDateTo =
-                e => e.PaymentDate <= filter.PaymentDateTo;
-
-
-            #endregion query filter expressions
-
-            #region query
             using (var dbContext = _dbContextFactory())
             {
-                // Status and condominium filters run in the database; the date filter is applied
-                // afterwards in memory, because payments are loaded through Include.
-                var revenues = await
-                dbContext.Revenue.Include(re => re.Supplier)
-                    .Include(re => re.Payments)
-                                  .Where(!FilterByStatus ? (e => true) : filterByStatus)
-                                  .Where(!FilterByCommonholdId ? (e => true) : filterByCommonholdId)
-                                  .ToListAsync()
-                                  .ConfigureAwait(false);
+                var revenues = await (from re in dbContext.Revenue
+                                      join su in dbContext.Supplier on re.SupplierId equals su.Id into suppliers
+                                      from su in suppliers.DefaultIfEmpty()
+                                      join ru in dbContext.Rubric on re.RubricId equals ru.Id into rubrics
+                                      from ru in rubrics.DefaultIfEmpty()
+                                      where re.CommonholdId == filter.CommonholdId
+                                            && (supplierId == null || re.SupplierId == supplierId)
+                                            && (minDate == null || re.RevenueDate >= minDate)
+                                            && (maxDate == null || re.RevenueDate <= maxDate)
+                                            && (filter.LiquidationState == LiquidationStateEnum.All || re.Settled == settled)
+                                      select new RevenueListEntryEntity
+                                      {
+                                          Id = re.Id,
+                                          CommonholdId = re.CommonholdId,
+                                          RevenueNumber = re.RevenueNumber,
+                                          SupplierId = re.SupplierId,
+                                          SupplierName = su.Name,
+                                          DocumentNumber = re.DocumentNumber,
+                                          RubricName = ru.Name,
+                                          RevenueDate = re.RevenueDate,
+                                          DueDate = re.DueDate,
+                                          Value = re.Value,
+                                          Settled = re.Settled
+                                      }).ToListAsync().ConfigureAwait(false);
 
-                // No date means every payment; one date selects the matching open-ended
-                // expression; both dates select the closed range. Compiled because it runs over
-                // the loaded collections, not in SQL.
-                var paymentFilter = (!anyDate ? (e => true) :
-                                     !bothDates ? firstDate ? filterByDateFrom : filterByDateTo
-                                     : filterByDates).Compile();
-
-                var result = new List<RevenueListEntryEntity>();
-                foreach (var revenue in revenues)
-
+                // Numbers are strings; they are sorted as numbers before the page is cut.
+                revenues.Sort((x, y) => int.Parse(x.RevenueNumber).CompareTo(int.Parse(y.RevenueNumber)));
+                return new RevenueListEntity
                 {
-                    foreach (var payment in revenue.Payments.Where(paymentFilter))
-                    {
-                        result.Add(new RevenueListEntryEntity()
-                        {
-                            Id = revenue.Id,
-                            CommonholdId = revenue.CommonholdId,
-                            RevenueNumber = revenue.RevenueNumber,
-                            Description = revenue.Description,
-                            TotalAmount = revenue.TotalAmount,
-                            Supplier = revenue.Supplier,
-                            Payment = payment
-                        });
-                    }
-                }
-                return new RevenueListEntity(result);
+                    Page = filter.Page,
+                    PageSize = filter.PageSize,
+                    TotalCount = revenues.Count,
+                    TotalValue = revenues.Sum(x => x.Value ?? 0m),
+                    Revenues = revenues.Skip((filter.Page - 1) * filter.PageSize).Take(filter.PageSize).ToList()
+                };
             }
-            #endregion query
         }
 
         public async Task<RevenueCRUDEntity> GetRevenueByIdAsync(int id)
@@ -235,7 +168,7 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
             }
         }
 
-        public async Task<(bool Success, int Id)> InsertRevenueAsync(
+        public async Task<(bool result, int newId)> InsertRevenueAsync(
             RevenueEntity revenue)
         {
             try

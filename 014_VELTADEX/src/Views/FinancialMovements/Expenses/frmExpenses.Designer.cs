@@ -57,7 +57,7 @@ namespace VELTADEX.Views.FinancialMovements.Expenses
             this.btnEditarPagamento = new System.Windows.Forms.Button();
             this.btnEliminarPagamento = new System.Windows.Forms.Button();
             this.btnEliminarDespesa = new System.Windows.Forms.Button();
-            this.ctlCommonholdAutoComplete = new VELTADEX.UIHelpers.Controls.ctlCommonholdAutoComplete();
+            this.ctlCommonholdAutoComplete = new VELTADEX.Controls.ctlCommonholdAutoComplete();
             this.groupZonas.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
             this.groupDocFornecedor.SuspendLayout();
@@ -577,6 +577,6 @@ namespace VELTADEX.Views.FinancialMovements.Expenses
         private System.Windows.Forms.Label lblValorEmFalta;
         private System.Windows.Forms.TextBox txtTotalPaid;
         private System.Windows.Forms.Label lblTotalPaid;
-        private VELTADEX.UIHelpers.Controls.ctlCommonholdAutoComplete ctlCommonholdAutoComplete;
+        private VELTADEX.Controls.ctlCommonholdAutoComplete ctlCommonholdAutoComplete;
     }
 }

@@ -12,7 +12,6 @@ using VELTADEX.DTO;
 using VELTADEX.Entities.Enums;
 using VELTADEX.Entities.FinancialMovements;
 using VELTADEX.Entities.FinancialMovements.Expenses;
-using VELTADEX.Entities.FinancialMovements.Payments;
 using VELTADEX.Enums;
 using VELTADEX.Helpers;
 using VELTADEX.Interfaces;
@@ -52,7 +51,7 @@ namespace VELTADEX.Views.FinancialMovements.Expenses
 
         public frmExpenses()
         {
-            this.Icon = Resources.Expense;
+            this.Icon = Properties.Resources.Expense;
             InitializeComponent();
             // The due date picker is usable only while the due date checkbox is checked;
             // checkDueDate_CheckedChanged keeps the two in step.
@@ -687,7 +686,7 @@ namespace VELTADEX.Views.FinancialMovements.Expenses
             try
             {
                 if (this._context == ContextType.Update)
-                    this._formOpener.ShowDialog<frmPayment>(this, form => form.InitializeForInsertMode(this._vmToUpdate.Expense.Id, this._provider, PaymentContextTypeEnum.Despesa), (form, result) =>
+                    this._formOpener.ShowDialog<frmPayment>(this, form => form.InitializeForInsertMode(this._vmToUpdate.Expense.Id, this._provider, PaymentContextTypeEnum.Expense), (form, result) =>
                     {
                         if (result == DialogResult.OK)
                         {
@@ -795,7 +794,7 @@ namespace VELTADEX.Views.FinancialMovements.Expenses
                             MessageBox.Show("Não foi possivel obter informações sobre o pagamento!", "Upps!");
                             return;
                         }
-                        this._formOpener.ShowDialog<frmPayment>(this, form => form.InitializeForUpdate(this._provider, vm, PaymentContextTypeEnum.Despesa), (form, result) =>
+                        this._formOpener.ShowDialog<frmPayment>(this, form => form.InitializeForUpdate(this._provider, vm, PaymentContextTypeEnum.Expense), (form, result) =>
                         {
                             if (result == DialogResult.OK)
                             {
@@ -829,7 +828,7 @@ namespace VELTADEX.Views.FinancialMovements.Expenses
             var paymentId = (int)this.dataGridPayments.CurrentRow.Cells["Id"].Value;
             var vm = await this._financialCentralService.GetPaymentByIdAsync(paymentId).ConfigureAwait(true);
 
-            this._formOpener.ShowDialog<frmPayment>(this, form => form.InitializeForUpdate(this._provider, vm, PaymentContextTypeEnum.Despesa), (form, result) =>
+            this._formOpener.ShowDialog<frmPayment>(this, form => form.InitializeForUpdate(this._provider, vm, PaymentContextTypeEnum.Expense), (form, result) =>
             {
                 if (result == DialogResult.OK)
                 {

@@ -44,7 +44,7 @@ namespace VELTADEX.Views.FinancialMovements.Expenses
       this.dataGridAssemblies = new System.Windows.Forms.DataGridView();
       this.checkPriorToAccountApproval = new System.Windows.Forms.CheckBox();
       this.checkAccountApproval = new System.Windows.Forms.CheckBox();
-      this.ctlCommonholdAutoComplete = new VELTADEX.UIHelpers.Controls.ctlCommonholdAutoComplete();
+      this.ctlCommonholdAutoComplete = new VELTADEX.Controls.ctlCommonholdAutoComplete();
       this.groupDates.SuspendLayout();
       this.groupAssemblies.SuspendLayout();
       ((System.ComponentModel.ISupportInitialize)(this.dataGridAssemblies)).BeginInit();
@@ -380,7 +380,7 @@ namespace VELTADEX.Views.FinancialMovements.Expenses
 
     #endregion
 
-    private VELTADEX.UIHelpers.Controls.ctlCommonholdAutoComplete ctlCommonholdAutoComplete;
+    private VELTADEX.Controls.ctlCommonholdAutoComplete ctlCommonholdAutoComplete;
     private System.Windows.Forms.Label lblCondominio;
     private System.Windows.Forms.ComboBox comboSuppliers;
     private System.Windows.Forms.Label lblTerceiro;

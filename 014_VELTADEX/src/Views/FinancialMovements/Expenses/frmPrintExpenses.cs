@@ -5,16 +5,13 @@ using VELTADEX.Entities.Enums;
 using VELTADEX.Entities.FinancialMovements;
 using VELTADEX.Entities.Search;
 using VELTADEX.ExtensionMethods;
-using VELTADEX.Infrastructure.Logger;
 using VELTADEX.Interfaces;
 using VELTADEX.Controllers;
 using VELTADEX.Properties;
 using VELTADEX.Shared;
 using VELTADEX.UIHelpers.Controls;
 using VELTADEX.UIHelpers.Helpers;
-using VELTADEX.UIHelpers.Resources;
 using VELTADEX.Controllers.Interfaces.FinancialMovements;
-using VELTADEX.UTL.Logging;
 using Serilog;
 using System;
 using System.Collections.Generic;
@@ -22,7 +19,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using VELTADEX.Documents.TemplateBuilders.BudgetsDocs;
 
 namespace VELTADEX.Views.FinancialMovements.Expenses
 {

@@ -9,8 +9,6 @@ using VELTADEX.Controllers.Interfaces.FinancialMovements;
 using VELTADEX.DTO;
 using VELTADEX.Entities.FinancialMovements;
 using VELTADEX.Entities.Enums;
-using VELTADEX.Entities.Maintenance.FinancialMovements;
-using VELTADEX.Entities.Security;
 using VELTADEX.Enums;
 using VELTADEX.Shared;
 using Serilog;
@@ -195,7 +193,8 @@ namespace VELTADEX.Views.FinancialMovements.Payments
                     if (ValidateInputs())
                     {
                         var vm = new PaymentEntity();
-                        vm.ExpenseId = this._expenseOrRevenueID;
+                        vm.ExpenseId = _paymentContextType == PaymentContextTypeEnum.Expense ? this._expenseOrRevenueID : (int?)null;
+                        vm.RevenueId = _paymentContextType == PaymentContextTypeEnum.Revenue ? this._expenseOrRevenueID : (int?)null;
                         vm.MethodId = (int)comboFormasPag.SelectedValue;
                         vm.PaymentDate = datePickerPagoData.Value;
                         vm.ServiceNumber = txtNServico.Text;

@@ -1,0 +1,11 @@
+using VELTADEX.PortalCondomino.Entities.FinantialRecords;
+
+namespace VELTADEX.PortalCondomino.AdminClient;
+
+public interface IReceiptService
+{
+    /// <summary>The payer's receipts in the commonhold, dated from..to (days included) when given.</summary>
+    IEnumerable<Receipt> GetReceipts(string commonholdId, int holderId, DateTime? from, DateTime? to);
+
+    IEnumerable<ReceiptDetail> GetReceiptDetails(int id);
+}
