@@ -16,5 +16,9 @@ namespace VELTADEX.Interfaces
     ICollection<ContaBancaria> GetContasBancariasCondominio(string cond);
     Task<ContaBancaria> GetAccountByIdAsync(int accountId);
     Task<IEnumerable<CommonholdAccountListVM>> GetCommonholdBankListAsync(string id);
+    /// <summary>
+    /// Writes the account's own fields; false when no account has its CodConta.
+    /// </summary>
+    Task<bool> UpdateAccountAsync(ContaBancaria account);
   }
 }

@@ -170,6 +170,37 @@ namespace VELTADEX.Services
 			}
 		}
 
+		public async Task<bool> UpdateAccountAsync(DTO.MovimentosFinanceiros.ContaBancaria account)
+		{
+			try
+			{
+				using (var dbContext = _dbContextFactory.Invoke())
+				{
+					var conta = dbContext.TConta.SingleOrDefault(co => co.CodConta == account.CodConta);
+					if (conta == null)
+						return false;
+					conta.Banco = account.NomeBanco;
+					conta.Conta = account.Conta;
+					conta.NIB = account.NIB;
+					conta.CodTipoConta = account.CodTipoConta;
+					conta.Titular = account.Titular;
+					conta.Agencia = account.Agencia;
+					conta.Gestor = account.Gestor;
+					conta.Morada = account.Morada;
+					conta.Telefones = account.Telefones;
+					conta.DtAbertura = account.DtAbertura;
+					conta.Obs = account.Obs;
+					await dbContext.SaveChangesAsync().ConfigureAwait(false);
+					return true;
+				}
+			}
+			catch (Exception ex)
+			{
+				_logger.Error(ex);
+				throw;
+			}
+		}
+
 		#endregion
 	}
 }

@@ -18,6 +18,11 @@ namespace VELTADEX.Entities.Litigations
         public DateTime? EndDate { get; set; }
 
         /// <summary>
+        /// A litigation is active until it has an end date.
+        /// </summary>
+        public bool Active => EndDate == null;
+
+        /// <summary>
         /// Private backing lists; callers get read-only views, so adding or removing goes through
         /// the methods below.
         /// </summary>

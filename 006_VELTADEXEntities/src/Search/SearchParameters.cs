@@ -11,7 +11,12 @@ namespace VELTADEX.Entities.Search
         public enum DatasAviso
         {
             DataEmissao,
-            DataVencimento
+            DataVencimento,
+            /// <summary>
+            /// The screens' names for searching by the date the notices were made (their issue date).
+            /// </summary>
+            DataProcessamento,
+            PeriodoFicheiro
         }
 
         public enum OrdemRetorno

@@ -282,6 +282,45 @@ namespace VELTADEX.Reports.Generators
         }
 
         /// <summary>
+        /// The letters to the owners absent from the meeting (registos: the absentees, each with
+        /// its registered letter's number as Tag), stored as a document of the meeting.
+        /// </summary>
+        public void GeraAusencias(EntitySearchFilter filter, List<PagadorKey> registos, short ata, int assembleia, DateTime data)
+        {
+            var doc = DocumentoKey.TipoDocumento.Ausencias;
+            OnReportStarted(new GeraReportEventArgs(doc.Description));
+
+            var meeting = AssembleiaController.GetAssembleia(assembleia);
+            var condominio = CondominioService.GetCondominioAsync(filter.CommonholdId).Result;
+            var rows = PagadorController.GetProprietariosByCondominio(filter.CommonholdId).Join(registos, c => c.CodCondomino, r => r.ID, (c, r) => new AusenciaReport
+            {
+                CodCondominio = condominio.Key.ID,
+                NomeCondominio = condominio.Key.Nome,
+                MoradaCondominio = condominio.Morada,
+                CodCondomino = c.CodCondomino,
+                NomeCondomino = c.Nome,
+                NomeConjuge = c.NomeConjuge,
+                MoradaCondomino = string.IsNullOrWhiteSpace(c.MoradaFacturacao) ? c.Morada : c.MoradaFacturacao,
+                NomeProcurador = c.Procurador?.Nome,
+                MoradaProcurador = c.Procurador?.Morada,
+                CodAssembleia = meeting.Key.ID,
+                DataAssembleia = meeting.Key.Data,
+                Registo = r.Tag
+            }).ToList();
+
+            if (!rows.Any())
+            {
+                OnReportCancelled(new GeraReportMessageEventArgs("Sem ausências a processar!", doc.Description));
+                return;
+            }
+
+            var pdf = GeneratePDF(doc.ToString(), ReportFormat.A4, rows, (IEnumerable<AusenciaReport>)null, (IEnumerable<AusenciaReport>)null, new List<ReportParameter> { new ReportParameter("Data", data.ToShortDateString()) });
+            PersistanceHandler.SavePDF(doc.ToString(), null, pdf, condominio.Key.Nome.ToPathSafeString(), true);
+            SaveDocumento(doc, condominio.Key.ID, meeting.Key.ID, ata, pdf);
+            OnReportEnded(new GeraReportEventArgs(doc.Description));
+        }
+
+        /// <summary>
         /// Stores a meeting's document at the next version of its type.
         /// </summary>
         private void SaveDocumento(DocumentoKey.TipoDocumento tipo, string condominio, int assembleia, short? ata, byte[] pdf)

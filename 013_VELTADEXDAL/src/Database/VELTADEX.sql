@@ -1,31 +1,32 @@
 -- VELTADEX main database: the schema of the SQLite file that stands in for SQL Server (stubs/SqlServer).
 -- Applied by the stand-in when the database file does not exist yet. Tables keep the names the models
 -- map; schema dbo is dropped, the other schemas become prefixes (jobs.schedule -> jobs_schedule).
+-- Required columns have defaults, as the raw INSERTs of the code name only some columns.
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "Alertas" (
     "AlertaID" INTEGER PRIMARY KEY AUTOINCREMENT,
     "NomeAlerta" nvarchar,
-    "TipoAlerta" smallint NOT NULL,
+    "TipoAlerta" smallint NOT NULL DEFAULT 0,
     "SujeitoID" nvarchar,
-    "TipoSujeito" smallint NOT NULL,
+    "TipoSujeito" smallint NOT NULL DEFAULT 0,
     "Acao" nvarchar,
     "Condicao" nvarchar
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "AlertasEquipamentos" (
     "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
     "Descricao" nvarchar,
-    "TipoAlerta" int NOT NULL,
-    "TipoEquipamento" int NOT NULL,
+    "TipoAlerta" int NOT NULL DEFAULT 0,
+    "TipoEquipamento" int NOT NULL DEFAULT 0,
     "IdCondominio" nvarchar,
     "Antecedencia" int,
     "Contacto" nvarchar,
     "Documento" nvarchar
 );
 
--- raw
+-- DBCommander (raw SQL)
 CREATE TABLE "audit_imports" (
     "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
     "Result" nvarchar,
@@ -36,50 +37,50 @@ CREATE TABLE "audit_imports" (
     "TimeoutSeconds" int
 );
 
--- core, edmx
+-- VELTADEXEntities (EDMX), VELTADEXCoreContext
 CREATE TABLE "CobrancaPagadoresEstados" (
     "IDCobrancaPagadoresEstados" INTEGER PRIMARY KEY AUTOINCREMENT,
-    "IDCobrancaEstado" int NOT NULL,
-    "CodPagador" int NOT NULL,
+    "IDCobrancaEstado" int NOT NULL DEFAULT 0,
+    "CodPagador" int NOT NULL DEFAULT 0,
     "CodCondominio" nvarchar
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "CobrancasConfig" (
     "CobrancasConfigID" INTEGER PRIMARY KEY AUTOINCREMENT,
     "Nome" nvarchar,
     "SujeitoID" nvarchar,
-    "TipoSujeito" smallint NOT NULL,
-    "DiasSemPagar" smallint NOT NULL,
-    "Tratamento" tinyint NOT NULL,
+    "TipoSujeito" smallint NOT NULL DEFAULT 0,
+    "DiasSemPagar" smallint NOT NULL DEFAULT 0,
+    "Tratamento" tinyint NOT NULL DEFAULT 0,
     "Modelo" int
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "CobrancaValoresCalculos" (
     "CodPagador" int NOT NULL,
     "TipoPagador" smallint NOT NULL,
     "CodCondominio" nvarchar NOT NULL,
-    "ValorMensal" decimal(19,4) NOT NULL,
+    "ValorMensal" decimal(19,4) NOT NULL DEFAULT 0,
     "Observacoes" nvarchar,
     PRIMARY KEY ("CodPagador", "TipoPagador", "CodCondominio")
 );
 
--- core, edmx
+-- VELTADEXEntities (EDMX), VELTADEXCoreContext
 CREATE TABLE "config_CobrancaEstados" (
     "IDCobrancaEstado" INTEGER PRIMARY KEY AUTOINCREMENT,
     "Descricao" nvarchar,
     "TextoAtas" nvarchar
 );
 
--- doc, edmx
+-- VELTADEXEntities (EDMX), DocumentDbContext
 CREATE TABLE "config_DocumentosExternosContextoNegocio" (
     "ContextoId" nvarchar NOT NULL,
     "Nome" nvarchar,
     PRIMARY KEY ("ContextoId")
 );
 
--- doc, edmx
+-- VELTADEXEntities (EDMX), DocumentDbContext
 CREATE TABLE "config_DocumentosExternosContextoNegocioTipo" (
     "ContextoId" nvarchar NOT NULL,
     "ContextoNegocio" nvarchar,
@@ -87,33 +88,33 @@ CREATE TABLE "config_DocumentosExternosContextoNegocioTipo" (
     PRIMARY KEY ("ContextoId")
 );
 
--- doc, edmx
+-- VELTADEXEntities (EDMX), DocumentDbContext
 CREATE TABLE "config_DocumentosExternosContextoPropriedade" (
     "ContextoId" nvarchar NOT NULL,
     "Nome" nvarchar,
     PRIMARY KEY ("ContextoId")
 );
 
--- utl
+-- UTLDbContext, ColdStorageDbContext
 CREATE TABLE "config_settings" (
     "Key" nvarchar(128) NOT NULL,
     "Value" nvarchar,
     PRIMARY KEY ("Key")
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "ContenciosoEstados" (
     "IDContenciosoEstado" nvarchar NOT NULL,
     "Descricao" nvarchar,
     PRIMARY KEY ("IDContenciosoEstado")
 );
 
--- doc, edmx
+-- VELTADEXEntities (EDMX), DocumentDbContext
 CREATE TABLE "doc_DocumentosExternos" (
     "DocumentoID" INTEGER PRIMARY KEY AUTOINCREMENT,
     "Localizacao" nvarchar,
-    "Versao" int NOT NULL,
-    "DataEntrada" datetime NOT NULL,
+    "Versao" int NOT NULL DEFAULT 0,
+    "DataEntrada" datetime NOT NULL DEFAULT (datetime('now', 'localtime')),
     "Propriedade" nvarchar,
     "Tipo" nvarchar,
     "CodCondominio" nvarchar,
@@ -123,115 +124,115 @@ CREATE TABLE "doc_DocumentosExternos" (
     "CodPagador" int
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "Documentos" (
     "DocumentoID" INTEGER PRIMARY KEY AUTOINCREMENT,
     "CodCondominio" nvarchar,
     "CodPagador" int,
     "CodProcurador" int,
-    "Tipo" int NOT NULL,
+    "Tipo" int NOT NULL DEFAULT 0,
     "SubTipo" nvarchar,
-    "Versao" int NOT NULL,
-    "DataEmissao" datetime NOT NULL,
+    "Versao" int NOT NULL DEFAULT 0,
+    "DataEmissao" datetime NOT NULL DEFAULT (datetime('now', 'localtime')),
     "PDF" blob,
+    "Path" nvarchar,
     "CodAssembleia" int,
     "Ata" smallint,
     "Registo" nvarchar,
-    "ComunicadosDebitos" bit NOT NULL,
+    "ComunicadosDebitos" bit NOT NULL DEFAULT 0,
     "ParentID" int
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "DocumentosPendentes" (
     "PendenteID" INTEGER PRIMARY KEY AUTOINCREMENT,
-    "Tipo" smallint NOT NULL,
-    "DataEntrada" datetime NOT NULL,
-    "Estado" smallint NOT NULL,
-    "DataEstado" datetime NOT NULL,
-    "FormaEnvio" smallint NOT NULL,
-    "TextoPredefinido" int NOT NULL,
+    "Tipo" smallint NOT NULL DEFAULT 0,
+    "DataEntrada" datetime NOT NULL DEFAULT (datetime('now', 'localtime')),
+    "Estado" smallint NOT NULL DEFAULT 0,
+    "DataEstado" datetime NOT NULL DEFAULT (datetime('now', 'localtime')),
+    "FormaEnvio" smallint NOT NULL DEFAULT 0,
+    "TextoPredefinido" int NOT NULL DEFAULT 0,
     "Condominio" nvarchar,
-    "Pagador" int NOT NULL,
-    "Divida" decimal(19,4) NOT NULL,
+    "Pagador" int NOT NULL DEFAULT 0,
+    "Divida" decimal(19,4) NOT NULL DEFAULT 0,
     "Local" nvarchar,
     "DataEmissao" datetime,
     "DocumentoGerado" int,
     "RegistoGerado" nvarchar
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "Equipamentos" (
     "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
-    "TipoContrato" int NOT NULL,
+    "TipoContrato" int NOT NULL DEFAULT 0,
     "IdCondominio" nvarchar,
-    "IdFornecedor" int NOT NULL,
+    "IdFornecedor" int NOT NULL DEFAULT 0,
     "Nome" nvarchar,
     "Descricao" nvarchar,
     "DataInicioContrato" datetime,
-    "DataVencimentoContrato" datetime NOT NULL,
+    "DataVencimentoContrato" datetime NOT NULL DEFAULT (datetime('now', 'localtime')),
     "DuracaoContrato" int
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "EquipamentosContratosTipos" (
-    "Id" int NOT NULL,
+    "Id" INTEGER PRIMARY KEY,
     "Descricao" nvarchar,
-    "DefaultAntecedenciaAlerta" int NOT NULL,
-    "DefaultDuracao" int NOT NULL,
-    PRIMARY KEY ("Id")
+    "DefaultAntecedenciaAlerta" int NOT NULL DEFAULT 0,
+    "DefaultDuracao" int NOT NULL DEFAULT 0
 );
 
--- core
+-- VELTADEXCoreContext
 CREATE TABLE "Expense" (
     "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
     "CommonholdId" nvarchar,
     "ExpenseNumber" nvarchar,
     "DocumentNumber" nvarchar,
-    "Invoice" bit NOT NULL,
-    "SupplierId" int NOT NULL,
-    "RubricId" int NOT NULL,
-    "ExpenseDate" datetime NOT NULL,
+    "Invoice" bit NOT NULL DEFAULT 0,
+    "SupplierId" int NOT NULL DEFAULT 0,
+    "RubricId" int NOT NULL DEFAULT 0,
+    "ExpenseDate" datetime NOT NULL DEFAULT (datetime('now', 'localtime')),
     "DueDate" datetime,
     "DocumentId" int,
     "Description" nvarchar,
-    "PaymentAllocation" int NOT NULL,
-    "Value" decimal(18,2) NOT NULL,
-    "Settled" bit NOT NULL,
+    "PaymentAllocation" int NOT NULL DEFAULT 0,
+    "Value" decimal(18,2) NOT NULL DEFAULT 0,
+    "Settled" bit NOT NULL DEFAULT 0,
     "MovementCheckedBy" int,
     "MovementCheckedAt" datetime,
-    "MovementChecked" bit NOT NULL,
-    "CreatedBy" int NOT NULL,
-    "CreatedAt" datetime NOT NULL,
+    "MovementChecked" bit NOT NULL DEFAULT 0,
+    "CreatedBy" int NOT NULL DEFAULT 0,
+    "CreatedAt" datetime NOT NULL DEFAULT (datetime('now', 'localtime')),
     "ModifiedBy" int,
     "ModifiedAt" datetime
 );
 
--- core
+-- VELTADEXCoreContext
 CREATE TABLE "ExtraordinaryBudgetDistributions" (
     "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
-    "ExtraordinaryBudgetId" int NOT NULL,
-    "ZoneId" int NOT NULL,
+    "ExtraordinaryBudgetId" int NOT NULL DEFAULT 0,
+    "ZoneId" int NOT NULL DEFAULT 0,
     "UnitId" nvarchar,
-    "Value" decimal(18,2) NOT NULL,
-    "Date" datetime NOT NULL
+    "Value" decimal(18,2) NOT NULL DEFAULT 0,
+    "Date" datetime NOT NULL DEFAULT (datetime('now', 'localtime'))
 );
 
--- core
+-- VELTADEXCoreContext
 CREATE TABLE "ExtraordinaryBudgets" (
     "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
     "CommonholdId" nvarchar,
     "Description" nvarchar(100),
-    "Value" decimal(18,2) NOT NULL,
-    "Installments" int NOT NULL,
-    "StartDate" datetime NOT NULL,
-    "DistributionType" int NOT NULL,
-    "CreatedBy" int NOT NULL,
-    "CreatedAt" datetime NOT NULL,
+    "Value" decimal(18,2) NOT NULL DEFAULT 0,
+    "Installments" int NOT NULL DEFAULT 0,
+    "StartDate" datetime NOT NULL DEFAULT (datetime('now', 'localtime')),
+    "DistributionType" int NOT NULL DEFAULT 0,
+    "CreatedBy" int NOT NULL DEFAULT 0,
+    "CreatedAt" datetime NOT NULL DEFAULT (datetime('now', 'localtime')),
     "ModifiedBy" int,
     "ModifiedAt" datetime
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "Fornecedores" (
     "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
     "Nome" nvarchar,
@@ -242,77 +243,77 @@ CREATE TABLE "Fornecedores" (
     "Estado" nvarchar
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "FornecedoresCondominios" (
     "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
-    "IdFornecedor" int NOT NULL,
+    "IdFornecedor" int NOT NULL DEFAULT 0,
     "IdCondominio" nvarchar
 );
 
--- utl
+-- UTLDbContext, ColdStorageDbContext
 CREATE TABLE "jobs_schedule" (
     "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
     "Type" nvarchar,
     "Description" nvarchar,
-    "Priority" int NOT NULL,
-    "MaxRetries" int NOT NULL,
-    "Retries" int NOT NULL,
-    "Completed" bit NOT NULL,
+    "Priority" int NOT NULL DEFAULT 0,
+    "MaxRetries" int NOT NULL DEFAULT 0,
+    "Retries" int NOT NULL DEFAULT 0,
+    "Completed" bit NOT NULL DEFAULT 0,
     "SerializedObject" nvarchar,
-    "CreatedOn" datetime NOT NULL,
+    "CreatedOn" datetime NOT NULL DEFAULT (datetime('now', 'localtime')),
     "CreatedBy" nvarchar,
     "ScheduledTo" datetime,
     "FirstSentOn" datetime,
     "LastSentOn" datetime
 );
 
--- core
+-- VELTADEXCoreContext
 CREATE TABLE "LitigationAuditLog" (
     "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
-    "LitigationId" nvarchar NOT NULL,
-    "Operation" nvarchar NOT NULL,
-    "CreatedAt" datetime NOT NULL,
-    "CreatedBy" int NOT NULL
+    "LitigationId" nvarchar NOT NULL DEFAULT '',
+    "Operation" nvarchar NOT NULL DEFAULT '',
+    "CreatedAt" datetime NOT NULL DEFAULT (datetime('now', 'localtime')),
+    "CreatedBy" int NOT NULL DEFAULT 0
 );
 
--- core
+-- VELTADEXCoreContext
 CREATE TABLE "Litigations" (
     "Id" nvarchar(128) NOT NULL,
-    "CommonholdId" nvarchar NOT NULL,
-    "LitigatorId" int NOT NULL,
-    "Description" nvarchar NOT NULL,
-    "Value" decimal(18,2) NOT NULL,
-    "StartDate" datetime NOT NULL,
+    "CommonholdId" nvarchar NOT NULL DEFAULT '',
+    "LitigatorId" int NOT NULL DEFAULT 0,
+    "Description" nvarchar NOT NULL DEFAULT '',
+    "Value" decimal(18,2) NOT NULL DEFAULT 0,
+    "StartDate" datetime NOT NULL DEFAULT (datetime('now', 'localtime')),
     "EndDate" datetime,
     "Documents" nvarchar,
     "Notes" nvarchar,
-    "CreatedAt" datetime NOT NULL,
-    "CreatedBy" int NOT NULL,
+    "CreatedAt" datetime NOT NULL DEFAULT (datetime('now', 'localtime')),
+    "CreatedBy" int NOT NULL DEFAULT 0,
     PRIMARY KEY ("Id")
 );
 
--- core
+-- VELTADEXCoreContext
 CREATE TABLE "Litigators" (
     "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
-    "Name" nvarchar NOT NULL,
+    "Name" nvarchar NOT NULL DEFAULT '',
     "Address" nvarchar,
     "PhoneNumber" nvarchar,
     "Email" nvarchar
 );
 
--- core
+-- VELTADEXCoreContext
 CREATE TABLE "myUser" (
     "ID" INTEGER PRIMARY KEY AUTOINCREMENT,
-    "nome" nvarchar NOT NULL,
-    "utilizador" nvarchar NOT NULL,
-    "password" nvarchar NOT NULL,
-    "isAdmin" bit NOT NULL
+    "nome" nvarchar NOT NULL DEFAULT '',
+    "utilizador" nvarchar NOT NULL DEFAULT '',
+    "password" nvarchar NOT NULL DEFAULT '',
+    "isAdmin" bit NOT NULL DEFAULT 0
 );
 
--- core, doc, edmx
+-- VELTADEXEntities (EDMX), VELTADEXCoreContext, DocumentDbContext
 CREATE TABLE "PagadoresCondominio" (
     "CodPagador" int NOT NULL,
-    "TipoPagador" smallint NOT NULL,
+    "TipoPagador" smallint NOT NULL DEFAULT 0,
     "CodCondominio" nvarchar NOT NULL,
     "CodFraccao" nvarchar NOT NULL,
     "DataInicio" datetime,
@@ -320,7 +321,7 @@ CREATE TABLE "PagadoresCondominio" (
     PRIMARY KEY ("CodCondominio", "CodPagador", "CodFraccao")
 );
 
--- core
+-- VELTADEXCoreContext
 CREATE TABLE "Payment" (
     "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
     "ExpenseId" int,
@@ -330,119 +331,128 @@ CREATE TABLE "Payment" (
     "DocumentId" int,
     "ServiceNumber" nvarchar,
     "PaymentDate" datetime,
-    "CreatedBy" int NOT NULL,
-    "CreatedAt" datetime NOT NULL,
+    "CreatedBy" int NOT NULL DEFAULT 0,
+    "CreatedAt" datetime NOT NULL DEFAULT (datetime('now', 'localtime')),
     "ModifiedBy" int,
     "ModifiedAt" datetime
 );
 
--- core
+-- VELTADEXCoreContext
 CREATE TABLE "PaymentMethod" (
     "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
     "Name" nvarchar,
     "ShortName" nvarchar,
-    "CreatedBy" int NOT NULL,
-    "CreatedAt" datetime NOT NULL,
+    "CreatedBy" int NOT NULL DEFAULT 0,
+    "CreatedAt" datetime NOT NULL DEFAULT (datetime('now', 'localtime')),
     "ModifiedBy" int,
     "ModifiedAt" datetime
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "Processos" (
     "ProcessoID" INTEGER PRIMARY KEY AUTOINCREMENT,
     "CodCondominio" nvarchar,
-    "CodPagador" int NOT NULL,
-    "DataInicio" datetime NOT NULL,
+    "CodPagador" int NOT NULL DEFAULT 0,
+    "DataInicio" datetime NOT NULL DEFAULT (datetime('now', 'localtime')),
     "DataFim" datetime,
     "Estado" nvarchar,
     "DataInicioDivida" datetime,
     "DataFimDivida" datetime
 );
 
--- core
+-- VELTADEXCoreContext
 CREATE TABLE "Revenue" (
     "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
     "CommonholdId" nvarchar,
     "RevenueNumber" nvarchar,
     "DocumentNumber" nvarchar,
-    "Invoice" bit NOT NULL,
-    "SupplierId" int NOT NULL,
-    "RubricId" int NOT NULL,
-    "RevenueDate" datetime NOT NULL,
+    "Invoice" bit NOT NULL DEFAULT 0,
+    "SupplierId" int NOT NULL DEFAULT 0,
+    "RubricId" int NOT NULL DEFAULT 0,
+    "RevenueDate" datetime NOT NULL DEFAULT (datetime('now', 'localtime')),
     "DueDate" datetime,
     "DocumentId" int,
     "Description" nvarchar,
-    "PaymentAllocation" int NOT NULL,
-    "Value" decimal(18,2) NOT NULL,
-    "Settled" bit NOT NULL,
+    "PaymentAllocation" int NOT NULL DEFAULT 0,
+    "Value" decimal(18,2) NOT NULL DEFAULT 0,
+    "Settled" bit NOT NULL DEFAULT 0,
     "MovementCheckedBy" int,
     "MovementCheckedAt" datetime,
-    "MovementChecked" bit NOT NULL,
-    "CreatedBy" int NOT NULL,
-    "CreatedAt" datetime NOT NULL,
+    "MovementChecked" bit NOT NULL DEFAULT 0,
+    "CreatedBy" int NOT NULL DEFAULT 0,
+    "CreatedAt" datetime NOT NULL DEFAULT (datetime('now', 'localtime')),
     "ModifiedBy" int,
     "ModifiedAt" datetime
 );
 
--- core
+-- VELTADEXCoreContext
 CREATE TABLE "Rubric" (
     "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
     "Name" nvarchar,
     "IRS" int,
-    "CreatedBy" int NOT NULL,
-    "CreatedAt" datetime NOT NULL,
+    "CreatedBy" int NOT NULL DEFAULT 0,
+    "CreatedAt" datetime NOT NULL DEFAULT (datetime('now', 'localtime')),
     "ModifiedBy" int,
     "ModifiedAt" datetime
 );
 
--- core
+-- VELTADEXCoreContext
+CREATE TABLE "SettlementAlertLogs" (
+    "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
+    "AlertId" int,
+    "Date" datetime NOT NULL DEFAULT (datetime('now', 'localtime')),
+    "Success" bit NOT NULL DEFAULT 0,
+    "Message" nvarchar
+);
+
+-- VELTADEXCoreContext
 CREATE TABLE "SettlementAlerts" (
     "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
-    "HolderId" int NOT NULL,
+    "HolderId" int NOT NULL DEFAULT 0,
     "Description" nvarchar,
-    "Type" int NOT NULL,
+    "Type" int NOT NULL DEFAULT 0,
     "CommonholdId" nvarchar(128),
-    "Advancement" int NOT NULL,
+    "Advancement" int NOT NULL DEFAULT 0,
     "Contact" nvarchar,
     "Document" nvarchar
 );
 
--- core
+-- VELTADEXCoreContext
 CREATE TABLE "SettlementDetails" (
     "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
-    "PaymentDate" datetime NOT NULL,
-    "Ammount" decimal(18,2) NOT NULL,
-    "Order" int NOT NULL,
-    "SettlementId" int NOT NULL
+    "PaymentDate" datetime NOT NULL DEFAULT (datetime('now', 'localtime')),
+    "Ammount" decimal(18,2) NOT NULL DEFAULT 0,
+    "Order" int NOT NULL DEFAULT 0,
+    "SettlementId" int NOT NULL DEFAULT 0
 );
 
--- core
+-- VELTADEXCoreContext
 CREATE TABLE "Settlements" (
     "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
     "CommonholdId" nvarchar(128),
-    "HolderId" int NOT NULL,
-    "SettlementTypeId" int NOT NULL,
-    "Sum" decimal(18,2) NOT NULL,
-    "PayDay" int NOT NULL,
+    "HolderId" int NOT NULL DEFAULT 0,
+    "SettlementTypeId" int NOT NULL DEFAULT 0,
+    "Sum" decimal(18,2) NOT NULL DEFAULT 0,
+    "PayDay" int NOT NULL DEFAULT 0,
     "Notes" nvarchar,
     "Document" nvarchar,
-    "Status" int NOT NULL,
-    "IncludesFutures" bit NOT NULL
+    "Status" int NOT NULL DEFAULT 0,
+    "IncludesFutures" bit NOT NULL DEFAULT 0
 );
 
--- core
+-- VELTADEXCoreContext
 CREATE TABLE "SettlementTypes" (
     "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
     "Description" nvarchar(100)
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TAccao" (
     "CodAccao" INTEGER PRIMARY KEY AUTOINCREMENT,
     "Descricao" nvarchar
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TAcessos" (
     "CodUtilizador" nvarchar NOT NULL,
     "Menu" nvarchar NOT NULL,
@@ -453,10 +463,10 @@ CREATE TABLE "TAcessos" (
     PRIMARY KEY ("CodUtilizador", "Menu")
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TActSeguro" (
     "CodActSeguro" INTEGER PRIMARY KEY AUTOINCREMENT,
-    "CodSeguro" int NOT NULL,
+    "CodSeguro" int NOT NULL DEFAULT 0,
     "DtInicio" datetime,
     "DtFim" datetime,
     "DtVencimento" datetime,
@@ -466,7 +476,7 @@ CREATE TABLE "TActSeguro" (
     "Activo" bit
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TAgenda" (
     "CodAgenda" INTEGER PRIMARY KEY AUTOINCREMENT,
     "Data" datetime,
@@ -481,7 +491,7 @@ CREATE TABLE "TAgenda" (
     "Ciclo" nvarchar
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TAssembleia" (
     "CodAssembleia" INTEGER PRIMARY KEY AUTOINCREMENT,
     "CodCondominio" nvarchar,
@@ -500,19 +510,18 @@ CREATE TABLE "TAssembleia" (
     "HoraFim" nvarchar
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TAssembleiaExt" (
-    "CodAssembleia" int NOT NULL,
+    "CodAssembleia" INTEGER PRIMARY KEY,
     "CodCondominio" nvarchar,
-    "Ata" smallint NOT NULL,
+    "Ata" smallint NOT NULL DEFAULT 0,
     "DataInicio" datetime,
     "DataFim" datetime,
     "EnvioCTTAusentes" datetime,
-    "AprovacaoContas" bit NOT NULL,
-    PRIMARY KEY ("CodAssembleia")
+    "AprovacaoContas" bit NOT NULL DEFAULT 0
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TAviso" (
     "CodAviso" INTEGER PRIMARY KEY AUTOINCREMENT,
     "CodCondominio" nvarchar,
@@ -535,7 +544,7 @@ CREATE TABLE "TAviso" (
     "AlteradoEm" datetime
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TBancos" (
     "ID" INTEGER PRIMARY KEY AUTOINCREMENT,
     "Codigo" nvarchar,
@@ -543,13 +552,13 @@ CREATE TABLE "TBancos" (
     "Sigla" nvarchar
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TCompanhia" (
     "CodCompanhia" INTEGER PRIMARY KEY AUTOINCREMENT,
     "Nome" nvarchar
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TCondominio" (
     "CodCondominio" nvarchar NOT NULL,
     "Nome" nvarchar,
@@ -621,7 +630,7 @@ CREATE TABLE "TCondominio" (
     PRIMARY KEY ("CodCondominio")
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TCondominioExt" (
     "CodCondominio" nvarchar NOT NULL,
     "NomeacaoAta" smallint,
@@ -630,7 +639,7 @@ CREATE TABLE "TCondominioExt" (
     PRIMARY KEY ("CodCondominio")
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TConta" (
     "CodConta" INTEGER PRIMARY KEY AUTOINCREMENT,
     "Banco" nvarchar,
@@ -646,7 +655,7 @@ CREATE TABLE "TConta" (
     "Conta" nvarchar
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TContaCondom" (
     "CodContaCondom" INTEGER PRIMARY KEY AUTOINCREMENT,
     "CodConta" int,
@@ -654,7 +663,7 @@ CREATE TABLE "TContaCondom" (
     "ContaPrincipal" bit
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TContacto" (
     "CodContacto" INTEGER PRIMARY KEY AUTOINCREMENT,
     "Nome" nvarchar,
@@ -669,7 +678,7 @@ CREATE TABLE "TContacto" (
     "FormaTratamento" nvarchar
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TContador" (
     "CodCondominio" nvarchar NOT NULL,
     "NAviso" int,
@@ -680,14 +689,14 @@ CREATE TABLE "TContador" (
     PRIMARY KEY ("CodCondominio")
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TContCond" (
     "CodContacto" int NOT NULL,
     "CodCondominio" nvarchar NOT NULL,
     PRIMARY KEY ("CodContacto", "CodCondominio")
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TCredito" (
     "CodCredito" INTEGER PRIMARY KEY AUTOINCREMENT,
     "CodCondominio" nvarchar,
@@ -709,7 +718,7 @@ CREATE TABLE "TCredito" (
     "AlteradoEm" datetime
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TDespesa" (
     "CodDespesa" INTEGER PRIMARY KEY AUTOINCREMENT,
     "CodCondominio" nvarchar,
@@ -741,19 +750,19 @@ CREATE TABLE "TDespesa" (
     "AlteradoEm" datetime
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TEstadoContenc" (
     "CodEstadoContenc" INTEGER PRIMARY KEY AUTOINCREMENT,
     "Nome" nvarchar
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TFormasTratamento" (
     "ID" INTEGER PRIMARY KEY AUTOINCREMENT,
     "Descricao" nvarchar
 );
 
--- core, edmx
+-- VELTADEXEntities (EDMX), VELTADEXCoreContext
 CREATE TABLE "TFornecedor" (
     "CodFornecedor" INTEGER PRIMARY KEY AUTOINCREMENT,
     "Nome" nvarchar,
@@ -771,7 +780,7 @@ CREATE TABLE "TFornecedor" (
     "NIB" nvarchar
 );
 
--- core, doc, edmx
+-- VELTADEXEntities (EDMX), VELTADEXCoreContext, DocumentDbContext
 CREATE TABLE "TFraccao" (
     "CodFraccao" nvarchar NOT NULL,
     "CodCondominio" nvarchar NOT NULL,
@@ -810,7 +819,7 @@ CREATE TABLE "TFraccao" (
     PRIMARY KEY ("CodFraccao", "CodCondominio")
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TInstituicoesCredito" (
     "Codigo" nvarchar NOT NULL,
     "Sigla" nvarchar,
@@ -822,7 +831,7 @@ CREATE TABLE "TInstituicoesCredito" (
     PRIMARY KEY ("Codigo")
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TLicenca" (
     "Nome" nvarchar NOT NULL,
     "Morada" nvarchar,
@@ -847,7 +856,7 @@ CREATE TABLE "TLicenca" (
     PRIMARY KEY ("Nome")
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TLinhasDespesa" (
     "CodDespesa" int NOT NULL,
     "CodZona" int NOT NULL,
@@ -855,7 +864,7 @@ CREATE TABLE "TLinhasDespesa" (
     PRIMARY KEY ("CodDespesa", "CodZona")
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TLinhasRecibo" (
     "CodRecibo" int NOT NULL,
     "CodDoc" int NOT NULL,
@@ -864,7 +873,7 @@ CREATE TABLE "TLinhasRecibo" (
     PRIMARY KEY ("CodRecibo", "CodDoc")
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TMovimentos" (
     "nid" INTEGER PRIMARY KEY AUTOINCREMENT,
     "DataMov" datetime,
@@ -876,7 +885,7 @@ CREATE TABLE "TMovimentos" (
     "Aplicacao" nvarchar
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TMovimentosDocumentos" (
     "NID" INTEGER PRIMARY KEY AUTOINCREMENT,
     "NIDMovimento" int,
@@ -884,14 +893,14 @@ CREATE TABLE "TMovimentosDocumentos" (
     "TipoDoc" nvarchar
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TOpcao" (
     "Opcao" nvarchar,
     "Cod_Opcao" nvarchar NOT NULL,
     PRIMARY KEY ("Cod_Opcao")
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TOrcamento" (
     "CodOrcamento" INTEGER PRIMARY KEY AUTOINCREMENT,
     "CodCondominio" nvarchar,
@@ -905,7 +914,7 @@ CREATE TABLE "TOrcamento" (
     "ValLancado" bit
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TOrcFraccao" (
     "CodOrcFraccao" INTEGER PRIMARY KEY AUTOINCREMENT,
     "CodOrcamento" int,
@@ -916,7 +925,7 @@ CREATE TABLE "TOrcFraccao" (
     "Valor" decimal(19,4)
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TorcFraccaoFR" (
     "CodOrcFraccaoFR" INTEGER PRIMARY KEY AUTOINCREMENT,
     "CodOrcamento" int,
@@ -925,7 +934,7 @@ CREATE TABLE "TorcFraccaoFR" (
     "Valor" decimal(19,4)
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TOrcRubrica" (
     "CodOrcRubrica" INTEGER PRIMARY KEY AUTOINCREMENT,
     "CodOrcamento" int,
@@ -939,7 +948,7 @@ CREATE TABLE "TOrcRubrica" (
     "Obs" nvarchar
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TOrcSegFrac" (
     "CodCondominio" nvarchar NOT NULL,
     "CodFraccao" nvarchar NOT NULL,
@@ -951,7 +960,7 @@ CREATE TABLE "TOrcSegFrac" (
     PRIMARY KEY ("CodCondominio", "CodFraccao", "CodActSeguro")
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TOrcZona" (
     "CodOrcZona" INTEGER PRIMARY KEY AUTOINCREMENT,
     "CodOrcamento" int,
@@ -963,7 +972,7 @@ CREATE TABLE "TOrcZona" (
     "ReparticaoFR" nvarchar
 );
 
--- core, doc, edmx
+-- VELTADEXEntities (EDMX), VELTADEXCoreContext, DocumentDbContext
 CREATE TABLE "TPagador" (
     "CodPagador" INTEGER PRIMARY KEY AUTOINCREMENT,
     "Nome" nvarchar,
@@ -997,7 +1006,7 @@ CREATE TABLE "TPagador" (
     "TipoDoc" smallint
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TPresenca" (
     "CodAssembleia" int NOT NULL,
     "CodFraccao" nvarchar NOT NULL,
@@ -1005,7 +1014,7 @@ CREATE TABLE "TPresenca" (
     PRIMARY KEY ("CodAssembleia", "CodFraccao", "CodCondominio")
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TProcessamento" (
     "CodProcessamento" INTEGER PRIMARY KEY AUTOINCREMENT,
     "Mes" int,
@@ -1021,7 +1030,7 @@ CREATE TABLE "TProcessamento" (
     "PluriAnual" bit
 );
 
--- core, edmx
+-- VELTADEXEntities (EDMX), VELTADEXCoreContext
 CREATE TABLE "TProcurador" (
     "CodProcurador" INTEGER PRIMARY KEY AUTOINCREMENT,
     "Nome" nvarchar,
@@ -1035,7 +1044,7 @@ CREATE TABLE "TProcurador" (
     "FormaTratamento" nvarchar
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TRecibo" (
     "CodRecibo" INTEGER PRIMARY KEY AUTOINCREMENT,
     "CodCondominio" nvarchar,
@@ -1054,7 +1063,7 @@ CREATE TABLE "TRecibo" (
     "AlteradoEm" datetime
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TRubrica" (
     "CodRubrica" INTEGER PRIMARY KEY AUTOINCREMENT,
     "Nome" nvarchar,
@@ -1064,7 +1073,7 @@ CREATE TABLE "TRubrica" (
     "IRS" bit
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TSeguro" (
     "CodSeguro" INTEGER PRIMARY KEY AUTOINCREMENT,
     "CodCondominio" nvarchar,
@@ -1089,9 +1098,9 @@ CREATE TABLE "TSeguro" (
     "Obs" nvarchar
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TSetup" (
-    "myID" int NOT NULL,
+    "myID" INTEGER PRIMARY KEY,
     "FR" nvarchar,
     "FRPerc" decimal(19,4),
     "ConfIns" bit,
@@ -1180,18 +1189,17 @@ CREATE TABLE "TSetup" (
     "AbrirGaveta" bit,
     "Impressora" nvarchar,
     "writeLogs" bit,
-    "VersaoGCMais" nvarchar,
-    PRIMARY KEY ("myID")
+    "VersaoGCMais" nvarchar
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TSubRubrica" (
     "CodSubRubrica" INTEGER PRIMARY KEY AUTOINCREMENT,
     "Nome" nvarchar,
     "CodRubrica" int
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TTextos" (
     "CodTexto" INTEGER PRIMARY KEY AUTOINCREMENT,
     "TipoTexto" nvarchar,
@@ -1200,31 +1208,31 @@ CREATE TABLE "TTextos" (
     "TextoFinal" nvarchar
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TTipo" (
     "CodTipo" INTEGER PRIMARY KEY AUTOINCREMENT,
     "Descricao" nvarchar
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TTipoConta" (
     "CodTipoConta" INTEGER PRIMARY KEY AUTOINCREMENT,
     "Nome" nvarchar
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TTipoOcorrencia" (
     "idTipoOcorrencia" INTEGER PRIMARY KEY AUTOINCREMENT,
     "Descricao" nvarchar
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TToken" (
     "Bloqueada" bit NOT NULL,
     PRIMARY KEY ("Bloqueada")
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TUtilizador" (
     "CodUtilizador" nvarchar NOT NULL,
     "Nome" nvarchar,
@@ -1238,7 +1246,7 @@ CREATE TABLE "TUtilizador" (
     PRIMARY KEY ("CodUtilizador")
 );
 
--- edmx
+-- VELTADEXEntities (EDMX)
 CREATE TABLE "TZona" (
     "CodZona" INTEGER PRIMARY KEY AUTOINCREMENT,
     "CodCondominio" nvarchar,
@@ -1254,7 +1262,9 @@ CREATE TABLE "TZona" (
     "PermilagemAux2" real
 );
 
--- Views: the models read these as tables; their rows come from the tables above.
+-- Views: the models read these as tables; their rows come from the tables above, so what is entered
+-- through one context is seen by the others (Commonholds, Assembleia and CondominioAtas are read by the
+-- core and documents contexts; the *DALs views by VELTADEXEntities).
 CREATE VIEW "CondominioDALs" AS
 SELECT c."CodCondominio", c."Nome", c."NContribuinte", c."Morada", c."DtConstrucao", c."DtAdmissao", c."Exercicio", c."NZonas", c."NFraccoes", c."Permilagem", c."PermSeg", c."CodGestor", c."CodConstrutor", c."Obs", c."FR", c."FRPerc", c."Estado", c."DiaEmisAviso", c."DiaVenc", c."PagOrcamento", c."PagFR", c."ArtigoMatricial", c."VAlorMatricial", c."DtPropHoriz", c."CartorioNotarial", c."Livro", c."Folhas", c."Financas", c."DescPredial", c."NLicencaHabitab", c."DtLicencaHabitab", c."CamaraLicencaHabitab", c."NProcessoConstr", c."NUltAviso", c."NUltRecibo", c."NUltCredito", c."NFracSegur", c."NUltDespesa", c."TipoPenaliz", c."DtPenasEmisVenc", c."txJuroMora", c."txJuroComp", c."PenasPecVFixo", c."PenasPecAnual", c."PenasPecMes1", c."PenasPecMes2", c."PenasPecMes3", c."PenasPecMes4", c."PenasPecMes5", c."PenasPecMes6", c."PenasPecMes7", c."PenasPecMes8", c."PenasPecMes9", c."PenasPecMes10", c."PenasPecMes11", c."PenasPecMes12", c."NDiasAtraso", c."IDCredor", c."FormatoPS2", c."IdentificadorLocalEDP", c."NumeroClienteSMAS", c."ConservatoriaRegistoPredial", c."FreguesiaRegistoPredial", c."Sufixo", c."Senha_Financas", c."Latitude", c."Longitude",
     e."NomeacaoAta", e."Regra500Ata", e."Metadata"

@@ -715,15 +715,15 @@ namespace VELTADEX.Views
                         new
                         {
                             FracaoID = f.ID,
-                            Descricao = f.Descricao,
-                            DocumentoID = doc?.ID ?? default(int),
+                            FracaoNome = f.Nome,
+                            CodProprietario = f.Proprietario?.ID,
                             Proprietario = f.Proprietario,
-                            ProprietarioNome = f.Proprietario?.Nome ?? "",
+                            Conjuge = f.Proprietario?.Conjuge,
                             Permilagem = f.Permilagem,
-                            Permilagem2 = f.Permilagem2,
-                            Arrendamento = doc?.AccountingConfigId.GetValueOrDefault() ?? default(int),
+                            Area = f.Area,
+                            DocumentoID = doc?.ID ?? default(int),
                             DocumentoNome = doc?.Path ?? "",
-                            DowncasedFileName = doc?.Descricao ?? ""
+                            DocumentoData = doc == null ? string.Empty : doc.DateEntry.ToShortDateString()
                         })
                         .ToDataTable(false);
 

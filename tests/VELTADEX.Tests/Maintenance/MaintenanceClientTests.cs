@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Threading.Tasks;
 using VELTADEX.Maintenance.Client.Admin;
@@ -18,11 +17,9 @@ namespace VELTADEX.Tests.Maintenance
             this.server = server;
         }
 
-        static string Dbg() { var sys = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null); var cfg = sys.GetType().GetField("cfg", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(sys); return sys.GetType().Name + " " + (cfg == null ? "null" : cfg.GetHashCode().ToString()); }
         [Fact]
         public async Task AnInterventionIsCreatedReadUpdatedAndDeleted()
         {
-            System.IO.File.AppendAllText("/tmp/dbg.txt", "crud " + System.Configuration.ConfigurationManager.AppSettings["maintenanceUrl"] + " " + Dbg() + "\n");
             var interventions = new InterventionService(new MaintenancePriorityService());
             var intervention = new Intervention { CommonholdId = "C1", PriorityId = 1, InitialObservations = "Lâmpada fundida" };
 
@@ -40,21 +37,17 @@ namespace VELTADEX.Tests.Maintenance
         [Fact]
         public async Task ADocumentOfAnInterventionIsUploadedAndDownloaded()
         {
-            System.IO.File.AppendAllText("/tmp/dbg.txt", "doc " + System.Configuration.ConfigurationManager.AppSettings["maintenanceUrl"] + " " + Dbg() + "\n");
             var intervention = new Intervention { CommonholdId = "C1", PriorityId = 1 };
             await new InterventionService(new MaintenancePriorityService()).CreateAsync(intervention);
             var file = Path.Combine(server.Folder, "orcamento.pdf");
             File.WriteAllBytes(file, new byte[] { 1, 2, 3 });
-            System.IO.File.AppendAllText("/tmp/dbg.txt", "created " + System.Configuration.ConfigurationManager.AppSettings["maintenanceUrl"] + " " + Dbg() + "\n");
             var documents = new DocumentService();
 
             Assert.True((await documents.CreateInterventionAsync(file, intervention.Id)).Success);
-            System.IO.File.AppendAllText("/tmp/dbg.txt", "upload " + System.Configuration.ConfigurationManager.AppSettings["maintenanceUrl"] + " " + Dbg() + "\n");
             Assert.Contains("orcamento.pdf", (await documents.ListInterventionAsync(intervention.Id, "Documents")).Keys);
             var (content, filename) = await documents.GetForInterventionAsync(intervention.Id, "orcamento.pdf", "Documents");
             Assert.Equal(new byte[] { 1, 2, 3 }, content);
             Assert.Equal("orcamento.pdf", filename);
-            System.IO.File.AppendAllText("/tmp/dbg.txt", "docend " + System.Configuration.ConfigurationManager.AppSettings["maintenanceUrl"] + " " + Dbg() + "\n");
         }
     }
 }

@@ -1,11 +1,11 @@
 using System;
-using System.Collections.Specialized;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using VELTADEX.UTL;
@@ -19,35 +19,47 @@ namespace VELTADEX.Tests.Maintenance
     }
 
     /// <summary>
-    /// Runs the built maintenance server (stubs/MaintenanceApi) on a free 127.0.0.1 port with a
-    /// temporary data folder, and points the client's settings at it; settings are read from the
-    /// configuration file (not the database) meanwhile.
+    /// Runs the built maintenance server (stubs/MaintenanceApi) at the address the tests' App.config
+    /// names (maintenanceUrl), with a temporary data folder; meanwhile settings are read from the
+    /// configuration file, not the database.
     /// </summary>
     public sealed class MaintenanceServerFixture : IDisposable
     {
         private readonly Process server = new Process();
         private readonly StringBuilder output = new StringBuilder();
         private readonly Settings.Location location = Settings.DataLocation;
+        private readonly string data = Path.Combine(Path.GetTempPath(), "veltadex-maintenance-" + Guid.NewGuid().ToString("N"));
 
-        public string Folder { get; } = Path.Combine(Path.GetTempPath(), "veltadex-maintenance-" + Guid.NewGuid().ToString("N"));
+        /// <summary>
+        /// The ReportOutputPath folder, made for the tests.
+        /// </summary>
+        public string Folder { get; }
 
         public MaintenanceServerFixture()
         {
+            // On Mono, System.Web (RestSharp encodes queries with it) puts in a configuration system that
+            // does not read the App.config of a test's application domain: start it now, put the plain one back.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                RuntimeHelpers.RunClassConstructor(Type.GetType("System.Web.HttpRuntime, System.Web, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a").TypeHandle);
+                typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static)
+                    .SetValue(null, Activator.CreateInstance(typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true));
+            }
+
+            Folder = Path.GetFullPath(Settings.GetAppSetting("ReportOutputPath"));
             // bin/<Configuration>/net48 of the tests; the server is built by the same configuration
             var bin = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
             var root = bin;
             while (!File.Exists(Path.Combine(root.FullName, "VELTADEX.sln")))
                 root = root.Parent;
             var dll = Path.Combine(root.FullName, "stubs", "MaintenanceApi", "bin", bin.Parent.Name, "net10.0", "VELTADEX.Stubs.MaintenanceApi.dll");
-
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            var port = new Uri(Settings.GetAppSetting("maintenanceUrl")).Port;
+            if (Listening(port))
+                throw new InvalidOperationException($"Port {port} of the maintenance server is taken.");
 
             Directory.CreateDirectory(Folder);
             server.StartInfo = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet",
-                $"\"{dll}\" --urls http://127.0.0.1:{port} \"--Maintenance:DataFolder={Path.Combine(Folder, "data")}\"")
+                $"\"{dll}\" --urls http://127.0.0.1:{port} \"--Maintenance:DataFolder={data}\"")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
@@ -67,13 +79,7 @@ namespace VELTADEX.Tests.Maintenance
                     throw new InvalidOperationException("The maintenance server did not start: " + output);
                 }
             }
-
-            SetAppSetting("maintenanceUrl", $"http://127.0.0.1:{port}/");
-            SetAppSetting("maintenanceClientId", "veltadex");
-            SetAppSetting("maintenanceClientSecret", "veltadex-maintenance-secret");
-            SetAppSetting("ReportOutputPath", Folder);
             Settings.DataLocation = Settings.Location.Local;
-            File.AppendAllText("/tmp/dbg.txt", "fixture " + ConfigurationManager.AppSettings["maintenanceUrl"] + " " + AppDomain.CurrentDomain.Id + "\n");
         }
 
         public void Dispose()
@@ -82,7 +88,8 @@ namespace VELTADEX.Tests.Maintenance
             if (!server.HasExited)
                 server.Kill();
             server.WaitForExit();
-            try { Directory.Delete(Folder, true); } catch (IOException) { }
+            foreach (var folder in new[] { Folder, data })
+                try { Directory.Delete(folder, true); } catch (IOException) { }
         }
 
         private static bool Listening(int port)
@@ -96,26 +103,6 @@ namespace VELTADEX.Tests.Maintenance
             catch (SocketException)
             {
                 return false;
-            }
-        }
-
-        /// <summary>
-        /// Mono builds AppSettings anew from its loaded configuration at each read; .NET Framework
-        /// keeps one read-only collection.
-        /// </summary>
-        private static void SetAppSetting(string key, string value)
-        {
-            var settings = ConfigurationManager.AppSettings;
-            var system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static)?.GetValue(null);
-            if (system?.GetType().GetField("cfg", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(system) is Configuration configuration)
-            {
-                configuration.AppSettings.Settings.Remove(key);
-                configuration.AppSettings.Settings.Add(key, value);
-            }
-            else
-            {
-                typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(settings, false);
-                settings[key] = value;
             }
         }
     }

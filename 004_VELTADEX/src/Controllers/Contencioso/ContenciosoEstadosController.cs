@@ -27,6 +27,22 @@ namespace VELTADEX.Controllers.Contencioso
 			}
 		}
 
+		/// <summary>
+		/// The payers of the commonhold whose litigation process is in the given state.
+		/// </summary>
+		public static List<PagadorKey> GetPagadores(CondominioKey condominio, ContenciosoEstadoKey.ContenciosoEstados estado)
+		{
+			var codigo = ((char)estado).ToString();
+			using (var dbContext = new VELTADEXEntitiesContext())
+			{
+				return (from p in dbContext.Processos
+						join tp in dbContext.TPagador on p.CodPagador equals tp.CodPagador
+						where p.CodCondominio == condominio.ID && p.Estado == codigo
+						select new PagadorKey { ID = tp.CodPagador, Nome = tp.Nome })
+					.Distinct().ToList();
+			}
+		}
+
 		public static async Task UpdateEstados(List<ContenciosoEstadoKey> estados)
 		{
 			using (var dbContext = new VELTADEXEntitiesContext())

@@ -284,6 +284,48 @@ namespace VELTADEX.Controllers.Contencioso
             return UpdateEstadoProcesso(processo, ContenciosoEstados.Apagado);
         }
 
+        /// <summary>
+        /// The commonhold's processes not deleted, named after their payer.
+        /// </summary>
+        public List<ContenciosoProcessoKey> GetProcessosAtivos(CondominioKey condominio)
+        {
+            var apagado = ((char)ContenciosoEstados.Apagado).ToString();
+            using (var ctx = new VELTADEXEntitiesContext())
+            {
+                return (from p in ctx.Processos
+                        join tp in ctx.TPagador on p.CodPagador equals tp.CodPagador
+                        join tc in ctx.TCondominio on p.CodCondominio equals tc.CodCondominio
+                        where p.CodCondominio == condominio.ID && p.Estado != apagado
+                        select new ContenciosoProcessoKey
+                        {
+                            ID = p.ProcessoID,
+                            Nome = tp.Nome,
+                            Condominio = new CondominioKey { ID = tc.CodCondominio, Nome = tc.Nome },
+                            DataInicio = p.DataInicio,
+                            Pagador = new PagadorKey { ID = tp.CodPagador, Nome = tp.Nome }
+                        }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Deletes the process; when the payer has active settlements in the commonhold, they are
+        /// made inactive too if confirm agrees.
+        /// </summary>
+        public async System.Threading.Tasks.Task<bool> DeleteProcessoAsync(ContenciosoProcessoKey processo, Func<bool> confirm)
+        {
+            using (var ctx = new VELTADEXCoreContext())
+            {
+                var active = Entities.Settlements.Settlement.SettlementStatus.Active;
+                var acordos = await ctx.Settlements.Where(s => s.CommonholdId == processo.Condominio.ID && s.HolderId == processo.Pagador.ID && s.Status == active).ToListAsync().ConfigureAwait(false);
+                if (acordos.Any() && confirm())
+                {
+                    acordos.ForEach(s => s.Status = Entities.Settlements.Settlement.SettlementStatus.Inactive);
+                    await ctx.SaveChangesAsync().ConfigureAwait(false);
+                }
+            }
+            return DeleteProcesso(processo);
+        }
+
         #endregion
 
     }

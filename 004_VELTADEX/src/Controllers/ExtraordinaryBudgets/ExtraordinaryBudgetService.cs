@@ -197,6 +197,36 @@ namespace VELTADEX.Controllers.ExtraordinaryBudgets
             }
         }
 
+        /// <summary>
+        /// Writes the description, total and instalment values edited on an existing budget.
+        /// </summary>
+        public async Task<bool> UpdateExtraordinaryBudgetAsync(ExtraordinaryBudget model)
+        {
+            try
+            {
+                using (var dbContext = _dbContextFactory())
+                {
+                    var record = await dbContext.ExtraordinaryBudgets.Include(x => x.Details).FirstOrDefaultAsync(x => x.Id == model.Id).ConfigureAwait(false);
+                    if (record == null)
+                        return false;
+
+                    record.Description = model.Description;
+                    record.Value = model.Value;
+                    record.ModifiedBy = VELTADEX.DAL.Authority.User.Id;
+                    record.ModifiedAt = DateTime.Now;
+                    foreach (var detail in record.Details)
+                        detail.Value = model.Details.FirstOrDefault(x => x.Id == detail.Id)?.Value ?? detail.Value;
+
+                    return await dbContext.SaveChangesAsync().ConfigureAwait(false) > 0;
+                }
+            }
+            catch (Exception ex)
+            {
+                _logger.Error(ex);
+                throw;
+            }
+        }
+
         public async Task<(bool success, int id)> InsertExtraordinaryBudgetAsync(ExtraordinaryBudget model)
         {
             try

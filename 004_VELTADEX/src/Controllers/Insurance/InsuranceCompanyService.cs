@@ -67,5 +67,24 @@ namespace VELTADEX.Controllers.Insurance
                 throw;
             }
         }
+
+        public async Task<int> SaveInsuranceCompanyAsync(VELTADEX.Entities.Insurance.InsuranceCompanyCRUD company)
+        {
+            try
+            {
+                using (var dbContext = _dbContextFactory())
+                {
+                    var companhia = company.Id == 0 ? dbContext.TCompanhia.Add(new TCompanhia()) : dbContext.TCompanhia.Single(co => co.CodCompanhia == company.Id);
+                    companhia.Nome = company.Name;
+                    await dbContext.SaveChangesAsync().ConfigureAwait(false);
+                    return companhia.CodCompanhia;
+                }
+            }
+            catch (Exception ex)
+            {
+                _logger.Error(ex, ex.Message);
+                throw;
+            }
+        }
     }
 }

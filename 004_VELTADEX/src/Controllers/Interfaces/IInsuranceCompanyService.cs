@@ -15,5 +15,10 @@ namespace VELTADEX.Controllers.Interfaces
         /// Full company list, no filter.
         /// </summary>
         Task<IEnumerable<InsuranceCompanyCRUD>> GetInsuranceCompaniesAsync();
+
+        /// <summary>
+        /// Adds the company when its Id is 0, else renames it; returns its Id.
+        /// </summary>
+        Task<int> SaveInsuranceCompanyAsync(InsuranceCompanyCRUD company);
     }
 }

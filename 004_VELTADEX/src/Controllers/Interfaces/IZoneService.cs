@@ -13,5 +13,9 @@ namespace VELTADEX.Controllers.Interfaces
         /// Description for units in the zone.
         /// </summary>
         Task<ZoneUnitDescriptionDTO> GetUnitZoneDescriptionById(int zoneId);
+        /// <summary>
+        /// Writes name, address and the two opening balances; false when the zone does not exist.
+        /// </summary>
+        Task<bool> UpdateZoneAsync(ZoneUnitDescriptionDTO zone);
     }
 }

@@ -105,5 +105,21 @@ namespace VELTADEX.Controllers.Services
                 throw;
             }
         }
+
+        public async Task<bool> UpdateZoneAsync(ZoneUnitDescriptionDTO zone)
+        {
+            using (var ctx = _dbContextFactoryLegacy())
+            {
+                var tZona = ctx.TZona.SingleOrDefault(z => z.CodZona == zone.Id);
+                if (tZona == null)
+                    return false;
+                tZona.Nome = zone.Description;
+                tZona.Morada = zone.Address;
+                tZona.SaldoInicial = zone.CurrentManagment;
+                tZona.SaldoInicialFR = zone.ReservFund;
+                await ctx.SaveChangesAsync().ConfigureAwait(false);
+                return true;
+            }
+        }
     }
 }

@@ -241,6 +241,19 @@ namespace VELTADEX.Services.Charges
             return new Result(await this._repositoryCharges.Update(charge));
         }
 
+        public Task<List<Charge>> GetChargesAsync(FilterCharge filter)
+        {
+            return Task.FromResult(_repositoryCharges.List(filter).ToList());
+        }
+
+        /// <summary>
+        /// The charges repository is the DAL's ChargeRepository, which deletes by id.
+        /// </summary>
+        public async Task<Result> DeleteCharge(int id)
+        {
+            return new Result(await ((DAL.Repositories.ChargeRepository)this._repositoryCharges).Delete(id));
+        }
+
         /// <summary>
         /// Obtém os estados associados a pagadores e condominios
         /// </summary>

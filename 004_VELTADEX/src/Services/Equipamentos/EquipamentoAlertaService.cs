@@ -57,6 +57,17 @@ namespace VELTADEX.Services.Equipamentos
         /// Insert and update both go through Upsert, so whether a row is added or changed depends
         /// on the repository, not on which method was called.
         /// </summary>
+        /// <summary>
+        /// Records in the log that an alert run took place, and how it went.
+        /// </summary>
+        public void RegistaActivacaoAlerta(int? alertaId, bool sucesso, string mensagem)
+        {
+            if (sucesso)
+                log.Information("Alerta de equipamentos {AlertaId}: {Mensagem}", alertaId, mensagem);
+            else
+                log.Warning("Alerta de equipamentos {AlertaId}: {Mensagem}", alertaId, mensagem);
+        }
+
         public Result InsertAlerta(AlertaEquipamento equip)
         {
             try

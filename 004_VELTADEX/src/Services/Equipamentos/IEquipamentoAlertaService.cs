@@ -13,7 +13,8 @@ namespace VELTADEX.Services.Equipamentos
     /// </summary>
     Result DeleteAlerta(AlertaEquipamento equip);
     List<TipoAlertaEquipamentoKey> GetTipos();
-    List<AlertaEquipamento> GetAlertas(CondominioKey cond);
+    List<AlertaEquipamento> GetAlertas(CondominioKey cond = null);
+    void RegistaActivacaoAlerta(int? alertaId, bool sucesso, string mensagem);
     Result InsertAlerta(AlertaEquipamento equip);
     Result UpdateAlerta(AlertaEquipamento equip);
   }

@@ -13,7 +13,7 @@ namespace VELTADEX.Services.Equipamentos
     /// </summary>
     Result Delete(int id);
     Equipamento GetEquipamento(EquipamentoKey equip);
-    List<Equipamento> GetEquipamentos(CondominioKey cond);
+    List<Equipamento> GetEquipamentos(CondominioKey cond = null);
     /// <summary>
     /// Returns keys only, lighter than loading full equipment records.
     /// </summary>

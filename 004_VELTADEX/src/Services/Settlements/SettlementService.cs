@@ -45,6 +45,11 @@ namespace VELTADEX.Services.Settlements
             }
         }
 
+        public Task<List<Settlement>> GetSettlementsAsync(FilterSettlement filter)
+        {
+            return Task.FromResult(GetSettlements(filter));
+        }
+
         /// <summary>
         /// Flattens each settlement into one row per instalment, keeping only instalments whose
         /// payment date falls inside the optional range.

@@ -199,9 +199,9 @@ namespace VELTADEX.Views.Settlements
             // Já existem charges para este pagador
             if (charge != null)
             {
-                if (charge.ChargeStatus != null && charge.ChargeStatus.Description != acordo)
+                if (charge.Status != null && charge.Status.Description != acordo)
                 {
-                    if (MessageBox.Show($"Este pagador encontra-se no estado de cobrança {charge.ChargeStatus.Description}." + Environment.NewLine +
+                    if (MessageBox.Show($"Este pagador encontra-se no estado de cobrança {charge.Status.Description}." + Environment.NewLine +
                                           $"Pretende atualizar para o estado {acordo}?", "Atualizar estado",
                                           MessageBoxButtons.YesNo) == DialogResult.No)
                     {
@@ -210,7 +210,7 @@ namespace VELTADEX.Views.Settlements
                 }
 
                 // Update
-                if (charge.ChargeStatus == null)
+                if (charge.Status == null)
                 {
                     return await _serviceCharge.CreateCharge(new Charge() { StatusId = chargeStatus.Id, CommonholdId = condominio, HolderId = pagador }).ConfigureAwait(false);
                 }

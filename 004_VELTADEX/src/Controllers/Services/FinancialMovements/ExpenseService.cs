@@ -89,7 +89,7 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
                         // One query runs per listed expense, inside the open context, so Payments
                         // is filled before the context is disposed.
                         IEnumerable<PaymentEntity> payments = dbContext.Payment
-                            .Where(pa => pa.ExpenseId.Equals(expense.Id))
+                            .Where(pa => pa.ExpenseId == expense.Id)
                             .Select(pa => new
                             {
                                 pa.Id,
@@ -250,7 +250,7 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
                         // Same two-step projection as in the date-range listing, with one payment
                         // query per expense.
                         IEnumerable<PaymentEntity> payments = dbContext.Payment
-                            .Where(pa => pa.ExpenseId.Equals(expense.Id))
+                            .Where(pa => pa.ExpenseId == expense.Id)
                             .Select(pa => new
                             {
                                 pa.Id,

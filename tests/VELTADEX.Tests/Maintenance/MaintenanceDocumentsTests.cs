@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Threading.Tasks;
+using VELTADEX.DAL;
+using VELTADEX.DTO;
+using VELTADEX.Entities.Search;
+using VELTADEX.Maintenance.Client.Admin.Services;
+using VELTADEX.Maintenance.Client.Reports;
+using VELTADEX.Maintenance.Entities;
+using VELTADEX.Maintenance.Entities.EntityModels;
+using VELTADEX.Services;
+using Xunit;
+
+namespace VELTADEX.Tests.Maintenance
+{
+    /// <summary>
+    /// The maintenance reports (003) and Word documents (007) on what the maintenance server keeps.
+    /// </summary>
+    [Collection("Maintenance server")]
+    public class MaintenanceDocumentsTests
+    {
+        private readonly InterventionService interventions = new InterventionService(new MaintenancePriorityService());
+
+        [Fact]
+        public async Task ThePaidInterventionsOfAPeriodMakeTheInvoiceReport()
+        {
+            var material = new Material { Name = "Telhas", DefaultPrice = 3.5m };
+            await new MaterialService().CreateAsync(material);
+            var intervention = new Intervention { CommonholdId = "C1", PriorityId = 1, TechnicianRate = 20 };
+            await interventions.CreateAsync(intervention);
+#pragma warning disable CS0612 // the client marks validation obsolete
+            await interventions.ValidateAsync(new InterventionValidationEntityModel
+            {
+                Id = intervention.Id,
+                TechnicianRate = 20,
+                TimeAdjustment = 30,
+                MaterialAdjustments = new List<InterventionAdjustmentMaterialEntityModel> { new InterventionAdjustmentMaterialEntityModel { MaterialId = material.Id, Quantity = 2 } }
+            });
+#pragma warning restore CS0612
+            var pdfs = new SavedPdfs();
+            var licenca = new TLicenca { Morada = string.Join(Environment.NewLine, "Rua A, 1", "1000-001 Lisboa", "Portugal") };
+            var generator = new MaintenanceInvoiceReportGenerator(new OneCommonhold(), pdfs, interventions, licenca);
+
+            Assert.True(await generator.GenerateInvoice(new EntitySearchFilter(), DateTime.Today.AddDays(-1), DateTime.Today.AddDays(1)));
+
+            var text = Encoding.GetEncoding(28591).GetString(pdfs.Pdf);
+            Assert.StartsWith("%PDF", text);
+            Assert.Contains(@"InvoiceReport \(1\)", text);
+            Assert.Contains("Telhas", text);
+            Assert.Contains($"CommonholdName: Aurora; TotalMaterial: {7.0m}", text);
+        }
+
+        /// <summary>
+        /// The commonholds' service (004) knowing one commonhold, so these tests need no database.
+        /// </summary>
+        private class OneCommonhold : CondominioService
+        {
+            public OneCommonhold() : base(null, null) { }
+
+            public override Task<Condominio> GetCondominioAsync(string condominioId) =>
+                Task.FromResult(new Condominio { Key = new CondominioKey { ID = condominioId, Nome = "Aurora" }, Morada = "Rua do Sol, 1" });
+        }
+
+        private class SavedPdfs : IPersistanceHandler
+        {
+            public byte[] Pdf;
+
+            public void SavePDF(string tipo, string subtipo, byte[] pdf, string filename, bool abrirFicheiro) => Pdf = pdf;
+            public DocumentoKey SaveDB(Documento doc) => throw new NotSupportedException();
+            public void SaveDB(ICollection<Documento> docs) => throw new NotSupportedException();
+            public void OpenPDF(string file) => throw new NotSupportedException();
+            public void SendMail(string tipo, string subtipo, Dictionary<string, byte[]> anexos, string nomeCondomino, string nomeCondominio, DateTime dataInicioFiltro,
+                IEnumerable<string> emails, string subject, string body, DateTime? scheduledDate = null, int priority = 50) => throw new NotSupportedException();
+        }
+    }
+}
