@@ -1,6 +1,7 @@
 using System;
 using System.Data.Entity;
 using System.Linq;
+using System.Threading;
 using VELTADEX.Contracts.Email;
 using VELTADEX.Controllers;
 using VELTADEX.Controllers.Documentos;
@@ -21,6 +22,7 @@ using VELTADEX.Services.Contencioso;
 using VELTADEX.Services.Equipamentos;
 using VELTADEX.Services.Entities;
 using VELTADEX.Services.Settlements;
+using VELTADEX.Reports.Generators;
 using VELTADEX.Tasks.Actions;
 using VELTADEX.UTL;
 using Serilog;
@@ -43,6 +45,9 @@ namespace VELTADEX.Tasks
             container.AddRegistration(typeof(ISmtpClient), Lifestyle.Singleton.CreateRegistration(MailClient.GetSollatiaEmailClient, container));
             container.Register<IPersistanceHandler, DocumentPersistance>(Lifestyle.Scoped);
             container.Register<VELTADEXJobDispatcher>(Lifestyle.Singleton);
+            container.Register<Func<CancellationTokenSource, ReportGenerator>>(() => tokenSource => new ReportGenerator(
+                container.GetInstance<IPersistanceHandler>(), container.GetInstance<Func<IGCIEntitiesContext>>(),
+                container.GetInstance<ICondominioService>(), container.GetInstance<AvisoController>(), tokenSource), Lifestyle.Scoped);
         }
 
         public static void ConfigureTasks(this Container container)
@@ -62,6 +67,8 @@ namespace VELTADEX.Tasks
             // Fallback for every other consumer: the !c.Handled check means it only applies when
             // neither rule above matched, so it must stay last.
             container.RegisterConditional<IGCITaskAction, MailScheduleQueueAction>(Lifestyle.Scoped, c => !c.Handled);
+            container.Register<IGCITaskAction<Models.MailMessage>, MailObjectScheduleQueueAction>(Lifestyle.Scoped);
+            container.Register<IGCITaskAction<string>, MailSimpleScheduleQueueAction>(Lifestyle.Scoped);
         }
 
         public static void ConfigureDataAccess(this Container container)
@@ -119,6 +126,10 @@ namespace VELTADEX.Tasks
             container.Register<FornecedorController>(Lifestyle.Scoped);
 
             container.Register<ReceitaService>(Lifestyle.Scoped);
+            container.Register<AvisoController>(Lifestyle.Scoped);
+            container.Register<Controllers.Insurance.IndividualInsuranceService>(Lifestyle.Scoped);
+            container.Register<Controllers.Litigations.LitigationService>(Lifestyle.Scoped);
+            container.Register<IUsersService, VELTADEXUserService>(Lifestyle.Scoped);
         }
 
         public static void ConfigureRepositories(this Container container)
@@ -130,6 +141,7 @@ namespace VELTADEX.Tasks
             container.Register<IRepository<Charge, FilterCharge>, ChargeRepository>(Lifestyle.Scoped);
             container.Register<IRepository<Settlement, FilterSettlement>, SettlementRepository>(Lifestyle.Scoped);
             container.Register<IObservableRepository<ChargeStatus>, ObservableRepository<ChargeStatus>>(Lifestyle.Scoped);
+            container.Register<Entities.Litigations.ILitigationRepository, DAL.Litigations.LitigationRepository>(Lifestyle.Scoped);
         }
     }
 }
