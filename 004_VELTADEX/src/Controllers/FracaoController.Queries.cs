@@ -28,7 +28,6 @@ namespace VELTADEX.Controllers
                        Zona = new ZonaCondominioKey { ID = z == null ? 0 : z.CodZona, Nome = z == null ? null : z.Nome },
                        Proprietario = new PagadorKey { ID = p == null ? 0 : p.CodPagador, Nome = p == null ? null : p.Nome },
                        Permilagem = f.Permilagem,
-                       Permilagem2 = (decimal?)f.PermilagemAux1,
                        Area = f.Area,
                        Votos = f.NVotos,
                        QuotaP = f.QuotaOrc,

@@ -315,7 +315,8 @@ namespace VELTADEX.Reports.Generators
             }
 
             var pdf = GeneratePDF(doc.ToString(), ReportFormat.A4, rows, (IEnumerable<AusenciaReport>)null, (IEnumerable<AusenciaReport>)null, new List<ReportParameter> { new ReportParameter("Data", data.ToShortDateString()) });
-            PersistanceHandler.SavePDF(doc.ToString(), null, pdf, condominio.Key.Nome.ToPathSafeString(), true);
+            // Not opened here: the letters are listed with the meeting's documents, where they open.
+            PersistanceHandler.SavePDF(doc.ToString(), null, pdf, condominio.Key.Nome.ToPathSafeString(), false);
             SaveDocumento(doc, condominio.Key.ID, meeting.Key.ID, ata, pdf);
             OnReportEnded(new GeraReportEventArgs(doc.Description));
         }

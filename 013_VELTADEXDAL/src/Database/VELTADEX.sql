@@ -1560,3 +1560,30 @@ FROM (SELECT 1) x
 
 -- The first login of the office program: admin / admin (an administrator).
 INSERT INTO "myUser" ("nome", "utilizador", "password", "isAdmin") VALUES ('Administrador', 'admin', 'admin', 1);
+
+-- ==== Documents (002): the settings and reference rows of DocumentDbContext ====
+-- Generated documents and the external-document repository live under the program's folder (a
+-- relative path is taken from it).
+INSERT INTO "config_settings" ("Key", "Value") VALUES ('ReportOutputPath', 'Output');
+INSERT INTO "config_settings" ("Key", "Value") VALUES ('DocumentosExternosRootPath', 'Documentos');
+-- File names of the documents made with the older document types (PathBuilder.GenerateFileName).
+INSERT INTO "config_settings" ("Key", "Value") VALUES ('File_Template_Minutas Ata', 'MinutaAta_{0} {1}.docx');
+INSERT INTO "config_settings" ("Key", "Value") VALUES ('File_Template_Minutas JP', 'Minuta_{0}.docx');
+INSERT INTO "config_settings" ("Key", "Value") VALUES ('File_Template_DeclaracaoIRS', 'DeclaracaoIRS_{0} {1}.docx');
+INSERT INTO "config_settings" ("Key", "Value") VALUES ('File_Template_SaldosTerceiros', 'SaldosTerceiros_{0} {1}.docx');
+INSERT INTO "config_settings" ("Key", "Value") VALUES ('File_Template_DividasCondominos', 'DividasCondominos_{0} {1}.docx');
+INSERT INTO "config_settings" ("Key", "Value") VALUES ('File_Template_Despesas', 'Despesas_{0} {1}.docx');
+INSERT INTO "config_settings" ("Key", "Value") VALUES ('File_Template_FolhaPresencas', 'FolhaPresencas_{0} {1}.docx');
+INSERT INTO "config_settings" ("Key", "Value") VALUES ('File_Template_FolhaRosto', 'FolhaRosto_{0} {1}.docx');
+-- The business areas, owners and types of the external documents (DocumentContext*.cs).
+INSERT INTO "config_DocumentosExternosContextoNegocio" ("ContextoId", "Nome") VALUES ('D', 'Descritivos'), ('S', 'Contenciosos'), ('O', 'Operativos'), ('P', 'Pessoais');
+INSERT INTO "config_DocumentosExternosContextoPropriedade" ("ContextoId", "Nome") VALUES ('C', 'Condominio'), ('P', 'Pagador'), ('F', 'Fracção'), ('A', 'Assembleia'), ('X', 'Processo'), ('L', 'Litigação');
+INSERT INTO "config_DocumentosExternosContextoNegocioTipo" ("ContextoId", "ContextoNegocio", "Nome") VALUES
+    ('A', 'O', 'Ata'), ('B', 'P', 'BI'), ('C', 'O', 'Registo Colectivo de Convocatória'), ('D', 'D', 'Certidão'),
+    ('E', 'D', 'Registo Predial'), ('F', 'O', 'Relatório de Ata'), ('G', 'O', 'Declaração de IRS'), ('H', 'D', 'Regulamento'),
+    ('I', 'P', 'NIB'), ('J', 'O', 'Acordo'), ('K', 'D', 'Projeto'), ('L', 'O', 'Declaração de Não Dívida'),
+    ('M', 'S', 'Minuta JP'), ('N', 'P', 'Contribuinte'), ('O', 'O', 'Declaração de Alienação'), ('P', 'S', 'Contencioso contra Condomínio'),
+    ('Q', 'D', 'Folha Presencas'), ('R', 'O', 'Registo Colectivo de Ausentes'), ('T', 'O', 'Minuta Ata'), ('U', 'D', 'Folha Rosto'),
+    ('V', 'O', 'Aviso Recepção'), ('W', 'D', 'Seguros'), ('X', 'D', 'Despesas'), ('Y', 'D', 'Dívidas Frações'),
+    ('Z', 'D', 'Saldos a Terceiros'), ('a', 'D', 'Despesa'), ('z', 'D', 'Receita');
+-- ==== end of Documents (002) ====

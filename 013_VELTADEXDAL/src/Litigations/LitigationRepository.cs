@@ -56,7 +56,11 @@ namespace VELTADEX.DAL.Litigations
                         .Include(x => x.Litigator)
                         .AsNoTracking();
 
-                    // With no filter or a non-search filter, every litigation is returned.
+                    // An Active value keeps only the open (no end date) or only the closed litigations.
+                    if (filter?.Active != null)
+                        litigations = litigations.Where(sel => (sel.EndDate == null) == filter.Active.Value);
+
+                    // With no filter or a non-search filter, the commonhold is not narrowed.
                     if (filter?.FilterType == FilterType.Search)
                     {
                         if (filter?.CommonholdId != null && !string.IsNullOrWhiteSpace(filter.CommonholdId))

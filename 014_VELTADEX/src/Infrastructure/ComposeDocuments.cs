@@ -1,9 +1,15 @@
+using System;
 using SimpleInjector;
+using VELTADEX.Controllers;
+using VELTADEX.Controllers.Documentos;
+using VELTADEX.DAL;
 using VELTADEX.Documents;
 using VELTADEX.Documents.Solvers;
 using VELTADEX.Documents.TemplateBuilders;
 using VELTADEX.Documents.TemplateBuilders.TableBuilders;
+using VELTADEX.Interfaces;
 using VELTADEX.Reports.Generators;
+using VELTADEX.Services.Entidades;
 
 namespace VELTADEX.Infrastructure
 {
@@ -45,8 +51,18 @@ namespace VELTADEX.Infrastructure
             container.TryRegister<ExpenseOrRevenueReportBuilder>(Lifestyle.Transient);
             container.TryRegister<ExpensesDocBuilderTemplate>(Lifestyle.Transient);
 
-            container.TryRegister<RegistoColetivoGenerator>(Lifestyle.Scoped);
-            container.TryRegister<CircularGenerator>(Lifestyle.Scoped);
+            // The letter generators are made without a cancellation token (their optional last parameter).
+            container.TryRegister(() => new RegistoColetivoGenerator(container.GetInstance<IPersistanceHandler>(),
+                container.GetInstance<Func<IGCIEntitiesContext>>(), container.GetInstance<ICondominioService>(),
+                container.GetInstance<DocumentoController>()), Lifestyle.Scoped);
+            container.TryRegister(() => new AvisosRecepcaoReportGenerator(container.GetInstance<IPersistanceHandler>(),
+                container.GetInstance<Func<IGCIEntitiesContext>>(), container.GetInstance<ICondominioService>(),
+                container.GetInstance<ILegacyPagadorService>()), Lifestyle.Scoped);
+            container.TryRegister(() => new CircularGenerator(container.GetInstance<IPersistanceHandler>(),
+                container.GetInstance<Func<IGCIEntitiesContext>>(), container.GetInstance<ICondominioService>(),
+                container.GetInstance<IBankAccountService>(), container.GetInstance<ILegacyPagadorService>(),
+                container.GetInstance<DocumentoController>(), container.GetInstance<AvisoController>(),
+                container.GetInstance<AvisosRecepcaoReportGenerator>(), container.GetInstance<RegistoColetivoGenerator>()), Lifestyle.Scoped);
         }
     }
 }

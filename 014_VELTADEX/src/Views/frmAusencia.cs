@@ -56,5 +56,12 @@ namespace VELTADEX.Views
                 new EntitySearchFilter { CommonholdId = _condominio.ID, EventDate = _assembleia.Data },
                 ausentes.Select(p => p.GetKey()).ToList(), (short)numAta.Value, _assembleia.ID, dtpData.Value);
         }
+
+        // The dialog closes once the documents are made; a cancelled run keeps it open.
+        protected override void report_GeraReportEnded(object sender, ReportGeneratorBase.GeraReportEventArgs e)
+        {
+            base.report_GeraReportEnded(sender, e);
+            DialogResult = DialogResult.OK;
+        }
     }
 }

@@ -53,5 +53,12 @@ namespace VELTADEX.Views
                 registos, txtLocal.Text.Trim(), (short)numAta.Value, _assembleia.ID, dtpData.Value,
                 mensagem => MessageBox.Show(mensagem, "Mensagem de sistema", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes);
         }
+
+        // The dialog closes once the documents are made; a cancelled run keeps it open.
+        protected override void report_GeraReportEnded(object sender, ReportGeneratorBase.GeraReportEventArgs e)
+        {
+            base.report_GeraReportEnded(sender, e);
+            DialogResult = DialogResult.OK;
+        }
     }
 }

@@ -23,8 +23,8 @@ namespace VELTADEX.Views
         {
             Ata = 'A',
             RegistoColetivoConvocatoria = 'C',
-            RelatorioAta = 'F',
             RegistoColetivoAusentes = 'R',
+            RelatorioAta = 'F',
             AvisoRecepcao = 'V'
         }
 

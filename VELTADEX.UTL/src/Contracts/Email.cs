@@ -50,10 +50,15 @@ namespace VELTADEX.Contracts.Email
                     message.Bcc.Add(new MailAddress(address, displayName));
                 foreach (var (name, stream) in attachments ?? new List<(string, MemoryStream)>())
                     message.Attachments.Add(new Attachment(stream, name));
-                // A pasta de recolha pode vir relativa à pasta do programa.
-                if (client.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory)
+                // A pasta de recolha pode vir relativa à pasta do programa; lida da secção, pois o
+                // SmtpClient do Mono não toma da configuração o deliveryMethod nem a pasta.
+                var section = (System.Net.Configuration.SmtpSection)System.Configuration.ConfigurationManager.GetSection("system.net/mailSettings/smtp");
+                if (section?.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory)
+                {
+                    client.DeliveryMethod = SmtpDeliveryMethod.SpecifiedPickupDirectory;
                     client.PickupDirectoryLocation = Directory.CreateDirectory(
-                        Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, client.PickupDirectoryLocation)).FullName;
+                        Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, section.SpecifiedPickupDirectory.PickupDirectoryLocation)).FullName;
+                }
                 client.Send(message);
             }
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using SimpleInjector;
@@ -39,6 +40,13 @@ namespace VELTADEX.Tests.Desktop
             ComposeMaintenanceApi.Configure(Container);
             ComposeDocuments.Configure(Container);
             Container.Register<IFormOpener>(() => new FormOpener(type => Container.GetInstance(type) as Form), Lifestyle.Singleton);
+            // The screens, as the program registers them (transient, owned by whoever shows them).
+            foreach (var type in typeof(FormOpener).Assembly.GetExportedTypes().Where(t => typeof(Form).IsAssignableFrom(t) && !t.IsAbstract && t.GetConstructors().Length == 1))
+            {
+                var registration = Lifestyle.Transient.CreateRegistration(type, Container);
+                registration.SuppressDiagnosticWarning(SimpleInjector.Diagnostics.DiagnosticType.DisposableTransientComponent, "Winforms registration supression.");
+                Container.AddRegistration(type, registration);
+            }
             Provider = new ServicesProvider(Container);
             Container.Register(() => Provider, Lifestyle.Singleton);
 

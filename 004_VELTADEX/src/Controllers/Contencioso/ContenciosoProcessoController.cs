@@ -308,6 +308,20 @@ namespace VELTADEX.Controllers.Contencioso
         }
 
         /// <summary>
+        /// The payer's processes in the commonhold that are in the given stage, named by their start date.
+        /// </summary>
+        public List<ContenciosoProcessoKey> GetProcessos(CondominioKey condominio, PagadorKey pagador, ContenciosoEstados estado)
+        {
+            var codigo = ((char)estado).ToString();
+            using (var ctx = new VELTADEXEntitiesContext())
+            {
+                return ctx.Processos.Where(p => p.CodCondominio == condominio.ID && p.CodPagador == pagador.ID && p.Estado == codigo).ToList()
+                    .Select(p => new ContenciosoProcessoKey { ID = p.ProcessoID, Nome = p.DataInicio.ToShortDateString(), Condominio = condominio, Pagador = pagador, DataInicio = p.DataInicio })
+                    .ToList();
+            }
+        }
+
+        /// <summary>
         /// Deletes the process; when the payer has active settlements in the commonhold, they are
         /// made inactive too if confirm agrees.
         /// </summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Wordprocessing;
+using log4net;
 using Base = VELTADEX.Documents.TemplateBuilders.TableBuilders.TableBuilderBase;
 using DocTableBuilderProperties = VELTADEX.Documents.TemplateBuilders.TableBuilders.TableBuilderProperties;
 using PropertyTypes = VELTADEX.Documents.TemplateBuilders.TableBuilders.TableBuilderProperties.PropertyTypes;
@@ -15,6 +16,8 @@ namespace VELTADEX.Documents.Contracts.TemplateBuilders
     /// </summary>
     public class TableBuilderBase : Base
     {
+        protected static readonly ILog log = LogManager.GetLogger(typeof(TableBuilderBase));
+
         protected TableRow AppendRow(List<Tuple<string, TableBuilderProperties>> columns, TableRowProperties rowProp = null)
         {
             return base.AppendRow(columns.Select(c => new Tuple<string, DocTableBuilderProperties>(c.Item1, c.Item2)).ToList(), rowProp);

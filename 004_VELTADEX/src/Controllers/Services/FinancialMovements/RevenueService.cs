@@ -125,9 +125,8 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
                                         .Where(x => x.Id == data.Revenue.RubricId)
                                         .SingleOrDefaultAsync().ConfigureAwait(false);
 
-                    // Payments are selected by ExpenseId compared with the revenue id.
                     data.Payments = await dbContext.Payment
-                        .Where(x => x.ExpenseId == (int?)id)
+                        .Where(x => x.RevenueId == (int?)id)
                         .ToListAsync().ConfigureAwait(false);
                     return data;
                 }

@@ -1,0 +1,93 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using VELTADEX.DAL;
+using VELTADEX.UTL;
+using VELTADEX.UTL.Models;
+
+namespace VELTADEX.Tests.Desktop.Commonhold
+{
+    /// <summary>
+    /// Driving the screens of these tests from the test thread: what may open a modal window is
+    /// posted to the UI thread, and the window is then awaited among the open forms.
+    /// </summary>
+    internal static class Screens
+    {
+        private static int _next;
+
+        /// <summary>
+        /// A commonhold code of its own for each test and run (the database file is shared).
+        /// </summary>
+        public static string NewCode() => "T" + (DateTime.Now.Ticks / 1000000 % 10000000) + Interlocked.Increment(ref _next);
+
+        public static void Rows(Action<VELTADEXEntitiesContext> rows)
+        {
+            using (var db = new VELTADEXEntitiesContext())
+            {
+                rows(db);
+                db.SaveChanges();
+            }
+        }
+
+        /// <summary>
+        /// The repository and output folders of the documents, under the tests' folder.
+        /// </summary>
+        public static string DocumentFolders()
+        {
+            using (var db = new UTLDbContext())
+            {
+                foreach (var setting in new[] { ("ReportOutputPath", "Output"), ("DocumentosExternosRootPath", "Documentos") })
+                    if (db.AppSettings.Find(setting.Item1) == null)
+                        db.AppSettings.Add(new AppSetting { Key = setting.Item1, Value = setting.Item2 });
+                db.SaveChanges();
+            }
+            var file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "digitalizacao.pdf");
+            File.WriteAllText(file, "%PDF-1.4 digitalização");
+            return file;
+        }
+
+        /// <summary>
+        /// Runs action on the UI thread without waiting for it (it may show a modal window).
+        /// </summary>
+        public static void Post(this DesktopFixture ui, Action action)
+        {
+            var context = ui.Ui(() => SynchronizationContext.Current);
+            context.Post(_ => action(), null);
+        }
+
+        public static T Open<T>(this DesktopFixture ui, Action show) where T : Form
+        {
+            ui.Post(show);
+            return ui.Window<T>();
+        }
+
+        public static T Window<T>(this DesktopFixture ui) where T : Form
+        {
+            ui.WaitFor(() => Application.OpenForms.OfType<T>().Any(f => f.Visible));
+            return ui.Ui(() => Application.OpenForms.OfType<T>().Last());
+        }
+
+        public static TControl Get<TControl>(this Form form, string name) where TControl : Control =>
+            (TControl)form.Controls.Find(name, true).Single();
+
+        public static void Click(this DesktopFixture ui, Form form, string button) =>
+            ui.Post(() => form.Get<Button>(button).PerformClick());
+
+        public static void Set(this DesktopFixture ui, Form form, string control, string text) =>
+            ui.Ui(() => form.Get<Control>(control).Text = text);
+
+        /// <summary>
+        /// Waits for the message box with this caption (Mono shows it as a form) and closes it.
+        /// </summary>
+        public static void Dismiss(this DesktopFixture ui, string caption)
+        {
+            Func<Form> box = () => Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Text == caption);
+            ui.WaitFor(() => box() != null);
+            ui.Ui(() => box().Close());
+        }
+
+        public static void Closed(this DesktopFixture ui, Form form) => ui.WaitFor(() => !form.Visible);
+    }
+}
