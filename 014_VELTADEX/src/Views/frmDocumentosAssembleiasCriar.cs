@@ -77,7 +77,8 @@ namespace VELTADEX.Views
 
         private void btnGravar_Click(object sender, EventArgs e)
         {
-            if (!PathBuilder.ValidatePathExists(txtFicheiro.Text) || numAta.Value == 0)
+            // The number is asked for only where this form sets it (the minute itself).
+            if (!PathBuilder.ValidatePathExists(txtFicheiro.Text) || (_editarAta && numAta.Value == 0))
             {
                 MessageBox.Show("Deve indicar o número da ata e o ficheiro a anexar!", "Dados em falta", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -105,7 +106,7 @@ namespace VELTADEX.Views
                 Owner = DocumentContextProperty.Meeting,
                 OwnerID = _assembleia.ID.ToString(),
                 HolderId = _pagador?.ID,
-                ExternalID = ata.ToString(),
+                ExternalID = ata > 0 ? ata.ToString() : null,
                 DateCreation = dtpData.Value.Date,
                 DateEntry = DateTime.Now
             };

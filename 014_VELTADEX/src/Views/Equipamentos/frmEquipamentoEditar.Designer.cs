@@ -94,7 +94,7 @@ namespace VELTADEX.Views.Equipamentos
             this.cbTipoContrato.Name = "cbTipoContrato";
             this.cbTipoContrato.Size = new System.Drawing.Size(179, 21);
             this.cbTipoContrato.TabIndex = 3;
-            this.cbTipoContrato.SelectionChangeCommitted += new System.EventHandler(this.cbTipoContrato_SelectionChangeCommitted);
+            this.cbTipoContrato.SelectedIndexChanged += new System.EventHandler(this.cbTipoContrato_SelectedIndexChanged);
             // 
             // lblInicio
             // 

@@ -58,14 +58,11 @@ namespace VELTADEX.Views.Equipamentos
                 dtpVencimento.Value = Equipamento.DataVencimentoContrato;
             }
             else
-            {
                 cbFornecedor.SelectedIndex = -1;
-                cbTipoContrato_SelectionChangeCommitted(cbTipoContrato, EventArgs.Empty);
-            }
         }
 
-        // A new contract type brings its usual duration.
-        private void cbTipoContrato_SelectionChangeCommitted(object sender, EventArgs e)
+        // A contract type chosen brings its usual duration.
+        private void cbTipoContrato_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (cbTipoContrato.SelectedItem is EquipamentoContratoTipoKey tipo)
                 numDuracao.Value = tipo.DefaultDuracao;

@@ -147,7 +147,7 @@ namespace VELTADEX.Tests.Desktop.Commonhold
         [Fact]
         public void ANewEquipmentIsSavedWithItsContractEndingAfterTheTypesDuration()
         {
-            var (key, supplier, _) = CommonholdWithSupplier();
+            var (key, supplier, type) = CommonholdWithSupplier();
             var result = DialogResult.None;
             var form = _ui.Open<frmEquipamentoEditar>(() => _opener.ShowDialog<frmEquipamentoEditar>(null, f =>
             {
@@ -159,11 +159,12 @@ namespace VELTADEX.Tests.Desktop.Commonhold
             _ui.Dismiss("Dados em falta");
             _ui.Set(form, "txtNome", "Elevador principal");
             _ui.Ui(() => form.Get<ComboBox>("cbFornecedor").SelectedValue = supplier);
+            _ui.Ui(() => form.Get<ComboBox>("cbTipoContrato").SelectedValue = type);
             _ui.Click(form, "btnGravar");
             _ui.WaitFor(() => result == DialogResult.OK);
 
             var saved = Resolve<IEquipamentoService>().GetEquipamentos(key).Single();
-            Assert.Equal(("Elevador principal", supplier, 12), (saved.Nome, saved.Fornecedor.ID, saved.DuracaoContrato));
+            Assert.Equal(("Elevador principal", supplier, type, (int?)12), (saved.Nome, saved.Fornecedor.ID, saved.TipoContrato.ID, saved.DuracaoContrato));
             Assert.Equal(saved.DataInicioContrato.Value.AddMonths(12), saved.DataVencimentoContrato);
         }
 
@@ -234,7 +235,7 @@ namespace VELTADEX.Tests.Desktop.Commonhold
             var units = _ui.Ui(() => ((List<CommonholdUnitInsuranceEntry>)form.Get<DataGridView>("dgvFracoes").DataSource).ToList());
             _ui.Ui(form.Close);
             var a = units.Single(u => u.Id == "A");
-            Assert.Equal((60000m, 90000m, 500d), (a.NewMandatoryCapital, a.NewFacCapital, a.NewPremium));
+            Assert.Equal(((decimal?)60000m, (decimal?)90000m, (double?)500d), (a.NewMandatoryCapital, a.NewFacCapital, a.NewPremium));
             Assert.Null(units.Single(u => u.Id == "B").NewPremium);
         }
 
@@ -264,11 +265,11 @@ namespace VELTADEX.Tests.Desktop.Commonhold
             _ui.Click(form, "btnGravar");
             _ui.Closed(form);
 
-            Assert.Equal(("Banco Novo", "000123"), await Task.Run(() =>
+            using (var db = new VELTADEXEntitiesContext())
             {
-                using (var db = new VELTADEXEntitiesContext())
-                    return db.TConta.Where(c => c.CodConta == account).Select(c => new { c.Banco, c.Conta }).AsEnumerable().Select(c => (c.Banco, c.Conta)).Single();
-            }));
+                var saved = db.TConta.Single(c => c.CodConta == account);
+                Assert.Equal(("Banco Novo", "000123"), (saved.Banco, saved.Conta));
+            }
         }
 
         [Fact]
@@ -382,8 +383,8 @@ namespace VELTADEX.Tests.Desktop.Commonhold
         [Fact]
         public void TheConvocationsOfTheOwnersWithEmailAreQueued()
         {
-            var email = Screens.NewCode() + "@example.pt";
-            var (key, meeting) = MeetingOfTwoOwners(email, "outro." + email);
+            var code = Screens.NewCode();
+            var (key, meeting) = MeetingOfTwoOwners(code + ".rita@example.pt", code + ".rui@example.pt");
             // As frmCondominio's "Gerar Convocatórias" opens it.
             var form = OpenReportForm((factory, tokens) => new frmConvocatoria(key, meeting, 3, _ui.Provider, factory, tokens));
 
@@ -394,7 +395,7 @@ namespace VELTADEX.Tests.Desktop.Commonhold
             _ui.Closed(form);
 
             using (var db = new VELTADEX.UTL.UTLDbContext())
-                Assert.Equal(2, db.JobSchedules.Count(j => j.SerializedObject.Contains(email)));
+                Assert.Equal(2, db.JobSchedules.Count(j => j.SerializedObject.Contains(code)));
         }
 
         [Fact]
