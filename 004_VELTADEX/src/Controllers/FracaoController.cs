@@ -47,6 +47,30 @@ namespace VELTADEX.Controllers
         /// <summary>
         /// Returns an empty list on error; the failure is only visible in the log.
         /// </summary>
+        /// <summary>
+        /// The units of a commonhold for the attendance sheet, each with its owner's spouse and the
+        /// attorney who represents the owner.
+        /// </summary>
+        public List<ParticipanteAssembleia> GetListaParticipantesAssembleiaByCondominio(CondominioKey condominio)
+        {
+            using (var dbContext = _dbContextFactory.Invoke())
+            {
+                return (from f in dbContext.TFraccao
+                        join p in dbContext.TPagador on f.CodProprietario equals (int?)p.CodPagador into proprietarios
+                        from p in proprietarios.DefaultIfEmpty()
+                        join r in dbContext.TProcurador on p.CodProcurador equals (int?)r.CodProcurador into procuradores
+                        from r in procuradores.DefaultIfEmpty()
+                        where f.CodCondominio == condominio.ID
+                        select new { f.CodFraccao, f.Nome, f.Permilagem, f.NVotos, CodPagador = (int?)p.CodPagador, Proprietario = p.Nome, p.Conjuge, CodProcurador = (int?)r.CodProcurador, Procurador = r.Nome }).ToList()
+                       .Select(x => new ParticipanteAssembleia
+                       {
+                           Fracao = new Fracao { ID = x.CodFraccao, Nome = x.Nome, CodCondominio = condominio.ID, Permilagem = x.Permilagem, Votos = x.NVotos, Proprietario = new PagadorKey { ID = x.CodPagador ?? 0, Nome = x.Proprietario } },
+                           Conjuge = x.Conjuge,
+                           Procurador = x.CodProcurador == null ? null : new ProcuradorKey { ID = x.CodProcurador.Value, Nome = x.Procurador }
+                       }).ToList();
+            }
+        }
+
         public List<Fracao> GetFracoes()
         {
             List<Fracao> fracoes = new List<Fracao>() { };

@@ -81,6 +81,28 @@ namespace VELTADEX.Services
         }
 
         /// <summary>
+        /// The expenses paid within the period, each with its heading and supplier.
+        /// </summary>
+        public static List<Despesa> GetDespesasByCondominio(CondominioKey cond, DateTime? dataInicio, DateTime? dataFim)
+        {
+            dataInicio = dataInicio?.Date;
+            dataFim = dataFim?.ToDayEnd();
+            using (var conn = new VELTADEXEntitiesContext())
+            {
+                return (from td in conn.TDespesa
+                        join tr in conn.TRubrica on td.CodRubrica equals tr.CodRubrica
+                        join tf in conn.TFornecedor on td.CodFornecedor equals (int?)tf.CodFornecedor into fornecedores
+                        from tf in fornecedores.DefaultIfEmpty()
+                        where td.CodCondominio == cond.ID && td.DtPag != null && td.NDespesa > 0 &&
+                              (dataInicio == null || td.DtPag >= dataInicio.Value) &&
+                              (dataFim == null || td.DtPag <= dataFim.Value)
+                        select new { td.NDespesa, td.DtDesp, td.DtPag, td.Descricao, Fornecedor = tf.Nome, Rubrica = tr.Nome, td.NDocumento, td.Valor }).ToList()
+                       .Select(d => new Despesa { NDespesa = d.NDespesa ?? 0, Data = d.DtDesp ?? DateTime.MinValue, DataPagamento = d.DtPag, Nome = d.Descricao, Fornecedor = d.Fornecedor ?? string.Empty, Rubrica = d.Rubrica, Referencia = d.NDocumento, Valor = d.Valor ?? 0 })
+                       .ToList();
+            }
+        }
+
+        /// <summary>
         /// Totals expenses still unpaid at the end of the period, grouped by supplier name only.
         /// Suppliers that share a name are therefore merged.
         /// </summary>

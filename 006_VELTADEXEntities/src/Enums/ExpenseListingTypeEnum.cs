@@ -6,6 +6,8 @@ namespace VELTADEX.Entities.Enums
     public enum ExpenseListingTypeEnum
     {
         Summarized = 0,
-        Detailed = 1
+        Detailed = 1,
+        ByExpenseDueDate = 2,
+        PaidByMeAndReimbursedByFree = 3
     }
 }

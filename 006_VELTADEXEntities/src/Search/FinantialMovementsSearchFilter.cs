@@ -6,7 +6,7 @@ namespace VELTADEX.Entities.Search
     /// Filter for financial movement searches, adding supplier, rubric, state and ordering options
     /// to the base criteria.
     /// </summary>
-    public class FinantialMovementsSearchFilter : SearchFilter
+    public class FinantialMovementsSearchFilter : EntitySearchFilter
     {
         public string CommonholdName { get; set; }
         public int? SupplierId { get; set; }

@@ -24,7 +24,8 @@ namespace VELTADEX.Entities.Search
             Nenhuma,
             Fracao,
             Pagador,
-            Assembleia
+            Assembleia,
+            Descending
         }
 
         public enum CockpitSearchType

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using VELTADEX.Controllers.ViewModels;
 using VELTADEX.DTO;
 
 namespace VELTADEX.Services.Entidades
@@ -8,5 +10,7 @@ namespace VELTADEX.Services.Entidades
     /// Looks up an owner record by its numeric id.
     /// </summary>
     Condomino GetCondomino(int id );
+
+    IEnumerable<UnitStakeholderView> GetPagadoresViewByCondominio(string cond);
   }
 }

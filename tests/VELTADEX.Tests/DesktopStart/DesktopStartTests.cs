@@ -1,0 +1,114 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using VELTADEX.Controllers.Litigations;
+using VELTADEX.Controls.Maintenance;
+using VELTADEX.DAL;
+using VELTADEX.DTO;
+using VELTADEX.Entities.Litigations;
+using VELTADEX.Tests.Desktop;
+using VELTADEX.Tests.Desktop.Commonhold;
+using VELTADEX.Views;
+using VELTADEX.Views.Charges;
+using VELTADEX.Views.Contencioso;
+using VELTADEX.Views.Documentos;
+using VELTADEX.Views.FinancialMovements;
+using VELTADEX.Views.Helper;
+using VELTADEX.Views.Litigations;
+using VELTADEX.Views.Maintenance;
+using VELTADEX.Views.PortalCondomino;
+using VELTADEX.Views.Search;
+using VELTADEX.Views.Settlements;
+using Xunit;
+
+namespace VELTADEX.Tests.DesktopStart
+{
+    /// <summary>
+    /// The desktop's start: its container, the log-in, and the main window's menu.
+    /// </summary>
+    [Collection("Desktop")]
+    public class DesktopStartTests : IClassFixture<ProgramComposition>
+    {
+        private readonly DesktopFixture _ui;
+        private readonly ProgramComposition _program;
+
+        public DesktopStartTests(DesktopFixture ui, ProgramComposition program)
+        {
+            _ui = ui;
+            _program = program.On(ui);
+        }
+
+        [Fact]
+        public void TheProgramsCompositionVerifies() => _ui.Ui(() => _program.Container.Verify());
+
+        [Fact]
+        public void LoginRefusesAWrongPasswordAndOpensTheMainWindowOnTheRightOne()
+        {
+            var login = _ui.Ui(() => { var form = new Login(_program.Provider); form.Show(); return form; });
+            _ui.Set(login, "txtUtilizador", "admin");
+            _ui.Set(login, "txtPassword", "errada");
+            _ui.Click(login, "btnEntrar");
+            _ui.Dismiss("Login");
+            Assert.True(_ui.Ui(() => login.Visible && !Application.OpenForms.OfType<frmMain>().Any()));
+
+            _ui.Set(login, "txtPassword", "admin");
+            _ui.Click(login, "btnEntrar");
+            var main = _ui.Window<frmMain>();
+            _ui.Ui(main.Close);
+            _ui.WaitFor(() => login.IsDisposed);
+        }
+
+        [Fact]
+        public async Task TheMainWindowOpensEachScreenOfItsMenu()
+        {
+            var code = Screens.NewCode();
+            Screens.Rows(db => db.TCondominio.Add(new TCondominio { CodCondominio = code, Nome = "Edifício " + code, Morada = "Rua do Teste", Estado = "1" }));
+            var litigation = await _program.Resolve<LitigationService>().InsertLitigationAsync(new Litigation(code, new Litigator(0, "Advogado", "Rua", "210000000", "adv@example.com"),
+                "Ação " + code, 100m, DateTime.Today, null, DateTime.Now, 1, new LitigationDocument[0], new LitigationNote[0]));
+
+            var main = _ui.Ui(() => { var form = new frmMain(_program.Provider); form.Show(); return form; });
+            _ui.Ui(() => main.MainMenuStrip.Items["txtPesquisa"].Text = "Teste");
+            var items = _ui.Ui(() => main.MainMenuStrip.Items.OfType<ToolStripMenuItem>()
+                .SelectMany(m => m.HasDropDownItems ? m.DropDownItems.OfType<ToolStripMenuItem>() : new[] { m }).ToDictionary(i => i.Text));
+            foreach (var (item, screen) in new[]
+            {
+                ("Ficha do condomínio", typeof(frmCondominio)), ("Despesas", typeof(frmCommonholdExpenses)), ("Receitas", typeof(frmCommonholdRevenues)),
+                ("Verbas extraordinárias", typeof(frmVerbasExtraordinarias)), ("Documentos externos", typeof(frmDocumentosExternos)),
+                ("Avisos", typeof(frmAvisos)), ("Avisos em série", typeof(frmAvisosemSerie)), ("Textos de cobrança", typeof(frmCobrancasConfig)),
+                ("Acordos", typeof(frmSettlements)), ("Tipos de acordo", typeof(frmSettlementTypes)), ("Estados de cobrança", typeof(frmChargeStatuses)),
+                ("Estados de cobrança dos pagadores", typeof(frmCobrancaEstadosPagadores)), ("Processos de contencioso", typeof(frmProcessosContencioso)),
+                ("Processos judiciais", typeof(frmLitigationsDetail)), ("Carta de estado", typeof(frmLitigationStatusLetter)), ("Circulares", typeof(frmCirculares)),
+                ("Utilizadores da aplicação", typeof(frmApplicationUsers)), ("Pedidos de acesso", typeof(frmRegistosListar)), ("Pesquisar", typeof(frmSearchGlobalWindow))
+            })
+            {
+                _ui.Post(items[item].PerformClick);
+                if (screen == typeof(frmLitigationsDetail) || screen == typeof(frmLitigationStatusLetter))
+                    Choose<CondominioKey>(x => x.ID == code);
+                if (screen == typeof(frmLitigationsDetail))
+                    Choose<Litigation>(x => x.Id == litigation.Id);
+                _ui.WaitFor(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType() == screen));
+                _ui.Ui(() => Application.OpenForms.Cast<Form>().Where(f => f != main).ToList().ForEach(f => f.Close()));
+            }
+
+            _ui.Post(items["Intervenções"].PerformClick);
+            _ui.WaitFor(() => main.Controls.OfType<ctlListInterventions>().Single().Visible);
+            _ui.Ui(main.Close);
+        }
+
+        /// <summary>
+        /// Answers the main window's question with the item chosen.
+        /// </summary>
+        private void Choose<T>(Func<T, bool> which)
+        {
+            Func<MessageBoxCombo> box = () => Application.OpenForms.OfType<MessageBoxCombo>().LastOrDefault(f => f.Visible && f.Controls.OfType<ComboBox>().Single().Items.OfType<T>().Any());
+            _ui.WaitFor(() => box() != null);
+            _ui.Ui(() =>
+            {
+                var combo = box().Controls.OfType<ComboBox>().Single();
+                combo.SelectedItem = combo.Items.OfType<T>().Single(which);
+                box().DialogResult = DialogResult.OK;
+            });
+        }
+    }
+}

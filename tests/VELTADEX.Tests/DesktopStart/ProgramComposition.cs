@@ -1,0 +1,54 @@
+using System;
+using Serilog;
+using SimpleInjector;
+using SimpleInjector.Lifestyles;
+using VELTADEX.Contracts;
+using VELTADEX.Tasks;
+using VELTADEX.Tests.Desktop;
+
+namespace VELTADEX.Tests.DesktopStart
+{
+    /// <summary>
+    /// The desktop program's container, made by the calls Program.Main makes to DependencyInjection;
+    /// its scoped services live in a scope of the tests' UI thread (the program's is its session's).
+    /// </summary>
+    public sealed class ProgramComposition : IDisposable
+    {
+        private DesktopFixture _ui;
+        private Scope _scope;
+
+        public Container Container { get; } = new Container();
+        public IServicesProvider Provider { get; }
+
+        public ProgramComposition()
+        {
+            Container.Options.DefaultScopedLifestyle = new ThreadScopedLifestyle();
+            Container.ConfigureUtils(Log.Logger);
+            Container.ConfigureDataAccess();
+            Container.ConfigureRepositories();
+            Container.ConfigureServices();
+            Container.ConfigureMaintenanceAPI();
+            Container.ConfigurePortalCondomino();
+            Container.ConfigureDocuments();
+            Container.ConfigureTasks();
+            Container.ConfigureForms();
+            var provider = new ServicesProvider(Container);
+            Container.Register<IServicesProvider>(() => provider, Lifestyle.Singleton);
+            Provider = provider;
+        }
+
+        public ProgramComposition On(DesktopFixture ui)
+        {
+            if (_ui == null)
+            {
+                _ui = ui;
+                _scope = ui.Ui(() => ThreadScopedLifestyle.BeginScope(Container));
+            }
+            return this;
+        }
+
+        public T Resolve<T>() where T : class => _ui.Ui(() => Provider.Resolve<T>());
+
+        public void Dispose() => _ui?.Ui(() => _scope.Dispose());
+    }
+}

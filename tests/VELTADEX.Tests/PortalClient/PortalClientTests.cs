@@ -1,0 +1,83 @@
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using VELTADEX.Helpers;
+using VELTADEX.PortalCondomino.Client.Admin;
+using VELTADEX.PortalCondomino.Client.Admin.Models;
+using VELTADEX.PortalCondomino.Client.Admin.Services;
+using VELTADEX.Tests.Desktop;
+using VELTADEX.Tests.Desktop.Commonhold;
+using VELTADEX.Tests.DesktopStart;
+using VELTADEX.Views.PortalCondomino;
+using Xunit;
+using RequestStatus = VELTADEX.PortalCondomino.Client.Admin.Models.UserAccessRequest.RequestStatus;
+
+namespace VELTADEX.Tests.PortalClient
+{
+    /// <summary>
+    /// The desktop's portal client (011) and its screens, against the running portal.
+    /// </summary>
+    [Collection("Desktop")]
+    public class PortalClientTests : IClassFixture<PortalServerFixture>, IClassFixture<ProgramComposition>
+    {
+        private readonly PortalServerFixture _portal;
+        private readonly DesktopFixture _ui;
+        private readonly ProgramComposition _program;
+
+        public PortalClientTests(PortalServerFixture portal, DesktopFixture ui, ProgramComposition program)
+        {
+            _portal = portal;
+            _ui = ui;
+            _program = program.On(ui);
+        }
+
+        private static FilterUserAccessRequest ByVat(string vatNumber) => new FilterUserAccessRequest { FiscalNumber = vatNumber };
+
+        [Fact]
+        public async Task TheClientGetsATokenAndFindsCountsTogglesAndUpdatesARequest()
+        {
+            _portal.AddRequest("555000111", "ana@example.com");
+            var client = new OidcRestClient();
+            // The health route answers only with the client's token.
+            Assert.True(await new PortalCondominioHealthCheckService(Serilog.Log.Logger, client).Ping());
+
+            var service = new UserAccessRequestService(Serilog.Log.Logger, client);
+            var request = (await service.Find(ByVat("555000111"))).Single();
+            Assert.Equal(RequestStatus.CostumerNotFound, request.Status);
+            Assert.Equal(1, await service.Count(ByVat("555000111")));
+
+            Assert.True(await service.ToggleStatus(request.Id, RequestStatus.Deleted));
+            Assert.Equal(0, await service.Count(ByVat("555000111")));
+
+            var corrected = new CorrectedRequest { Status = RequestStatus.Ok, VATNumber = "555000111", Email = "ana.nova@example.com", Name = "Ana", Holder = new VELTADEXPortalKey<int> { Id = 1, Name = "Ana" } };
+            Assert.Equal(RequestStatus.Ok, await service.UpdateAsync(request, corrected));
+            Assert.Equal("ana.nova@example.com", (await service.Find(ByVat("555000111"))).Single().Email);
+        }
+
+        [Fact]
+        public async Task TheListOpensARequestAndTheEditorSavesItsCorrection()
+        {
+            _portal.AddRequest("555000222", "rui@example.com");
+            var list = _ui.Open<frmRegistosListar>(() => _program.Provider.Resolve<IFormOpener>().Show<frmRegistosListar>(null, null));
+            var grid = _ui.Ui(() => list.Get<DataGridView>("dgvRegistos"));
+            int Row() => grid.Rows.Cast<DataGridViewRow>().ToList().FindIndex(r => ((UserAccessRequest)r.DataBoundItem).VATNumber == "555000222");
+            _ui.WaitFor(() => Row() >= 0);
+
+            // The grid's "Atualizar" button of the request, as a click raises it.
+            _ui.Post(() => typeof(DataGridView).GetMethod("OnCellContentClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["atualizarDataGridViewButtonColumn"].Index, Row()) }));
+            var editor = _ui.Window<frmRegistosEditar>();
+            _ui.Set(editor, "txtEmail", "rui.novo@example.com");
+            _ui.Ui(() => editor.Get<ComboBox>("cbEstado").SelectedValue = RequestStatus.Ok.Value);
+            _ui.Click(editor, "btnGravar");
+            _ui.Closed(editor);
+
+            // The list shows the pending requests again: the accepted one has left it.
+            _ui.WaitFor(() => Row() < 0);
+            var saved = (await _program.Resolve<UserAccessRequestService>().Find(ByVat("555000222"))).Single();
+            Assert.Equal(RequestStatus.Ok, saved.Status);
+            Assert.Equal("rui.novo@example.com", saved.Email);
+            _ui.Ui(list.Close);
+        }
+    }
+}
