@@ -1,4 +1,4 @@
-// Stand-in for the maintenance REST server of another system (not available here): the routes the maintenance client (001) calls, on 127.0.0.1.
+// Stand-in for the maintenance REST server of another system (not available here): the routes the maintenance clients call (001, and 007 for external reports), on 127.0.0.1.
 // Client-credentials token at "/" (the address maintenanceUrl names), bearer token on /api; data kept in <DataFolder>/maintenance.json and files in <DataFolder>/documents (DataFolder relative to the built server).
 using System;
 using System.Collections.Generic;

@@ -308,15 +308,16 @@ namespace VELTADEX.Controllers.Contencioso
         }
 
         /// <summary>
-        /// The payer's processes in the commonhold that are in the given stage, named by their start date.
+        /// The payer's processes in the commonhold that are in the given stage, named by their start date,
+        /// with their debt period.
         /// </summary>
-        public List<ContenciosoProcessoKey> GetProcessos(CondominioKey condominio, PagadorKey pagador, ContenciosoEstados estado)
+        public List<DTO.Contencioso.ContenciosoProcessoEstadoView> GetProcessos(CondominioKey condominio, PagadorKey pagador, ContenciosoEstados estado)
         {
             var codigo = ((char)estado).ToString();
             using (var ctx = new VELTADEXEntitiesContext())
             {
                 return ctx.Processos.Where(p => p.CodCondominio == condominio.ID && p.CodPagador == pagador.ID && p.Estado == codigo).ToList()
-                    .Select(p => new ContenciosoProcessoKey { ID = p.ProcessoID, Nome = p.DataInicio.ToShortDateString(), Condominio = condominio, Pagador = pagador, DataInicio = p.DataInicio })
+                    .Select(p => new DTO.Contencioso.ContenciosoProcessoEstadoView { ID = p.ProcessoID, Nome = p.DataInicio.ToShortDateString(), Condominio = condominio, Pagador = pagador, DataInicio = p.DataInicio, DataInicioDivida = p.DataInicioDivida, DataFimDivida = p.DataFimDivida })
                     .ToList();
             }
         }

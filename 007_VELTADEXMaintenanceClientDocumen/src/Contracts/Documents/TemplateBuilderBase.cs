@@ -6,11 +6,12 @@ using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using log4net;
-using VELTADEX.Documents.Contracts.TemplateBuilders;
 using VELTADEX.Entities.Search;
 
 namespace VELTADEX.Documents.Contracts
 {
+    using VELTADEX.Documents.Contracts.TemplateBuilders;
+
     /// <summary>
     /// Fills a Word template's tagged content controls in place: "Complex" blocks first, then
     /// tables ("%Name") and the other variables, in the body, headers and footers.

@@ -53,9 +53,17 @@ namespace VELTADEX.Tests.Desktop.Commonhold
         /// </summary>
         public static void Post(this DesktopFixture ui, Action action)
         {
-            var context = ui.Ui(() => SynchronizationContext.Current);
-            context.Post(_ => action(), null);
+            if (_poster == null)
+                _poster = ui.Ui(() =>
+                {
+                    var control = new Control();
+                    control.CreateControl();
+                    return control;
+                });
+            _poster.BeginInvoke(action);
         }
+
+        private static Control _poster;
 
         public static T Open<T>(this DesktopFixture ui, Action show) where T : Form
         {

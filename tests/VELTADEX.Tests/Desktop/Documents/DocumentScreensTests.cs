@@ -1,0 +1,325 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using VELTADEX.Controllers.Contencioso;
+using VELTADEX.Controllers.Litigations;
+using VELTADEX.Controls;
+using VELTADEX.DAL;
+using VELTADEX.Documents;
+using VELTADEX.DTO;
+using VELTADEX.Entities.Litigations;
+using VELTADEX.Helpers;
+using VELTADEX.Interfaces;
+using VELTADEX.Reports.Generators;
+using VELTADEX.Tests.Desktop.Commonhold;
+using VELTADEX.UTL;
+using VELTADEX.Views;
+using VELTADEX.Views.Documentos;
+using VELTADEX.Views.Litigations;
+using Xunit;
+
+namespace VELTADEX.Tests.Desktop.Documents
+{
+    /// <summary>
+    /// Lawsuits, the status letter, circulars, external documents, the meeting documents and the
+    /// year analysis (JOBS D3 meetings, D11, D12), each screen opened as its caller opens it, on rows
+    /// written here. Opening a file with the system viewer is not available on Mono here: where a
+    /// screen then says so, the test closes the message and checks the file it wrote.
+    /// </summary>
+    [Collection("Desktop")]
+    public class DocumentScreensTests
+    {
+        private readonly DesktopFixture _ui;
+        private readonly IFormOpener _opener;
+        private static readonly string Output = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Output");
+
+        public DocumentScreensTests(DesktopFixture ui)
+        {
+            _ui = ui;
+            _opener = ui.Provider.Resolve<IFormOpener>();
+            Screens.DocumentFolders();
+            Screens.Rows(db =>
+            {
+                if (!db.TLicenca.Any())
+                    db.TLicenca.Add(new TLicenca { Nome = "Gestão Exemplo", Morada = string.Join(Environment.NewLine, "Rua Principal 1", "4400-000", "Vila Nova de Gaia"), Telefone = "220000000", Email = "geral@example.pt" });
+            });
+        }
+
+        private T Resolve<T>() where T : class => _ui.Ui(() => _ui.Provider.Resolve<T>());
+
+        /// <summary>
+        /// A commonhold with two payers: the one of unit A by letter, the one of unit B by e-mail.
+        /// </summary>
+        private (CondominioKey Key, string ByLetter, string ByEmail) CommonholdWithPayers()
+        {
+            var key = new CondominioKey { ID = Screens.NewCode(), Nome = "Edifício Circular" };
+            var names = ("Ana Carta " + key.ID, "Rui Email " + key.ID);
+            Screens.Rows(db =>
+            {
+                db.TCondominio.Add(new TCondominio { CodCondominio = key.ID, Nome = key.Nome, Morada = "Rua das Cartas 2", Estado = "1" });
+                var zone = db.TZona.Add(new TZona { CodCondominio = key.ID, Nome = "Bloco 1" });
+                var letter = db.TPagador.Add(new TPagador { Nome = names.Item1, Morada = "Rua A", MoradaFact = "", GCMaisCarta = true, GCMaisEmail = false });
+                var email = db.TPagador.Add(new TPagador { Nome = names.Item2, Morada = "Rua B", MoradaFact = "", Email = "rui@example.pt", GCMaisEmail = true, GCMaisCarta = false });
+                db.SaveChanges();
+                foreach (var (unit, payer) in new[] { ("A", letter.CodPagador), ("B", email.CodPagador) })
+                {
+                    db.TFraccao.Add(new TFraccao { CodCondominio = key.ID, CodFraccao = unit, Nome = "Andar " + unit, CodZona = zone.CodZona, CodProprietario = payer });
+                    db.PagadoresCondominios.Add(new PagadoresCondominio { CodCondominio = key.ID, CodFraccao = unit, CodPagador = payer, TipoPagador = 1 });
+                }
+            });
+            return (key, names.Item1, names.Item2);
+        }
+
+        private static bool Queued(string subject, string payer)
+        {
+            using (var db = new UTLDbContext())
+                return db.JobSchedules.Any(j => j.Description.Contains(subject) && j.Description.Contains(payer));
+        }
+
+        private static bool Written(string prefix, string name, DateTime since) =>
+            Directory.Exists(Output) && Directory.GetFiles(Output).Any(f => Path.GetFileName(f).StartsWith(prefix) && f.Contains(name) && File.GetLastWriteTime(f) >= since);
+
+        /// <summary>
+        /// Picks the commonhold in the recipients dialog (once its list is loaded), and gives back its grid.
+        /// </summary>
+        private DataGridView Recipients(frmCircularesRemetentes form, CondominioKey key)
+        {
+            var grid = _ui.Ui(() => form.Get<DataGridView>("dgvRemetentes"));
+            _ui.WaitFor(() =>
+            {
+                var commonhold = form.Get<ctlCommonholdAutoComplete>("ctlCondominio");
+                if (commonhold.SelectedItem?.ID != key.ID)
+                    commonhold.SelectedItem = key;
+                return grid.Rows.Count == 2;
+            });
+            return grid;
+        }
+
+        [Fact]
+        public async Task ALawsuitKeepsTheNoteAndTheDocumentAddedToIt()
+        {
+            Assert.True(await new Authority("admin", "admin").ValidateLogin());
+            var file = Screens.DocumentFolders();
+            var key = new CondominioKey { ID = Screens.NewCode(), Nome = "Edifício Litígio" };
+            Screens.Rows(db => db.TCondominio.Add(new TCondominio { CodCondominio = key.ID, Nome = key.Nome, Estado = "1" }));
+            var service = Resolve<LitigationService>();
+            var litigation = await service.InsertLitigationAsync(new Litigation("L" + key.ID, key.ID, new Litigator(0, "Construtora Norte", "Rua C", "220000001", "obras@example.pt"),
+                "Infiltrações na cobertura", 1500m, DateTime.Today.AddMonths(-2), null, DateTime.Now, 1, new List<LitigationDocument>(), new List<LitigationNote>()));
+
+            var form = _ui.Ui(() =>
+            {
+                var f = new frmLitigationsDetail(_ui.Provider, litigation.Id, key, _ui.Provider.Resolve<Func<CancellationTokenSource>>());
+                f.Show();
+                return f;
+            });
+            _ui.WaitFor(() => form.Get<Button>("btnSave").Visible);
+
+            // A note, through the notes grid's menu and its input box.
+            _ui.Post(() => form.Get<DataGridView>("dgvNotes").ContextMenuStrip.Items[0].PerformClick());
+            var input = _ui.Window<Views.Helper.MessageBoxInputTexto>();
+            _ui.Ui(() =>
+            {
+                var boxes = input.Controls.OfType<TextBox>().ToList();
+                boxes.Single(b => !b.Multiline).Text = "Perito marcado";
+                boxes.Single(b => b.Multiline).Text = "Vistoria na terça-feira às 10h.";
+                input.Controls.OfType<Panel>().Single().Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+            });
+            // A document, through the documents grid's menu and the file dialog.
+            _ui.Post(() => form.Get<DataGridView>("dgvDocuments").ContextMenuStrip.Items[0].PerformClick());
+            _ui.ChooseFile(file);
+            _ui.WaitFor(() => form.Get<DataGridView>("dgvDocuments").Rows.Count == 1);
+            _ui.Click(form, "btnSave");
+            _ui.Dismiss("");
+            _ui.Closed(form);
+
+            var saved = await service.GetLitigationAsync(litigation.Id);
+            Assert.Equal("Vistoria na terça-feira às 10h.", saved.Notes.Single(n => n.Title == "Perito marcado").Description);
+            Assert.Equal("digitalizacao_" + DateTime.Now.ToString("yyyyMMdd") + ".pdf", Path.GetFileName(saved.Documents.Single().DocumentPath));
+        }
+
+        [Fact]
+        public async Task TheStatusLetterIsMadeInTestModeAndSentByEmail()
+        {
+            var (key, byLetter, byEmail) = CommonholdWithPayers();
+            var start = DateTime.Now.AddSeconds(-1);
+            var letter = _ui.Open<frmLitigationStatusLetter>(() => _opener.Show<frmLitigationStatusLetter>(null, null));
+            await _ui.Ui(() => letter.ChangeCommonhold(key));
+
+            var recipients = _ui.Open<frmCircularesRemetentes>(() => letter.Get<Button>("btnStakeholders").PerformClick());
+            Recipients(recipients, key);
+            _ui.Click(recipients, "btnOk");
+            _ui.Closed(recipients);
+            Assert.Equal(("1", "1"), _ui.Ui(() => (letter.Get<Label>("lblRemetentesEmail").Text, letter.Get<Label>("lblRemetentesCarta").Text)));
+            _ui.Set(letter, "txtAssunto", "Processos em curso");
+            _ui.Set(letter, "txtCorpo", "Exmos. condóminos, segue o estado dos processos.");
+
+            // Test mode: one plain letter, to the first recipient (unit A), to a file.
+            _ui.Click(letter, "btnTest");
+            _ui.WaitFor(() => Written("Circular", key.Nome, start) && letter.Get<Button>("btnTest").Enabled);
+            Assert.False(Queued("Circular para " + key.Nome, byEmail));
+
+            _ui.Click(letter, "btnOk");
+            _ui.WaitFor(() => Queued("Circular para " + key.Nome + ": Processos em curso", byEmail) && letter.Get<Button>("btnOk").Enabled);
+            Assert.True((await Resolve<ICondominioService>().GetCondominioAsync(key.ID)).Dates.ContainsKey("LastReportLitigations"));
+            Assert.False(Queued("Circular para " + key.Nome, byLetter));
+            _ui.Ui(letter.Close);
+        }
+
+        [Fact]
+        public void ACircularGoesByEmailAndByRegisteredLetterOnceItsNumberIsGiven()
+        {
+            var (key, byLetter, byEmail) = CommonholdWithPayers();
+            var start = DateTime.Now.AddSeconds(-1);
+            var circulares = _ui.Open<frmCirculares>(() => _opener.Show<frmCirculares>(null, null));
+            var recipients = _ui.Open<frmCircularesRemetentes>(() => circulares.Get<Button>("btnRemetentes").PerformClick());
+            var grid = Recipients(recipients, key);
+            // Unit A's letter becomes a registered one (the other kinds are cleared).
+            _ui.Ui(() => grid["colRegistada", 0].Value = true);
+            Assert.False(_ui.Ui(() => (bool)grid["colSimples", 0].Value));
+            _ui.Click(recipients, "btnOk");
+            _ui.Closed(recipients);
+            _ui.Set(circulares, "txtAssunto", "Obras no telhado");
+            _ui.Set(circulares, "txtCorpo", "Informamos que as obras começam na próxima semana.");
+
+            var records = _ui.Open<frmCircularesRegistosCarta>(() => circulares.Get<Button>("btnEnviar").PerformClick());
+            // A registered letter without its record number is refused.
+            _ui.Click(records, "btnOk");
+            _ui.Dismiss("Registos");
+            _ui.Ui(() => records.Get<DataGridView>("dgvRegistos")["colRegisto", 0].Value = "RR123456789PT");
+            _ui.Click(records, "btnOk");
+            _ui.Closed(records);
+
+            _ui.CloseBoxesUntil(() => circulares.Get<Button>("btnEnviar").Enabled);
+            Assert.True(Queued("Circular para " + key.Nome + ": Obras no telhado", byEmail));
+            Assert.True(Written("Circular #[Registada]#", key.Nome, start));
+            Assert.False(Queued("Circular para " + key.Nome, byLetter));
+            _ui.Ui(circulares.Close);
+        }
+
+        [Fact]
+        public void AnExternalDocumentIsStoredListedAndFoundInTheRepository()
+        {
+            var file = Screens.DocumentFolders();
+            var key = new CondominioKey { ID = Screens.NewCode(), Nome = "Edifício Arquivo" };
+            Screens.Rows(db => db.TCondominio.Add(new TCondominio { CodCondominio = key.ID, Nome = key.Nome, Estado = "1" }));
+            var form = _ui.Open<frmDocumentosExternos>(() => _opener.Show<frmDocumentosExternos>(null, null));
+            _ui.WaitFor(() =>
+            {
+                var commonhold = form.Get<ctlCommonholdAutoComplete>("ctlCondominio");
+                commonhold.SelectedItem = key;
+                return commonhold.SelectedItem?.ID == key.ID;
+            });
+            _ui.Ui(() => form.Get<ComboBox>("cbTipo").SelectedItem = DocumentContextType.Regulation);
+
+            var editor = _ui.Open<frmDocumentosExternosEditar>(() => form.Get<Button>("btnNovo").PerformClick());
+            _ui.Set(editor, "lblFile", file);
+            _ui.Click(editor, "btnGuardar");
+            _ui.Closed(editor);
+
+            var grid = _ui.Ui(() => form.Get<DataGridView>("dgvDocumentos"));
+            _ui.WaitFor(() => grid.Rows.Count == 1);
+            Assert.Equal("Regulamento", _ui.Ui(() => grid["Tipo", 0].Value));
+            var stored = new DocumentManager().GetDocuments(key, DocumentContextProperty.Commonhold, DocumentContextType.Regulation).Single();
+            Assert.Equal(stored.Path, _ui.Ui(() => grid["Ficheiro", 0].Value));
+            Assert.Equal(File.ReadAllText(file), File.ReadAllText(PathBuilder.GetFullPath(stored.Path)));
+            _ui.Ui(form.Close);
+        }
+
+        [Fact]
+        public void TheMinuteAndThenTheAttendanceSheetOfAMeetingAreWritten()
+        {
+            var key = new CondominioKey { ID = Screens.NewCode(), Nome = "Edifício Assembleia" };
+            var meeting = 0;
+            Screens.Rows(db =>
+            {
+                db.TCondominio.Add(new TCondominio { CodCondominio = key.ID, Nome = key.Nome, Morada = "Rua da Ata 3", Estado = "1" });
+                var assembleia = db.TAssembleia.Add(new TAssembleia { CodCondominio = key.ID, Data = DateTime.Today, Hora = "21:00", Morada = "Sala do condomínio", Assunto = "Contas" });
+                db.SaveChanges();
+                meeting = assembleia.CodAssembleia;
+            });
+            var ata = (short)(meeting % 30000);
+            var assembleiaKey = new AssembleiaKey { ID = meeting, Ata = ata, Data = DateTime.Today };
+            var start = DateTime.Now.AddSeconds(-1);
+
+            var minute = _ui.Open<frmMinutaAta>(() => _opener.ShowDialog<frmMinutaAta>(null, f => { f.Condominio = key; f.Assembleia = assembleiaKey; }));
+            _ui.Ui(() => minute.Get<RadioButton>("rbPagador").Checked = true);
+            _ui.Click(minute, "btnGerar");
+            _ui.WaitFor(() => Written($"MinutaAta_{ata} ", "", start));
+            _ui.Ui(minute.Close);
+
+            var attendance = _ui.Open<frmMinutaAtaPresencas>(() => _opener.ShowDialog<frmMinutaAtaPresencas>(null, f => { f.Condominio = key; f.Assembleia = assembleiaKey; }));
+            _ui.Ui(() => attendance.Get<RadioButton>("rbPagador").Checked = true);
+            _ui.Click(attendance, "btnGerar");
+            _ui.WaitFor(() => Written($"FolhaPresencas_{ata} ", "", start));
+            // The sheet is then opened with the system viewer, which Mono here cannot start.
+            _ui.Dismiss("");
+            _ui.Ui(attendance.Close);
+        }
+
+        [Fact]
+        public void TheSmallClaimsDraftIsFiledWithItsProcess()
+        {
+            var key = new CondominioKey { ID = Screens.NewCode(), Nome = "Edifício Julgado" };
+            PagadorKey payer = null;
+            var process = 0;
+            Screens.Rows(db =>
+            {
+                db.TCondominio.Add(new TCondominio { CodCondominio = key.ID, Nome = key.Nome, Morada = "Rua da Paz 4", Estado = "1" });
+                var p = db.TPagador.Add(new TPagador { Nome = "Carlos Devedor " + key.ID, Morada = "Rua D" });
+                db.SaveChanges();
+                payer = new PagadorKey { ID = p.CodPagador, Nome = p.Nome };
+                db.TFraccao.Add(new TFraccao { CodCondominio = key.ID, CodFraccao = "A", Nome = "R/C", CodProprietario = p.CodPagador });
+                var processo = db.Processos.Add(new Processo { CodCondominio = key.ID, CodPagador = p.CodPagador, DataInicio = DateTime.Today.AddMonths(-1), Estado = "D", DataInicioDivida = DateTime.Today.AddYears(-1) });
+                db.SaveChanges();
+                process = processo.ProcessoID;
+            });
+
+            var form = _ui.Open<frmMinutaJP>(() => _opener.ShowDialog<frmMinutaJP>(null, f => { f.Condominio = key; f.Pagador = payer; }));
+            _ui.Click(form, "btnGerar");
+            // The minutes and documents the draft leans on are missing here: each is ignored.
+            _ui.WaitFor(() =>
+            {
+                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
+                    box.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                return !form.Visible;
+            }, 60);
+
+            Assert.Single(new DocumentManager().GetDocuments(key, DocumentContextProperty.LawSuit, DocumentContextType.PeaceJudgeRecord, new List<string> { process.ToString() }));
+            using (var db = new VELTADEXEntitiesContext())
+                Assert.Equal("M", db.Processos.Single(p => p.ProcessoID == process).Estado);
+        }
+
+        [Fact]
+        public void TheYearAnalysisTotalsTheExpensesPaidInThePeriod()
+        {
+            var key = new CondominioKey { ID = Screens.NewCode(), Nome = "Edifício Exercício" };
+            Screens.Rows(db =>
+            {
+                db.TCondominio.Add(new TCondominio { CodCondominio = key.ID, Nome = key.Nome, Estado = "1" });
+                var rubrica = db.TRubrica.Add(new TRubrica { Nome = "Limpeza " + key.ID });
+                db.SaveChanges();
+                db.TDespesa.Add(new TDespesa { CodCondominio = key.ID, NDespesa = 1, CodRubrica = rubrica.CodRubrica, Valor = 80m, DtDesp = new DateTime(2024, 3, 1), DtPag = new DateTime(2024, 3, 5) });
+                db.TDespesa.Add(new TDespesa { CodCondominio = key.ID, NDespesa = 2, CodRubrica = rubrica.CodRubrica, Valor = 40.5m, DtDesp = new DateTime(2024, 6, 1), DtPag = new DateTime(2024, 6, 3) });
+                db.TDespesa.Add(new TDespesa { CodCondominio = key.ID, NDespesa = 3, CodRubrica = rubrica.CodRubrica, Valor = 99m, DtDesp = new DateTime(2025, 1, 2), DtPag = new DateTime(2025, 1, 3) });
+            });
+
+            // As the commonhold record opens it for a meeting's financial year.
+            var form = _ui.Ui(() =>
+            {
+                var f = new frmAnaliseExercicio(key, new DateTime(2024, 1, 1), new DateTime(2024, 12, 31), _ui.Provider,
+                    _ui.Provider.Resolve<Func<CancellationTokenSource, ReportGenerator>>(), _ui.Provider.Resolve<Func<CancellationTokenSource>>());
+                f.Show();
+                return f;
+            });
+            var expenses = _ui.Ui(() => form.Get<DataGridView>("dgvDespesas"));
+            _ui.WaitFor(() => expenses.Rows.Count == 1);
+            Assert.Equal(120.5, _ui.Ui(() => (double)expenses["Total", 0].Value));
+            Assert.Equal(120.5m.ToString("C2"), _ui.Ui(() => form.Get<Label>("labelTotalDespesasValor").Text));
+            _ui.Ui(form.Close);
+        }
+    }
+}
