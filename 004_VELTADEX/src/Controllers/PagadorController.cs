@@ -188,6 +188,8 @@ namespace VELTADEX.Controllers
                                     Condomino = t,
                                     CodCondominio = f.CodCondominio
                                 })
+                                        // Grouped in memory: the SQLite provider has no APPLY join for a group's first row.
+                                        .AsEnumerable()
                                         .GroupBy(sel => sel.Condomino.CodCondomino)
                                         .Select(sel => sel.FirstOrDefault())
                                         .OrderBy(t => t.Condomino.Nome);
@@ -248,6 +250,8 @@ namespace VELTADEX.Controllers
                                     Condomino = t,
                                     CodCondominio = f.CodCondominio
                                 })
+                                        // Grouped in memory: the SQLite provider has no APPLY join for a group's first row.
+                                        .AsEnumerable()
                                         .GroupBy(sel => sel.Condomino.CodCondomino)
                                         .Select(sel => sel.FirstOrDefault())
                                         .OrderBy(t => t.Condomino.Nome);

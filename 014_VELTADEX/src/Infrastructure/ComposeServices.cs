@@ -42,6 +42,7 @@ namespace VELTADEX.Infrastructure
             container.TryRegister<IReceiptService, ReceiptService>(Lifestyle.Scoped);
             container.TryRegister<IFinancialMovementsCentralizedService, FinancialMovementsCentralizedService>(Lifestyle.Scoped);
 
+            container.TryRegister<CondominioService>(Lifestyle.Scoped);
             container.TryRegister<ExtraordinaryBudgetService>(Lifestyle.Scoped);
             container.TryRegister<LitigationService>(Lifestyle.Scoped);
             container.TryRegister<VELTADEXUserService>(Lifestyle.Scoped);

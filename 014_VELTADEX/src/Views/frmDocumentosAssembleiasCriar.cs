@@ -99,6 +99,8 @@ namespace VELTADEX.Views
 
             var path = new PathBuilder();
             path.Append(_condominio, _assembleia);
+            if (_pagador != null)
+                path.AppendPagador(_pagador);
             var fileName = _tipo.GenerateFileName(ata.ToString(), dtpData.Value.ToString("yyyy-MM-dd"), PathBuilder.GetExtension(txtFicheiro.Text), _pagador?.ID.ToString());
             var document = new Document
             {

@@ -33,6 +33,8 @@ namespace VELTADEX.Tests.Desktop
         public DesktopFixture()
         {
             Container.Options.DefaultScopedLifestyle = new ThreadScopedLifestyle();
+            // Only what a test opens is built (the maintenance clients need their server's settings).
+            Container.Options.EnableAutoVerification = false;
             ComposeUtils.Configure(Container, Serilog.Log.Logger);
             ComposeDataAccess.Configure(Container);
             ComposeRepositories.Configure(Container);

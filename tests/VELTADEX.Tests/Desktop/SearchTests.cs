@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -21,19 +22,21 @@ namespace VELTADEX.Tests.Desktop
         [Fact]
         public void TheGlobalSearchListsTheUnitsOfTheOwnerFoundByName()
         {
+            // The database file outlives the run: the rows of this run are told apart by their names.
+            var run = DateTime.Now.Ticks.ToString("x");
             using (var db = new VELTADEXEntitiesContext())
             {
-                db.TCondominio.Add(new TCondominio { CodCondominio = "DS01", Nome = "Edifício Ribeira", Estado = "1" });
-                var owner = db.TPagador.Add(new TPagador { Nome = "Beatriz Quintela", Conjuge = "Tomás Quintela" });
+                db.TCondominio.Add(new TCondominio { CodCondominio = "S" + run, Nome = "Edifício Ribeira", Estado = "1" });
+                var owner = db.TPagador.Add(new TPagador { Nome = "Beatriz Quintela " + run, Conjuge = "Tomás Quintela" });
                 db.SaveChanges();
-                db.TFraccao.Add(new TFraccao { CodFraccao = "B", CodCondominio = "DS01", Nome = "1.º Dto.", CodProprietario = owner.CodPagador });
+                db.TFraccao.Add(new TFraccao { CodFraccao = "B", CodCondominio = "S" + run, Nome = "1.º Dto.", CodProprietario = owner.CodPagador });
                 db.SaveChanges();
             }
 
             var form = desktop.Ui(() =>
             {
                 var search = desktop.Container.GetInstance<frmSearchGlobalWindow>();
-                search.InitializeSearch(desktop.Provider, "Quintela", CockpitSearchType.Person, CommonholdState.Active);
+                search.InitializeSearch(desktop.Provider, "Quintela " + run, CockpitSearchType.Person, CommonholdState.Active);
                 search.Show();
                 return search;
             });

@@ -67,6 +67,8 @@ namespace VELTADEX.Tests.DesktopStart
             var litigation = await _program.Resolve<LitigationService>().InsertLitigationAsync(new Litigation(code, new Litigator(0, "Advogado", "Rua", "210000000", "adv@example.com"),
                 "Ação " + code, 100m, DateTime.Today, null, DateTime.Now, 1, new LitigationDocument[0], new LitigationNote[0]));
 
+            _ui.Ui(() => Application.ThreadException += (s, e) => Console.WriteLine("DIAGEX " + e.Exception));
+            AppDomain.CurrentDomain.UnhandledException += (s, e) => Console.WriteLine("DIAGUN " + e.ExceptionObject);
             var main = _ui.Ui(() => { var form = new frmMain(_program.Provider); form.Show(); return form; });
             _ui.Ui(() => main.MainMenuStrip.Items["txtPesquisa"].Text = "Teste");
             var items = _ui.Ui(() => main.MainMenuStrip.Items.OfType<ToolStripMenuItem>()
@@ -87,7 +89,8 @@ namespace VELTADEX.Tests.DesktopStart
                     Choose<CondominioKey>(x => x.ID == code);
                 if (screen == typeof(frmLitigationsDetail))
                     Choose<Litigation>(x => x.Id == litigation.Id);
-                _ui.WaitFor(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType() == screen));
+                try { _ui.WaitFor(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType() == screen)); }
+                catch (TimeoutException) { Console.WriteLine("DIAG " + item + " :: " + string.Join(",", _ui.Ui(() => Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + "/" + f.Text).ToArray()))); _ui.Ui(main.Close); throw; }
                 _ui.Ui(() => Application.OpenForms.Cast<Form>().Where(f => f != main).ToList().ForEach(f => f.Close()));
             }
 
@@ -102,7 +105,8 @@ namespace VELTADEX.Tests.DesktopStart
         private void Choose<T>(Func<T, bool> which)
         {
             Func<MessageBoxCombo> box = () => Application.OpenForms.OfType<MessageBoxCombo>().LastOrDefault(f => f.Visible && f.Controls.OfType<ComboBox>().Single().Items.OfType<T>().Any());
-            _ui.WaitFor(() => box() != null);
+            try { _ui.WaitFor(() => box() != null); }
+            catch (TimeoutException) { Console.WriteLine("DIAGC " + typeof(T).Name + " :: " + string.Join(",", _ui.Ui(() => Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + "/" + f.Text + "/" + f.Visible + "/" + string.Join(";", f.Controls.OfType<ComboBox>().SelectMany(c => c.Items.Cast<object>()).Select(o => o.GetType().Name + ":" + o))).ToArray()))); throw; }
             _ui.Ui(() =>
             {
                 var combo = box().Controls.OfType<ComboBox>().Single();

@@ -1,4 +1,7 @@
 using System;
+using System.Configuration;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using Serilog;
 using SimpleInjector;
 using SimpleInjector.Lifestyles;
@@ -22,6 +25,7 @@ namespace VELTADEX.Tests.DesktopStart
 
         public ProgramComposition()
         {
+            ReadAppConfig();
             Container.Options.DefaultScopedLifestyle = new ThreadScopedLifestyle();
             Container.ConfigureUtils(Log.Logger);
             Container.ConfigureDataAccess();
@@ -35,6 +39,19 @@ namespace VELTADEX.Tests.DesktopStart
             var provider = new ServicesProvider(Container);
             Container.Register<IServicesProvider>(() => provider, Lifestyle.Singleton);
             Provider = provider;
+        }
+
+        /// <summary>
+        /// On Mono, System.Web (RestSharp encodes queries with it) puts in a configuration system that
+        /// does not read the App.config of a test's application domain: start it now, put the plain one back.
+        /// </summary>
+        internal static void ReadAppConfig()
+        {
+            if (Type.GetType("Mono.Runtime") == null)
+                return;
+            RuntimeHelpers.RunClassConstructor(Type.GetType("System.Web.HttpRuntime, System.Web, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a").TypeHandle);
+            typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static)
+                .SetValue(null, Activator.CreateInstance(typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true));
         }
 
         public ProgramComposition On(DesktopFixture ui)

@@ -1,12 +1,9 @@
 using System;
-using System.Configuration;
 using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using VELTADEX.UTL;
@@ -26,14 +23,7 @@ namespace VELTADEX.Tests.PortalClient
 
         public PortalServerFixture()
         {
-            // On Mono, System.Web (RestSharp encodes queries with it) puts in a configuration system that
-            // does not read the App.config of a test's application domain: start it now, put the plain one back.
-            if (Type.GetType("Mono.Runtime") != null)
-            {
-                RuntimeHelpers.RunClassConstructor(Type.GetType("System.Web.HttpRuntime, System.Web, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a").TypeHandle);
-                typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static)
-                    .SetValue(null, Activator.CreateInstance(typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true));
-            }
+            DesktopStart.ProgramComposition.ReadAppConfig();
 
             // bin/<Configuration>/net48 of the tests; the portal is built by the same configuration
             var bin = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));

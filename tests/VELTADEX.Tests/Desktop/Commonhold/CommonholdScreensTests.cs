@@ -60,7 +60,7 @@ namespace VELTADEX.Tests.Desktop.Commonhold
             Screens.Rows(db =>
             {
                 db.TCondominio.Add(new TCondominio { CodCondominio = key.ID, Nome = key.Nome, Morada = "Rua do Teste", Estado = "1" });
-                var s = db.Fornecedores.Add(new FornecedorDAL { Nome = "Elevadores " + key.ID });
+                var s = db.Fornecedores.Add(new FornecedorDAL { Nome = "Elevadores " + key.ID, Estado = "A" });
                 db.SaveChanges();
                 supplier = s.Id;
                 type = (db.EquipamentosContratosTipos.Select(t => (int?)t.Id).Max() ?? 0) + 1;
@@ -93,11 +93,11 @@ namespace VELTADEX.Tests.Desktop.Commonhold
             _ui.Dismiss("");
             _ui.Set(editor, "lblFile", file);
             _ui.Click(editor, "btnGuardar");
-            _ui.Closed(editor);
-
-            Assert.True((await service.GetCondominioAsync(key.ID)).Documents["NIF"] > 0);
-            Assert.True(_ui.Ui(() => host.Get<Button>("btnAbrir").Enabled));
+            _ui.WaitFor(() => host.Get<Button>("btnAbrir").Enabled);
             _ui.Ui(host.Close);
+
+            var id = (await service.GetCondominioAsync(key.ID)).Documents["NIF"];
+            Assert.Equal(DocumentContextType.VATNumber, Resolve<DocumentManager>().GetDocument(id).Context);
         }
 
         [Fact]
@@ -352,7 +352,8 @@ namespace VELTADEX.Tests.Desktop.Commonhold
             _ui.Closed(form);
 
             Assert.Equal((short?)7, assembleias.GetAssembleiaKey(meeting.ID).Ata);
-            Assert.Equal(DocumentContextType.Minute, Assert.Single(documents.GetDocumentsAssembleia(key, meeting)).Context);
+            var minute = Assert.Single(documents.GetDocuments(key, DocumentContextProperty.Meeting, DocumentContextType.Minute));
+            Assert.True(System.IO.File.Exists(PathBuilder.GetFullPath(minute.Path)));
         }
 
         private (CondominioKey Key, AssembleiaKey Meeting) MeetingOfTwoOwners(string presentEmail, string absentEmail)
@@ -369,6 +370,9 @@ namespace VELTADEX.Tests.Desktop.Commonhold
                 db.TFraccao.Add(new TFraccao { CodCondominio = key.ID, CodFraccao = "B", Nome = "1º Dto", CodProprietario = absent.CodPagador });
                 db.PagadoresCondominios.Add(new PagadoresCondominio { CodCondominio = key.ID, CodFraccao = "A", CodPagador = present.CodPagador, TipoPagador = 1 });
                 db.TPresenca.Add(new TPresenca { CodCondominio = key.ID, CodFraccao = "A", CodAssembleia = meeting.CodAssembleia });
+                // The letters carry the office's letterhead.
+                if (!db.TLicenca.Any())
+                    db.TLicenca.Add(new TLicenca { Nome = "Gestão Exemplo", Morada = string.Join(Environment.NewLine, "Rua Principal 1", "4400-000", "Vila Nova de Gaia"), Telefone = "220000000", Email = "geral@example.pt" });
             });
             return (key, Resolve<AssembleiaController>().GetAssembleiaKeysByCondominio(key).Single());
         }

@@ -15,12 +15,22 @@ namespace VELTADEX.Tests.Desktop.Commonhold
     /// </summary>
     internal static class Screens
     {
-        private static int _next;
+        private static readonly Random Random = new Random();
 
         /// <summary>
-        /// A commonhold code of its own for each test and run (the database file is shared).
+        /// A commonhold code (four characters, as the documents keep them) no row has yet: the
+        /// database file outlives a run.
         /// </summary>
-        public static string NewCode() => "T" + (DateTime.Now.Ticks / 1000000 % 10000000) + Interlocked.Increment(ref _next);
+        public static string NewCode()
+        {
+            using (var db = new VELTADEXEntitiesContext())
+                while (true)
+                {
+                    var code = "T" + new string(Enumerable.Range(0, 3).Select(_ => "ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789"[Random.Next(36)]).ToArray());
+                    if (!db.TCondominio.Any(c => c.CodCondominio == code))
+                        return code;
+                }
+        }
 
         public static void Rows(Action<VELTADEXEntitiesContext> rows)
         {
@@ -43,6 +53,7 @@ namespace VELTADEX.Tests.Desktop.Commonhold
                         db.AppSettings.Add(new AppSetting { Key = setting.Item1, Value = setting.Item2 });
                 db.SaveChanges();
             }
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Documentos"));
             var file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "digitalizacao.pdf");
             File.WriteAllText(file, "%PDF-1.4 digitalização");
             return file;
@@ -96,6 +107,17 @@ namespace VELTADEX.Tests.Desktop.Commonhold
             ui.Ui(() => box().Close());
         }
 
-        public static void Closed(this DesktopFixture ui, Form form) => ui.WaitFor(() => !form.Visible);
+        public static void Closed(this DesktopFixture ui, Form form)
+        {
+            try
+            {
+                ui.WaitFor(() => !form.Visible);
+            }
+            catch (TimeoutException)
+            {
+                // Names what is still open (a message box, usually) in the failure.
+                throw new TimeoutException(form.Name + " is still open with: " + ui.Ui(() => string.Join(" | ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " '" + f.Text + "'"))));
+            }
+        }
     }
 }

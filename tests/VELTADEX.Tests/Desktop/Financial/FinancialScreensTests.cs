@@ -1,0 +1,212 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using VELTADEX.Controls;
+using VELTADEX.DAL;
+using VELTADEX.DTO;
+using VELTADEX.Entities.FinancialMovements;
+using VELTADEX.Tests.Desktop.Commonhold;
+using VELTADEX.Tests.Desktop.Documents;
+using VELTADEX.Views.FinancialMovements;
+using VELTADEX.Views.FinancialMovements.Expenses;
+using VELTADEX.Views.FinancialMovements.Payments;
+using VELTADEX.Views.FinancialMovements.Revenues;
+using Xunit;
+
+namespace VELTADEX.Tests.Desktop.Financial
+{
+    /// <summary>
+    /// Expenses and revenues of a commonhold through their list screens, as the main window opens
+    /// them, on a commonhold, supplier, rubric and payment method written here.
+    /// </summary>
+    [Collection("Desktop")]
+    public class FinancialScreensTests
+    {
+        private readonly DesktopFixture _ui;
+
+        public FinancialScreensTests(DesktopFixture ui)
+        {
+            _ui = ui;
+        }
+
+        private (string Commonhold, int Supplier, int Rubric, int Method) Data()
+        {
+            var code = Screens.NewCode();
+            int supplier = 0;
+            Screens.Rows(db =>
+            {
+                db.TCondominio.Add(new TCondominio { CodCondominio = code, Nome = "Edifício " + code, Estado = "1" });
+                var s = db.TFornecedor.Add(new TFornecedor { Nome = "Limpezas " + code });
+                db.SaveChanges();
+                supplier = s.CodFornecedor;
+            });
+            using (var core = new VELTADEXCoreContext())
+            {
+                var rubric = core.Rubric.Add(new RubricEntity { Name = "Limpeza " + code, CreatedAt = DateTime.Now });
+                var method = core.PaymentMethod.Add(new PaymentMethodEntity { Name = "Transferência " + code, ShortName = "T" + code, CreatedAt = DateTime.Now });
+                core.SaveChanges();
+                return (code, supplier, rubric.Id, method.Id);
+            }
+        }
+
+        private T List<T>(string code, Action<T> initialize) where T : Form
+        {
+            var list = _ui.Ui(() =>
+            {
+                var form = _ui.Provider.Resolve<T>();
+                form.Show();
+                initialize(form);
+                return form;
+            });
+            var commonholds = _ui.Ui(() => list.Get<ctlCommonholdAutoComplete>("ctlCommonholdAutoComplete"));
+            _ui.WaitFor(() => list.Get<ComboBox>("comboSuppliers").Items.Count > 0 && Select(commonholds, code));
+            return list;
+        }
+
+        /// <summary>
+        /// Chooses the commonhold once its list has loaded (before that the choice is ignored).
+        /// </summary>
+        private static bool Select(ctlCommonholdAutoComplete commonholds, string code)
+        {
+            commonholds.SelectedItem = new CondominioKey { ID = code };
+            return commonholds.SelectedItem != null;
+        }
+
+        private void Pay(Form owner, string button, int method)
+        {
+            var payment = _ui.Open<frmPayment>(() => owner.Get<Button>(button).PerformClick());
+            _ui.WaitFor(() => payment.Get<ComboBox>("comboFormasPag").Items.Count > 0);
+            _ui.Ui(() => payment.Get<ComboBox>("comboFormasPag").SelectedValue = method);
+            _ui.Set(payment, "txtNServico", "S1");
+            _ui.Set(payment, "txtValor", "120");
+            _ui.Click(payment, "btnGravar");
+            _ui.WaitFor(() => payment.Get<TextBox>("txtValor").Text == string.Empty);
+            _ui.Click(payment, "btnCancelar");
+            _ui.Closed(payment);
+        }
+
+        [Fact]
+        public void AnExpenseIsInsertedListedPaidGivenItsPdfPrintedAndDeleted()
+        {
+            var (code, supplier, rubric, method) = Data();
+            var pdf = Screens.DocumentFolders();
+            var list = List<frmCommonholdExpenses>(code, form => form.InitializeExpensesAsync(_ui.Provider));
+            var grid = _ui.Ui(() => list.Get<DataGridView>("dataGridExpenses"));
+
+            var expense = _ui.Open<frmExpenses>(() => list.Get<Button>("btnInserir").PerformClick());
+            _ui.WaitFor(() => expense.Get<ComboBox>("comboRubricas").Items.Count > 1 && expense.Get<ComboBox>("comboFornecedores").Items.Count > 1);
+            _ui.Ui(() =>
+            {
+                expense.Get<ComboBox>("comboFornecedores").SelectedValue = supplier;
+                expense.Get<ComboBox>("comboRubricas").SelectedValue = rubric;
+            });
+            _ui.Set(expense, "txtPaymentValue", "120");
+            // The description is required: the save stops with a message and writes nothing.
+            _ui.Click(expense, "btnGravar");
+            _ui.Dismiss("Dados incompatíveis");
+            _ui.Set(expense, "txtDescricao", "Limpeza de março");
+            _ui.Click(expense, "btnGravar");
+            _ui.Closed(expense);
+            _ui.WaitFor(() => grid.Rows.Count == 1);
+            var id = _ui.Ui(() => (int)grid.Rows[0].Cells["Id"].Value);
+
+            expense = _ui.Open<frmExpenses>(() => list.Get<Button>("btnAlterar").PerformClick());
+            Pay(expense, "btnInserirPagamento", method);
+            _ui.Ui(expense.Close);
+            using (var core = new VELTADEXCoreContext())
+            {
+                Assert.Equal(120m, core.Payment.Single(p => p.ExpenseId == id).Value);
+                Assert.True(core.Expense.Find(id).Settled);
+            }
+
+            _ui.WaitFor(() => grid.Rows.Count == 1 && grid.Columns.Contains("AddDocument"));
+            _ui.Post(() => typeof(frmCommonholdExpenses).GetMethod("dataGridExpenses_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(list, new object[] { grid, new DataGridViewCellEventArgs(grid.Columns["AddDocument"].Index, 0) }));
+            _ui.ChooseFile(pdf);
+            _ui.WaitFor(() => { using (var core = new VELTADEXCoreContext()) return core.Expense.Find(id).DocumentId != null; });
+            using (var core = new VELTADEXCoreContext())
+            using (var db = new VELTADEXEntitiesContext())
+            {
+                var documentId = core.Expense.Find(id).DocumentId;
+                Assert.Equal(File.ReadAllBytes(pdf), db.Documentos.Single(d => d.DocumentoID == documentId).PDF);
+            }
+
+            // The report of the commonhold's expenses is written as a document in the output folder.
+            var output = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Output");
+            var before = Directory.GetFiles(output, "*.docx", SearchOption.AllDirectories);
+            var print = _ui.Open<frmPrintExpenses>(() => list.Get<Button>("btnImprimir").PerformClick());
+            _ui.WaitFor(() => print.Get<ctlCommonholdAutoComplete>("ctlCommonholdAutoComplete").SelectedItem != null && print.Get<ComboBox>("comboRubrics").Items.Count > 0);
+            _ui.Click(print, "btnPrint");
+            _ui.WaitFor(() => Directory.GetFiles(output, "*.docx", SearchOption.AllDirectories).Except(before).Any(f => f.Contains(code)));
+            _ui.Ui(print.Close);
+
+            _ui.Click(list, "btnEliminar");
+            _ui.Answer("Eliminar despesa", "OK");
+            _ui.Dismiss("Informação");
+            using (var core = new VELTADEXCoreContext())
+                Assert.Null(core.Expense.Find(id));
+            _ui.Ui(list.Close);
+        }
+
+        [Fact]
+        public void ARevenueIsInsertedCheckedPaidAndDeleted()
+        {
+            var (code, supplier, rubric, method) = Data();
+            var list = List<frmCommonholdRevenues>(code, form => form.InitializeExpenses(_ui.Provider));
+
+            var revenue = _ui.Open<frmRevenue>(() => list.Get<Button>("btnInserir").PerformClick());
+            _ui.WaitFor(() => revenue.Get<ComboBox>("comboRubricas").Items.Count > 0);
+            _ui.Ui(() =>
+            {
+                revenue.Get<ComboBox>("comboFornecedores").SelectedValue = supplier;
+                revenue.Get<ComboBox>("comboRubricas").SelectedValue = rubric;
+            });
+            _ui.Set(revenue, "txtDescricao", "Aluguer da sala");
+            _ui.Set(revenue, "txtValor", "120");
+            _ui.Click(revenue, "btnGravar");
+            _ui.Closed(revenue);
+            int id;
+            using (var core = new VELTADEXCoreContext())
+                id = core.Revenue.Single(r => r.CommonholdId == code).Id;
+
+            // The month's movements list the revenue; its check box marks it as checked.
+            var check = _ui.Ui(() =>
+            {
+                var form = _ui.Provider.Resolve<frmCheckfFinancialMovements>();
+                form.Show();
+                return form;
+            });
+            var commonholds = _ui.Ui(() => check.Get<ctlCommonholdAutoComplete>("ctlCommonholdAutoComplete"));
+            _ui.WaitFor(() => Select(commonholds, code));
+            var movements = _ui.Ui(() => check.Get<DataGridView>("dataGridMovements"));
+            _ui.Click(check, "btnPesquisar");
+            _ui.WaitFor(() => movements.Rows.Count == 1);
+            _ui.Ui(() => typeof(frmCheckfFinancialMovements).GetMethod("dataGridMovements_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(check, new object[] { movements, new DataGridViewCellEventArgs(movements.Columns["MovementChecked"].Index, 0) }));
+            _ui.WaitFor(() => { using (var core = new VELTADEXCoreContext()) return core.Revenue.Find(id).MovementChecked; });
+            _ui.Ui(check.Close);
+
+            var grid = _ui.Ui(() => list.Get<DataGridView>("dataGridRevenues"));
+            _ui.WaitFor(() => grid.Rows.Count == 1);
+            revenue = _ui.Open<frmRevenue>(() => list.Get<Button>("btnAlterar").PerformClick());
+            Pay(revenue, "btnInserirPagamento", method);
+            using (var core = new VELTADEXCoreContext())
+            {
+                Assert.Equal(120m, core.Payment.Single(p => p.RevenueId == id).Value);
+                Assert.True(core.Revenue.Find(id).Settled);
+            }
+
+            _ui.Click(revenue, "btnEliminarReceita");
+            _ui.Answer("Aviso!", "Yes");
+            _ui.Closed(revenue);
+            using (var core = new VELTADEXCoreContext())
+            {
+                Assert.Null(core.Revenue.Find(id));
+                Assert.False(core.Payment.Any(p => p.RevenueId == id));
+            }
+            _ui.Ui(list.Close);
+        }
+    }
+}
