@@ -36,12 +36,12 @@ namespace VELTADEX.Documents
                                                                       sel.OwnerTypeId == propriedade &&
                                                                       sel.OwnerId == assembleia.ID.ToString())
                                      join tc in dbContext.Commonholds on doc.CommonholdId equals tc.Id
-                                     from doc1 in dbContext.ImportedDocuments.Where(
+                                     let maxVersion = dbContext.ImportedDocuments.Where(
                                             sel => sel.CommonholdId == doc.CommonholdId &&
                                                    sel.OwnerTypeId == doc.OwnerTypeId &&
                                                    sel.OwnerId == doc.OwnerId &&
                                                    sel.Type == doc.Type &&
-                                                   sel.ExternalId == doc.ExternalId).OrderByDescending(sel => sel.Version).Take(1)
+                                                   sel.ExternalId == doc.ExternalId).Max(sel => (int?)sel.Version)
                                      select new DocumentByAssembleia()
                                      {
                                          Assembleia = new AssembleiaKey()
@@ -65,7 +65,7 @@ namespace VELTADEX.Documents
                                          ContextAsString = doc.TypeId,
                                          OwnerAsString = doc.OwnerTypeId,
                                          Version = doc.Version,
-                                         IsMaxVersion = (doc.Version == doc1.Version)
+                                         IsMaxVersion = (doc.Version == maxVersion)
 
                                      };
 
@@ -114,13 +114,13 @@ namespace VELTADEX.Documents
                                                                       sel.OwnerTypeId == propriedade &&
                                                                       sel.OwnerId == assembleia.ID.ToString() &&
                                                                       (sel.HolderId != null && sel.HolderId == tp.Pagador.Id)).DefaultIfEmpty()
-                                     from doc1 in dbContext.ImportedDocuments.Where(
+                                     let maxVersion = dbContext.ImportedDocuments.Where(
                                             sel => sel.CommonholdId == doc.CommonholdId &&
                                                    sel.HolderId == doc.HolderId &&
                                                    sel.OwnerTypeId == doc.OwnerTypeId &&
                                                    sel.OwnerId == doc.OwnerId &&
                                                    sel.TypeId == doc.TypeId &&
-                                                   sel.ExternalId == doc.ExternalId).DefaultIfEmpty().OrderByDescending(sel => sel.Version).Take(1)
+                                                   sel.ExternalId == doc.ExternalId).Max(sel => (int?)sel.Version)
                                      select new DocumentByAssembleia()
                                      {
                                          Assembleia = new AssembleiaKey()
@@ -144,7 +144,7 @@ namespace VELTADEX.Documents
                                          ContextAsString = (doc == null ? null : doc.TypeId),
                                          OwnerAsString = (doc == null ? null : doc.OwnerTypeId),
                                          Version = (doc == null ? 0 : doc.Version),
-                                         IsMaxVersion = (doc == null || doc1 == null ? false : doc.Version == doc1.Version),
+                                         IsMaxVersion = (doc == null || maxVersion == null ? false : doc.Version == maxVersion),
                                          Pagador = (tp == null ? null : new Pagador()
                                          {
                                              CodPagador = tp.Pagador.Id,

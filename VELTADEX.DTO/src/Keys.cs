@@ -37,6 +37,11 @@ namespace VELTADEX.DTO
         public DateTime? DataFimExercicio { get; set; }
 
         public bool AprovacaoContas { get; set; }
+
+        /// <summary>
+        /// As assembleias lidas da base de dados não têm nome: a data as identifica.
+        /// </summary>
+        public override string ToString() => Nome ?? Data.ToString("yyyy-MM-dd");
     }
 
     public class ProcuradorKey : VELTADEXKey<int>

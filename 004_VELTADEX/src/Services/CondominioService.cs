@@ -323,7 +323,7 @@ namespace VELTADEX.Services
 
         #region actualiza
         /// <summary>
-        /// Writes the name, address, VAT number and Documents metadata of an existing building. It
+        /// Writes the name, address, VAT number and Documents and Dates metadata of an existing building. It
         /// returns true once saved, and errors are logged and rethrown.
         /// </summary>
         public virtual bool UpdateCondominio(DTO.Condominio condominio)
@@ -346,10 +346,11 @@ namespace VELTADEX.Services
                     // JSON.
                     if (string.IsNullOrEmpty(metaData.Metadata))
                         metaData.Metadata = "{ \"Documents\": {} }";
-                    // Only the Documents key is replaced. Any other keys already in the stored
-                    // JSON are kept as they were.
+                    // Only the Documents and Dates keys are replaced. Any other keys already in the
+                    // stored JSON are kept as they were.
                     var o = JObject.Parse(metaData.Metadata);
                     o["Documents"] = JObject.FromObject(condominio.Documents);
+                    o["Dates"] = JObject.FromObject(condominio.Dates);
                     metaData.Metadata = o.ToString();
 
                     // Building fields and metadata are saved together in one SaveChanges call.

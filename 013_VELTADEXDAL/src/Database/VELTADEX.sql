@@ -781,13 +781,14 @@ CREATE TABLE "TFornecedor" (
 );
 
 -- VELTADEXEntities (EDMX), VELTADEXCoreContext, DocumentDbContext
+-- A unit without a landlord or tenant stores 0: the core model's Unit reads both as numbers.
 CREATE TABLE "TFraccao" (
     "CodFraccao" nvarchar NOT NULL,
     "CodCondominio" nvarchar NOT NULL,
     "Nome" nvarchar,
     "CodZona" int,
-    "CodProprietario" int,
-    "CodInquilino" int,
+    "CodProprietario" int NOT NULL ON CONFLICT REPLACE DEFAULT 0,
+    "CodInquilino" int NOT NULL ON CONFLICT REPLACE DEFAULT 0,
     "CodCompanhia" int,
     "Permilagem" decimal(19,4),
     "QuotaOrc" decimal(19,4),

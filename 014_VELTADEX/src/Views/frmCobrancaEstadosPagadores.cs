@@ -71,6 +71,7 @@ namespace VELTADEX.Views
             }
             _serviceCharge.UpdateEstadosCondominio(_estados);
             DialogResult = DialogResult.OK;
+            Close();
         }
     }
 }

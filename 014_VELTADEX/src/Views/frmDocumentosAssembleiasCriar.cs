@@ -98,7 +98,8 @@ namespace VELTADEX.Views
             }
 
             var path = new PathBuilder();
-            path.Append(_condominio, _assembleia);
+            // The meeting's folder is named after its date when its key carries no name.
+            path.Append(_condominio, new AssembleiaKey { ID = _assembleia.ID, Nome = _assembleia.Nome ?? _assembleia.Data.ToString("yyyy-MM-dd") });
             if (_pagador != null)
                 path.AppendPagador(_pagador);
             var fileName = _tipo.GenerateFileName(ata.ToString(), dtpData.Value.ToString("yyyy-MM-dd"), PathBuilder.GetExtension(txtFicheiro.Text), _pagador?.ID.ToString());

@@ -24,7 +24,7 @@ namespace VELTADEX.Tests.Desktop
     /// </summary>
     public sealed class DesktopFixture : IDisposable
     {
-        private readonly Control invoker = new Control();
+        private Control invoker;
         private Scope scope;
 
         public Container Container { get; } = new Container();
@@ -55,6 +55,7 @@ namespace VELTADEX.Tests.Desktop
             var ready = new ManualResetEventSlim();
             var ui = new Thread(() =>
             {
+                invoker = new Control();
                 invoker.CreateControl();
                 scope = ThreadScopedLifestyle.BeginScope(Container);
                 ready.Set();

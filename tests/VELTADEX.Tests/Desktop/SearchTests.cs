@@ -1,9 +1,12 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using VELTADEX.DAL;
 using VELTADEX.Views.Search;
+using VELTADEX.Views.Units;
 using Xunit;
 using static VELTADEX.Entities.Search.SearchParameters;
 
@@ -20,7 +23,7 @@ namespace VELTADEX.Tests.Desktop
         }
 
         [Fact]
-        public void TheGlobalSearchListsTheUnitsOfTheOwnerFoundByName()
+        public void TheGlobalSearchFindsTheOwnerByNameAndOpensTheUnitsRecord()
         {
             // The database file outlives the run: the rows of this run are told apart by their names.
             var run = DateTime.Now.Ticks.ToString("x");
@@ -28,8 +31,11 @@ namespace VELTADEX.Tests.Desktop
             {
                 db.TCondominio.Add(new TCondominio { CodCondominio = "S" + run, Nome = "Edifício Ribeira", Estado = "1" });
                 var owner = db.TPagador.Add(new TPagador { Nome = "Beatriz Quintela " + run, Conjuge = "Tomás Quintela" });
+                var tenant = db.TPagador.Add(new TPagador { Nome = "Rui Sá" });
+                var zone = db.TZona.Add(new TZona { CodCondominio = "S" + run, Nome = "Habitação" });
                 db.SaveChanges();
-                db.TFraccao.Add(new TFraccao { CodFraccao = "B", CodCondominio = "S" + run, Nome = "1.º Dto.", CodProprietario = owner.CodPagador });
+                db.TFraccao.Add(new TFraccao { CodFraccao = "B", CodCondominio = "S" + run, Nome = "1.º Dto.", CodProprietario = owner.CodPagador,
+                    CodInquilino = tenant.CodPagador, CodZona = zone.CodZona, PagaSegColect = true, Permilagem = 250m });
                 db.SaveChanges();
             }
 
@@ -47,6 +53,21 @@ namespace VELTADEX.Tests.Desktop
             Assert.Equal("Edifício Ribeira", row["Condominio"]);
             Assert.Equal("1.º Dto.", row["FracaoNome"]);
             Assert.Equal("Tomás Quintela", row["Conjuge"]);
+
+            // Its details button opens the unit's record.
+            desktop.Ui(() => SynchronizationContext.Current.Post(_ => typeof(DataGridView)
+                .GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["BtnOpenDetails"].Index, 0) }), null));
+            System.Threading.Tasks.Task t = null;
+            desktop.Ui(() => { t = (System.Threading.Tasks.Task)typeof(frmSearchGlobalWindow).GetMethod("OpenDetailsAsync", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { new DataGridViewCellEventArgs(grid.Columns["BtnOpenDetails"].Index, 0) }); });
+            Thread.Sleep(5000);
+            if (t.IsFaulted) throw t.Exception;
+            desktop.WaitFor(() => Application.OpenForms.OfType<frmUnitDetails>().Any());
+            var unit = desktop.Ui(() => Application.OpenForms.OfType<frmUnitDetails>().Single());
+            Assert.Equal("1.º Dto.", desktop.Ui(() => unit.Controls.Find("txtNomeFracao", true).Single().Text));
+            Assert.Equal("Rui Sá", desktop.Ui(() => unit.Controls.Find("txtInquilino", true).Single().Text));
+            Assert.Equal("Habitação", desktop.Ui(() => unit.Controls.Find("txtZona", true).Single().Text));
+            desktop.Ui(unit.Close);
             desktop.Ui(form.Close);
         }
     }

@@ -67,36 +67,39 @@ namespace VELTADEX.Tests.DesktopStart
             var litigation = await _program.Resolve<LitigationService>().InsertLitigationAsync(new Litigation(code, new Litigator(0, "Advogado", "Rua", "210000000", "adv@example.com"),
                 "Ação " + code, 100m, DateTime.Today, null, DateTime.Now, 1, new LitigationDocument[0], new LitigationNote[0]));
 
-            _ui.Ui(() => Application.ThreadException += (s, e) => Console.WriteLine("DIAGEX " + e.Exception));
-            AppDomain.CurrentDomain.UnhandledException += (s, e) => Console.WriteLine("DIAGUN " + e.ExceptionObject);
             var main = _ui.Ui(() => { var form = new frmMain(_program.Provider); form.Show(); return form; });
             _ui.Ui(() => main.MainMenuStrip.Items["txtPesquisa"].Text = "Teste");
             var items = _ui.Ui(() => main.MainMenuStrip.Items.OfType<ToolStripMenuItem>()
                 .SelectMany(m => m.HasDropDownItems ? m.DropDownItems.OfType<ToolStripMenuItem>() : new[] { m }).ToDictionary(i => i.Text));
-            foreach (var (item, screen) in new[]
+            try
             {
-                ("Ficha do condomínio", typeof(frmCondominio)), ("Despesas", typeof(frmCommonholdExpenses)), ("Receitas", typeof(frmCommonholdRevenues)),
-                ("Verbas extraordinárias", typeof(frmVerbasExtraordinarias)), ("Documentos externos", typeof(frmDocumentosExternos)),
-                ("Avisos", typeof(frmAvisos)), ("Avisos em série", typeof(frmAvisosemSerie)), ("Textos de cobrança", typeof(frmCobrancasConfig)),
-                ("Acordos", typeof(frmSettlements)), ("Tipos de acordo", typeof(frmSettlementTypes)), ("Estados de cobrança", typeof(frmChargeStatuses)),
-                ("Estados de cobrança dos pagadores", typeof(frmCobrancaEstadosPagadores)), ("Processos de contencioso", typeof(frmProcessosContencioso)),
-                ("Processos judiciais", typeof(frmLitigationsDetail)), ("Carta de estado", typeof(frmLitigationStatusLetter)), ("Circulares", typeof(frmCirculares)),
-                ("Utilizadores da aplicação", typeof(frmApplicationUsers)), ("Pedidos de acesso", typeof(frmRegistosListar)), ("Pesquisar", typeof(frmSearchGlobalWindow))
-            })
-            {
-                _ui.Post(items[item].PerformClick);
-                if (screen == typeof(frmLitigationsDetail) || screen == typeof(frmLitigationStatusLetter))
-                    Choose<CondominioKey>(x => x.ID == code);
-                if (screen == typeof(frmLitigationsDetail))
-                    Choose<Litigation>(x => x.Id == litigation.Id);
-                try { _ui.WaitFor(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType() == screen)); }
-                catch (TimeoutException) { Console.WriteLine("DIAG " + item + " :: " + string.Join(",", _ui.Ui(() => Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + "/" + f.Text).ToArray()))); _ui.Ui(main.Close); throw; }
-                _ui.Ui(() => Application.OpenForms.Cast<Form>().Where(f => f != main).ToList().ForEach(f => f.Close()));
-            }
+                foreach (var (item, screen) in new[]
+                {
+                    ("Ficha do condomínio", typeof(frmCondominio)), ("Despesas", typeof(frmCommonholdExpenses)), ("Receitas", typeof(frmCommonholdRevenues)),
+                    ("Verbas extraordinárias", typeof(frmVerbasExtraordinarias)), ("Documentos externos", typeof(frmDocumentosExternos)),
+                    ("Avisos", typeof(frmAvisos)), ("Avisos em série", typeof(frmAvisosemSerie)), ("Textos de cobrança", typeof(frmCobrancasConfig)),
+                    ("Acordos", typeof(frmSettlements)), ("Tipos de acordo", typeof(frmSettlementTypes)), ("Estados de cobrança", typeof(frmChargeStatuses)),
+                    ("Estados de cobrança dos pagadores", typeof(frmCobrancaEstadosPagadores)), ("Processos de contencioso", typeof(frmProcessosContencioso)),
+                    ("Processos judiciais", typeof(frmLitigationsDetail)), ("Carta de estado", typeof(frmLitigationStatusLetter)), ("Circulares", typeof(frmCirculares)),
+                    ("Utilizadores da aplicação", typeof(frmApplicationUsers)), ("Pedidos de acesso", typeof(frmRegistosListar)), ("Pesquisar", typeof(frmSearchGlobalWindow))
+                })
+                {
+                    _ui.Post(items[item].PerformClick);
+                    if (screen == typeof(frmLitigationsDetail) || screen == typeof(frmLitigationStatusLetter))
+                        Choose<CondominioKey>(x => x.ID == code);
+                    if (screen == typeof(frmLitigationsDetail))
+                        Choose<Litigation>(x => x.Id == litigation.Id);
+                    _ui.WaitFor(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType() == screen));
+                    _ui.Ui(() => Application.OpenForms.Cast<Form>().Where(f => f != main).ToList().ForEach(f => f.Close()));
+                }
 
-            _ui.Post(items["Intervenções"].PerformClick);
-            _ui.WaitFor(() => main.Controls.OfType<ctlListInterventions>().Single().Visible);
-            _ui.Ui(main.Close);
+                _ui.Post(items["Intervenções"].PerformClick);
+                _ui.WaitFor(() => main.Controls.OfType<ctlListInterventions>().Single().Visible);
+            }
+            finally
+            {
+                _ui.Ui(main.Close);
+            }
         }
 
         /// <summary>
@@ -105,8 +108,7 @@ namespace VELTADEX.Tests.DesktopStart
         private void Choose<T>(Func<T, bool> which)
         {
             Func<MessageBoxCombo> box = () => Application.OpenForms.OfType<MessageBoxCombo>().LastOrDefault(f => f.Visible && f.Controls.OfType<ComboBox>().Single().Items.OfType<T>().Any());
-            try { _ui.WaitFor(() => box() != null); }
-            catch (TimeoutException) { Console.WriteLine("DIAGC " + typeof(T).Name + " :: " + string.Join(",", _ui.Ui(() => Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + "/" + f.Text + "/" + f.Visible + "/" + string.Join(";", f.Controls.OfType<ComboBox>().SelectMany(c => c.Items.Cast<object>()).Select(o => o.GetType().Name + ":" + o))).ToArray()))); throw; }
+            _ui.WaitFor(() => box() != null);
             _ui.Ui(() =>
             {
                 var combo = box().Controls.OfType<ComboBox>().Single();

@@ -31,12 +31,13 @@ namespace VELTADEX.Controllers.Litigations
         {
             try
             {
-                // FilterType is always All here, so the only narrowing comes from CommonholdId and
-                // the optional "Active" value; when "Active" is null, active and inactive
-                // litigations are both returned.
+                // FilterType is always Search here (the repository narrows by CommonholdId only for
+                // a search), so the only narrowing comes from CommonholdId and the optional
+                // "Active" value; when "Active" is null, active and inactive litigations are both
+                // returned.
                 return await _litigationRepository.ListAsync(new LitigationFilter
                 {
-                    FilterType = Entities.Interfaces.FilterType.All,
+                    FilterType = Entities.Interfaces.FilterType.Search,
                     CommonholdId = filter.CommonholdId,
                     Active = filter.GetFilter<bool?>("Active")
                 }).ConfigureAwait(false);

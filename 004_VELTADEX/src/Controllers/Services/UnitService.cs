@@ -43,9 +43,12 @@ namespace VELTADEX.Controllers.Services
         /// <returns></returns>
         public async Task<UnitCRUD> GetUnitByIdAsync(string commonholdId, string unitId)
         {
-            // This always returns null, whatever ids are passed, so callers cannot yet tell a
-            // missing unit from any other result.
-            return null as UnitCRUD;
+            // Null when the commonhold has no unit with that id.
+            using (var context = _dbContextFactory.Invoke())
+            {
+                return await context.UnitsCRUD.AsNoTracking()
+                    .FirstOrDefaultAsync(u => u.CommonholdId == commonholdId && u.Id == unitId).ConfigureAwait(false);
+            }
         }
 
         public Task<bool> CreateUnitAsync(UnitCRUD unit)

@@ -106,8 +106,9 @@ namespace VELTADEX.Services.Entidades
 				{
 					// Collapses PagadoresCondominios to one row per payer before the joins, so a
 					// payer linked to several units appears with only the unit in the first row of
-					// its group; the joins then drop payers whose unit or zone is missing.
-					var pagadoresCondominio = from d in from x in dbContext.PagadoresCondominios where x.CodCondominio == cond group x by x.CodPagador into g select g.FirstOrDefault()
+					// its group; the joins then drop payers whose unit or zone is missing. Grouped in
+					// memory: the SQLite provider has no APPLY join for a group's first row.
+					var pagadoresCondominio = from d in from x in dbContext.PagadoresCondominios.Where(p => p.CodCondominio == cond).AsEnumerable() group x by x.CodPagador into g select g.FirstOrDefault()
 					                          join x in dbContext.TPagador on d.CodPagador equals x.CodPagador
 					                          join y in dbContext.TFraccao on new { d.CodFraccao, d.CodCondominio } equals new { y.CodFraccao, y.CodCondominio }
 					                          join z in dbContext.TZona on y.CodZona equals z.CodZona

@@ -38,7 +38,10 @@ namespace VELTADEX.Views.Charges
             dgvStatuses.EndEdit();
             var result = await _serviceCharge.SaveChargeStatuses();
             if (result.Success)
+            {
                 DialogResult = DialogResult.OK;
+                Close();
+            }
             else
                 MessageBox.Show(result.Message, "Erro ao gravar estados de cobrança");
         }

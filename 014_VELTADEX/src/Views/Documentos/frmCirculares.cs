@@ -39,6 +39,20 @@ namespace VELTADEX.Views.Documentos
             _circularGenerator.GeraReportCancelled += report_GeraReportCancelled;
         }
 
+        /// <summary>
+        /// The generator lives as long as the session (scoped): the form stops following it when it closes.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            _circularGenerator.GeraReportStarted -= report_GeraReportStarted;
+            _circularGenerator.GeraReportPercent -= report_GeraReportPercent;
+            _circularGenerator.GeraReportMessage -= report_GeraReportMessage;
+            _circularGenerator.GeraReportError -= report_GeraReportError;
+            _circularGenerator.GeraReportEnded -= report_GeraReportEnded;
+            _circularGenerator.GeraReportCancelled -= report_GeraReportCancelled;
+            base.OnFormClosed(e);
+        }
+
         private void btnRemetentes_Click(object sender, EventArgs e)
         {
             _formOpener.ShowDialog<frmCircularesRemetentes>(this,

@@ -114,8 +114,9 @@ namespace VELTADEX.Views.FinancialMovements
             };
 
             // The dictionary sorts by its string key, which would list "10", "100", "1000", "150",
-            // "20". Ordering by the integer value restores 10, 20, 50 … 1000.
-            var myKeyValuePairList = myDictionary.OrderBy(x => x.Value);
+            // "20". Ordering by the integer value restores 10, 20, 50 … 1000. It is made a list, as
+            // Mono's BindingSource rewinds the sequence it is given.
+            var myKeyValuePairList = myDictionary.OrderBy(x => x.Value).ToList();
 
 
             // The handler is detached while the source and the default size are set, so filling

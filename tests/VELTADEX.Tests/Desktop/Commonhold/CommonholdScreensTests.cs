@@ -55,7 +55,8 @@ namespace VELTADEX.Tests.Desktop.Commonhold
         /// </summary>
         private (CondominioKey Key, int Supplier, int Type) CommonholdWithSupplier(bool linked = true)
         {
-            var key = new CondominioKey { ID = Screens.NewCode(), Nome = "Edifício Teste" };
+            var code = Screens.NewCode();
+            var key = new CondominioKey { ID = code, Nome = "Edifício " + code };
             int supplier = 0, type = 0;
             Screens.Rows(db =>
             {
@@ -93,7 +94,7 @@ namespace VELTADEX.Tests.Desktop.Commonhold
             _ui.Dismiss("");
             _ui.Set(editor, "lblFile", file);
             _ui.Click(editor, "btnGuardar");
-            _ui.WaitFor(() => host.Get<Button>("btnAbrir").Enabled);
+            _ui.Until(() => host.Get<Button>("btnAbrir").Enabled);
             _ui.Ui(host.Close);
 
             var id = (await service.GetCondominioAsync(key.ID)).Documents["NIF"];
@@ -322,7 +323,8 @@ namespace VELTADEX.Tests.Desktop.Commonhold
         public void TheMinuteIsAttachedToTheMeetingWithItsNumber()
         {
             var file = Screens.DocumentFolders();
-            var key = new CondominioKey { ID = Screens.NewCode(), Nome = "Edifício Ata" };
+            var code = Screens.NewCode();
+            var key = new CondominioKey { ID = code, Nome = "Edifício " + code };
             Screens.Rows(db =>
             {
                 db.TCondominio.Add(new TCondominio { CodCondominio = key.ID, Nome = key.Nome, Estado = "1" });
@@ -358,7 +360,8 @@ namespace VELTADEX.Tests.Desktop.Commonhold
 
         private (CondominioKey Key, AssembleiaKey Meeting) MeetingOfTwoOwners(string presentEmail, string absentEmail)
         {
-            var key = new CondominioKey { ID = Screens.NewCode(), Nome = "Edifício Assembleia" };
+            var code = Screens.NewCode();
+            var key = new CondominioKey { ID = code, Nome = "Edifício " + code };
             Screens.Rows(db =>
             {
                 db.TCondominio.Add(new TCondominio { CodCondominio = key.ID, Nome = key.Nome, Morada = "Rua da Assembleia", Estado = "1" });

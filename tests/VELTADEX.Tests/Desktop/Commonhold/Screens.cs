@@ -107,16 +107,20 @@ namespace VELTADEX.Tests.Desktop.Commonhold
             ui.Ui(() => box().Close());
         }
 
-        public static void Closed(this DesktopFixture ui, Form form)
+        public static void Closed(this DesktopFixture ui, Form form) => ui.Until(() => !form.Visible);
+
+        /// <summary>
+        /// WaitFor, naming what is still open (a message box, usually) when it fails.
+        /// </summary>
+        public static void Until(this DesktopFixture ui, Func<bool> condition)
         {
             try
             {
-                ui.WaitFor(() => !form.Visible);
+                ui.WaitFor(condition);
             }
             catch (TimeoutException)
             {
-                // Names what is still open (a message box, usually) in the failure.
-                throw new TimeoutException(form.Name + " is still open with: " + ui.Ui(() => string.Join(" | ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " '" + f.Text + "'"))));
+                throw new TimeoutException("Still open: " + ui.Ui(() => string.Join(" | ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " '" + f.Text + "'"))));
             }
         }
     }

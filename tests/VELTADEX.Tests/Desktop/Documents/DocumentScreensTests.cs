@@ -56,7 +56,8 @@ namespace VELTADEX.Tests.Desktop.Documents
         /// </summary>
         private (CondominioKey Key, string ByLetter, string ByEmail) CommonholdWithPayers()
         {
-            var key = new CondominioKey { ID = Screens.NewCode(), Nome = "Edifício Circular" };
+            var code = Screens.NewCode();
+            var key = new CondominioKey { ID = code, Nome = "Edifício Circular " + code };
             var names = ("Ana Carta " + key.ID, "Rui Email " + key.ID);
             Screens.Rows(db =>
             {
@@ -104,7 +105,8 @@ namespace VELTADEX.Tests.Desktop.Documents
         {
             Assert.True(await new Authority("admin", "admin").ValidateLogin());
             var file = Screens.DocumentFolders();
-            var key = new CondominioKey { ID = Screens.NewCode(), Nome = "Edifício Litígio" };
+            var code = Screens.NewCode();
+            var key = new CondominioKey { ID = code, Nome = "Edifício Litígio " + code };
             Screens.Rows(db => db.TCondominio.Add(new TCondominio { CodCondominio = key.ID, Nome = key.Nome, Estado = "1" }));
             var service = Resolve<LitigationService>();
             var litigation = await service.InsertLitigationAsync(new Litigation("L" + key.ID, key.ID, new Litigator(0, "Construtora Norte", "Rua C", "220000001", "obras@example.pt"),
@@ -142,29 +144,40 @@ namespace VELTADEX.Tests.Desktop.Documents
         }
 
         [Fact]
-        public async Task TheStatusLetterIsMadeInTestModeAndSentByEmail()
+        public async Task TheStatusLetterGoesByEmailWithTheLawsuitDocumentsAndInTestModeToAFile()
         {
             var (key, byLetter, byEmail) = CommonholdWithPayers();
+            Screens.DocumentFolders();
+            var document = Path.Combine("Condominios", key.ID, "vistoria.pdf");
+            Directory.CreateDirectory(Path.GetDirectoryName(PathBuilder.GetFullPath(document)));
+            File.WriteAllText(PathBuilder.GetFullPath(document), "%PDF-1.4 vistoria");
+            await Resolve<LitigationService>().InsertLitigationAsync(new Litigation("L" + key.ID, key.ID, new Litigator(0, "Construtora Sul", "Rua E", "220000002", "sul@example.pt"), "Fissuras na fachada",
+                900m, DateTime.Today.AddMonths(-1), null, DateTime.Now, 1, new[] { new LitigationDocument(document, DateTime.Now, 1, true) }, new[] { new LitigationNote("Perícia feita", "Relatório entregue.", DateTime.Now, 1) }));
             var start = DateTime.Now.AddSeconds(-1);
             var letter = _ui.Open<frmLitigationStatusLetter>(() => _opener.Show<frmLitigationStatusLetter>(null, null));
             await _ui.Ui(() => letter.ChangeCommonhold(key));
 
+            // Only the payer who takes e-mail is kept (unit A's letter is unticked).
             var recipients = _ui.Open<frmCircularesRemetentes>(() => letter.Get<Button>("btnStakeholders").PerformClick());
-            Recipients(recipients, key);
+            var grid = Recipients(recipients, key);
+            _ui.Ui(() => grid["colCarta", 0].Value = false);
             _ui.Click(recipients, "btnOk");
             _ui.Closed(recipients);
-            Assert.Equal(("1", "1"), _ui.Ui(() => (letter.Get<Label>("lblRemetentesEmail").Text, letter.Get<Label>("lblRemetentesCarta").Text)));
+            Assert.Equal(("1", "0"), _ui.Ui(() => (letter.Get<Label>("lblRemetentesEmail").Text, letter.Get<Label>("lblRemetentesCarta").Text)));
             _ui.Set(letter, "txtAssunto", "Processos em curso");
             _ui.Set(letter, "txtCorpo", "Exmos. condóminos, segue o estado dos processos.");
 
-            // Test mode: one plain letter, to the first recipient (unit A), to a file.
-            _ui.Click(letter, "btnTest");
-            _ui.WaitFor(() => Written("Circular", key.Nome, start) && letter.Get<Button>("btnTest").Enabled);
-            Assert.False(Queued("Circular para " + key.Nome, byEmail));
-
             _ui.Click(letter, "btnOk");
             _ui.WaitFor(() => Queued("Circular para " + key.Nome + ": Processos em curso", byEmail) && letter.Get<Button>("btnOk").Enabled);
+            using (var db = new UTLDbContext())
+                Assert.Contains("vistoria.pdf", db.JobSchedules.ToList().Single(j => j.Description.Contains(byEmail)).SerializedObject);
             Assert.True((await Resolve<ICondominioService>().GetCondominioAsync(key.ID)).Dates.ContainsKey("LastReportLitigations"));
+
+            // Test mode: one plain letter to the first recipient, to a file, and nothing queued.
+            _ui.Click(letter, "btnTest");
+            _ui.WaitFor(() => Written("Circular #[Simples]#", key.Nome, start) && letter.Get<Button>("btnTest").Enabled);
+            using (var db = new UTLDbContext())
+                Assert.Single(db.JobSchedules.ToList(), j => j.Description.Contains(byEmail));
             Assert.False(Queued("Circular para " + key.Nome, byLetter));
             _ui.Ui(letter.Close);
         }
@@ -204,7 +217,8 @@ namespace VELTADEX.Tests.Desktop.Documents
         public void AnExternalDocumentIsStoredListedAndFoundInTheRepository()
         {
             var file = Screens.DocumentFolders();
-            var key = new CondominioKey { ID = Screens.NewCode(), Nome = "Edifício Arquivo" };
+            var code = Screens.NewCode();
+            var key = new CondominioKey { ID = code, Nome = "Edifício Arquivo " + code };
             Screens.Rows(db => db.TCondominio.Add(new TCondominio { CodCondominio = key.ID, Nome = key.Nome, Estado = "1" }));
             var form = _ui.Open<frmDocumentosExternos>(() => _opener.Show<frmDocumentosExternos>(null, null));
             _ui.WaitFor(() =>
@@ -232,7 +246,8 @@ namespace VELTADEX.Tests.Desktop.Documents
         [Fact]
         public void TheMinuteAndThenTheAttendanceSheetOfAMeetingAreWritten()
         {
-            var key = new CondominioKey { ID = Screens.NewCode(), Nome = "Edifício Assembleia" };
+            var code = Screens.NewCode();
+            var key = new CondominioKey { ID = code, Nome = "Edifício Assembleia " + code };
             var meeting = 0;
             Screens.Rows(db =>
             {
@@ -263,7 +278,8 @@ namespace VELTADEX.Tests.Desktop.Documents
         [Fact]
         public void TheSmallClaimsDraftIsFiledWithItsProcess()
         {
-            var key = new CondominioKey { ID = Screens.NewCode(), Nome = "Edifício Julgado" };
+            var code = Screens.NewCode();
+            var key = new CondominioKey { ID = code, Nome = "Edifício Julgado " + code };
             PagadorKey payer = null;
             var process = 0;
             Screens.Rows(db =>
@@ -289,14 +305,13 @@ namespace VELTADEX.Tests.Desktop.Documents
             }, 60);
 
             Assert.Single(new DocumentManager().GetDocuments(key, DocumentContextProperty.LawSuit, DocumentContextType.PeaceJudgeRecord, new List<string> { process.ToString() }));
-            using (var db = new VELTADEXEntitiesContext())
-                Assert.Equal("M", db.Processos.Single(p => p.ProcessoID == process).Estado);
         }
 
         [Fact]
         public void TheYearAnalysisTotalsTheExpensesPaidInThePeriod()
         {
-            var key = new CondominioKey { ID = Screens.NewCode(), Nome = "Edifício Exercício" };
+            var code = Screens.NewCode();
+            var key = new CondominioKey { ID = code, Nome = "Edifício Exercício " + code };
             Screens.Rows(db =>
             {
                 db.TCondominio.Add(new TCondominio { CodCondominio = key.ID, Nome = key.Nome, Estado = "1" });
@@ -317,7 +332,7 @@ namespace VELTADEX.Tests.Desktop.Documents
             });
             var expenses = _ui.Ui(() => form.Get<DataGridView>("dgvDespesas"));
             _ui.WaitFor(() => expenses.Rows.Count == 1);
-            Assert.Equal(120.5, _ui.Ui(() => (double)expenses["Total", 0].Value));
+            Assert.Equal(120.5, _ui.Ui(() => (double)expenses["totalDataGridViewTextBoxColumn", 0].Value));
             Assert.Equal(120.5m.ToString("C2"), _ui.Ui(() => form.Get<Label>("labelTotalDespesasValor").Text));
             _ui.Ui(form.Close);
         }

@@ -53,13 +53,7 @@ namespace VELTADEX.Tests.Desktop.Financial
 
         private T List<T>(string code, Action<T> initialize) where T : Form
         {
-            var list = _ui.Ui(() =>
-            {
-                var form = _ui.Provider.Resolve<T>();
-                form.Show();
-                initialize(form);
-                return form;
-            });
+            var list = _ui.Show(initialize);
             var commonholds = _ui.Ui(() => list.Get<ctlCommonholdAutoComplete>("ctlCommonholdAutoComplete"));
             _ui.WaitFor(() => list.Get<ComboBox>("comboSuppliers").Items.Count > 0 && Select(commonholds, code));
             return list;
@@ -76,14 +70,14 @@ namespace VELTADEX.Tests.Desktop.Financial
 
         private void Pay(Form owner, string button, int method)
         {
-            var payment = _ui.Open<frmPayment>(() => owner.Get<Button>(button).PerformClick());
+            var payment = _ui.OpenWith<frmPayment>(owner, button);
             _ui.WaitFor(() => payment.Get<ComboBox>("comboFormasPag").Items.Count > 0);
             _ui.Ui(() => payment.Get<ComboBox>("comboFormasPag").SelectedValue = method);
             _ui.Set(payment, "txtNServico", "S1");
             _ui.Set(payment, "txtValor", "120");
-            _ui.Click(payment, "btnGravar");
+            _ui.Press(payment, "btnGravar");
             _ui.WaitFor(() => payment.Get<TextBox>("txtValor").Text == string.Empty);
-            _ui.Click(payment, "btnCancelar");
+            _ui.Press(payment, "btnCancelar");
             _ui.Closed(payment);
         }
 
@@ -95,7 +89,7 @@ namespace VELTADEX.Tests.Desktop.Financial
             var list = List<frmCommonholdExpenses>(code, form => form.InitializeExpensesAsync(_ui.Provider));
             var grid = _ui.Ui(() => list.Get<DataGridView>("dataGridExpenses"));
 
-            var expense = _ui.Open<frmExpenses>(() => list.Get<Button>("btnInserir").PerformClick());
+            var expense = _ui.OpenWith<frmExpenses>(list, "btnInserir");
             _ui.WaitFor(() => expense.Get<ComboBox>("comboRubricas").Items.Count > 1 && expense.Get<ComboBox>("comboFornecedores").Items.Count > 1);
             _ui.Ui(() =>
             {
@@ -104,15 +98,15 @@ namespace VELTADEX.Tests.Desktop.Financial
             });
             _ui.Set(expense, "txtPaymentValue", "120");
             // The description is required: the save stops with a message and writes nothing.
-            _ui.Click(expense, "btnGravar");
+            _ui.Press(expense, "btnGravar");
             _ui.Dismiss("Dados incompatíveis");
             _ui.Set(expense, "txtDescricao", "Limpeza de março");
-            _ui.Click(expense, "btnGravar");
+            _ui.Press(expense, "btnGravar");
             _ui.Closed(expense);
             _ui.WaitFor(() => grid.Rows.Count == 1);
             var id = _ui.Ui(() => (int)grid.Rows[0].Cells["Id"].Value);
 
-            expense = _ui.Open<frmExpenses>(() => list.Get<Button>("btnAlterar").PerformClick());
+            expense = _ui.OpenWith<frmExpenses>(list, "btnAlterar");
             Pay(expense, "btnInserirPagamento", method);
             _ui.Ui(expense.Close);
             using (var core = new VELTADEXCoreContext())
@@ -122,7 +116,7 @@ namespace VELTADEX.Tests.Desktop.Financial
             }
 
             _ui.WaitFor(() => grid.Rows.Count == 1 && grid.Columns.Contains("AddDocument"));
-            _ui.Post(() => typeof(frmCommonholdExpenses).GetMethod("dataGridExpenses_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+            _ui.Later(list, () => typeof(frmCommonholdExpenses).GetMethod("dataGridExpenses_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(list, new object[] { grid, new DataGridViewCellEventArgs(grid.Columns["AddDocument"].Index, 0) }));
             _ui.ChooseFile(pdf);
             _ui.WaitFor(() => { using (var core = new VELTADEXCoreContext()) return core.Expense.Find(id).DocumentId != null; });
@@ -136,13 +130,13 @@ namespace VELTADEX.Tests.Desktop.Financial
             // The report of the commonhold's expenses is written as a document in the output folder.
             var output = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Output");
             var before = Directory.GetFiles(output, "*.docx", SearchOption.AllDirectories);
-            var print = _ui.Open<frmPrintExpenses>(() => list.Get<Button>("btnImprimir").PerformClick());
+            var print = _ui.OpenWith<frmPrintExpenses>(list, "btnImprimir");
             _ui.WaitFor(() => print.Get<ctlCommonholdAutoComplete>("ctlCommonholdAutoComplete").SelectedItem != null && print.Get<ComboBox>("comboRubrics").Items.Count > 0);
-            _ui.Click(print, "btnPrint");
+            _ui.Press(print, "btnPrint");
             _ui.WaitFor(() => Directory.GetFiles(output, "*.docx", SearchOption.AllDirectories).Except(before).Any(f => f.Contains(code)));
             _ui.Ui(print.Close);
 
-            _ui.Click(list, "btnEliminar");
+            _ui.Press(list, "btnEliminar");
             _ui.Answer("Eliminar despesa", "OK");
             _ui.Dismiss("Informação");
             using (var core = new VELTADEXCoreContext())
@@ -156,7 +150,7 @@ namespace VELTADEX.Tests.Desktop.Financial
             var (code, supplier, rubric, method) = Data();
             var list = List<frmCommonholdRevenues>(code, form => form.InitializeExpenses(_ui.Provider));
 
-            var revenue = _ui.Open<frmRevenue>(() => list.Get<Button>("btnInserir").PerformClick());
+            var revenue = _ui.OpenWith<frmRevenue>(list, "btnInserir");
             _ui.WaitFor(() => revenue.Get<ComboBox>("comboRubricas").Items.Count > 0);
             _ui.Ui(() =>
             {
@@ -165,32 +159,27 @@ namespace VELTADEX.Tests.Desktop.Financial
             });
             _ui.Set(revenue, "txtDescricao", "Aluguer da sala");
             _ui.Set(revenue, "txtValor", "120");
-            _ui.Click(revenue, "btnGravar");
+            _ui.Press(revenue, "btnGravar");
             _ui.Closed(revenue);
             int id;
             using (var core = new VELTADEXCoreContext())
                 id = core.Revenue.Single(r => r.CommonholdId == code).Id;
 
             // The month's movements list the revenue; its check box marks it as checked.
-            var check = _ui.Ui(() =>
-            {
-                var form = _ui.Provider.Resolve<frmCheckfFinancialMovements>();
-                form.Show();
-                return form;
-            });
+            var check = _ui.Show<frmCheckfFinancialMovements>();
             var commonholds = _ui.Ui(() => check.Get<ctlCommonholdAutoComplete>("ctlCommonholdAutoComplete"));
             _ui.WaitFor(() => Select(commonholds, code));
             var movements = _ui.Ui(() => check.Get<DataGridView>("dataGridMovements"));
-            _ui.Click(check, "btnPesquisar");
+            _ui.Press(check, "btnPesquisar");
             _ui.WaitFor(() => movements.Rows.Count == 1);
-            _ui.Ui(() => typeof(frmCheckfFinancialMovements).GetMethod("dataGridMovements_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+            _ui.OnUi(() => typeof(frmCheckfFinancialMovements).GetMethod("dataGridMovements_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(check, new object[] { movements, new DataGridViewCellEventArgs(movements.Columns["MovementChecked"].Index, 0) }));
             _ui.WaitFor(() => { using (var core = new VELTADEXCoreContext()) return core.Revenue.Find(id).MovementChecked; });
             _ui.Ui(check.Close);
 
             var grid = _ui.Ui(() => list.Get<DataGridView>("dataGridRevenues"));
             _ui.WaitFor(() => grid.Rows.Count == 1);
-            revenue = _ui.Open<frmRevenue>(() => list.Get<Button>("btnAlterar").PerformClick());
+            revenue = _ui.OpenWith<frmRevenue>(list, "btnAlterar");
             Pay(revenue, "btnInserirPagamento", method);
             using (var core = new VELTADEXCoreContext())
             {
@@ -198,7 +187,7 @@ namespace VELTADEX.Tests.Desktop.Financial
                 Assert.True(core.Revenue.Find(id).Settled);
             }
 
-            _ui.Click(revenue, "btnEliminarReceita");
+            _ui.Press(revenue, "btnEliminarReceita");
             _ui.Answer("Aviso!", "Yes");
             _ui.Closed(revenue);
             using (var core = new VELTADEXCoreContext())

@@ -1,0 +1,95 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using VELTADEX.Controllers.Interfaces;
+using VELTADEX.DAL;
+using VELTADEX.Enums;
+using VELTADEX.Reports.Generators;
+using VELTADEX.ViewModels;
+using VELTADEX.Views;
+using VELTADEX.Views.Condomino;
+using Xunit;
+
+namespace VELTADEX.Tests.Desktop
+{
+    [Collection("Desktop")]
+    public class RecordTests
+    {
+        private readonly DesktopFixture desktop;
+
+        public RecordTests(DesktopFixture desktop)
+        {
+            this.desktop = desktop;
+        }
+
+        private static T Find<T>(Control form, string name) where T : Control =>
+            form.Controls.Find(name, true).OfType<T>().Single();
+
+        [Fact]
+        public void TheCommonholdRecordListsItsUnitsWithTheirOwners()
+        {
+            var code = "R" + DateTime.Now.Ticks.ToString("x");
+            using (var db = new VELTADEXEntitiesContext())
+            {
+                db.TCondominio.Add(new TCondominio { CodCondominio = code, Nome = "Edifício Boavista", Estado = "1" });
+                var owner = db.TPagador.Add(new TPagador { Nome = "Inês Vaz" });
+                db.SaveChanges();
+                db.TFraccao.Add(new TFraccao { CodFraccao = "A", CodCondominio = code, Nome = "R/C", CodProprietario = owner.CodPagador, Permilagem = 400m });
+                db.TFraccao.Add(new TFraccao { CodFraccao = "B", CodCondominio = code, Nome = "1.º", Permilagem = 600m });
+                db.SaveChanges();
+            }
+
+            var form = desktop.Ui(() =>
+            {
+                var record = new frmCondominio(desktop.Provider,
+                    desktop.Provider.Resolve<Func<CancellationTokenSource, ReportGenerator>>(),
+                    desktop.Provider.Resolve<Func<CancellationTokenSource>>());
+                record.Show();
+                return record;
+            });
+            var commonholds = desktop.Ui(() => Find<ComboBox>(form, "cbCondominio"));
+            desktop.WaitFor(() => commonholds.Items.Count > 1);
+            desktop.Ui(() => commonholds.SelectedValue = code);
+            desktop.Ui(() => Find<TabControl>(form, "tabControl1").SelectedTab = Find<TabPage>(form, "tabPageFracoes"));
+
+            var units = desktop.Ui(() => Find<DataGridView>(form, "dgvFracoes"));
+            desktop.WaitFor(() => units.Rows.Count == 2);
+            var rows = desktop.Ui(() => ((DataTable)units.DataSource).Rows.Cast<DataRow>().ToList());
+            Assert.Equal(new[] { "R/C", "1.º" }, rows.Select(r => r["FracaoNome"]));
+            Assert.Equal("Inês Vaz", rows[0]["Proprietario"].ToString());
+            desktop.Ui(form.Close);
+        }
+
+        [Fact]
+        public void TheOwnersRecordShowsTheOwnerOfTheUnitWithTheirMaritalStatus()
+        {
+            var code = "O" + DateTime.Now.Ticks.ToString("x");
+            int ownerId;
+            using (var db = new VELTADEXEntitiesContext())
+            {
+                db.TCondominio.Add(new TCondominio { CodCondominio = code, Nome = "Edifício Foz", Estado = "1" });
+                var owner = db.TPagador.Add(new TPagador { Nome = "Marta Reis", EstadoCivil = (byte)MaritalStatus.MARRIED, Matriculas = "" });
+                db.SaveChanges();
+                ownerId = owner.CodPagador;
+                db.TFraccao.Add(new TFraccao { CodFraccao = code, CodCondominio = code, Nome = "Loja", CodProprietario = ownerId });
+                db.SaveChanges();
+            }
+
+            var form = desktop.Ui(() =>
+            {
+                // As the unit's record opens it for its owner.
+                var person = desktop.Provider.Resolve<IUnitService>().GetUnitOwnerAsync(code, ownerId).Result;
+                var record = desktop.Container.GetInstance<frmCondomino>();
+                record.InitializeForUpdate(desktop.Provider, new UnitPersonVM { UnitId = code, Type = UnitPersonType.OWNER, Person = person });
+                record.Show();
+                return record;
+            });
+
+            Assert.Equal("Editar Proprietário: Marta Reis", desktop.Ui(() => form.Text));
+            Assert.Equal("Casado(a)", desktop.Ui(() => Find<ComboBox>(form, "comboEstadoCivil").Text));
+            desktop.Ui(form.Close);
+        }
+    }
+}
