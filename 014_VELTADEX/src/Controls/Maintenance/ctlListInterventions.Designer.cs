@@ -237,7 +237,7 @@ namespace VELTADEX.Controls.Maintenance
             // 
             // pendingInterventionListBindingSource
             // 
-            this.pendingInterventionListBindingSource.DataSource = typeof(InterventionList);
+            this.pendingInterventionListBindingSource.DataSource = typeof(VELTADEX.ViewModels.InterventionListViewModel);
             // 
             // tabPage2
             // 
@@ -379,7 +379,7 @@ namespace VELTADEX.Controls.Maintenance
             // 
             // finalizedInterventionListBindingSource
             // 
-            this.finalizedInterventionListBindingSource.DataSource = typeof(InterventionList);
+            this.finalizedInterventionListBindingSource.DataSource = typeof(VELTADEX.ViewModels.InterventionListViewModel);
             // 
             // tabPage3
             // 
@@ -510,7 +510,7 @@ namespace VELTADEX.Controls.Maintenance
             // 
             // paidInterventionListBindingSource
             // 
-            this.paidInterventionListBindingSource.DataSource = typeof(InterventionList);
+            this.paidInterventionListBindingSource.DataSource = typeof(VELTADEX.ViewModels.InterventionListViewModel);
             // 
             // btnCreateIntervention
             // 
