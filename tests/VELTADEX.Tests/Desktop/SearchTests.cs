@@ -58,10 +58,6 @@ namespace VELTADEX.Tests.Desktop
             desktop.Ui(() => SynchronizationContext.Current.Post(_ => typeof(DataGridView)
                 .GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["BtnOpenDetails"].Index, 0) }), null));
-            System.Threading.Tasks.Task t = null;
-            desktop.Ui(() => { t = (System.Threading.Tasks.Task)typeof(frmSearchGlobalWindow).GetMethod("OpenDetailsAsync", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { new DataGridViewCellEventArgs(grid.Columns["BtnOpenDetails"].Index, 0) }); });
-            Thread.Sleep(5000);
-            if (t.IsFaulted) throw t.Exception;
             desktop.WaitFor(() => Application.OpenForms.OfType<frmUnitDetails>().Any());
             var unit = desktop.Ui(() => Application.OpenForms.OfType<frmUnitDetails>().Single());
             Assert.Equal("1.º Dto.", desktop.Ui(() => unit.Controls.Find("txtNomeFracao", true).Single().Text));
