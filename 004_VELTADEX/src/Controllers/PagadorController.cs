@@ -94,6 +94,8 @@ namespace VELTADEX.Controllers
                                 Nome = p.Nome,
                                 Tipo = (Pagador.TipoPagador)t.TipoPagador
                             })
+                                        // Grouped in memory: the SQLite provider has no APPLY join for a group's first row.
+                                        .AsEnumerable()
                                         .GroupBy(sel => sel.Nome)
                                         .Select(sel => sel.FirstOrDefault())
                                         .OrderBy(sel => sel.Nome).ToList();
@@ -126,6 +128,8 @@ namespace VELTADEX.Controllers
                                 Nome = t.Nome,
                                 Tipo = t.CodPagador == f.CodProprietario ? Pagador.TipoPagador.Proprietario : Pagador.TipoPagador.Inquilino
                             })
+                                        // Grouped in memory: the SQLite provider has no APPLY join for a group's first row.
+                                        .AsEnumerable()
                                         .GroupBy(sel => sel.Nome)
                                         .Select(sel => sel.FirstOrDefault())
                                         .OrderBy(sel => sel.Nome)

@@ -33,9 +33,10 @@ namespace VELTADEX.Tests.Desktop
                 var owner = db.TPagador.Add(new TPagador { Nome = "Beatriz Quintela " + run, Conjuge = "Tomás Quintela" });
                 var tenant = db.TPagador.Add(new TPagador { Nome = "Rui Sá" });
                 var zone = db.TZona.Add(new TZona { CodCondominio = "S" + run, Nome = "Habitação" });
+                var insurer = db.TCompanhia.Add(new TCompanhia { Nome = "Seguradora Atlântica" });
                 db.SaveChanges();
                 db.TFraccao.Add(new TFraccao { CodFraccao = "B", CodCondominio = "S" + run, Nome = "1.º Dto.", CodProprietario = owner.CodPagador,
-                    CodInquilino = tenant.CodPagador, CodZona = zone.CodZona, PagaSegColect = true, Permilagem = 250m });
+                    CodInquilino = tenant.CodPagador, CodZona = zone.CodZona, CodCompanhia = insurer.CodCompanhia, PagaSegColect = true, Permilagem = 250m });
                 db.SaveChanges();
             }
 
@@ -56,7 +57,7 @@ namespace VELTADEX.Tests.Desktop
 
             // Its details button opens the unit's record.
             desktop.Ui(() => SynchronizationContext.Current.Post(_ => typeof(DataGridView)
-                .GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["BtnOpenDetails"].Index, 0) }), null));
             desktop.WaitFor(() => Application.OpenForms.OfType<frmUnitDetails>().Any());
             var unit = desktop.Ui(() => Application.OpenForms.OfType<frmUnitDetails>().Single());

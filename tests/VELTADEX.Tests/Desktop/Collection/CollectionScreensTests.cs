@@ -77,26 +77,45 @@ namespace VELTADEX.Tests.Desktop.Collection
         public void NoticesAreFoundPrintedAndQueuedByEmailOneByOneAndInABatch()
         {
             var (key, _) = Commonhold();
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 1\n");
             Screens.DocumentFolders();
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 2\n");
             var output = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Output");
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 3\n");
             var before = Directory.GetFiles(output, "*.pdf");
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 4\n");
 
             var notices = ReportScreen((p, r, t) => new frmAvisos(p, r, t));
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 5\n");
             var commonholds = _ui.Ui(() => notices.Get<ComboBox>("cbCondominio"));
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 6\n");
             _ui.WaitFor(() => commonholds.Enabled);
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 7\n");
             _ui.OnUi(() => typeof(frmAvisos).GetMethod("cbCondominio_Enter", Private).Invoke(notices, new object[] { commonholds, EventArgs.Empty }));
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 8\n");
             _ui.WaitFor(() => commonholds.Items.Count > 1);
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 9\n");
             _ui.OnUi(() => commonholds.SelectedValue = key.ID);
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 10\n");
             _ui.Press(notices, "btnPesquisar");
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 11\n");
             _ui.WaitFor(() => notices.Get<ListView>("lstAvisos").Items.Count == 1);
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 12\n");
             _ui.Press(notices, "btnGerar");
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 13\n");
             _ui.WaitFor(() => Directory.GetFiles(output, "*.pdf").Except(before).Any());
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 14\n");
             _ui.WaitFor(() => MailsTo(key) == 1);
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 15\n");
             _ui.Ui(notices.Close);
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 16\n");
 
             var batch = ReportScreen((p, r, t) => new frmAvisosemSerie(p, r, t));
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 17\n");
             var list = _ui.Ui(() => batch.Get<ListBox>("lstCondominios"));
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 18\n");
             _ui.WaitFor(() => list.Items.Count > 0);
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 19\n");
             _ui.OnUi(() =>
             {
                 list.ClearSelected();
@@ -104,9 +123,13 @@ namespace VELTADEX.Tests.Desktop.Collection
                 batch.Get<CheckBox>("checkBoxMail").Checked = true;
                 batch.Get<CheckBox>("checkBoxPDF").Checked = false;
             });
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 20\n");
             _ui.Press(batch, "btnSend");
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 21\n");
             _ui.WaitFor(() => MailsTo(key) == 2);
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 22\n");
             _ui.Ui(batch.Close);
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 23\n");
         }
 
         [Fact]
