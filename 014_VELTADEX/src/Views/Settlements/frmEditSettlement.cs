@@ -262,6 +262,8 @@ namespace VELTADEX.Views.Settlements
 
             settlementDetailBindingSource.DataSource = _details;
             _current.Details = _details;
+            // Mono's grid raises no RowsAdded when it is rebound, so the total is refreshed here.
+            UpdateSum();
         }
 
         private void tsApagarPrestacao(object sender, EventArgs e)

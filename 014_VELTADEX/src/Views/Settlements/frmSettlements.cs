@@ -95,12 +95,12 @@ namespace VELTADEX.Views.Settlements
                         }).ConfigureAwait(false);
 
                     // Sorted by holder name, then by Id so holders with several agreements keep a
-                    // fixed order. A null Holder would throw here.
-                    var settlementList = settlements.OrderBy(sel => sel.Holder.Name).ThenBy(sel => sel.Id);
+                    // fixed order. A null Holder would throw here. It is made a list, as Mono's
+                    // BindingSource rewinds the sequence it is given.
+                    var settlementList = settlements.OrderBy(sel => sel.Holder.Name).ThenBy(sel => sel.Id).ToList();
                     this.InvokeIfRequired(() =>
                     {
-                        // Any() runs the deferred sort; an empty result clears the grid rather
-                        // than binding an empty sequence.
+                        // An empty result clears the grid rather than binding an empty list.
                         if (settlementList.Any())
                         {
                             settlementBindingSource.DataSource = settlementList;

@@ -77,45 +77,27 @@ namespace VELTADEX.Tests.Desktop.Collection
         public void NoticesAreFoundPrintedAndQueuedByEmailOneByOneAndInABatch()
         {
             var (key, _) = Commonhold();
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 1\n");
             Screens.DocumentFolders();
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 2\n");
             var output = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Output");
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 3\n");
             var before = Directory.GetFiles(output, "*.pdf");
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 4\n");
 
             var notices = ReportScreen((p, r, t) => new frmAvisos(p, r, t));
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 5\n");
             var commonholds = _ui.Ui(() => notices.Get<ComboBox>("cbCondominio"));
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 6\n");
             _ui.WaitFor(() => commonholds.Enabled);
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 7\n");
             _ui.OnUi(() => typeof(frmAvisos).GetMethod("cbCondominio_Enter", Private).Invoke(notices, new object[] { commonholds, EventArgs.Empty }));
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 8\n");
             _ui.WaitFor(() => commonholds.Items.Count > 1);
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 9\n");
             _ui.OnUi(() => commonholds.SelectedValue = key.ID);
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 10\n");
             _ui.Press(notices, "btnPesquisar");
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 11\n");
             _ui.WaitFor(() => notices.Get<ListView>("lstAvisos").Items.Count == 1);
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 12\n");
             _ui.Press(notices, "btnGerar");
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 13\n");
             _ui.WaitFor(() => Directory.GetFiles(output, "*.pdf").Except(before).Any());
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 14\n");
             _ui.WaitFor(() => MailsTo(key) == 1);
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 15\n");
-            _ui.Ui(notices.Close);
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 16\n");
+            _ui.Later(notices, notices.Close);
+            _ui.Answer("Cancelar ações?", "Yes");
 
             var batch = ReportScreen((p, r, t) => new frmAvisosemSerie(p, r, t));
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 17\n");
             var list = _ui.Ui(() => batch.Get<ListBox>("lstCondominios"));
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 18\n");
             _ui.WaitFor(() => list.Items.Count > 0);
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 19\n");
             _ui.OnUi(() =>
             {
                 list.ClearSelected();
@@ -123,13 +105,12 @@ namespace VELTADEX.Tests.Desktop.Collection
                 batch.Get<CheckBox>("checkBoxMail").Checked = true;
                 batch.Get<CheckBox>("checkBoxPDF").Checked = false;
             });
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 20\n");
+            // The services' scope is the UI thread's here (the program's flows to the worker thread):
+            // the generator is made on it before the worker uses it.
+            _ui.Ui(() => typeof(VELTADEXReportForm).GetProperty("ReportGenerator", Private).GetValue(batch));
             _ui.Press(batch, "btnSend");
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 21\n");
             _ui.WaitFor(() => MailsTo(key) == 2);
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 22\n");
             _ui.Ui(batch.Close);
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 23\n");
         }
 
         [Fact]
@@ -179,6 +160,7 @@ namespace VELTADEX.Tests.Desktop.Collection
         public void AnAgreementIsCreatedSeenInItsHistoryEditedAndDeleted()
         {
             var (key, payer) = Commonhold();
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 1\n");
             using (var core = new VELTADEXCoreContext())
             {
                 core.SettlementTypes.Add(new SettlementType { Description = "Acordo " + key.ID });
@@ -186,14 +168,22 @@ namespace VELTADEX.Tests.Desktop.Collection
                 core.SaveChanges();
             }
             var agreements = _ui.Show<frmSettlements>();
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 2\n");
             var commonholds = _ui.Ui(() => agreements.Get<ComboBox>("cbCondominio"));
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 3\n");
             _ui.WaitFor(() => commonholds.Items.Count > 1);
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 4\n");
             _ui.OnUi(() => commonholds.SelectedValue = key.ID);
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 5\n");
             _ui.Press(agreements, "btnLoad");
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 6\n");
             _ui.WaitFor(() => agreements.Get<Button>("btnCriar").Enabled);
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 7\n");
 
             var edit = _ui.OpenWith<frmEditSettlement>(agreements, "btnCriar");
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 8\n");
             _ui.WaitFor(() => edit.Get<ComboBox>("cbAcordos").Items.Count > 0 && edit.Get<ComboBox>("cbPagadores").Items.Count == 1);
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 9\n");
             _ui.OnUi(() =>
             {
                 edit.Get<ComboBox>("cbAcordos").SelectedItem = edit.Get<ComboBox>("cbAcordos").Items.Cast<SettlementType>().Single(t => t.Description == "Acordo " + key.ID);
@@ -202,38 +192,60 @@ namespace VELTADEX.Tests.Desktop.Collection
                 edit.Get<NumericUpDown>("txtValorTotal").Value = 150;
                 edit.Get<Button>("btnDetalhes").PerformClick();
             });
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 10\n");
             _ui.Press(edit, "btOK");
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 11\n");
             _ui.Closed(edit);
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 12\n");
             var grid = _ui.Ui(() => agreements.Get<DataGridView>("dgvSettlements"));
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 13\n");
             _ui.WaitFor(() => grid.Rows.Count == 1);
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 14\n");
 
             // The history has one line per instalment: what was due that month against what came in.
             _ui.Later(agreements, () => typeof(frmSettlements).GetMethod("dgvSettlements_CellContentClick", Private)
                 .Invoke(agreements, new object[] { grid, new DataGridViewCellEventArgs(grid.Columns["analisarButtonColumn"].Index, 0) }));
             var history = _ui.Window<frmSettlementHistory>();
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 15\n");
             var lines = _ui.Ui(() => history.Get<DataGridView>("dgvHistory"));
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 16\n");
             _ui.WaitFor(() => lines.Rows.Count == 3);
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 17\n");
             Assert.Equal(-50m, _ui.Ui(() => (decimal)lines.Rows[0].Cells["Difference"].Value));
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 18\n");
             _ui.Ui(history.Close);
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 19\n");
 
             _ui.Later(agreements, () => typeof(frmSettlements).GetMethod("dgvSettlements_CellDoubleClick", Private)
                 .Invoke(agreements, new object[] { grid, new DataGridViewCellEventArgs(0, 0) }));
             edit = _ui.Window<frmEditSettlement>();
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 20\n");
             _ui.WaitFor(() => edit.Get<ComboBox>("cbEstados").Visible);
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 21\n");
             _ui.Set(edit, "txtNotas", "Paga ao dia 8");
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 22\n");
             _ui.Press(edit, "btOK");
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 23\n");
             _ui.Closed(edit);
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 24\n");
             using (var core = new VELTADEXCoreContext())
                 Assert.Equal("Paga ao dia 8", core.Settlements.Single(s => s.CommonholdId == key.ID && s.HolderId == payer).Notes);
 
             _ui.WaitFor(() => grid.Rows.Count == 1);
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 25\n");
             _ui.Later(agreements, () => typeof(frmSettlements).GetMethod("tsApagarAcordo_Click", Private).Invoke(agreements, new object[] { null, EventArgs.Empty }));
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 26\n");
             _ui.Answer("Remover acordo", "Yes");
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 27\n");
             _ui.Answer("Remover acordo", "OK");
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 28\n"); Thread.Sleep(5000);
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "forms " + _ui.Ui(() => string.Join("|", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Text + ":" + string.Join(";", f.Controls.Cast<Control>().Select(c => c.Text))))) + " rows " + _ui.Ui(() => grid.Rows.Count) + "\n");
             _ui.WaitFor(() => grid.Rows.Count == 0);
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 29\n");
             using (var core = new VELTADEXCoreContext())
                 Assert.False(core.Settlements.Any(s => s.CommonholdId == key.ID));
             _ui.Ui(agreements.Close);
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 30\n");
         }
 
         [Fact]
