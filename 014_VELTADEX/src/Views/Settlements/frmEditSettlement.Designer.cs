@@ -8,6 +8,8 @@ namespace VELTADEX.Views.Settlements
         {
             if (disposing && (components != null))
             {
+                // The instalments stay tracked by the services' context; Mono's disposed grid would still follow them.
+                settlementDetailBindingSource.DataSource = null;
                 components.Dispose();
             }
             base.Dispose(disposing);

@@ -160,7 +160,6 @@ namespace VELTADEX.Tests.Desktop.Collection
         public void AnAgreementIsCreatedSeenInItsHistoryEditedAndDeleted()
         {
             var (key, payer) = Commonhold();
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 1\n");
             using (var core = new VELTADEXCoreContext())
             {
                 core.SettlementTypes.Add(new SettlementType { Description = "Acordo " + key.ID });
@@ -168,22 +167,14 @@ namespace VELTADEX.Tests.Desktop.Collection
                 core.SaveChanges();
             }
             var agreements = _ui.Show<frmSettlements>();
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 2\n");
             var commonholds = _ui.Ui(() => agreements.Get<ComboBox>("cbCondominio"));
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 3\n");
             _ui.WaitFor(() => commonholds.Items.Count > 1);
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 4\n");
             _ui.OnUi(() => commonholds.SelectedValue = key.ID);
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 5\n");
             _ui.Press(agreements, "btnLoad");
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 6\n");
             _ui.WaitFor(() => agreements.Get<Button>("btnCriar").Enabled);
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 7\n");
 
             var edit = _ui.OpenWith<frmEditSettlement>(agreements, "btnCriar");
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 8\n");
             _ui.WaitFor(() => edit.Get<ComboBox>("cbAcordos").Items.Count > 0 && edit.Get<ComboBox>("cbPagadores").Items.Count == 1);
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 9\n");
             _ui.OnUi(() =>
             {
                 edit.Get<ComboBox>("cbAcordos").SelectedItem = edit.Get<ComboBox>("cbAcordos").Items.Cast<SettlementType>().Single(t => t.Description == "Acordo " + key.ID);
@@ -192,60 +183,38 @@ namespace VELTADEX.Tests.Desktop.Collection
                 edit.Get<NumericUpDown>("txtValorTotal").Value = 150;
                 edit.Get<Button>("btnDetalhes").PerformClick();
             });
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 10\n");
             _ui.Press(edit, "btOK");
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 11\n");
             _ui.Closed(edit);
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 12\n");
             var grid = _ui.Ui(() => agreements.Get<DataGridView>("dgvSettlements"));
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 13\n");
             _ui.WaitFor(() => grid.Rows.Count == 1);
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 14\n");
 
             // The history has one line per instalment: what was due that month against what came in.
             _ui.Later(agreements, () => typeof(frmSettlements).GetMethod("dgvSettlements_CellContentClick", Private)
                 .Invoke(agreements, new object[] { grid, new DataGridViewCellEventArgs(grid.Columns["analisarButtonColumn"].Index, 0) }));
             var history = _ui.Window<frmSettlementHistory>();
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 15\n");
             var lines = _ui.Ui(() => history.Get<DataGridView>("dgvHistory"));
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 16\n");
             _ui.WaitFor(() => lines.Rows.Count == 3);
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 17\n");
             Assert.Equal(-50m, _ui.Ui(() => (decimal)lines.Rows[0].Cells["Difference"].Value));
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 18\n");
             _ui.Ui(history.Close);
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 19\n");
 
             _ui.Later(agreements, () => typeof(frmSettlements).GetMethod("dgvSettlements_CellDoubleClick", Private)
                 .Invoke(agreements, new object[] { grid, new DataGridViewCellEventArgs(0, 0) }));
             edit = _ui.Window<frmEditSettlement>();
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 20\n");
             _ui.WaitFor(() => edit.Get<ComboBox>("cbEstados").Visible);
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 21\n");
             _ui.Set(edit, "txtNotas", "Paga ao dia 8");
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 22\n");
             _ui.Press(edit, "btOK");
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 23\n");
             _ui.Closed(edit);
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 24\n");
             using (var core = new VELTADEXCoreContext())
                 Assert.Equal("Paga ao dia 8", core.Settlements.Single(s => s.CommonholdId == key.ID && s.HolderId == payer).Notes);
 
             _ui.WaitFor(() => grid.Rows.Count == 1);
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 25\n");
             _ui.Later(agreements, () => typeof(frmSettlements).GetMethod("tsApagarAcordo_Click", Private).Invoke(agreements, new object[] { null, EventArgs.Empty }));
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 26\n");
             _ui.Answer("Remover acordo", "Yes");
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 27\n");
             _ui.Answer("Remover acordo", "OK");
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 28\n"); Thread.Sleep(5000);
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "forms " + _ui.Ui(() => string.Join("|", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Text + ":" + string.Join(";", f.Controls.Cast<Control>().Select(c => c.Text))))) + " rows " + _ui.Ui(() => grid.Rows.Count) + "\n");
             _ui.WaitFor(() => grid.Rows.Count == 0);
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 29\n");
             using (var core = new VELTADEXCoreContext())
                 Assert.False(core.Settlements.Any(s => s.CommonholdId == key.ID));
             _ui.Ui(agreements.Close);
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 30\n");
         }
 
         [Fact]
@@ -292,31 +261,50 @@ namespace VELTADEX.Tests.Desktop.Collection
         public void AnExtraordinaryBudgetIsSplitByPermillageSavedAndShown()
         {
             var (key, _) = Commonhold();
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 1\n");
             var budgets = _ui.Show<frmVerbasExtraordinarias>();
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 2\n");
             var commonholds = _ui.Ui(() => budgets.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<ctlCommonholdAutoComplete>()).Single());
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 3\n");
             _ui.WaitFor(() =>
             {
                 commonholds.SelectedItem = key;
                 return commonholds.SelectedItem != null;
             });
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 4\n");
             var create = _ui.Ui(() => budgets.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<Button>()).Single(b => b.Text == "Novo"));
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 5\n");
             _ui.WaitFor(() => create.Enabled);
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 6\n");
             _ui.Later(budgets, create.PerformClick);
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 7\n");
             var form = _ui.Window<frmVerbasExtraordinariasCriar>();
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 8\n");
             var split = _ui.Ui(() => form.Get<DataGridView>("dataGridView1"));
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 9\n");
             _ui.WaitFor(() => split.Rows.Count == 1);
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 10\n");
             _ui.Set(form, "txtDescription", "Pintura da fachada");
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 11\n");
             _ui.Set(form, "txtValor", "1200");
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 12\n");
             _ui.Set(form, "txtPrestações", "12");
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 13\n");
             _ui.OnUi(() => typeof(frmVerbasExtraordinariasCriar).GetMethod("txtValor_Leave", Private).Invoke(form, new object[] { null, EventArgs.Empty }));
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 14\n");
             Assert.Equal(100m, _ui.Ui(() => (decimal)split.Rows[0].Cells["Prestacao"].Value));
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 15\n");
             _ui.Press(form, "btnSave");
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 16\n");
             _ui.Dismiss("");
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 17\n");
             int id;
             using (var core = new VELTADEXCoreContext())
                 id = core.ExtraordinaryBudgets.Single(b => b.CommonholdId == key.ID).Id;
             _ui.Ui(form.Close);
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 18\n");
             _ui.Answer("", "OK");
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 19\n");
 
             var shown = _ui.OnUi(() =>
             {
@@ -324,12 +312,18 @@ namespace VELTADEX.Tests.Desktop.Collection
                 view.Show();
                 return view;
             });
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 20\n");
             var rows = _ui.Ui(() => shown.Get<DataGridView>("dataGridView1"));
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 21\n");
             // Saved as one line a month per unit: twelve of 100.
             _ui.WaitFor(() => rows.Rows.Count == 12);
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 22\n");
             Assert.All(_ui.Ui(() => rows.Rows.Cast<DataGridViewRow>().Select(r => (decimal)r.Cells["Valor"].Value).ToList()), v => Assert.Equal(100m, v));
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 23\n");
             _ui.Ui(shown.Close);
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 24\n");
             _ui.Ui(budgets.Close);
+            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 25\n");
         }
     }
 }
