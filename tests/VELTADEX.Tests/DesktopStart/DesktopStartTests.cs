@@ -8,6 +8,7 @@ using VELTADEX.DAL;
 using VELTADEX.DTO;
 using VELTADEX.Entities.Litigations;
 using VELTADEX.Tests.Desktop;
+using VELTADEX.Tests.Desktop.Documents;
 using VELTADEX.Tests.Desktop.Commonhold;
 using VELTADEX.Views;
 using VELTADEX.Views.Charges;
@@ -98,7 +99,8 @@ namespace VELTADEX.Tests.DesktopStart
             }
             finally
             {
-                _ui.Ui(main.Close);
+                // Screens that load in the background may still report (the maintenance server is not up here).
+                _ui.CloseBoxesUntil(() => { main.Close(); return main.IsDisposed; });
             }
         }
 

@@ -67,6 +67,18 @@ namespace VELTADEX.Tests.Desktop.Collection
             return form;
         });
 
+        /// <summary>
+        /// Rows written through the screens' own context, which keeps the lists of charge statuses
+        /// and agreement types it has loaded for the session.
+        /// </summary>
+        private T Scoped<T>(Func<IGCICoreContext, T> add) => _ui.Ui(() =>
+        {
+            var core = _ui.Provider.Resolve<IGCICoreContext>();
+            var row = add(core);
+            core.SaveChanges();
+            return row;
+        });
+
         private static int MailsTo(CondominioKey key)
         {
             using (var db = new UTLDbContext())
@@ -78,6 +90,12 @@ namespace VELTADEX.Tests.Desktop.Collection
         {
             var (key, _) = Commonhold();
             Screens.DocumentFolders();
+            // The letterhead of the notices is the licence's address.
+            Screens.Rows(db =>
+            {
+                if (!db.TLicenca.Any())
+                    db.TLicenca.Add(new TLicenca { Nome = "Gestão Exemplo", Morada = string.Join(Environment.NewLine, "Rua Principal 1", "4400-000", "Vila Nova de Gaia") });
+            });
             var output = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Output");
             var before = Directory.GetFiles(output, "*.pdf");
 
@@ -92,8 +110,12 @@ namespace VELTADEX.Tests.Desktop.Collection
             _ui.Press(notices, "btnGerar");
             _ui.WaitFor(() => Directory.GetFiles(output, "*.pdf").Except(before).Any());
             _ui.WaitFor(() => MailsTo(key) == 1);
+            // Where no program opens PDF files the letters' file is not shown, the report stays
+            // "running", and the form asks before closing.
             _ui.Later(notices, notices.Close);
-            _ui.Answer("Cancelar ações?", "Yes");
+            _ui.WaitFor(() => !notices.Visible || Application.OpenForms.Cast<Form>().Any(f => f.Text == "Cancelar ações?"));
+            if (_ui.Ui(() => notices.Visible))
+                _ui.Answer("Cancelar ações?", "Yes");
 
             var batch = ReportScreen((p, r, t) => new frmAvisosemSerie(p, r, t));
             var list = _ui.Ui(() => batch.Get<ListBox>("lstCondominios"));
@@ -128,17 +150,11 @@ namespace VELTADEX.Tests.Desktop.Collection
             _ui.WaitFor(() => { using (var db = new VELTADEXEntitiesContext()) return db.CobrancasConfig.Any(c => c.Nome == name && c.DiasSemPagar == 30); });
             _ui.Ui(texts.Close);
 
-            int status;
-            using (var db = new VELTADEXEntitiesContext())
-            {
-                var row = db.CobrancaEstados.Add(new CobrancaEstado { Descricao = "Aviso " + key.ID });
-                db.SaveChanges();
-                status = row.IDCobrancaEstado;
-            }
+            var status = Scoped(core => core.ChargeTypes.Add(new ChargeStatus { Description = "Aviso " + key.ID })).Id;
             var statuses = _ui.Show<frmChargeStatuses>();
             var grid = _ui.Ui(() => statuses.Get<DataGridView>("dgvStatuses"));
             _ui.WaitFor(() => grid.Rows.Cast<DataGridViewRow>().Any(r => r.DataBoundItem is ChargeStatus s && s.Id == status));
-            _ui.OnUi(() => grid.Rows.Cast<DataGridViewRow>().Select(r => r.DataBoundItem).OfType<ChargeStatus>().Single(s => s.Id == status).DocumentText = "Em cobrança amigável");
+            _ui.OnUi(() => grid.Rows.Cast<DataGridViewRow>().Single(r => (r.DataBoundItem as ChargeStatus)?.Id == status).Cells["DocumentText"].Value = "Em cobrança amigável");
             _ui.Press(statuses, "btnGravar");
             _ui.Closed(statuses);
             using (var db = new VELTADEXEntitiesContext())
@@ -160,12 +176,11 @@ namespace VELTADEX.Tests.Desktop.Collection
         public void AnAgreementIsCreatedSeenInItsHistoryEditedAndDeleted()
         {
             var (key, payer) = Commonhold();
-            using (var core = new VELTADEXCoreContext())
+            Scoped(core =>
             {
-                core.SettlementTypes.Add(new SettlementType { Description = "Acordo " + key.ID });
                 core.ChargeTypes.Add(new ChargeStatus { Description = "Acordo " + key.ID });
-                core.SaveChanges();
-            }
+                return core.SettlementTypes.Add(new SettlementType { Description = "Acordo " + key.ID });
+            });
             var agreements = _ui.Show<frmSettlements>();
             var commonholds = _ui.Ui(() => agreements.Get<ComboBox>("cbCondominio"));
             _ui.WaitFor(() => commonholds.Items.Count > 1);
@@ -261,69 +276,35 @@ namespace VELTADEX.Tests.Desktop.Collection
         public void AnExtraordinaryBudgetIsSplitByPermillageSavedAndShown()
         {
             var (key, _) = Commonhold();
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 1\n");
             var budgets = _ui.Show<frmVerbasExtraordinarias>();
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 2\n");
             var commonholds = _ui.Ui(() => budgets.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<ctlCommonholdAutoComplete>()).Single());
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 3\n");
-            _ui.WaitFor(() =>
-            {
-                commonholds.SelectedItem = key;
-                return commonholds.SelectedItem != null;
-            });
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 4\n");
+            _ui.WaitFor(() => commonholds.Choose(key.ID));
             var create = _ui.Ui(() => budgets.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<Button>()).Single(b => b.Text == "Novo"));
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 5\n");
             _ui.WaitFor(() => create.Enabled);
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 6\n");
             _ui.Later(budgets, create.PerformClick);
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 7\n");
             var form = _ui.Window<frmVerbasExtraordinariasCriar>();
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 8\n");
             var split = _ui.Ui(() => form.Get<DataGridView>("dataGridView1"));
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 9\n");
             _ui.WaitFor(() => split.Rows.Count == 1);
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 10\n");
             _ui.Set(form, "txtDescription", "Pintura da fachada");
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 11\n");
             _ui.Set(form, "txtValor", "1200");
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 12\n");
             _ui.Set(form, "txtPrestações", "12");
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 13\n");
             _ui.OnUi(() => typeof(frmVerbasExtraordinariasCriar).GetMethod("txtValor_Leave", Private).Invoke(form, new object[] { null, EventArgs.Empty }));
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 14\n");
             Assert.Equal(100m, _ui.Ui(() => (decimal)split.Rows[0].Cells["Prestacao"].Value));
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 15\n");
             _ui.Press(form, "btnSave");
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 16\n");
             _ui.Dismiss("");
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 17\n");
             int id;
             using (var core = new VELTADEXCoreContext())
                 id = core.ExtraordinaryBudgets.Single(b => b.CommonholdId == key.ID).Id;
-            _ui.Ui(form.Close);
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 18\n");
+            _ui.Later(form, form.Close);
             _ui.Answer("", "OK");
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 19\n");
 
-            var shown = _ui.OnUi(() =>
-            {
-                var view = new frmVerbasExtraordinariasVer(id, _ui.Provider, _ui.Provider.Resolve<Func<CancellationTokenSource, ReportGenerator>>(), _ui.Provider.Resolve<Func<CancellationTokenSource>>());
-                view.Show();
-                return view;
-            });
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 20\n");
+            var shown = ReportScreen((p, r, t) => new frmVerbasExtraordinariasVer(id, p, r, t));
             var rows = _ui.Ui(() => shown.Get<DataGridView>("dataGridView1"));
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 21\n");
             // Saved as one line a month per unit: twelve of 100.
             _ui.WaitFor(() => rows.Rows.Count == 12);
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 22\n");
             Assert.All(_ui.Ui(() => rows.Rows.Cast<DataGridViewRow>().Select(r => (decimal)r.Cells["Valor"].Value).ToList()), v => Assert.Equal(100m, v));
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 23\n");
             _ui.Ui(shown.Close);
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 24\n");
             _ui.Ui(budgets.Close);
-            System.IO.File.AppendAllText("/tmp/h11trace.txt", "step 25\n");
         }
     }
 }

@@ -55,17 +55,8 @@ namespace VELTADEX.Tests.Desktop.Financial
         {
             var list = _ui.Show(initialize);
             var commonholds = _ui.Ui(() => list.Get<ctlCommonholdAutoComplete>("ctlCommonholdAutoComplete"));
-            _ui.WaitFor(() => list.Get<ComboBox>("comboSuppliers").Items.Count > 0 && Select(commonholds, code));
+            _ui.WaitFor(() => list.Get<ComboBox>("comboSuppliers").Items.Count > 0 && commonholds.Choose(code));
             return list;
-        }
-
-        /// <summary>
-        /// Chooses the commonhold once its list has loaded (before that the choice is ignored).
-        /// </summary>
-        private static bool Select(ctlCommonholdAutoComplete commonholds, string code)
-        {
-            commonholds.SelectedItem = new CondominioKey { ID = code };
-            return commonholds.SelectedItem != null;
         }
 
         private void Pay(Form owner, string button, int method)
@@ -168,7 +159,7 @@ namespace VELTADEX.Tests.Desktop.Financial
             // The month's movements list the revenue; its check box marks it as checked.
             var check = _ui.Show<frmCheckfFinancialMovements>();
             var commonholds = _ui.Ui(() => check.Get<ctlCommonholdAutoComplete>("ctlCommonholdAutoComplete"));
-            _ui.WaitFor(() => Select(commonholds, code));
+            _ui.WaitFor(() => commonholds.Choose(code));
             var movements = _ui.Ui(() => check.Get<DataGridView>("dataGridMovements"));
             _ui.Press(check, "btnPesquisar");
             _ui.WaitFor(() => movements.Rows.Count == 1);

@@ -1,6 +1,8 @@
 using System;
 using System.Threading;
 using System.Windows.Forms;
+using VELTADEX.Controls;
+using VELTADEX.DTO;
 using VELTADEX.Tests.Desktop.Commonhold;
 
 namespace VELTADEX.Tests.Desktop.Financial
@@ -53,5 +55,14 @@ namespace VELTADEX.Tests.Desktop.Financial
             initialize?.Invoke(form);
             return form;
         });
+
+        /// <summary>
+        /// Chooses the commonhold once the control's list has loaded (before that the choice is ignored).
+        /// </summary>
+        public static bool Choose(this ctlCommonholdAutoComplete commonholds, string id)
+        {
+            commonholds.SelectedItem = new CondominioKey { ID = id };
+            return commonholds.SelectedItem != null;
+        }
     }
 }
