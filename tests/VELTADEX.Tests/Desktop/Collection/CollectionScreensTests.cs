@@ -96,7 +96,7 @@ namespace VELTADEX.Tests.Desktop.Collection
                 if (!db.TLicenca.Any())
                     db.TLicenca.Add(new TLicenca { Nome = "Gestão Exemplo", Morada = string.Join(Environment.NewLine, "Rua Principal 1", "4400-000", "Vila Nova de Gaia") });
             });
-            var output = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Output");
+            var output = Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Output")).FullName;
             var before = Directory.GetFiles(output, "*.pdf");
 
             var notices = ReportScreen((p, r, t) => new frmAvisos(p, r, t));
