@@ -452,7 +452,9 @@ namespace VELTADEX.Documents
 				{
 					// Shell execute opens the file with whatever program is associated with its
 					// extension, and the call returns without waiting for it.
-					Process.Start(new ProcessStartInfo()
+					// Mono, which runs the desktop off Windows, does not reach its xdg-open fallback
+					// for a file that is not executable, so the file is handed to xdg-open itself.
+					Process.Start(Type.GetType("Mono.Runtime") != null ? new ProcessStartInfo("xdg-open", "\"" + file + "\"") { UseShellExecute = false } : new ProcessStartInfo()
 					{
 						CreateNoWindow = false,
 						UseShellExecute = true,

@@ -103,6 +103,10 @@ namespace VELTADEX.DAL
                 WindowStyle = ProcessWindowStyle.Maximized,
                 FileName = file
             };
+            // Mono, which runs the desktop off Windows, does not reach its xdg-open fallback for a
+            // file that is not executable, so the file is handed to xdg-open itself.
+            if (Type.GetType("Mono.Runtime") != null)
+                info = new ProcessStartInfo("xdg-open", "\"" + file + "\"") { UseShellExecute = false };
             Process.Start(info);
         }
         

@@ -294,8 +294,8 @@ namespace VELTADEX.Reports.Generators
             return await GeraRegistoColetivoAsync(condominio, condominos, registos, data, contexto, parent, 
                 (pdfGerado, filename) =>
                 {
-                    // File.Create truncates any existing file. Process.Start then opens it with
-                    // the shell's default PDF handler before the database row is written.
+                    // File.Create truncates any existing file. OpenPDF then opens it with the
+                    // shell's default PDF handler before the database row is written.
                     var filePath = System.IO.Path.Combine(path, filename);
 
                     using (FileStream fs = System.IO.File.Create(filePath))
@@ -303,7 +303,7 @@ namespace VELTADEX.Reports.Generators
                         fs.Write(pdfGerado, 0, pdfGerado.Length);
                     }
 
-                    System.Diagnostics.Process.Start(filePath);
+                    PersistanceHandler.OpenPDF(filePath);
 
                     PersistanceHandler.SaveDB(new VELTADEX.DAL.Documento
                     {

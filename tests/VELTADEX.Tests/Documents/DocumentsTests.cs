@@ -119,6 +119,75 @@ namespace VELTADEX.Tests.Documents
         }
 
         [Fact]
+        public async Task TheIrsDeclarationStatesWhatThePayerPaidInTheYear()
+        {
+            int payer;
+            using (var db = new VELTADEXEntitiesContext())
+            {
+                db.TCondominio.Add(new TCondominio { CodCondominio = "DC05", Nome = "Edifício Estrela", Morada = "Rua do Sol 5", NContribuinte = "905678901", Estado = "1" });
+                var pagador = db.TPagador.Add(new TPagador { Nome = "Paulo Reis", NContribuinte = "223456789" });
+                db.SaveChanges();
+                payer = pagador.CodPagador;
+                db.TFraccao.Add(new TFraccao { CodCondominio = "DC05", CodFraccao = "C", Nome = "2.º Esq.", CodProprietario = payer });
+                db.TFraccao.Add(new TFraccao { CodCondominio = "DC05", CodFraccao = "A", Nome = "Loja", CodProprietario = payer });
+                // The receipts and the credit of 2024 count; the receipt of 2025 does not.
+                db.TRecibo.Add(new TRecibo { CodCondominio = "DC05", CodPagador = payer, NRecibo = 1, Data = new DateTime(2024, 3, 1), Valor = 100m });
+                db.TRecibo.Add(new TRecibo { CodCondominio = "DC05", CodPagador = payer, NRecibo = 2, Data = new DateTime(2024, 12, 31, 18, 0, 0), Valor = 50.25m });
+                db.TRecibo.Add(new TRecibo { CodCondominio = "DC05", CodPagador = payer, NRecibo = 3, Data = new DateTime(2025, 1, 2), Valor = 999m });
+                db.TCredito.Add(new TCredito { CodCondominio = "DC05", CodPagador = payer, Valor = 10m, Credito = 10m, Data = new DateTime(2024, 6, 1) });
+                db.SaveChanges();
+            }
+
+            Assert.True(await _provider.Resolve<DeclaracaoIRS>().GerarDeclaracao(new CondominioKey { ID = "DC05", Nome = "Edifício Estrela" }, new PagadorKey { ID = payer, Nome = "Paulo Reis" }, 2024));
+
+            var text = Text(Directory.GetFiles(Output, "DeclaracaoIRS_" + payer + " 2024.docx").Single());
+            Assert.Contains("Edifício Estrela sito Rua do Sol 5, contribuinte 905678901, declara que Paulo Reis (NIF: 223456789) pagou no ano de 2024 o valor de "
+                + 160.25m.ToString("C2") + " (cento e sessenta euros e vinte e cinco cêntimos), relativo às frações A e C.", text);
+        }
+
+        [Fact]
+        public async Task TheSaleDeclarationStatesTheDebtAndListsTheNoticesOwed()
+        {
+            int payer;
+            using (var db = new VELTADEXEntitiesContext())
+            {
+                db.TCondominio.Add(new TCondominio { CodCondominio = "DC06", Nome = "Edifício Farol", Morada = "Rua do Porto 6", NContribuinte = "906789012", Estado = "1" });
+                var pagador = db.TPagador.Add(new TPagador { Nome = "Sofia Lima", NContribuinte = "234567890" });
+                db.SaveChanges();
+                payer = pagador.CodPagador;
+                db.TFraccao.Add(new TFraccao { CodCondominio = "DC06", CodFraccao = "D", Nome = "3.º Dto", CodProprietario = payer });
+                db.TAviso.Add(new TAviso { CodCondominio = "DC06", CodPagador = payer, CodFraccao = "D", NAviso = 41, Descricao = "Quota do trimestre", Valor = 75m, Debito = 75m, DtEmissao = DateTime.Today.AddDays(-40), DtVencimento = DateTime.Today.AddDays(-10) });
+                db.SaveChanges();
+            }
+
+            Assert.True(await _provider.Resolve<DeclaracaoAlienacao>().GerarDeclaracao(new CondominioKey { ID = "DC06", Nome = "Edifício Farol" }, new PagadorKey { ID = payer, Nome = "Sofia Lima" }, DateTime.Now));
+
+            var text = Text(Directory.GetFiles(Output, "Alienação_" + payer + "_" + DateTime.Now.ToString("yyyy-MM-dd") + ".docx").Single());
+            Assert.Contains("Edifício Farol sito Rua do Porto 6, contribuinte 906789012, declara que Sofia Lima (NIF: 234567890), condómino das frações D, tem dívida ao condomínio no valor de "
+                + 75m.ToString("C2") + " (setenta e cinco euros).", text);
+            // The debts table lists the notice that is owed.
+            Assert.Contains("41 Aviso" + DateTime.Today.AddDays(-40).ToShortDateString() + DateTime.Today.AddDays(-10).ToShortDateString() + "Quota do trimestre" + 75m.ToString("C2"), text);
+        }
+
+        [Fact]
+        public async Task TheExpenseDocumentHoldsTheExpenseItWasGivenAndMarksMissingDates()
+        {
+            var result = await _provider.Resolve<ExpenseOrRevenueReportBuilder>().GenerateDoc(new ReportRevenuOrExpenseDoc
+            {
+                Commonhold = "DC07 - Edifício Gaivota", Revenue = false, Supplier = "Limpezas Sul", Rubric = "Limpeza", Description = "Escadas de março",
+                ReleaseNumber = "12", Value = 1234.5m, IssueDate = new DateTime(2025, 3, 31), PaymentDate = new DateTime(2025, 4, 10)
+            }, CancellationToken.None);
+
+            Assert.True(result.Success);
+            var text = Text(result.Message);
+            Assert.Contains("DC07 - Edifício Gaivota", text);
+            Assert.Contains("Despesa n.º 12", text);
+            Assert.Contains("Emissão: " + new DateTime(2025, 3, 31).ToShortDateString() + "  Vencimento: __/__/____  Pagamento: " + new DateTime(2025, 4, 10).ToShortDateString(), text);
+            Assert.Contains("Limpezas Sul / Limpeza / Escadas de março", text);
+            Assert.Contains("Valor: " + 1234.5m.ToString("N2") + " €", text);
+        }
+
+        [Fact]
         public void AnExternalDocumentIsStoredAndReadBack()
         {
             var source = Path.GetTempFileName();

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -188,7 +187,7 @@ namespace VELTADEX.Views.Maintenance
             var (bytes, filename) = await _documentService.GetForInterventionAsync(_intervention.Id, id, _documentos[id]).ConfigureAwait(true);
             filename = Path.Combine(Path.GetTempPath(), Path.GetFileName(filename));
             File.WriteAllBytes(filename, bytes);
-            Process.Start(new ProcessStartInfo { UseShellExecute = true, FileName = filename });
+            _persistanceHandler.OpenPDF(filename);
         }
     }
 }

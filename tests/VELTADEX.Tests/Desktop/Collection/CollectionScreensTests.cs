@@ -110,12 +110,9 @@ namespace VELTADEX.Tests.Desktop.Collection
             _ui.Press(notices, "btnGerar");
             _ui.WaitFor(() => Directory.GetFiles(output, "*.pdf").Except(before).Any());
             _ui.WaitFor(() => MailsTo(key) == 1);
-            // Where no program opens PDF files the letters' file is not shown, the report stays
-            // "running", and the form asks before closing.
+            // The letters' file is opened and the report ends, so the form closes without asking.
             _ui.Later(notices, notices.Close);
-            _ui.WaitFor(() => !notices.Visible || Application.OpenForms.Cast<Form>().Any(f => f.Text == "Cancelar ações?"));
-            if (_ui.Ui(() => notices.Visible))
-                _ui.Answer("Cancelar ações?", "Yes");
+            _ui.WaitFor(() => !notices.Visible);
 
             var batch = ReportScreen((p, r, t) => new frmAvisosemSerie(p, r, t));
             var list = _ui.Ui(() => batch.Get<ListBox>("lstCondominios"));

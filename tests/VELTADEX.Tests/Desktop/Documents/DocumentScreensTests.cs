@@ -27,8 +27,7 @@ namespace VELTADEX.Tests.Desktop.Documents
     /// <summary>
     /// Lawsuits, the status letter, circulars, external documents, the meeting documents and the
     /// year analysis (JOBS D3 meetings, D11, D12), each screen opened as its caller opens it, on rows
-    /// written here. Opening a file with the system viewer is not available on Mono here: where a
-    /// screen then says so, the test closes the message and checks the file it wrote.
+    /// written here.
     /// </summary>
     [Collection("Desktop")]
     public class DocumentScreensTests
@@ -210,6 +209,15 @@ namespace VELTADEX.Tests.Desktop.Documents
             Assert.True(Queued("Circular para " + key.Nome + ": Obras no telhado", byEmail));
             Assert.True(Written("Circular #[Registada]#", key.Nome, start));
             Assert.False(Queued("Circular para " + key.Nome, byLetter));
+            // Once the batch is opened for printing, the letter's own copy is filed with its
+            // record number, and so is the collective register of the registered letters.
+            using (var db = new VELTADEXEntitiesContext())
+            {
+                var copy = db.Documentos.Single(d => d.CodCondominio == key.ID && d.SubTipo == "[Registada]");
+                Assert.Equal("RR123456789PT", copy.Registo);
+                Assert.True(File.Exists(copy.Path));
+                Assert.True(db.Documentos.Any(d => d.CodCondominio == key.ID && d.Tipo == (int)DocumentoKey.TipoDocumento.RegistoColetivo));
+            }
             _ui.Ui(circulares.Close);
         }
 
@@ -270,8 +278,6 @@ namespace VELTADEX.Tests.Desktop.Documents
             _ui.Ui(() => attendance.Get<RadioButton>("rbPagador").Checked = true);
             _ui.Click(attendance, "btnGerar");
             _ui.WaitFor(() => Written($"FolhaPresencas_{ata} ", "", start));
-            // The sheet is then opened with the system viewer, which Mono here cannot start.
-            _ui.Dismiss("");
             _ui.Ui(attendance.Close);
         }
 
@@ -284,8 +290,8 @@ namespace VELTADEX.Tests.Desktop.Documents
             var process = 0;
             Screens.Rows(db =>
             {
-                db.TCondominio.Add(new TCondominio { CodCondominio = key.ID, Nome = key.Nome, Morada = "Rua da Paz 4", Estado = "1" });
-                var p = db.TPagador.Add(new TPagador { Nome = "Carlos Devedor " + key.ID, Morada = "Rua D" });
+                db.TCondominio.Add(new TCondominio { CodCondominio = key.ID, Nome = key.Nome, Morada = "Rua da Paz 4", NContribuinte = "907890123", Estado = "1" });
+                var p = db.TPagador.Add(new TPagador { Nome = "Carlos Devedor " + key.ID, Morada = "Rua D", NContribuinte = "245678901" });
                 db.SaveChanges();
                 payer = new PagadorKey { ID = p.CodPagador, Nome = p.Nome };
                 db.TFraccao.Add(new TFraccao { CodCondominio = key.ID, CodFraccao = "A", Nome = "R/C", CodProprietario = p.CodPagador });
@@ -304,7 +310,10 @@ namespace VELTADEX.Tests.Desktop.Documents
                 return !form.Visible;
             }, 60);
 
-            Assert.Single(new DocumentManager().GetDocuments(key, DocumentContextProperty.LawSuit, DocumentContextType.PeaceJudgeRecord, new List<string> { process.ToString() }));
+            var draft = Assert.Single(new DocumentManager().GetDocuments(key, DocumentContextProperty.LawSuit, DocumentContextType.PeaceJudgeRecord, new List<string> { process.ToString() }));
+            // The draft names the payer sued and the address from the database.
+            using (var document = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(PathBuilder.GetFullPath(draft.Path), false))
+                Assert.Contains(key.Nome + " sito Rua da Paz 4, contribuinte 907890123, vem propor contra " + payer.Nome + " (NIF: 245678901), residente em Rua D,", document.MainDocumentPart.Document.Body.InnerText);
         }
 
         [Fact]
@@ -334,6 +343,12 @@ namespace VELTADEX.Tests.Desktop.Documents
             _ui.WaitFor(() => expenses.Rows.Count == 1);
             Assert.Equal(120.5, _ui.Ui(() => (double)expenses["totalDataGridViewTextBoxColumn", 0].Value));
             Assert.Equal(120.5m.ToString("C2"), _ui.Ui(() => form.Get<Label>("labelTotalDespesasValor").Text));
+
+            // The PDF, once the difference between the balances is accepted.
+            var start = DateTime.Now.AddSeconds(-1);
+            _ui.Post(() => form.Get<Button>("btnGravar").PerformClick());
+            _ui.Answer("Diferença de valores", "OK");
+            _ui.WaitFor(() => Written("AnaliseExercicio", key.Nome, start));
             _ui.Ui(form.Close);
         }
     }

@@ -141,7 +141,6 @@ namespace VELTADEX.Tests.Desktop.Maintenance
 
             var report = _ui.Open<frmInterventionReport>(() => _opener.Show<frmInterventionReport>(null, null));
             _ui.Click(report, "btnGerar");
-            // The PDF is then opened with the system viewer, which Mono here cannot start.
             _ui.CloseBoxesUntil(() => report.Get<Button>("btnGerar").Enabled
                 && Directory.GetFiles(_server.Folder, "*InterventionsInvoice*.pdf").Any(f => File.GetLastWriteTime(f) >= start));
             _ui.Ui(report.Close);
