@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Diagnostics;
 using Serilog;
 using VELTADEX.Documents.Models;
 using Entity = VELTADEX.Entities;
@@ -452,15 +451,7 @@ namespace VELTADEX.Documents
 				{
 					// Shell execute opens the file with whatever program is associated with its
 					// extension, and the call returns without waiting for it.
-					// Mono, which runs the desktop off Windows, does not reach its xdg-open fallback
-					// for a file that is not executable, so the file is handed to xdg-open itself.
-					Process.Start(Type.GetType("Mono.Runtime") != null ? new ProcessStartInfo("xdg-open", "\"" + file + "\"") { UseShellExecute = false } : new ProcessStartInfo()
-					{
-						CreateNoWindow = false,
-						UseShellExecute = true,
-						WindowStyle = ProcessWindowStyle.Maximized,
-						FileName = file
-					});
+					VELTADEX.DAL.DocumentPersistance.Open(file);
 
 					return true;
 				}

@@ -96,6 +96,14 @@ namespace VELTADEX.DAL
         public void OpenPDF(string file)
         {
             _logger.Debug("A abrir documento {document}", file);
+            Open(file);
+        }
+
+        /// <summary>
+        /// Opens any file with the shell's handler for its extension, without waiting for it.
+        /// </summary>
+        public static void Open(string file)
+        {
             ProcessStartInfo info = new ProcessStartInfo
             {
                 CreateNoWindow = false,
