@@ -4,6 +4,6 @@ namespace VELTADEX.PortalCondomino.AdminClient;
 
 public interface IExpenseService
 {
-    /// <summary>The commonhold's expenses dated from..to, both days included.</summary>
+    /// <summary>The commonhold's paid expenses (with a payment date) dated from..to, both days included.</summary>
     Task<IEnumerable<ExpenseViewModel>> GetByCommonholdIdAsync(string commonholdId, DateTime from, DateTime to);
 }

@@ -41,8 +41,7 @@ namespace VELTADEX.PortalCondomino.Controllers
             foreach (var linha in groups)
             {
                 var total = linha.Sum(sel => sel.Value);
-                // Max skips null payment dates and is null only when every expense in the category
-                // has none. data.Value throws in that case.
+                // The service hands on paid expenses only, so every category has a payment date.
                 var data = linha.Max(sel => sel.PaymentDate);
 
                 dlist.Add(new DespesasLinhaModel { Rubrica = linha.Key, Data = data.Value, Total = total });

@@ -31,7 +31,7 @@ namespace VELTADEX.PortalCondomino.Controllers
             {
                 Email = uarm.Email.Trim(),
                 VATNumber = uarm.FiscalNumber.Trim(),
-                BuildingName = uarm.BuildingName.Trim()
+                BuildingName = uarm.BuildingName?.Trim()
             };
 
             Entities.Users.UserAccessRequest.RequestStatus state = await _serviceUAR.CreateAsync(userAccessRequest).ConfigureAwait(false);

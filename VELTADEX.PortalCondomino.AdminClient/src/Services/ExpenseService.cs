@@ -17,7 +17,7 @@ public class ExpenseService : IExpenseService
     {
         var headings = await _db.TRubrica.AsNoTracking().ToDictionaryAsync(x => x.CodRubrica, x => x.Nome).ConfigureAwait(false);
         var expenses = await _db.TDespesa.AsNoTracking().Where(x => x.CodCondominio == commonholdId).ToListAsync().ConfigureAwait(false);
-        return expenses.Where(x => x.DtDesp >= from.Date && x.DtDesp < to.Date.AddDays(1))
+        return expenses.Where(x => x.DtDesp >= from.Date && x.DtDesp < to.Date.AddDays(1) && x.DtPag != null)
                        .Select(x => new ExpenseViewModel
                        {
                            Category = x.CodRubrica != null && headings.TryGetValue(x.CodRubrica.Value, out var name) ? name : "Outras",
