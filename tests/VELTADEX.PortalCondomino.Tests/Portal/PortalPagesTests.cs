@@ -1,5 +1,7 @@
 using System.Net;
 using Microsoft.EntityFrameworkCore;
+using VELTADEX.PortalCondomino.Entities.FinantialRecords;
+using VELTADEX.PortalCondomino.Entities.Users;
 using Xunit;
 
 namespace VELTADEX.PortalCondomino.Tests.Portal;
@@ -36,6 +38,17 @@ public class PortalPagesTests
         var receipts = await PageAsync(client, "/Recibos");
         Assert.Contains($"<td>7</td>", receipts);
         Assert.Contains($"Total: <strong>{40m:N2}</strong>", receipts);
+
+        using (var main = _portal.Main())
+        {
+            main.TRubrica.AddRange(new TRubrica { CodRubrica = 1, Nome = "Limpeza" }, new TRubrica { CodRubrica = 2, Nome = "Obras" });
+            main.TDespesa.AddRange(new TDespesa { CodCondominio = "C01", CodRubrica = 1, DtDesp = DateTime.Today, DtPag = DateTime.Today, Valor = 25 },
+                                   new TDespesa { CodCondominio = "C01", CodRubrica = 2, DtDesp = DateTime.Today, Valor = 80 });
+            await main.SaveChangesAsync();
+        }
+        var expenses = await PageAsync(client, "/Despesas");
+        Assert.Contains($"<tr><td>Limpeza</td><td>{DateTime.Today.ToShortDateString()}</td><td>{25m:N2}</td></tr>", expenses);
+        Assert.DoesNotContain("Obras", expenses);
     }
 
     [Fact]
@@ -87,5 +100,14 @@ public class PortalPagesTests
         var request = await auth.UserAccessRequests.SingleAsync(x => x.VATNumber == "987654321");
         var user = await auth.Users.SingleAsync(x => x.Id == request.UserId);
         Assert.Equal(2, user.CustomerId);
+
+        // The building is the only optional field: left empty, the request is stored with its status.
+        form = await PortalFixture.FormToken(client, "/UserAccessRequest/Create");
+        response = await client.PostAsync("/UserAccessRequest/Create", new FormUrlEncodedContent(new Dictionary<string, string>
+        {
+            ["FiscalNumber"] = "111222333", ["Email"] = "novo@example.com", ["BuildingName"] = "", ["__RequestVerificationToken"] = form
+        }));
+        Assert.Equal("/UserAccessRequest?msgid=2", response.Headers.Location?.OriginalString);
+        Assert.Equal(UserAccessRequest.RequestStatus.CostumerNotFound, (await auth.UserAccessRequests.SingleAsync(x => x.VATNumber == "111222333")).Status);
     }
 }
