@@ -58,7 +58,7 @@ namespace VELTADEX.Controls
 
         private void btnAnexar_Click(object sender, EventArgs e)
         {
-            using (var frm = new frmDocumentosExternosEditar(_condominioService, _documentManager, pTipo, pOwner, _condominio, _documentId ?? 0))
+            using (var frm = new frmDocumentosExternosEditar(_condominioService, _documentManager, pTipo, pOwner, _condominio, _documentId ?? 0, pOwnerID))
             {
                 if (frm.ShowDialog(this) != DialogResult.OK)
                     return;

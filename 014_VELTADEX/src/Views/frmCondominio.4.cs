@@ -1363,7 +1363,7 @@ namespace VELTADEX.Views
 			this.docNIB2.Location = new System.Drawing.Point(8, 302);
 			this.docNIB2.pDescription = "NIB2";
 			this.docNIB2.pOwner = VELTADEX.Documents.DocumentContextProperty.Commonhold;
-			this.docNIB2.pOwnerID = null;
+			this.docNIB2.pOwnerID = "NIB2";
 			this.docNIB2.pTipo = VELTADEX.Documents.DocumentContextType.NIB;
 			this.docNIB2.MinimumSize = new System.Drawing.Size(141, 50);
 			this.docNIB2.Name = "docNIB2";
@@ -1375,7 +1375,7 @@ namespace VELTADEX.Views
 			this.docNIB1.Location = new System.Drawing.Point(8, 246);
 			this.docNIB1.pDescription = "NIB1";
 			this.docNIB1.pOwner = VELTADEX.Documents.DocumentContextProperty.Commonhold;
-			this.docNIB1.pOwnerID = null;
+			this.docNIB1.pOwnerID = "NIB1";
 			this.docNIB1.pTipo = VELTADEX.Documents.DocumentContextType.NIB;
 			this.docNIB1.MinimumSize = new System.Drawing.Size(141, 50);
 			this.docNIB1.Name = "docNIB1";

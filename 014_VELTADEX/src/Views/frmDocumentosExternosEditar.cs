@@ -34,13 +34,14 @@ namespace VELTADEX.Views
         private DocumentContextType Tipo { get; set; }
         private DocumentContextProperty Propriedade { get; set; }
         private CondominioKey Condominio { get; set; }
+        private string OwnerID { get; set; }
         public int DocumentId { get; internal set; }
 
         /// <summary>
         /// documentId defaults to 0; after a successful save DocumentId holds the ID that
         /// IndexDocument leaves on the document.
         /// </summary>
-        public frmDocumentosExternosEditar(ICondominioService condominioService, DocumentManager documentManager, DocumentContextType context, DocumentContextProperty property, CondominioKey condominio, int documentId = 0)
+        public frmDocumentosExternosEditar(ICondominioService condominioService, DocumentManager documentManager, DocumentContextType context, DocumentContextProperty property, CondominioKey condominio, int documentId = 0, string ownerId = null)
         {
             InitializeComponent();
             _condominioService = condominioService;
@@ -64,6 +65,7 @@ namespace VELTADEX.Views
             Propriedade = property;
             Condominio = condominio;
             DocumentId = documentId;
+            OwnerID = ownerId;
 
             // The combo boxes are bound below, after this flag is set, so the SelectedIndexChanged
             // handlers raised by binding see m_fixed as true and skip their cascading loads.
@@ -274,11 +276,11 @@ namespace VELTADEX.Views
             p.AppendCondominio(Condominio);
             string i = null;
             string fileName;
-            // Only a commonhold NIB gets the "__COND__" part in its name; every name carries
-            // today's date as yyyy-MM-dd, e.g. "2024-05-31".
+            // Only a commonhold NIB gets the "__COND__" part in its name, followed by the slot's
+            // owner ID ("NIB1", "NIB2"); every name carries today's date as yyyy-MM-dd.
             if (Propriedade == DocumentContextProperty.Commonhold && Tipo == DocumentContextType.NIB)
             {
-                fileName = Tipo.GenerateFileName("__COND__", DateTime.Now.ToString("yyyy-MM-dd"), PathBuilder.GetExtension(lblFile.Text));
+                fileName = Tipo.GenerateFileName("__COND__" + OwnerID, DateTime.Now.ToString("yyyy-MM-dd"), PathBuilder.GetExtension(lblFile.Text));
             }
             else
             {
@@ -303,6 +305,7 @@ namespace VELTADEX.Views
                 DateCreation = d != DateTime.MinValue ? (DateTime?)d : null,
                 DateEntry = DateTime.Now,
                 ExternalID = i,
+                OwnerID = OwnerID,
                 Owner = DocumentContextProperty.FromInt32(((string)cbProprietarios.SelectedValue)[0])
             };
 
