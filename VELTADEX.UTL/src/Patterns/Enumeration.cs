@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -6,9 +7,9 @@ namespace VELTADEX.Patterns
 {
     /// <summary>
     /// Base dos enumerados "inteligentes": cada valor é um campo estático público da classe
-    /// derivada, com o seu número (Value) e o nome a mostrar (Name).
+    /// derivada, com o seu número (Value) e o nome a mostrar (Name); ordenam-se pelo número.
     /// </summary>
-    public abstract class Enumeration
+    public abstract class Enumeration : IComparable
     {
         public int Value { get; }
 
@@ -21,6 +22,8 @@ namespace VELTADEX.Patterns
         }
 
         public override string ToString() => Name;
+
+        public int CompareTo(object other) => Value.CompareTo(((Enumeration)other).Value);
 
         public static IEnumerable<T> GetAll<T>() where T : Enumeration =>
             typeof(T).GetFields(BindingFlags.Public | BindingFlags.Static | BindingFlags.DeclaredOnly)
