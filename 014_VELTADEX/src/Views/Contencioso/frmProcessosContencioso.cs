@@ -34,7 +34,7 @@ namespace VELTADEX.Views.Contencioso
         {
             if (!(cbCondominio.SelectedItem is CondominioKey condominio))
                 return;
-            dgvProcessos.DataSource = _controllerProcesso.GetProcessos(condominio);
+            dgvProcessos.DataSource = _controllerProcesso.GetProcessosAtivos(condominio);
             dgvProcessos.Columns["Nome"].Visible = false;
             dgvProcessos.Columns["Tag"].Visible = false;
             dgvProcessos.Columns["ID"].HeaderText = "Processo";
