@@ -23,14 +23,15 @@ namespace VELTADEX.Controllers.Contencioso
 
         /// <summary>
         /// Allowed stage transitions: Elegivel may go to EntradaPipeline or Apagado,
-        /// EntradaPipeline to Saneada or Apagado, Saneada only to Apagado, and Apagado is terminal
-        /// with an empty list.
+        /// EntradaPipeline to Saneada or Apagado, Saneada only to Apagado, Divida to MinutaGerada
+        /// (the small-claims draft), and Apagado is terminal with an empty list.
         /// </summary>
         private static Dictionary<ContenciosoEstados, List<ContenciosoEstados>> _maquinaEstados = new Dictionary<ContenciosoEstados, List<ContenciosoEstados>>()
         {
             {ContenciosoEstados.Elegivel, new List<ContenciosoEstados>() {ContenciosoEstados.EntradaPipeline, ContenciosoEstados.Apagado } },
             {ContenciosoEstados.EntradaPipeline, new List<ContenciosoEstados>() {ContenciosoEstados.Saneada,  ContenciosoEstados.Apagado} },
             {ContenciosoEstados.Saneada, new List<ContenciosoEstados>() {ContenciosoEstados.Apagado}},
+            {ContenciosoEstados.Divida, new List<ContenciosoEstados>() {ContenciosoEstados.MinutaGerada}},
             {ContenciosoEstados.Apagado, new List<ContenciosoEstados>()}
         };
 
