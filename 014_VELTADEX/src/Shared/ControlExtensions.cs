@@ -12,10 +12,15 @@ namespace VELTADEX.Shared
     /// </summary>
     public static class ControlExtensions
     {
+        /// <summary>
+        /// Marshals through the control's form, whose handle the UI thread made: a child control
+        /// still without a handle (hidden) would answer false and make its handle on the calling thread.
+        /// </summary>
         public static void InvokeIfRequired(this Control control, Action action)
         {
-            if (control.InvokeRequired)
-                control.Invoke(action);
+            var form = control.FindForm() ?? control;
+            if (form.InvokeRequired)
+                form.Invoke(action);
             else
                 action();
         }
