@@ -5,6 +5,8 @@ using System.Threading;
 using System.Windows.Forms;
 using VELTADEX.Controllers.Interfaces;
 using VELTADEX.DAL;
+using VELTADEX.Documents;
+using VELTADEX.Documents.Models;
 using VELTADEX.Enums;
 using VELTADEX.Reports.Generators;
 using VELTADEX.ViewModels;
@@ -59,6 +61,42 @@ namespace VELTADEX.Tests.Desktop
             var rows = desktop.Ui(() => ((DataTable)units.DataSource).Rows.Cast<DataRow>().ToList());
             Assert.Equal(new[] { "R/C", "1.º" }, rows.Select(r => r["FracaoNome"]));
             Assert.Equal("Inês Vaz", rows[0]["Proprietario"].ToString());
+            desktop.Ui(form.Close);
+        }
+
+        [Fact]
+        public void TheCommonholdRecordListsAMeetingsScannedDocumentsByType()
+        {
+            var code = Commonhold.Screens.NewCode();
+            using (var db = new VELTADEXEntitiesContext())
+            {
+                db.TCondominio.Add(new TCondominio { CodCondominio = code, Nome = "Edifício Sé", Estado = "1" });
+                var meeting = db.TAssembleia.Add(new TAssembleia { CodCondominio = code, Data = DateTime.Today, Hora = "21:00", Assunto = "Contas" });
+                db.SaveChanges();
+                using (var docs = new DocumentDbContext())
+                {
+                    foreach (var type in new[] { "C", "A" })
+                        docs.ImportedDocuments.Add(new ImportedDocument { CommonholdId = code, OwnerTypeId = "A", OwnerId = meeting.CodAssembleia.ToString(), TypeId = type, PathInRepository = type + ".pdf", Version = 1, CreatedOn = DateTime.Now });
+                    docs.SaveChanges();
+                }
+            }
+
+            var form = desktop.Ui(() =>
+            {
+                var record = new frmCondominio(desktop.Provider,
+                    desktop.Provider.Resolve<Func<CancellationTokenSource, ReportGenerator>>(),
+                    desktop.Provider.Resolve<Func<CancellationTokenSource>>());
+                record.Show();
+                return record;
+            });
+            var commonholds = desktop.Ui(() => Find<ComboBox>(form, "cbCondominio"));
+            desktop.WaitFor(() => commonholds.Items.Count > 1);
+            desktop.Ui(() => commonholds.SelectedValue = code);
+            desktop.Ui(() => Find<TabControl>(form, "tabControl1").SelectedTab = Find<TabPage>(form, "tabPageAssembleias"));
+
+            var documents = desktop.Ui(() => Find<DataGridView>(form, "dgvDocumentosExternos"));
+            desktop.WaitFor(() => documents.Rows.Count == 2);
+            Assert.Equal(new[] { "A.pdf", "C.pdf" }, desktop.Ui(() => ((DataTable)((BindingSource)documents.DataSource).DataSource).Rows.Cast<DataRow>().Select(r => (string)r["Name"]).ToList()));
             desktop.Ui(form.Close);
         }
 

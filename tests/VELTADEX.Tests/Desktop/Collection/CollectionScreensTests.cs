@@ -128,7 +128,10 @@ namespace VELTADEX.Tests.Desktop.Collection
             // the generator is made on it before the worker uses it.
             _ui.Ui(() => typeof(VELTADEXReportForm).GetProperty("ReportGenerator", Private).GetValue(batch));
             _ui.Press(batch, "btnSend");
-            _ui.WaitFor(() => MailsTo(key) == 2);
+            _ui.WaitFor(() => MailsTo(key) == 2 && batch.Get<Button>("btnSend").Enabled);
+            // A second batch in the same window.
+            _ui.Press(batch, "btnSend");
+            _ui.WaitFor(() => MailsTo(key) == 3 && batch.Get<Button>("btnSend").Enabled);
             _ui.Ui(batch.Close);
         }
 
@@ -137,14 +140,24 @@ namespace VELTADEX.Tests.Desktop.Collection
         {
             var (key, payer) = Commonhold();
             var name = "Carta 30 dias " + key.ID;
+            var model = 0;
+            Screens.Rows(db => { var t = db.TTextos.Add(new TTextos { NomeTexto = "Modelo " + key.ID, TipoTexto = "C" }); db.SaveChanges(); model = t.CodTexto; });
             var texts = _ui.Show<frmCobrancasConfig>();
             _ui.WaitFor(() => texts.Get<Button>("btNovo").Enabled);
             _ui.Press(texts, "btNovo");
             _ui.WaitFor(() => texts.Get<Button>("btGravar").Visible);
             _ui.Set(texts, "txNome", name);
             _ui.Set(texts, "txDias", "30");
+            _ui.Ui(() => texts.Get<ComboBox>("cbModelo").SelectedValue = model);
             _ui.Press(texts, "btGravar");
             _ui.WaitFor(() => { using (var db = new VELTADEXEntitiesContext()) return db.CobrancasConfig.Any(c => c.Nome == name && c.DiasSemPagar == 30); });
+            _ui.Ui(texts.Close);
+            // Reopened, the saved rule shows its model.
+            texts = _ui.Show<frmCobrancasConfig>();
+            var rules = _ui.Ui(() => texts.Get<DataGridView>("dataGridView1"));
+            _ui.WaitFor(() => rules.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Cells["Nome"].Value == name));
+            _ui.OnUi(() => rules.CurrentCell = rules.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Nome"].Value == name).Cells["Nome"]);
+            Assert.Equal(model, _ui.Ui(() => texts.Get<ComboBox>("cbModelo").SelectedValue));
             _ui.Ui(texts.Close);
 
             var status = Scoped(core => core.ChargeTypes.Add(new ChargeStatus { Description = "Aviso " + key.ID })).Id;
@@ -233,8 +246,10 @@ namespace VELTADEX.Tests.Desktop.Collection
         public void ADebtCollectionProcessIsOpenedAndAStepItsStagesDoNotAllowIsRefused()
         {
             var (key, payer) = Commonhold();
+            var (other, debtor) = Commonhold();
             Screens.Rows(db =>
             {
+                db.Processos.Add(new Processo { CodCondominio = other.ID, CodPagador = debtor, DataInicio = DateTime.Today, Estado = "E" });
                 foreach (var (id, name) in new[] { ("E", "Elegível"), ("P", "Entrada"), ("S", "Saneada"), ("A", "Apagado") })
                     if (db.ContenciosoEstados.Find(id) == null)
                         db.ContenciosoEstados.Add(new ContenciosoEstado { IDContenciosoEstado = id, Descricao = name });
@@ -251,6 +266,8 @@ namespace VELTADEX.Tests.Desktop.Collection
             var grid = _ui.Ui(() => processes.Get<DataGridView>("dgvProcessos"));
             Func<int> row = () => grid.Rows.Cast<DataGridViewRow>().Single(r => ((ContenciosoProcessoKey)r.DataBoundItem).Pagador.ID == payer).Index;
             _ui.WaitFor(() => grid.Rows.Cast<DataGridViewRow>().Any(r => ((ContenciosoProcessoKey)r.DataBoundItem).Pagador.ID == payer));
+            // Only the chosen commonhold's processes are listed.
+            Assert.True(_ui.Ui(() => grid.Rows.Cast<DataGridViewRow>().All(r => ((ContenciosoProcessoKey)r.DataBoundItem).Condominio.ID == key.ID)));
 
             _ui.Later(processes, () => typeof(frmProcessosContencioso).GetMethod("dgvProcessos_CellDoubleClick", Private)
                 .Invoke(processes, new object[] { grid, new DataGridViewCellEventArgs(0, row()) }));

@@ -102,6 +102,37 @@ namespace VELTADEX.Tests.Desktop.Commonhold
         }
 
         [Fact]
+        public async Task TheRecordsTwoBankSlotsKeepTwoDocuments()
+        {
+            var file = Screens.DocumentFolders();
+            var (key, _, _) = CommonholdWithSupplier();
+            var record = _ui.Ui(() =>
+            {
+                var f = new frmCondominio(_ui.Provider, _ui.Provider.Resolve<Func<CancellationTokenSource, ReportGenerator>>(), _ui.Provider.Resolve<Func<CancellationTokenSource>>());
+                f.Show();
+                return f;
+            });
+            var commonholds = _ui.Ui(() => record.Get<ComboBox>("cbCondominio"));
+            _ui.WaitFor(() => commonholds.Items.Count > 1);
+            _ui.Ui(() => commonholds.SelectedValue = key.ID);
+            foreach (var slot in new[] { "docNIB1", "docNIB2" })
+            {
+                Func<string, Button> button = name => (Button)record.Get<ctlExternalDocument>(slot).Controls.Find(name, true).Single();
+                _ui.WaitFor(() => button("btnAnexar").Enabled);
+                var editor = _ui.Open<frmDocumentosExternosEditar>(() => button("btnAnexar").PerformClick());
+                _ui.Set(editor, "lblFile", file);
+                _ui.Click(editor, "btnGuardar");
+                _ui.Until(() => button("btnAbrir").Enabled);
+            }
+            _ui.Ui(record.Close);
+
+            var documents = (await Resolve<ICondominioService>().GetCondominioAsync(key.ID)).Documents;
+            var paths = new[] { "NIB1", "NIB2" }.Select(slot => Resolve<DocumentManager>().GetDocument(documents[slot]).Path).ToList();
+            Assert.NotEqual(paths[0], paths[1]);
+            Assert.All(paths, path => Assert.True(System.IO.File.Exists(PathBuilder.GetFullPath(path))));
+        }
+
+        [Fact]
         public void TheSuppliersChosenForTheCommonholdAreSavedAndListed()
         {
             var (key, supplier, _) = CommonholdWithSupplier(linked: false);

@@ -300,7 +300,19 @@ namespace VELTADEX.Tests.Desktop.Documents
                 process = processo.ProcessoID;
             });
 
-            var form = _ui.Open<frmMinutaJP>(() => _opener.ShowDialog<frmMinutaJP>(null, f => { f.Condominio = key; f.Pagador = payer; }));
+            // Opened from the record's debt-collection tab, which lists the payer.
+            var record = _ui.Ui(() =>
+            {
+                var f = new frmCondominio(_ui.Provider, _ui.Provider.Resolve<Func<CancellationTokenSource, ReportGenerator>>(), _ui.Provider.Resolve<Func<CancellationTokenSource>>());
+                f.Show();
+                return f;
+            });
+            var commonholds = _ui.Ui(() => record.Get<ComboBox>("cbCondominio"));
+            _ui.WaitFor(() => commonholds.Items.Count > 1);
+            _ui.Ui(() => commonholds.SelectedValue = key.ID);
+            _ui.Ui(() => record.Get<TabControl>("tabControl1").SelectedTab = record.Get<TabPage>("tabPageContencioso"));
+            _ui.WaitFor(() => record.Get<ComboBox>("cbPagadoresEntrada").Items.Count == 1);
+            var form = _ui.Open<frmMinutaJP>(() => record.Get<Button>("btnMinutaJP").PerformClick());
             _ui.Click(form, "btnGerar");
             // The minutes and documents the draft leans on are missing here: each is ignored.
             _ui.WaitFor(() =>
@@ -314,6 +326,10 @@ namespace VELTADEX.Tests.Desktop.Documents
             // The draft names the payer sued and the address from the database.
             using (var document = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(PathBuilder.GetFullPath(draft.Path), false))
                 Assert.Contains(key.Nome + " sito Rua da Paz 4, contribuinte 907890123, vem propor contra " + payer.Nome + " (NIF: 245678901), residente em Rua D,", document.MainDocumentPart.Document.Body.InnerText);
+            // The process moves on from the debt stage.
+            using (var db = new VELTADEXEntitiesContext())
+                Assert.Equal("M", db.Processos.Find(process).Estado);
+            _ui.Ui(record.Close);
         }
 
         [Fact]
