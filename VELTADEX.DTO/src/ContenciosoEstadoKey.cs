@@ -14,10 +14,13 @@ namespace VELTADEX.DTO
         {
             Elegivel = 'E',
             EntradaPipeline = 'P',
-            Entrada = EntradaPipeline,
             Saneada = 'S',
             Apagado = 'A',
             Divida = 'D',
+            /// <summary>
+            /// Os novos contenciosos da ficha do condomínio: os em dívida, de que se gera a minuta do JP.
+            /// </summary>
+            Entrada = Divida,
             MinutaGerada = 'M',
             JP = 'J'
         }

@@ -480,7 +480,7 @@ namespace VELTADEX.Views
             {
                 // Debtors are split by litigation state. The processes list and cancel button show
                 // only if at least one list in either state is non-empty.
-                var pagadoresEntrada = ContenciosoEstadosController.GetPagadores(_current.Condominio, ContenciosoEstados.Divida).OrderBy(sel => sel.Nome).ToList();
+                var pagadoresEntrada = ContenciosoEstadosController.GetPagadores(_current.Condominio, ContenciosoEstados.Entrada).OrderBy(sel => sel.Nome).ToList();
                 var pagadoresJP = ContenciosoEstadosController.GetPagadores(_current.Condominio, ContenciosoEstados.JP).OrderBy(sel => sel.Nome).ToList();
                 if (pagadoresEntrada.Count > 0 || pagadoresJP.Count > 0)
                 {
