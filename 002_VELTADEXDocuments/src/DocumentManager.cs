@@ -325,6 +325,9 @@ namespace VELTADEX.Documents
 					filename = PathBuilder.GetFileName(sourceFile);
 
 				var relativeFullPath = builder.BuildPath(document.Context, filename);
+				// ":" is BuildPath's failure value (chain not allowed, no name or no root): never a path.
+				if (relativeFullPath == ":")
+					return false;
 				var fullPath = String.Empty;
 				using (var context = new DocumentDbContext())
 				{

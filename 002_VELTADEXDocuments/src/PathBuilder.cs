@@ -140,9 +140,10 @@ namespace VELTADEX.Documents
                         var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Settings.GetAppSettingDB<string>("DocumentosExternosRootPath"));
 
                         // A server named "localhost" or this machine's name gets the configured
-                        // path as it is. Any other server gets it as a UNC share on that server.
+                        // path as it is, made at first use when missing (a fresh copy has none).
+                        // Any other server gets it as a UNC share on that server.
                         if (string.Compare(Settings.Server, "localhost", true) == 0 || string.Compare(Settings.Server, Environment.MachineName, true) == 0)
-                            { m_rootpath = path; }
+                            { m_rootpath = path; Directory.CreateDirectory(path); }
                         else
                             { m_rootpath = GetUNCRemotePath(Settings.Server, path); }
                     }
@@ -571,8 +572,8 @@ namespace VELTADEX.Documents
                 catch (Exception ex)
                 {
                     log.Error(ex);
-                    // ":" is the failure value BuildPath returns instead of null. Callers must
-                    // check for it before using the result as a path.
+                    // ":" is the failure value BuildPath returns instead of null; IndexDocument
+                    // files nothing under it.
                     return ":";
                 }
             }

@@ -31,9 +31,6 @@ namespace VELTADEX.Tests.Documents
 
         static DocumentsTests() => File.Delete(Settings.DataSource);
 
-        // The repository of external documents that the schema's settings name.
-        public DocumentsTests() => Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Documentos"));
-
         private static string Text(string file)
         {
             using (var document = WordprocessingDocument.Open(file, false))
@@ -205,6 +202,10 @@ namespace VELTADEX.Tests.Documents
             Assert.Equal(Path.Combine("Condominios", "Edifício Duna", "Fracções", "R_C Esq.", "RegistoPredial_A.txt"), stored.Path);
             Assert.Equal("registo predial da fração A", File.ReadAllText(PathBuilder.GetFullPath(stored.Path)));
             Assert.True(File.Exists(source));
+
+            // A chain BuildPath refuses (a minute without its meeting) files nothing.
+            Assert.False(manager.IndexDocument(new PathBuilder().AppendCondominio(commonhold), source, "Ata.txt", new Document { Context = DocumentContextType.Minute, Owner = DocumentContextProperty.Commonhold, DateEntry = DateTime.Now }));
+            Assert.Empty(manager.GetDocuments(commonhold, DocumentContextProperty.Commonhold, DocumentContextType.Minute));
         }
 
         /// <summary>

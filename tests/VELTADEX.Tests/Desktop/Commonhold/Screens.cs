@@ -42,7 +42,8 @@ namespace VELTADEX.Tests.Desktop.Commonhold
         }
 
         /// <summary>
-        /// The repository and output folders of the documents, under the tests' folder.
+        /// The repository and output folders of the documents, under the tests' folder (the program
+        /// makes the repository at first use).
         /// </summary>
         public static string DocumentFolders()
         {
@@ -53,7 +54,6 @@ namespace VELTADEX.Tests.Desktop.Commonhold
                         db.AppSettings.Add(new AppSetting { Key = setting.Item1, Value = setting.Item2 });
                 db.SaveChanges();
             }
-            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Documentos"));
             var file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "digitalizacao.pdf");
             File.WriteAllText(file, "%PDF-1.4 digitalização");
             return file;
