@@ -98,13 +98,13 @@ namespace VELTADEX.Documents
                     var propriedade = 'A'.ToString();
 
                     // One row per payer linked to the condominium through unit history; a payer
-                    // with several history rows is grouped by Id and only the first row is kept,
-                    // so its HolderTypeId comes from whichever row the database returns first.
+                    // with several history rows is grouped by Id and keeps the lowest HolderTypeId
+                    // (an aggregate: the SQLite provider has no APPLY join for a group's first row).
                     var pagadores = (from dbHolders in dbContext.Holders
                                      join dbHistory in dbContext.UnitHoldersHistory on dbHolders.Id equals dbHistory.HolderId
                                      where dbHistory.CommonholdId == condominio.ID
                                      select new { dbHolders, dbHistory }
-                                     ).GroupBy(sel => sel.dbHolders.Id, sel => new { Pagador = sel.dbHolders, sel.dbHistory.HolderTypeId }).Select(tpp => tpp.FirstOrDefault());
+                                     ).GroupBy(sel => new { sel.dbHolders.Id, sel.dbHolders.Name }, sel => sel.dbHistory.HolderTypeId).Select(tpp => new { Pagador = tpp.Key, HolderTypeId = tpp.Min() });
 
                     // DefaultIfEmpty makes this a left join: a payer with no documents for the
                     // meeting still yields one row, with doc null and the document fields falling

@@ -32,7 +32,8 @@ namespace VELTADEX.Services
                         };
                     // One row per payer holding that payer's latest receipt date; a building with
                     // no receipts gives an empty list.
-                    return list.GroupBy(sel => sel.CodPagador)
+                    // Grouped in memory: the SQLite provider has no APPLY join for a group's first row.
+                    return list.AsEnumerable().GroupBy(sel => sel.CodPagador)
                             .Select(sel => sel.OrderByDescending(t => t.Data).FirstOrDefault())
                             .ToList();
                 }
@@ -61,7 +62,8 @@ namespace VELTADEX.Services
                             CodPagador = tp.CodPagador,
                             Data = t.Data ?? (DateTime)SqlDateTime.MinValue
                         };
-                    return list.GroupBy(sel => sel.CodPagador)
+                    // Grouped in memory: the SQLite provider has no APPLY join for a group's first row.
+                    return list.AsEnumerable().GroupBy(sel => sel.CodPagador)
                         .Select(sel => sel.OrderByDescending(t => t.Data).FirstOrDefault())
                         .ToList();
                 }

@@ -144,11 +144,12 @@ namespace VELTADEX.DAL.Repositories
 
                         // A payer linked to several condominiums would appear once per link.
                         // Grouping by ID keeps a single row, and which link's CodCondominio and
-                        // type survive is not fixed.
-                        var query = await list
+                        // type survive is not fixed. Grouped in memory: the SQLite provider has
+                        // no APPLY join for a group's first row.
+                        var query = (await list.ToListAsync())
                             .GroupBy(x => x.Pagador.ID)
                             .Select(x => x.FirstOrDefault())
-                            .ToListAsync();
+                            .ToList();
 
                         if (type == Pagador.TipoPagador.Arrendatario)
                         {

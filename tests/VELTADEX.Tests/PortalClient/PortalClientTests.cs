@@ -57,6 +57,15 @@ namespace VELTADEX.Tests.PortalClient
         [Fact]
         public async Task TheListOpensARequestAndTheEditorSavesItsCorrection()
         {
+            // The owner of the request, a payer of an active commonhold.
+            var code = Screens.NewCode();
+            Screens.Rows(db =>
+            {
+                db.TCondominio.Add(new VELTADEX.DAL.TCondominio { CodCondominio = code, Nome = "Edifício " + code, Estado = "1" });
+                var owner = db.TPagador.Add(new VELTADEX.DAL.TPagador { Nome = "Rui " + code, NContribuinte = "555000222", Email = "rui@example.com" });
+                db.SaveChanges();
+                db.PagadoresCondominios.Add(new VELTADEX.DAL.PagadoresCondominio { CodCondominio = code, CodFraccao = "A", CodPagador = owner.CodPagador, TipoPagador = 1 });
+            });
             _portal.AddRequest("555000222", "rui@example.com");
             var list = _ui.Open<frmRegistosListar>(() => _program.Provider.Resolve<IFormOpener>().Show<frmRegistosListar>(null, null));
             var grid = _ui.Ui(() => list.Get<DataGridView>("dgvRegistos"));
@@ -67,6 +76,13 @@ namespace VELTADEX.Tests.PortalClient
             _ui.Post(() => typeof(DataGridView).GetMethod("OnCellContentClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["atualizarDataGridViewButtonColumn"].Index, Row()) }));
             var editor = _ui.Window<frmRegistosEditar>();
+            // The owner's commonhold, expanded in the tree, lists its payers; a double click picks him.
+            var tree = _ui.Ui(() => editor.Get<TreeView>("treeView1"));
+            _ui.WaitFor(() => tree.Nodes.ContainsKey(code));
+            _ui.Ui(() => tree.Nodes[code].Expand());
+            _ui.WaitFor(() => tree.Nodes[code].Nodes.Cast<TreeNode>().Any(n => n.Text.EndsWith("Rui " + code)));
+            _ui.Ui(() => typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(tree.Nodes[code].Nodes[0], MouseButtons.Left, 2, 0, 0) }));
             _ui.Set(editor, "txtEmail", "rui.novo@example.com");
             _ui.Ui(() => editor.Get<ComboBox>("cbEstado").SelectedValue = RequestStatus.Ok.Value);
             _ui.Click(editor, "btnGravar");
@@ -77,6 +93,8 @@ namespace VELTADEX.Tests.PortalClient
             var saved = (await _program.Resolve<UserAccessRequestService>().Find(ByVat("555000222"))).Single();
             Assert.Equal(RequestStatus.Ok, saved.Status);
             Assert.Equal("rui.novo@example.com", saved.Email);
+            // The accepted request with its payer got the owner's account.
+            Assert.NotNull(saved.UserId);
             _ui.Ui(list.Close);
         }
     }

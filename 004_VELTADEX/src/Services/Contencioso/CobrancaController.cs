@@ -92,8 +92,9 @@ namespace VELTADEX.Services.Contencioso
                 // Picks one rule per Tratamento value: a payer rule (2) wins over a condominium
                 // rule (1), which wins over the default (0), because each group is sorted by
                 // TipoSujeito descending before taking the first. Groups come back in ascending
-                // Tratamento order.
-                var lst = (from c in (from c in dbContext.CobrancasConfig.Include(sel => sel.TTexto)
+                // Tratamento order. Filtered and grouped in memory: the SQLite provider has no
+                // APPLY join for a group's first row.
+                var lst = (from c in (from c in dbContext.CobrancasConfig.Include(sel => sel.TTexto).AsEnumerable()
                                       where c.TipoSujeito == (short)TipoSujeito.Default
                                       || (c.TipoSujeito == (short)TipoSujeito.Pagador && c.SujeitoID == pagador.ToString())
                                       || (c.TipoSujeito == (short)TipoSujeito.Condominio && c.SujeitoID == condominio)

@@ -358,6 +358,52 @@ namespace VELTADEX.Tests.Desktop.Commonhold
             Assert.True(System.IO.File.Exists(PathBuilder.GetFullPath(minute.Path)));
         }
 
+        [Fact]
+        public void TheAcknowledgementsListEachPayerOnceAndAttachOne()
+        {
+            var file = Screens.DocumentFolders();
+            var code = Screens.NewCode();
+            var key = new CondominioKey { ID = code, Nome = "Edifício " + code };
+            Screens.Rows(db =>
+            {
+                db.TCondominio.Add(new TCondominio { CodCondominio = key.ID, Nome = key.Nome, Estado = "1" });
+                var ana = db.TPagador.Add(new TPagador { Nome = "Ana Proprietária" });
+                var rui = db.TPagador.Add(new TPagador { Nome = "Rui Inquilino" });
+                db.TAssembleia.Add(new TAssembleia { CodCondominio = key.ID, Data = new DateTime(2024, 5, 10) });
+                db.SaveChanges();
+                // Ana owns two units: one row for her all the same.
+                db.PagadoresCondominios.Add(new PagadoresCondominio { CodCondominio = key.ID, CodFraccao = "A", CodPagador = ana.CodPagador, TipoPagador = 1 });
+                db.PagadoresCondominios.Add(new PagadoresCondominio { CodCondominio = key.ID, CodFraccao = "B", CodPagador = ana.CodPagador, TipoPagador = 1 });
+                db.PagadoresCondominios.Add(new PagadoresCondominio { CodCondominio = key.ID, CodFraccao = "B", CodPagador = rui.CodPagador, TipoPagador = 2 });
+            });
+            var assembleias = Resolve<AssembleiaController>();
+            var meeting = assembleias.GetAssembleiaKeysByCondominio(key).Single();
+            // As frmCondominio's "Avisos de receção" opens it.
+            var form = _ui.Open<frmDocumentosAssembleiasPagadoresCriar>(() =>
+            {
+                using (var frm = new frmDocumentosAssembleiasPagadoresCriar(key, meeting))
+                {
+                    frm.DocumentManager = _ui.Provider.Resolve<DocumentManagerAssembleia>();
+                    frm.AssembleiaController = assembleias;
+                    frm.ShowDialog();
+                }
+            });
+            var grid = _ui.Ui(() => form.Get<DataGridView>("dgvPagadores"));
+            string[] Payers() => grid.Rows.Cast<DataGridViewRow>().Select(r => ((Pagador)r.Cells["Pagador"].Value).Nome).ToArray();
+            Assert.Equal(new[] { "Ana Proprietária", "Rui Inquilino" }, _ui.Ui(Payers));
+
+            // Ana's "Anexar" button, as a click raises it.
+            _ui.Post(() => typeof(DataGridView).GetMethod("OnCellContentClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["Anexar"].Index, 0) }));
+            var attach = _ui.Window<frmDocumentosAssembleiasCriar>();
+            _ui.Set(attach, "txtFicheiro", file);
+            _ui.Click(attach, "btnGravar");
+            _ui.Closed(attach);
+            _ui.Until(() => grid.Rows.Count == 2 && (int)grid.Rows[0].Cells["DocumentoId"].Value > 0);
+            Assert.True(System.IO.File.Exists(PathBuilder.GetFullPath(_ui.Ui(() => (string)grid.Rows[0].Cells["Localizacao"].Value))));
+            _ui.Ui(form.Close);
+        }
+
         private (CondominioKey Key, AssembleiaKey Meeting) MeetingOfTwoOwners(string presentEmail, string absentEmail)
         {
             var code = Screens.NewCode();
