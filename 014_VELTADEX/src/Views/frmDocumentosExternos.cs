@@ -25,7 +25,8 @@ namespace VELTADEX.Views
             _condominioService = condominioService;
             _documentManager = documentManager;
 
-            cbRelativo.DataSource = DocumentContextProperty.GetAll().ToList();
+            // As frmDocumentosExternosEditar offers them: meeting documents are made from the meeting.
+            cbRelativo.DataSource = DocumentContextProperty.GetAll().Where(x => x != DocumentContextProperty.Meeting).ToList();
             cbRelativo.DisplayMember = "Name";
             cbTipo.Items.Add(Todos);
             cbTipo.Items.AddRange(DocumentContextType.GetAll().OrderBy(x => x.Name).ToArray<object>());

@@ -274,9 +274,10 @@ namespace VELTADEX.Views
             p.AppendCondominio(Condominio);
             string i = null;
             string fileName;
-            // Only a commonhold NIB gets the "__COND__" part in its name; every name carries
-            // today's date as yyyy-MM-dd, e.g. "2024-05-31".
-            if (Propriedade == DocumentContextProperty.Commonhold && Tipo == DocumentContextType.NIB)
+            // A template with three places ({0}_{1}{2}: NIB, Certidão, Ata, ...) gets the
+            // "__COND__" part first; every name carries today's date as yyyy-MM-dd, e.g.
+            // "2024-05-31".
+            if (Tipo.FilenameTemplate.Contains("{2}"))
             {
                 fileName = Tipo.GenerateFileName("__COND__", DateTime.Now.ToString("yyyy-MM-dd"), PathBuilder.GetExtension(lblFile.Text));
             }
