@@ -261,10 +261,12 @@ namespace VELTADEX.Views.Litigations
 
                 dtpStart.Value = _litigation.StartDate;
 
-                // With no end date, the picker keeps its default value and stays disabled.
+                // With no end date, the picker keeps its default value and stays disabled; a
+                // closed lawsuit shows "Fechado" checked, so a save keeps its end date.
                 if (_litigation.EndDate.HasValue)
                 {
                     dtpEnd.Value = _litigation.EndDate.Value;
+                    chkEnded.Checked = true;
 
                     dtpEnd.Enabled = true;
                     lblEnd.Enabled = true;

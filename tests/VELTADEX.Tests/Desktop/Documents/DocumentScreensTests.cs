@@ -109,7 +109,7 @@ namespace VELTADEX.Tests.Desktop.Documents
             Screens.Rows(db => db.TCondominio.Add(new TCondominio { CodCondominio = key.ID, Nome = key.Nome, Estado = "1" }));
             var service = Resolve<LitigationService>();
             var litigation = await service.InsertLitigationAsync(new Litigation("L" + key.ID, key.ID, new Litigator(0, "Construtora Norte", "Rua C", "220000001", "obras@example.pt"),
-                "Infiltrações na cobertura", 1500m, DateTime.Today.AddMonths(-2), null, DateTime.Now, 1, new List<LitigationDocument>(), new List<LitigationNote>()));
+                "Infiltrações na cobertura", 1500m, DateTime.Today.AddMonths(-2), DateTime.Today.AddDays(-3), DateTime.Now, 1, new List<LitigationDocument>(), new List<LitigationNote>()));
 
             var form = _ui.Ui(() =>
             {
@@ -140,6 +140,8 @@ namespace VELTADEX.Tests.Desktop.Documents
             var saved = await service.GetLitigationAsync(litigation.Id);
             Assert.Equal("Vistoria na terça-feira às 10h.", saved.Notes.Single(n => n.Title == "Perito marcado").Description);
             Assert.Equal("digitalizacao_" + DateTime.Now.ToString("yyyyMMdd") + ".pdf", Path.GetFileName(saved.Documents.Single().DocumentPath));
+            // The lawsuit was closed: saving it keeps it closed.
+            Assert.Equal(DateTime.Today.AddDays(-3), saved.EndDate);
         }
 
         [Fact]
@@ -169,7 +171,13 @@ namespace VELTADEX.Tests.Desktop.Documents
             _ui.Click(letter, "btnOk");
             _ui.WaitFor(() => Queued("Circular para " + key.Nome + ": Processos em curso", byEmail) && letter.Get<Button>("btnOk").Enabled);
             using (var db = new UTLDbContext())
-                Assert.Contains("vistoria.pdf", db.JobSchedules.ToList().Single(j => j.Description.Contains(byEmail)).SerializedObject);
+            {
+                var mail = db.JobSchedules.ToList().Single(j => j.Description.Contains(byEmail)).SerializedObject;
+                Assert.Contains("vistoria.pdf", mail);
+                // The letter (the attached PDF) carries the typed body.
+                var pdf = Convert.FromBase64String((string)Newtonsoft.Json.Linq.JObject.Parse(mail)["Attachments"].First(a => (string)a["Name"] == "Circular.pdf")["Data"]);
+                Assert.Contains("segue o estado dos processos", System.Text.Encoding.GetEncoding(1252).GetString(pdf));
+            }
             Assert.True((await Resolve<ICondominioService>().GetCondominioAsync(key.ID)).Dates.ContainsKey("LastReportLitigations"));
 
             // Test mode: one plain letter to the first recipient, to a file, and nothing queued.
