@@ -192,7 +192,7 @@ namespace VELTADEX.Views.Litigations
                     var litigationNotes = _litigations.ToDictionary(key => key.Id, value => value.Notes.Where(x => x.CreatedAt >= lastReportLitigations));
                     var notesForMail = ReportLitigations(_litigations, litigationNotes, lastReportLitigations);
                     await _circularGenerator.GeraCircularesAsync(_commonhold, _stakeholders, "Cidade Exemplo", DateTime.Now,
-                        txtAssunto.Text, notesForMail, txtMensagem.Text, litigationDocuments.Select(x => VELTADEX.Documents.PathBuilder.GetFullPath(x.DocumentPath)), true).ConfigureAwait(true);
+                        txtAssunto.Text, txtCorpo.Text, notesForMail, litigationDocuments.Select(x => VELTADEX.Documents.PathBuilder.GetFullPath(x.DocumentPath)), true).ConfigureAwait(true);
 
                     // The new cutoff is written only after GeraCircularesAsync returns. If
                     // generation throws, the stored date stays put and the next letter covers the
