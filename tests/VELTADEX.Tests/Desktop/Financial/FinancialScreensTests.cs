@@ -97,6 +97,14 @@ namespace VELTADEX.Tests.Desktop.Financial
             _ui.WaitFor(() => grid.Rows.Count == 1);
             var id = _ui.Ui(() => (int)grid.Rows[0].Cells["Id"].Value);
 
+            // "Gravar/Imprimir" on the edited expense saves it and writes its document.
+            expense = _ui.OpenWith<frmExpenses>(list, "btnAlterar");
+            var output = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Output");
+            var written = Directory.Exists(output) ? Directory.GetFiles(output, "Despesa_*.docx", SearchOption.AllDirectories) : new string[0];
+            _ui.Press(expense, "btnGravarImprimir");
+            _ui.Closed(expense);
+            Assert.Contains(Directory.GetFiles(output, "Despesa_*.docx", SearchOption.AllDirectories).Except(written), f => f.Contains(code));
+
             expense = _ui.OpenWith<frmExpenses>(list, "btnAlterar");
             Pay(expense, "btnInserirPagamento", method);
             _ui.Ui(expense.Close);
@@ -119,7 +127,6 @@ namespace VELTADEX.Tests.Desktop.Financial
             }
 
             // The report of the commonhold's expenses is written as a document in the output folder.
-            var output = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Output");
             var before = Directory.GetFiles(output, "*.docx", SearchOption.AllDirectories);
             var print = _ui.OpenWith<frmPrintExpenses>(list, "btnImprimir");
             _ui.WaitFor(() => print.Get<ctlCommonholdAutoComplete>("ctlCommonholdAutoComplete").SelectedItem != null && print.Get<ComboBox>("comboRubrics").Items.Count > 0);

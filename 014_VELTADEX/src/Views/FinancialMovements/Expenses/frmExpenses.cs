@@ -373,7 +373,7 @@ namespace VELTADEX.Views.FinancialMovements.Expenses
 
                         var sucess = await _financialCentralService.UpdateExpenseAsync(this._vmToUpdate.Expense).ConfigureAwait(true);
                         resultTuple.Item1 = sucess;
-                        resultTuple.Item2 = expense.Id;
+                        resultTuple.Item2 = this._vmToUpdate.Expense.Id;
                     }
 
                     // The fields are cleared before printing, so the print step must read
