@@ -276,9 +276,10 @@ namespace VELTADEX.Views
             p.AppendCondominio(Condominio);
             string i = null;
             string fileName;
-            // Only a commonhold NIB gets the "__COND__" part in its name, followed by the slot's
-            // owner ID ("NIB1", "NIB2"); every name carries today's date as yyyy-MM-dd.
-            if (Propriedade == DocumentContextProperty.Commonhold && Tipo == DocumentContextType.NIB)
+            // A template with three places ({0}_{1}{2}: NIB, Certidão, Ata, ...) gets the
+            // "__COND__" part first, followed by the slot's owner ID ("NIB1", "NIB2") when given;
+            // every name carries today's date as yyyy-MM-dd, e.g. "2024-05-31".
+            if (Tipo.FilenameTemplate.Contains("{2}"))
             {
                 fileName = Tipo.GenerateFileName("__COND__" + OwnerID, DateTime.Now.ToString("yyyy-MM-dd"), PathBuilder.GetExtension(lblFile.Text));
             }
