@@ -133,6 +133,13 @@ namespace VELTADEX.DAL
                             .FirstOrDefaultAsync()
                             .ConfigureAwait(false);
 
+                        // The user's row id stamps what the user creates, modifies and checks.
+                        if (user_type >= 1)
+                            User.Id = await dbContext.Database
+                                .SqlQuery<int>("SELECT ID FROM dbo.myUser WHERE utilizador = @p0", User.UserName)
+                                .FirstOrDefaultAsync()
+                                .ConfigureAwait(false);
+
                         // Only plain users load the permission list; administrators pass every
                         // check through IsAdmin, so querying their list is skipped.
                         if (user_type == 1)

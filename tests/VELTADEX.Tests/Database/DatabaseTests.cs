@@ -36,13 +36,16 @@ namespace VELTADEX.Tests.Database
             Assert.True(await new Authority("admin", "admin").ValidateLogin());
             Assert.True(Authority.User.IsAdmin);
 
+            var rita = new VELTADEXUser { Name = "Rita", UserName = "rita", Password = "segredo" };
             using (var core = new VELTADEXCoreContext())
             {
-                core.Users.Add(new VELTADEXUser { Name = "Rita", UserName = "rita", Password = "segredo" });
+                core.Users.Add(rita);
                 core.SaveChanges();
             }
             Assert.True(await new Authority("rita", "segredo").ValidateLogin());
             Assert.False(Authority.User.IsAdmin);
+            // Her row's id stamps what she creates, modifies and checks.
+            Assert.Equal(rita.Id, Authority.User.Id);
             Assert.False(await new Authority("rita", "errada").ValidateLogin());
         }
 
