@@ -1,12 +1,15 @@
 using System;
+using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using VELTADEX.Controllers.Litigations;
 using VELTADEX.Controls.Maintenance;
+using VELTADEX.Controls.Settlements;
 using VELTADEX.DAL;
 using VELTADEX.DTO;
 using VELTADEX.Entities.Litigations;
+using VELTADEX.Entities.Settlements;
 using VELTADEX.Tests.Desktop;
 using VELTADEX.Tests.Desktop.Documents;
 using VELTADEX.Tests.Desktop.Commonhold;
@@ -77,6 +80,7 @@ namespace VELTADEX.Tests.DesktopStart
                 foreach (var (item, screen) in new[]
                 {
                     ("Ficha do condomínio", typeof(frmCondominio)), ("Despesas", typeof(frmCommonholdExpenses)), ("Receitas", typeof(frmCommonholdRevenues)),
+                    ("Conferir movimentos", typeof(frmCheckfFinancialMovements)), ("Relatório de intervenções", typeof(frmInterventionReport)),
                     ("Verbas extraordinárias", typeof(frmVerbasExtraordinarias)), ("Documentos externos", typeof(frmDocumentosExternos)),
                     ("Avisos", typeof(frmAvisos)), ("Avisos em série", typeof(frmAvisosemSerie)), ("Textos de cobrança", typeof(frmCobrancasConfig)),
                     ("Acordos", typeof(frmSettlements)), ("Tipos de acordo", typeof(frmSettlementTypes)), ("Estados de cobrança", typeof(frmChargeStatuses)),
@@ -91,6 +95,8 @@ namespace VELTADEX.Tests.DesktopStart
                     if (screen == typeof(frmLitigationsDetail))
                         Choose<Litigation>(x => x.Id == litigation.Id);
                     _ui.WaitFor(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType() == screen));
+                    if (screen == typeof(frmSettlementTypes))
+                        SaveSettlementType("Acordo " + code);
                     _ui.Ui(() => Application.OpenForms.Cast<Form>().Where(f => f != main).ToList().ForEach(f => f.Close()));
                 }
 
@@ -102,6 +108,23 @@ namespace VELTADEX.Tests.DesktopStart
                 // Screens that load in the background may still report (the maintenance server is not up here).
                 _ui.CloseBoxesUntil(() => { main.Close(); return main.IsDisposed; });
             }
+        }
+
+        /// <summary>
+        /// Enters a type in the open types window and saves it ("Gravar"): the row is stored.
+        /// </summary>
+        private void SaveSettlementType(string description)
+        {
+            var grid = _ui.Ui(() => Application.OpenForms.OfType<frmSettlementTypes>().Single().Get<ctlSettlementTypes>("ctlTipos").Controls.OfType<DataGridView>().Single());
+            _ui.WaitFor(() => grid.DataSource != null);
+            // As the grid's new row adds it (Mono's grid fails a row added to its list under that row).
+            _ui.Ui(() =>
+            {
+                grid.AllowUserToAddRows = false;
+                ((IBindingList)grid.DataSource).Add(new SettlementType { Description = description });
+            });
+            _ui.Post(grid.Parent.Controls.OfType<Button>().Single().PerformClick);
+            _ui.WaitFor(() => { using (var core = new VELTADEXCoreContext()) return core.SettlementTypes.Any(t => t.Description == description); });
         }
 
         /// <summary>
