@@ -12,6 +12,7 @@ using VELTADEX.Tests.Desktop.Documents;
 using VELTADEX.Views.FinancialMovements;
 using VELTADEX.Views.FinancialMovements.Expenses;
 using VELTADEX.Views.FinancialMovements.Payments;
+using VELTADEX.Views.FinancialMovements.Receipts;
 using VELTADEX.Views.FinancialMovements.Revenues;
 using Xunit;
 
@@ -156,16 +157,29 @@ namespace VELTADEX.Tests.Desktop.Financial
             using (var core = new VELTADEXCoreContext())
                 id = core.Revenue.Single(r => r.CommonholdId == code).Id;
 
-            // The month's movements list the revenue; its check box marks it as checked.
+            Screens.Rows(db =>
+            {
+                var receipt = db.TRecibo.Add(new TRecibo { CodCondominio = code, NRecibo = 9, Valor = 30m, Data = DateTime.Today });
+                db.SaveChanges();
+                db.TLinhasRecibo.Add(new TLinhasRecibo { CodRecibo = receipt.CodRecibo, CodDoc = 1, Valor = 30m });
+            });
+
+            // The month's movements list the revenue and the receipt; the revenue's check box marks
+            // it as checked, a double-click on the receipt opens its lines.
             var check = _ui.Show<frmCheckfFinancialMovements>();
             var commonholds = _ui.Ui(() => check.Get<ctlCommonholdAutoComplete>("ctlCommonholdAutoComplete"));
             _ui.WaitFor(() => commonholds.Choose(code));
             var movements = _ui.Ui(() => check.Get<DataGridView>("dataGridMovements"));
             _ui.Press(check, "btnPesquisar");
-            _ui.WaitFor(() => movements.Rows.Count == 1);
+            _ui.WaitFor(() => movements.Rows.Count == 2);
             _ui.OnUi(() => typeof(frmCheckfFinancialMovements).GetMethod("dataGridMovements_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(check, new object[] { movements, new DataGridViewCellEventArgs(movements.Columns["MovementChecked"].Index, 0) }));
             _ui.WaitFor(() => { using (var core = new VELTADEXCoreContext()) return core.Revenue.Find(id).MovementChecked; });
+            _ui.Later(check, () => typeof(frmCheckfFinancialMovements).GetMethod("dataGridMovements_CellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(check, new object[] { movements, new DataGridViewCellEventArgs(0, 1) }));
+            var lines = _ui.Window<frmReceiptLines>();
+            _ui.WaitFor(() => lines.Get<DataGridView>("dataGridLines").Rows.Count == 1);
+            _ui.Ui(lines.Close);
             _ui.Ui(check.Close);
 
             var grid = _ui.Ui(() => list.Get<DataGridView>("dataGridRevenues"));

@@ -394,8 +394,8 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
         }
 
         /// <summary>
-        /// Merges a building's expenses and revenues for the year of the given date, or for that
-        /// month only when filterbyMonth is set, into one list with expenses first. An empty
+        /// Merges a building's expenses, revenues and receipts for the year of the given date, or for
+        /// that month only when filterbyMonth is set, into one list with expenses first. An empty
         /// building id returns an empty list without querying.
         /// </summary>
         public async Task<List<CommonholdFinancialMovement>> GetCommonHoldFinancialMovementsAsync(string commonholdId, DateTime date, bool filterbyMonth)
@@ -438,6 +438,22 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
                         MovementChecked = x.MovementChecked,
                         DocumentNumber = x.DocumentNumber
                     }).ToListAsync().ConfigureAwait(false));
+            }
+
+            using (var dbContext = _dbContextFactoryLegacy.Invoke())
+            {
+                response.AddRange((await dbContext.TRecibo
+                    .Where(x => x.CodCondominio == commonholdId && x.Data >= start && x.Data <= end)
+                    .ToListAsync().ConfigureAwait(false))
+                    .Select(x => new CommonholdFinancialMovement
+                    {
+                        ReceiptId = x.CodRecibo,
+                        Id = x.CodRecibo,
+                        Value = x.Valor ?? 0,
+                        Date = x.Data.Value,
+                        DocumentNumber = x.NRecibo?.ToString(),
+                        PaymentMethod = x.TipoDoc
+                    }));
             }
             return response;
         }
