@@ -233,17 +233,6 @@ CREATE TABLE "ExtraordinaryBudgets" (
 );
 
 -- VELTADEXEntities (EDMX)
-CREATE TABLE "Fornecedores" (
-    "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
-    "Nome" nvarchar,
-    "Morada" nvarchar,
-    "NContribuinte" nvarchar,
-    "Contactos" nvarchar,
-    "FormasPagamento" nvarchar,
-    "Estado" nvarchar
-);
-
--- VELTADEXEntities (EDMX)
 CREATE TABLE "FornecedoresCondominios" (
     "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
     "IdFornecedor" int NOT NULL DEFAULT 0,
@@ -777,7 +766,10 @@ CREATE TABLE "TFornecedor" (
     "Email1" nvarchar,
     "Email2" nvarchar,
     "FormaTratamento" nvarchar,
-    "NIB" nvarchar
+    "NIB" nvarchar,
+    "Contactos" nvarchar,
+    "FormasPagamento" nvarchar,
+    "Estado" nvarchar
 );
 
 -- VELTADEXEntities (EDMX), VELTADEXCoreContext, DocumentDbContext

@@ -210,9 +210,9 @@ namespace VELTADEX.Tests.Business
             int supplier = 0;
             Write(db =>
             {
-                var s = db.TFornecedor.Add(new TFornecedor { Nome = "Limpezas Lda" });
+                var s = db.Fornecedores.Add(new FornecedorDAL { Nome = "Limpezas Lda" });
                 db.SaveChanges();
-                supplier = s.CodFornecedor;
+                supplier = s.Id;
             });
             var rubric = new RubricEntity { Name = "Limpeza" };
             using (var core = new VELTADEXCoreContext())

@@ -22,7 +22,7 @@ namespace VELTADEX.Tests.Tasks
         {
             Commonhold(program);
             program.Sql("INSERT INTO EquipamentosContratosTipos (Id, Descricao, DefaultAntecedenciaAlerta) VALUES (1, 'Elevadores', 30)");
-            program.Sql("INSERT INTO Fornecedores (Id, Nome) VALUES (1, 'Elevadores Norte')");
+            program.Sql("INSERT INTO TFornecedor (CodFornecedor, Nome) VALUES (1, 'Elevadores Norte')");
             // expires in 5 days, alerted 10 days before
             program.Sql("INSERT INTO Equipamentos (TipoContrato, IdCondominio, IdFornecedor, Nome, Descricao, DataVencimentoContrato) VALUES (1, 'CC01', 1, 'Elevador A', 'Elevador principal', @p0)", DateTime.Today.AddDays(5));
             program.Sql("INSERT INTO AlertasEquipamentos (Descricao, TipoEquipamento, IdCondominio, Antecedencia) VALUES ('Renovação', 1, 'CC01', 10)");

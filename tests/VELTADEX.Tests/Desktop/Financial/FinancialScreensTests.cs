@@ -3,9 +3,12 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using VELTADEX.Controllers.Entidades;
 using VELTADEX.Controls;
 using VELTADEX.DAL;
 using VELTADEX.DTO;
+using VELTADEX.DTO.Entidades;
+using VELTADEX.DTO.Keys.Entidades;
 using VELTADEX.Entities.FinancialMovements;
 using VELTADEX.Tests.Desktop.Commonhold;
 using VELTADEX.Tests.Desktop.Documents;
@@ -35,14 +38,9 @@ namespace VELTADEX.Tests.Desktop.Financial
         private (string Commonhold, int Supplier, int Rubric, int Method) Data()
         {
             var code = Screens.NewCode();
-            int supplier = 0;
-            Screens.Rows(db =>
-            {
-                db.TCondominio.Add(new TCondominio { CodCondominio = code, Nome = "Edifício " + code, Estado = "1" });
-                var s = db.TFornecedor.Add(new TFornecedor { Nome = "Limpezas " + code });
-                db.SaveChanges();
-                supplier = s.CodFornecedor;
-            });
+            Screens.Rows(db => db.TCondominio.Add(new TCondominio { CodCondominio = code, Nome = "Edifício " + code, Estado = "1" }));
+            // The supplier is made as frmFornecedorEditar makes it.
+            var supplier = _ui.Ui(() => ((FornecedorKey)_ui.Provider.Resolve<FornecedorController>().Insert(new Fornecedor { Nome = "Limpezas " + code }).RelatedData).ID);
             using (var core = new VELTADEXCoreContext())
             {
                 var rubric = core.Rubric.Add(new RubricEntity { Name = "Limpeza " + code, CreatedAt = DateTime.Now });
