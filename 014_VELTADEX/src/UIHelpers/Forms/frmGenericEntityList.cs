@@ -59,11 +59,10 @@ namespace VELTADEX.UIHelpers.Forms
             {
                 if (e.RowIndex < 0) return;
                 if (AllowEdits()) _edit.PerformClick();
-                else if (AllowDetails()) _details.PerformClick();
+                else _details.PerformClick();
             };
             Load += async (s, e) =>
             {
-                _details.Visible = AllowDetails();
                 _edit.Visible = AllowEdits();
                 _delete.Visible = AllowDeletions();
                 _delete.Enabled = CanUserDelete();

@@ -289,13 +289,19 @@ namespace VELTADEX.Tests.Desktop.Collection
             Assert.Equal(100m, _ui.Ui(() => (decimal)split.Rows[0].Cells["Prestacao"].Value));
             _ui.Press(form, "btnSave");
             _ui.Dismiss("");
-            int id;
             using (var core = new VELTADEXCoreContext())
-                id = core.ExtraordinaryBudgets.Single(b => b.CommonholdId == key.ID).Id;
+                Assert.Single(core.ExtraordinaryBudgets.Where(b => b.CommonholdId == key.ID));
             _ui.Later(form, form.Close);
             _ui.Answer("", "OK");
 
-            var shown = ReportScreen((p, r, t) => new frmVerbasExtraordinariasVer(id, p, r, t));
+            // The list's "Ver" opens the saved budget.
+            var grid = _ui.Ui(() => budgets.Controls.OfType<DataGridView>().Single());
+            _ui.Later(budgets, () => budgets.RefreshDataAsync());
+            _ui.WaitFor(() => grid.Rows.Count == 1);
+            var see = _ui.Ui(() => budgets.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<Button>()).Single(b => b.Text == "Ver"));
+            Assert.True(_ui.Ui(() => see.Visible));
+            _ui.Later(budgets, see.PerformClick);
+            var shown = _ui.Window<frmVerbasExtraordinariasVer>();
             var rows = _ui.Ui(() => shown.Get<DataGridView>("dataGridView1"));
             // Saved as one line a month per unit: twelve of 100.
             _ui.WaitFor(() => rows.Rows.Count == 12);
