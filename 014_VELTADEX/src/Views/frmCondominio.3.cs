@@ -129,6 +129,10 @@ namespace VELTADEX.Views
             {
                 await LoadNumeracoesAsync().ConfigureAwait(true);
             }
+            else if (e.TabPage == tabPageDocumentos)
+            {
+                await LoadDocumentsAsync().ConfigureAwait(true);
+            }
         }
 
         private void btnNomeacao_Click(object sender, EventArgs e)

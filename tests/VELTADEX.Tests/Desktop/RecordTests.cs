@@ -33,7 +33,7 @@ namespace VELTADEX.Tests.Desktop
             var code = "R" + DateTime.Now.Ticks.ToString("x");
             using (var db = new VELTADEXEntitiesContext())
             {
-                db.TCondominio.Add(new TCondominio { CodCondominio = code, Nome = "Edifício Boavista", Estado = "1" });
+                db.TCondominio.Add(new TCondominio { CodCondominio = code, Nome = "Edifício Boavista", Estado = "1", ArtigoMatricial = "U-1234" });
                 var owner = db.TPagador.Add(new TPagador { Nome = "Inês Vaz" });
                 db.SaveChanges();
                 db.TFraccao.Add(new TFraccao { CodFraccao = "A", CodCondominio = code, Nome = "R/C", CodProprietario = owner.CodPagador, Permilagem = 400m });
@@ -59,6 +59,10 @@ namespace VELTADEX.Tests.Desktop
             var rows = desktop.Ui(() => ((DataTable)units.DataSource).Rows.Cast<DataRow>().ToList());
             Assert.Equal(new[] { "R/C", "1.º" }, rows.Select(r => r["FracaoNome"]));
             Assert.Equal("Inês Vaz", rows[0]["Proprietario"].ToString());
+
+            // The "Documentos" tab shows the commonhold's document details.
+            desktop.Ui(() => Find<TabControl>(form, "tabControl1").SelectedTab = Find<TabPage>(form, "tabPageDocumentos"));
+            desktop.WaitFor(() => Find<TextBox>(form, "txtArtigoMatricial").Text == "U-1234");
             desktop.Ui(form.Close);
         }
 
