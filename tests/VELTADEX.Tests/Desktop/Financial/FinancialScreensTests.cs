@@ -64,6 +64,7 @@ namespace VELTADEX.Tests.Desktop.Financial
             var payment = _ui.OpenWith<frmPayment>(owner, button);
             _ui.WaitFor(() => payment.Get<ComboBox>("comboFormasPag").Items.Count > 0);
             _ui.Ui(() => payment.Get<ComboBox>("comboFormasPag").SelectedValue = method);
+            _ui.Ui(() => payment.Get<DateTimePicker>("datePickerPagoData").Value = new DateTime(2024, 3, 5));
             _ui.Set(payment, "txtNServico", "S1");
             _ui.Set(payment, "txtValor", "120");
             _ui.Press(payment, "btnGravar");
@@ -99,9 +100,19 @@ namespace VELTADEX.Tests.Desktop.Financial
 
             expense = _ui.OpenWith<frmExpenses>(list, "btnAlterar");
             Pay(expense, "btnInserirPagamento", method);
+            // Editing the payment keeps its stored date.
+            var payments = _ui.Ui(() => expense.Get<DataGridView>("dataGridPayments"));
+            _ui.WaitFor(() => payments.Rows.Count == 1);
+            _ui.Ui(() => payments.Rows[0].Selected = true);
+            var payment = _ui.OpenWith<frmPayment>(expense, "btnEditarPagamento");
+            _ui.WaitFor(() => payment.Get<ComboBox>("comboFormasPag").Items.Count > 0);
+            _ui.Ui(() => payment.Get<ComboBox>("comboFormasPag").SelectedValue = method);
+            _ui.Press(payment, "btnGravar");
+            _ui.Closed(payment);
             _ui.Ui(expense.Close);
             using (var core = new VELTADEXCoreContext())
             {
+                Assert.Equal(new DateTime(2024, 3, 5), core.Payment.Single(p => p.ExpenseId == id).PaymentDate.Value.Date);
                 Assert.Equal(120m, core.Payment.Single(p => p.ExpenseId == id).Value);
                 Assert.True(core.Expense.Find(id).Settled);
             }

@@ -76,6 +76,7 @@ namespace VELTADEX.Views.FinancialMovements.Payments
 
                 this.InvokeIfRequired(() =>
                 {
+                    this.datePickerPagoData.Value = vm.PaymentDate ?? DateTime.Now;
                     this.txtNServico.Text = vm.ServiceNumber;
                     // Value is read through .Value, so a PaymentEntity whose Value is null throws
                     // here and the catch below shows the initialization error.
