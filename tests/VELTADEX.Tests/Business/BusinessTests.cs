@@ -290,6 +290,15 @@ namespace VELTADEX.Tests.Business
             var details = (await service.GetCommonholdExtraordinaryBudgetAsync(id)).Details.OrderBy(d => d.Date).ToList();
             Assert.Equal(new[] { new DateTime(2024, 3, 1), new DateTime(2024, 4, 1), new DateTime(2024, 5, 1) }, details.Select(d => d.Date));
             Assert.All(details, d => Assert.Equal(("A", 100m), (d.UnitId, d.Value)));
+
+            // With one instalment the line is dated at the start month too.
+            budget = new ExtraordinaryBudget
+            {
+                CommonholdId = "B11", Description = "Portão", Value = 50m, Installments = 1, StartDate = new DateTime(2024, 6, 10),
+                Details = new List<ExtraordinaryBudgetDistribution> { new ExtraordinaryBudgetDistribution { UnitId = "A", ZoneId = 1, Value = 50m } }
+            };
+            id = (await service.InsertExtraordinaryBudgetAsync(budget)).id;
+            Assert.Equal(new DateTime(2024, 6, 1), Assert.Single((await service.GetCommonholdExtraordinaryBudgetAsync(id)).Details).Date);
         }
 
         [Fact]

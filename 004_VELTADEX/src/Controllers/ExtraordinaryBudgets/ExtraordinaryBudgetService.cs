@@ -245,8 +245,10 @@ namespace VELTADEX.Controllers.ExtraordinaryBudgets
                     // with nothing to pay get no instalments and an all-zero list inserts the
                     // charge with no details.
                     model.Details = model.Details.Where(x => x.Value > 0).ToList();
-                    // With 0 or 1 instalments the details are saved as given, one line per unit at
-                    // its own date.
+                    // Every line is dated at the start month; with 0 or 1 instalments the details
+                    // are then saved as given, one line per unit.
+                    foreach (var distribution in model.Details)
+                        distribution.Date = baseDate;
                     if (model.Installments > 1)
                     {
                         var newDistributions = new List<ExtraordinaryBudgetDistribution>();
@@ -255,7 +257,6 @@ namespace VELTADEX.Controllers.ExtraordinaryBudgets
                             // The original line becomes the first instalment, dated at the start
                             // month, and is divided in place before the copies are made so each
                             // copy takes the already divided value.
-                            distribution.Date = baseDate;
                             // Decimal division does not round to cents, so 100 over 3 instalments
                             // stores 33.333… on each of the three months and the rounded sum may
                             // differ from the original by a fraction.
