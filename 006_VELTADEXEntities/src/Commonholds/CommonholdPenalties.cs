@@ -41,10 +41,9 @@ namespace VELTADEX.Entities.Commonholds
             set
             {
                 january = value;
-                // A null value lifts the flag too, because null != 0 is true for a nullable
-                // decimal. Assigning null to a month therefore marks the months as having values.
+                // A null value counts as 0 and leaves the flag down.
                 if (!MonthsHaveValues)
-                    MonthsHaveValues = value != 0;
+                    MonthsHaveValues = value.GetValueOrDefault() != 0;
             }
         }
 
@@ -57,7 +56,7 @@ namespace VELTADEX.Entities.Commonholds
             {
                 february = value;
                 if (!MonthsHaveValues)
-                    MonthsHaveValues = value != 0;
+                    MonthsHaveValues = value.GetValueOrDefault() != 0;
             }
         }
 
@@ -70,7 +69,7 @@ namespace VELTADEX.Entities.Commonholds
             {
                 march = value;
                 if (!MonthsHaveValues)
-                    MonthsHaveValues = value != 0;
+                    MonthsHaveValues = value.GetValueOrDefault() != 0;
             }
         }
 
@@ -83,7 +82,7 @@ namespace VELTADEX.Entities.Commonholds
             {
                 april = value;
                 if (!MonthsHaveValues)
-                    MonthsHaveValues = value != 0;
+                    MonthsHaveValues = value.GetValueOrDefault() != 0;
             }
         }
 
@@ -97,7 +96,7 @@ namespace VELTADEX.Entities.Commonholds
             {
                 may = value;
                 if (!MonthsHaveValues)
-                    MonthsHaveValues = value != 0;
+                    MonthsHaveValues = value.GetValueOrDefault() != 0;
             }
         }
 
@@ -110,7 +109,7 @@ namespace VELTADEX.Entities.Commonholds
             {
                 june = value;
                 if (!MonthsHaveValues)
-                    MonthsHaveValues = value != 0;
+                    MonthsHaveValues = value.GetValueOrDefault() != 0;
             }
         }
 
@@ -123,7 +122,7 @@ namespace VELTADEX.Entities.Commonholds
             {
                 july = value;
                 if (!MonthsHaveValues)
-                    MonthsHaveValues = value != 0;
+                    MonthsHaveValues = value.GetValueOrDefault() != 0;
             }
         }
 
@@ -136,7 +135,7 @@ namespace VELTADEX.Entities.Commonholds
             {
                 august = value;
                 if (!MonthsHaveValues)
-                    MonthsHaveValues = value != 0;
+                    MonthsHaveValues = value.GetValueOrDefault() != 0;
             }
         }
 
@@ -149,7 +148,7 @@ namespace VELTADEX.Entities.Commonholds
             {
                 september = value;
                 if (!MonthsHaveValues)
-                    MonthsHaveValues = value != 0;
+                    MonthsHaveValues = value.GetValueOrDefault() != 0;
             }
         }
 
@@ -162,7 +161,7 @@ namespace VELTADEX.Entities.Commonholds
             {
                 october = value;
                 if (!MonthsHaveValues)
-                    MonthsHaveValues = value != 0;
+                    MonthsHaveValues = value.GetValueOrDefault() != 0;
             }
         }
 
@@ -175,7 +174,7 @@ namespace VELTADEX.Entities.Commonholds
             {
                 november = value;
                 if (!MonthsHaveValues)
-                    MonthsHaveValues = value != 0;
+                    MonthsHaveValues = value.GetValueOrDefault() != 0;
             }
         }
 
@@ -188,7 +187,7 @@ namespace VELTADEX.Entities.Commonholds
             {
                 december = value;
                 if (!MonthsHaveValues)
-                    MonthsHaveValues = value != 0;
+                    MonthsHaveValues = value.GetValueOrDefault() != 0;
             }
         }
     }

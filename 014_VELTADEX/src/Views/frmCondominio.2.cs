@@ -362,36 +362,36 @@ namespace VELTADEX.Views
 
         private void SetCheckButtonsAndValues(CommonholdPenalties penalties)
         {
-            // The nullable rate and limit values are read with .Value, so every one of them must
-            // be set; default-constructed penalties are relied on to hold values here.
-            this.numLimiteDias.Value = penalties.LimitDaysLate.Value;
+            // The nullable rate and limit values read as 0 when not set (a commonhold with no
+            // penalties stored, or the default-constructed penalties of ResetWindowValues).
+            this.numLimiteDias.Value = penalties.LimitDaysLate.GetValueOrDefault();
             // FindString returns -1 when the stored type text matches no item, which leaves the
             // combo with no selection.
             this.comboTipoPenalizacao.SelectedIndex = comboTipoPenalizacao.FindString(penalties.PenaltyDayType);
 
-            this.checkTaxaMora.Checked = penalties.AnnualLatePaymentRate != 0;
-            this.numMora.Value = penalties.AnnualLatePaymentRate.Value;
+            this.checkTaxaMora.Checked = penalties.AnnualLatePaymentRate.GetValueOrDefault() != 0;
+            this.numMora.Value = penalties.AnnualLatePaymentRate.GetValueOrDefault();
             this.numMora.Visible = checkTaxaMora.Checked;
 
 
-            this.checkTaxaCompensatorios.Checked = penalties.AnnualCompensatoryRate != 0;
-            this.numTaxaCompensatorios.Value = penalties.AnnualCompensatoryRate.Value;
+            this.checkTaxaCompensatorios.Checked = penalties.AnnualCompensatoryRate.GetValueOrDefault() != 0;
+            this.numTaxaCompensatorios.Value = penalties.AnnualCompensatoryRate.GetValueOrDefault();
             this.numTaxaCompensatorios.Visible = checkTaxaCompensatorios.Checked;
 
 
             // The monetary-penalty group opens only when a fixed value or annual fee is non-zero.
             // Monthly values alone open it further below.
-            if (penalties.FixedValue != 0 || penalties.AnnualFee != 0)
+            if (penalties.FixedValue.GetValueOrDefault() != 0 || penalties.AnnualFee.GetValueOrDefault() != 0)
             {
                 this.groupPecuniarias.Visible = true;
                 this.checkPecuniarias.Checked = true;
 
-                this.checkTaxaAnual.Checked = penalties.AnnualFee != 0;
-                this.numTaxaAnual.Value = penalties.AnnualFee.Value;
+                this.checkTaxaAnual.Checked = penalties.AnnualFee.GetValueOrDefault() != 0;
+                this.numTaxaAnual.Value = penalties.AnnualFee.GetValueOrDefault();
                 this.numTaxaAnual.Visible = checkTaxaAnual.Checked;
 
-                this.checkValorFixo.Checked = penalties.FixedValue != 0;
-                this.numValorFixo.Value = penalties.FixedValue.Value;
+                this.checkValorFixo.Checked = penalties.FixedValue.GetValueOrDefault() != 0;
+                this.numValorFixo.Value = penalties.FixedValue.GetValueOrDefault();
                 this.numValorFixo.Visible = checkValorFixo.Checked;
             }
 
@@ -413,18 +413,18 @@ namespace VELTADEX.Views
 
         private void SetMonthsValues(CommonholdPenalties penalties)
         {
-            this.numJaneiro.Value = penalties.January.Value;
-            this.numFevereiro.Value = penalties.February.Value;
-            this.numMarco.Value = penalties.March.Value;
-            this.numAbril.Value = penalties.April.Value;
-            this.numMaio.Value = penalties.May.Value;
-            this.numJunho.Value = penalties.June.Value;
-            this.numJulho.Value = penalties.July.Value;
-            this.numAgosto.Value = penalties.August.Value;
-            this.numSetembro.Value = penalties.September.Value;
-            this.numOutubro.Value = penalties.October.Value;
-            this.numNovembro.Value = penalties.November.Value;
-            this.numDezembro.Value = penalties.December.Value;
+            this.numJaneiro.Value = penalties.January.GetValueOrDefault();
+            this.numFevereiro.Value = penalties.February.GetValueOrDefault();
+            this.numMarco.Value = penalties.March.GetValueOrDefault();
+            this.numAbril.Value = penalties.April.GetValueOrDefault();
+            this.numMaio.Value = penalties.May.GetValueOrDefault();
+            this.numJunho.Value = penalties.June.GetValueOrDefault();
+            this.numJulho.Value = penalties.July.GetValueOrDefault();
+            this.numAgosto.Value = penalties.August.GetValueOrDefault();
+            this.numSetembro.Value = penalties.September.GetValueOrDefault();
+            this.numOutubro.Value = penalties.October.GetValueOrDefault();
+            this.numNovembro.Value = penalties.November.GetValueOrDefault();
+            this.numDezembro.Value = penalties.December.GetValueOrDefault();
         }
 
         private void ExpandOrCollapseGroupMonths(bool expand)

@@ -1,15 +1,20 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using VELTADEX.Controllers.Interfaces;
 using VELTADEX.DAL;
 using VELTADEX.Enums;
 using VELTADEX.Reports.Generators;
+using VELTADEX.Tests.Desktop.Commonhold;
+using VELTADEX.Tests.Desktop.Financial;
 using VELTADEX.ViewModels;
 using VELTADEX.Views;
 using VELTADEX.Views.Condomino;
+using VELTADEX.Views.InsuranceCompany;
+using VELTADEX.Views.Units;
 using Xunit;
 
 namespace VELTADEX.Tests.Desktop
@@ -33,11 +38,12 @@ namespace VELTADEX.Tests.Desktop
             var code = "R" + DateTime.Now.Ticks.ToString("x");
             using (var db = new VELTADEXEntitiesContext())
             {
-                db.TCondominio.Add(new TCondominio { CodCondominio = code, Nome = "Edifício Boavista", Estado = "1" });
+                db.TCondominio.Add(new TCondominio { CodCondominio = code, Nome = "Edifício Boavista", Estado = "1", NDiasAtraso = 15 });
                 var owner = db.TPagador.Add(new TPagador { Nome = "Inês Vaz" });
+                var zone = db.TZona.Add(new TZona { CodCondominio = code, Nome = "Habitação" });
                 db.SaveChanges();
                 db.TFraccao.Add(new TFraccao { CodFraccao = "A", CodCondominio = code, Nome = "R/C", CodProprietario = owner.CodPagador, Permilagem = 400m });
-                db.TFraccao.Add(new TFraccao { CodFraccao = "B", CodCondominio = code, Nome = "1.º", Permilagem = 600m });
+                db.TFraccao.Add(new TFraccao { CodFraccao = "B", CodCondominio = code, Nome = "1.º", Permilagem = 600m, CodZona = zone.CodZona, PagaSegColect = false });
                 db.SaveChanges();
             }
 
@@ -59,6 +65,22 @@ namespace VELTADEX.Tests.Desktop
             var rows = desktop.Ui(() => ((DataTable)units.DataSource).Rows.Cast<DataRow>().ToList());
             Assert.Equal(new[] { "R/C", "1.º" }, rows.Select(r => r["FracaoNome"]));
             Assert.Equal("Inês Vaz", rows[0]["Proprietario"].ToString());
+
+            // The details of the unit with no tenant and no insurer open; its insurer button offers a new insurer.
+            desktop.Later(form, () => typeof(frmCondominio).GetMethod("dgvFracoes_CellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { units, new DataGridViewCellEventArgs(0, 1) }));
+            var unit = desktop.Window<frmUnitDetails>();
+            Assert.Equal("Detalhes Fração B", desktop.Ui(() => unit.Text));
+            desktop.Press(unit, "btnEditCompanhiaSeg");
+            var insurer = desktop.Window<frmInsuranceCompany>();
+            Assert.Equal("Nova companhia de seguros", desktop.Ui(() => insurer.Text));
+            desktop.Ui(insurer.Close);
+            desktop.Ui(unit.Close);
+
+            // The penalties tab shows the stored limit, and no rate or monetary penalty where none is stored.
+            desktop.Later(form, () => Find<TabControl>(form, "tabControl1").SelectedTab = Find<TabPage>(form, "tabPagePenalizacoes"));
+            desktop.WaitFor(() => Find<NumericUpDown>(form, "numLimiteDias").Value == 15);
+            Assert.False(desktop.Ui(() => Find<CheckBox>(form, "checkTaxaMora").Checked || Find<CheckBox>(form, "checkPecuniarias").Checked));
             desktop.Ui(form.Close);
         }
 

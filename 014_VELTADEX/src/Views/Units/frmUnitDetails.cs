@@ -102,9 +102,12 @@ namespace VELTADEX.Views.Units
             comboCompanhias.DisplayMember = "Name";
             comboCompanhias.ValueMember = "Id";
             // This must come after ValueMember is set, so the match is made against each company's
-            // Id. If no company has this id, SelectedValue stays null and the insurer button opens
-            // an empty insert editor.
-            comboCompanhias.SelectedValue = vm.Unit.InsuranceCompanyId;
+            // Id. With no insurer (or no company with this id), SelectedValue stays null and the
+            // insurer button opens an empty insert editor.
+            if (vm.Unit.InsuranceCompanyId == null)
+                comboCompanhias.SelectedIndex = -1;
+            else
+                comboCompanhias.SelectedValue = vm.Unit.InsuranceCompanyId;
 
             Text = "Detalhes Fração " + vm.Unit.Id;
             txtCodFracao.Text = vm.Unit.Id;
