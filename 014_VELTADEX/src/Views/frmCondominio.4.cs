@@ -898,7 +898,7 @@ namespace VELTADEX.Views
 			// tipoDocumentoDataGridViewTextBoxColumn
 			// 
 			this.tipoDocumentoDataGridViewTextBoxColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-			this.tipoDocumentoDataGridViewTextBoxColumn.DataPropertyName = "Tipo";
+			this.tipoDocumentoDataGridViewTextBoxColumn.DataPropertyName = "TipoDescricao";
 			this.tipoDocumentoDataGridViewTextBoxColumn.HeaderText = "Tipo de Documento";
 			this.tipoDocumentoDataGridViewTextBoxColumn.Name = "tipoDocumentoDataGridViewTextBoxColumn";
 			this.tipoDocumentoDataGridViewTextBoxColumn.ReadOnly = true;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -19,6 +20,7 @@ using VELTADEX.Reports.Generators;
 using VELTADEX.Services.Equipamentos;
 using VELTADEX.Tasks;
 using VELTADEX.Tasks.Actions;
+using VELTADEX.Tests.Desktop.Financial;
 using VELTADEX.ViewModels;
 using VELTADEX.Views;
 using VELTADEX.Views.Alertas;
@@ -422,6 +424,26 @@ namespace VELTADEX.Tests.Desktop.Commonhold
 
             using (var db = new VELTADEXEntitiesContext())
                 Assert.Equal((short?)3, db.Documentos.Single(d => d.CodCondominio == key.ID && d.CodAssembleia == meeting.ID && d.Tipo == 3).Ata);
+
+            // The commonhold record lists the letters by their type's name, and opens the next absences form with their minute number.
+            var record = _ui.Ui(() =>
+            {
+                var frm = new frmCondominio(_ui.Provider, _ui.Provider.Resolve<Func<CancellationTokenSource, ReportGenerator>>(), _ui.Provider.Resolve<Func<CancellationTokenSource>>());
+                frm.Show();
+                return frm;
+            });
+            var commonholds = record.Get<ComboBox>("cbCondominio");
+            _ui.WaitFor(() => commonholds.Items.Count > 1);
+            _ui.Ui(() => commonholds.SelectedValue = key.ID);
+            _ui.Ui(() => record.Get<TabControl>("tabControl1").SelectedTab = record.Get<TabPage>("tabPageAssembleias"));
+            var documents = record.Get<DataGridView>("dgvDocumentos");
+            _ui.WaitFor(() => documents.Rows.Count == 1);
+            Assert.Equal(DocumentoKey.TipoDocumento.Ausencias.Description, _ui.Ui(() => documents.Rows[0].Cells["tipoDocumentoDataGridViewTextBoxColumn"].Value));
+            _ui.Later(record, () => typeof(frmCondominio).GetMethod("toolStripButtonAusencias_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(record, new object[] { null, EventArgs.Empty }));
+            var next = _ui.Window<frmAusencia>();
+            Assert.Equal(3m, _ui.Ui(() => next.Get<NumericUpDown>("numAta").Value));
+            _ui.Ui(next.Close);
+            _ui.Ui(record.Close);
         }
     }
 }
