@@ -133,6 +133,10 @@ namespace VELTADEX.Documents
 
         [Description(name: "Contencioso contra Condomínio")]
         [PathBuilder(codigoContexto: 61, subPathRelativeToRepository: "Litigation")]
-        Contencioso = 'P'
+        Contencioso = 'P',
+
+        [Description(name: "Receita")]
+        [PathBuilder(codigoContexto: 999, subPathRelativeToRepository: "Receita")]
+        Receita = 'z'
     }
 }

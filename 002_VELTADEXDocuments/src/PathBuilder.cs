@@ -299,6 +299,12 @@ namespace VELTADEX.Documents
                     list.Add(ContextoPropriedade.Litigacao.GetID());
                     list.Add(ContextoNegocioTipo.Contencioso.GetID());
                     m_orders.Add(string.Join(".", list));
+
+                    // The external documents editor (frmDocumentosExternosEditar) files these
+                    // under the commonhold alone.
+                    foreach (var tipo in new[] { ContextoNegocioTipo.Certidao, ContextoNegocioTipo.Ata, ContextoNegocioTipo.BilheteIdentidade, ContextoNegocioTipo.Acordo,
+                        ContextoNegocioTipo.Contencioso, ContextoNegocioTipo.ReportDespesas, ContextoNegocioTipo.Receita })
+                        m_orders.Add(string.Join(".", ExtendedContext.Root.InternalValue, ContextoPropriedade.Condominio.GetID(), tipo.GetID()));
                 }
 
                 return m_orders;

@@ -203,9 +203,9 @@ namespace VELTADEX.Tests.Documents
             Assert.Equal("registo predial da fração A", File.ReadAllText(PathBuilder.GetFullPath(stored.Path)));
             Assert.True(File.Exists(source));
 
-            // A chain BuildPath refuses (a minute without its meeting) files nothing.
-            Assert.False(manager.IndexDocument(new PathBuilder().AppendCondominio(commonhold), source, "Ata.txt", new Document { Context = DocumentContextType.Minute, Owner = DocumentContextProperty.Commonhold, DateEntry = DateTime.Now }));
-            Assert.Empty(manager.GetDocuments(commonhold, DocumentContextProperty.Commonhold, DocumentContextType.Minute));
+            // A chain BuildPath refuses (a minute report without its meeting) files nothing.
+            Assert.False(manager.IndexDocument(new PathBuilder().AppendCondominio(commonhold), source, "RelatorioAta.txt", new Document { Context = DocumentContextType.MinuteReport, Owner = DocumentContextProperty.Commonhold, DateEntry = DateTime.Now }));
+            Assert.Empty(manager.GetDocuments(commonhold, DocumentContextProperty.Commonhold, DocumentContextType.MinuteReport));
         }
 
         /// <summary>

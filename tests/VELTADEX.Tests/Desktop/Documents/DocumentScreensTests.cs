@@ -257,17 +257,16 @@ namespace VELTADEX.Tests.Desktop.Documents
             Assert.Equal(stored.Path, _ui.Ui(() => grid["Ficheiro", 0].Value));
             Assert.Equal(File.ReadAllText(file), File.ReadAllText(PathBuilder.GetFullPath(stored.Path)));
 
-            // A payer's NIB, whose name takes three values, in a file of its own; meetings are not offered.
+            // A revenue, whose name takes three values, in a file of its own; meetings are not offered.
             Assert.DoesNotContain(DocumentContextProperty.Meeting, _ui.Ui(() => form.Get<ComboBox>("cbRelativo").Items.Cast<DocumentContextProperty>().ToList()));
-            _ui.Ui(() => form.Get<ComboBox>("cbRelativo").SelectedItem = DocumentContextProperty.Holder);
-            _ui.Ui(() => form.Get<ComboBox>("cbTipo").SelectedItem = DocumentContextType.NIB);
+            _ui.Ui(() => form.Get<ComboBox>("cbTipo").SelectedItem = DocumentContextType.Revenue);
             editor = _ui.Open<frmDocumentosExternosEditar>(() => form.Get<Button>("btnNovo").PerformClick());
             _ui.Set(editor, "lblFile", file);
             _ui.Click(editor, "btnGuardar");
             _ui.Closed(editor);
-            var nib = new DocumentManager().GetDocuments(key, DocumentContextProperty.Holder, DocumentContextType.NIB).Single();
-            Assert.NotEqual(stored.Path, nib.Path);
-            Assert.True(File.Exists(PathBuilder.GetFullPath(nib.Path)));
+            var revenue = new DocumentManager().GetDocuments(key, DocumentContextProperty.Commonhold, DocumentContextType.Revenue).Single();
+            Assert.NotEqual(stored.Path, revenue.Path);
+            Assert.True(File.Exists(PathBuilder.GetFullPath(revenue.Path)));
             _ui.Ui(form.Close);
         }
 
