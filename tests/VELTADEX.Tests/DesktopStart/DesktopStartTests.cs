@@ -67,7 +67,12 @@ namespace VELTADEX.Tests.DesktopStart
         public async Task TheMainWindowOpensEachScreenOfItsMenu()
         {
             var code = Screens.NewCode();
-            Screens.Rows(db => db.TCondominio.Add(new TCondominio { CodCondominio = code, Nome = "Edifício " + code, Morada = "Rua do Teste", Estado = "1" }));
+            // A supplier: the expenses screen asks for one.
+            Screens.Rows(db =>
+            {
+                db.TCondominio.Add(new TCondominio { CodCondominio = code, Nome = "Edifício " + code, Morada = "Rua do Teste", Estado = "1" });
+                db.Fornecedores.Add(new FornecedorDAL { Nome = "Fornecedor " + code });
+            });
             var litigation = await _program.Resolve<LitigationService>().InsertLitigationAsync(new Litigation(code, new Litigator(0, "Advogado", "Rua", "210000000", "adv@example.com"),
                 "Ação " + code, 100m, DateTime.Today, null, DateTime.Now, 1, new LitigationDocument[0], new LitigationNote[0]));
 
