@@ -49,18 +49,7 @@ namespace VELTADEX.Tests.Desktop
                 db.SaveChanges();
             }
 
-            var form = desktop.Ui(() =>
-            {
-                var record = new frmCondominio(desktop.Provider,
-                    desktop.Provider.Resolve<Func<CancellationTokenSource, ReportGenerator>>(),
-                    desktop.Provider.Resolve<Func<CancellationTokenSource>>());
-                record.Show();
-                return record;
-            });
-            var commonholds = desktop.Ui(() => Find<ComboBox>(form, "cbCondominio"));
-            desktop.WaitFor(() => commonholds.Items.Count > 1);
-            desktop.Ui(() => commonholds.SelectedValue = code);
-            desktop.Ui(() => Find<TabControl>(form, "tabControl1").SelectedTab = Find<TabPage>(form, "tabPageFracoes"));
+            var form = desktop.Record(code, "tabPageFracoes");
 
             var units = desktop.Ui(() => Find<DataGridView>(form, "dgvFracoes"));
             desktop.WaitFor(() => units.Rows.Count == 2);
@@ -107,18 +96,7 @@ namespace VELTADEX.Tests.Desktop
                 }
             }
 
-            var form = desktop.Ui(() =>
-            {
-                var record = new frmCondominio(desktop.Provider,
-                    desktop.Provider.Resolve<Func<CancellationTokenSource, ReportGenerator>>(),
-                    desktop.Provider.Resolve<Func<CancellationTokenSource>>());
-                record.Show();
-                return record;
-            });
-            var commonholds = desktop.Ui(() => Find<ComboBox>(form, "cbCondominio"));
-            desktop.WaitFor(() => commonholds.Items.Count > 1);
-            desktop.Ui(() => commonholds.SelectedValue = code);
-            desktop.Ui(() => Find<TabControl>(form, "tabControl1").SelectedTab = Find<TabPage>(form, "tabPageAssembleias"));
+            var form = desktop.Record(code, "tabPageAssembleias");
 
             var documents = desktop.Ui(() => Find<DataGridView>(form, "dgvDocumentosExternos"));
             desktop.WaitFor(() => documents.Rows.Count == 2);

@@ -108,15 +108,7 @@ namespace VELTADEX.Tests.Desktop.Commonhold
         {
             var file = Screens.DocumentFolders();
             var (key, _, _) = CommonholdWithSupplier();
-            var record = _ui.Ui(() =>
-            {
-                var f = new frmCondominio(_ui.Provider, _ui.Provider.Resolve<Func<CancellationTokenSource, ReportGenerator>>(), _ui.Provider.Resolve<Func<CancellationTokenSource>>());
-                f.Show();
-                return f;
-            });
-            var commonholds = _ui.Ui(() => record.Get<ComboBox>("cbCondominio"));
-            _ui.WaitFor(() => commonholds.Items.Count > 1);
-            _ui.Ui(() => commonholds.SelectedValue = key.ID);
+            var record = _ui.Record(key.ID);
             foreach (var slot in new[] { "docNIB1", "docNIB2" })
             {
                 Func<string, Button> button = name => (Button)record.Get<ctlExternalDocument>(slot).Controls.Find(name, true).Single();
@@ -503,16 +495,7 @@ namespace VELTADEX.Tests.Desktop.Commonhold
                 Assert.Equal((short?)3, db.Documentos.Single(d => d.CodCondominio == key.ID && d.CodAssembleia == meeting.ID && d.Tipo == 3).Ata);
 
             // The commonhold record lists the letters by their type's name, and opens the next absences form with their minute number.
-            var record = _ui.Ui(() =>
-            {
-                var frm = new frmCondominio(_ui.Provider, _ui.Provider.Resolve<Func<CancellationTokenSource, ReportGenerator>>(), _ui.Provider.Resolve<Func<CancellationTokenSource>>());
-                frm.Show();
-                return frm;
-            });
-            var commonholds = record.Get<ComboBox>("cbCondominio");
-            _ui.WaitFor(() => commonholds.Items.Count > 1);
-            _ui.Ui(() => commonholds.SelectedValue = key.ID);
-            _ui.Ui(() => record.Get<TabControl>("tabControl1").SelectedTab = record.Get<TabPage>("tabPageAssembleias"));
+            var record = _ui.Record(key.ID, "tabPageAssembleias");
             var documents = record.Get<DataGridView>("dgvDocumentos");
             _ui.WaitFor(() => documents.Rows.Count == 1);
             Assert.Equal(DocumentoKey.TipoDocumento.Ausencias.Description, _ui.Ui(() => documents.Rows[0].Cells["tipoDocumentoDataGridViewTextBoxColumn"].Value));

@@ -4,7 +4,9 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using VELTADEX.DAL;
+using VELTADEX.Reports.Generators;
 using VELTADEX.UTL;
+using VELTADEX.Views;
 using VELTADEX.UTL.Models;
 
 namespace VELTADEX.Tests.Desktop.Commonhold
@@ -75,6 +77,25 @@ namespace VELTADEX.Tests.Desktop.Commonhold
         }
 
         private static Control _poster;
+
+        /// <summary>
+        /// The commonhold record, shown with the commonhold chosen and, when given, the tab selected.
+        /// </summary>
+        public static frmCondominio Record(this DesktopFixture ui, string commonhold, string tab = null)
+        {
+            var record = ui.Ui(() =>
+            {
+                var form = new frmCondominio(ui.Provider, ui.Provider.Resolve<Func<CancellationTokenSource, ReportGenerator>>(), ui.Provider.Resolve<Func<CancellationTokenSource>>());
+                form.Show();
+                return form;
+            });
+            var commonholds = ui.Ui(() => record.Get<ComboBox>("cbCondominio"));
+            ui.WaitFor(() => commonholds.Items.Count > 1);
+            ui.Ui(() => commonholds.SelectedValue = commonhold);
+            if (tab != null)
+                ui.Ui(() => record.Get<TabControl>("tabControl1").SelectedTab = record.Get<TabPage>(tab));
+            return record;
+        }
 
         public static T Open<T>(this DesktopFixture ui, Action show) where T : Form
         {

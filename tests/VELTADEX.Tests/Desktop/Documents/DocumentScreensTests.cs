@@ -320,16 +320,7 @@ namespace VELTADEX.Tests.Desktop.Documents
             });
 
             // Opened from the record's debt-collection tab, which lists the payer.
-            var record = _ui.Ui(() =>
-            {
-                var f = new frmCondominio(_ui.Provider, _ui.Provider.Resolve<Func<CancellationTokenSource, ReportGenerator>>(), _ui.Provider.Resolve<Func<CancellationTokenSource>>());
-                f.Show();
-                return f;
-            });
-            var commonholds = _ui.Ui(() => record.Get<ComboBox>("cbCondominio"));
-            _ui.WaitFor(() => commonholds.Items.Count > 1);
-            _ui.Ui(() => commonholds.SelectedValue = key.ID);
-            _ui.Ui(() => record.Get<TabControl>("tabControl1").SelectedTab = record.Get<TabPage>("tabPageContencioso"));
+            var record = _ui.Record(key.ID, "tabPageContencioso");
             _ui.WaitFor(() => record.Get<ComboBox>("cbPagadoresEntrada").Items.Count == 1);
             var form = _ui.Open<frmMinutaJP>(() => record.Get<Button>("btnMinutaJP").PerformClick());
             _ui.Click(form, "btnGerar");
