@@ -116,7 +116,9 @@ namespace VELTADEX.Tests.Desktop.Financial
             _ui.Ui(() => payment.Get<ComboBox>("comboFormasPag").SelectedValue = method);
             _ui.Press(payment, "btnGravar");
             _ui.Closed(payment);
-            _ui.Ui(expense.Close);
+            // Saved after its payment, the expense stays settled.
+            _ui.Press(expense, "btnGravar");
+            _ui.Closed(expense);
             using (var core = new VELTADEXCoreContext())
             {
                 Assert.Equal(new DateTime(2024, 3, 5), core.Payment.Single(p => p.ExpenseId == id).PaymentDate.Value.Date);
@@ -202,12 +204,16 @@ namespace VELTADEX.Tests.Desktop.Financial
             _ui.WaitFor(() => grid.Rows.Count == 1);
             revenue = _ui.OpenWith<frmRevenue>(list, "btnAlterar");
             Pay(revenue, "btnInserirPagamento", method);
+            _ui.WaitFor(() => revenue.Get<DataGridView>("dataGridPayments").Rows.Count == 1);
+            _ui.Press(revenue, "btnGravar");
+            _ui.Closed(revenue);
             using (var core = new VELTADEXCoreContext())
             {
                 Assert.Equal(120m, core.Payment.Single(p => p.RevenueId == id).Value);
                 Assert.True(core.Revenue.Find(id).Settled);
             }
 
+            revenue = _ui.OpenWith<frmRevenue>(list, "btnAlterar");
             _ui.Press(revenue, "btnEliminarReceita");
             _ui.Answer("Aviso!", "Yes");
             _ui.Closed(revenue);

@@ -639,7 +639,8 @@ namespace VELTADEX.Views.FinancialMovements.Expenses
         {
             try
             {
-
+                // The payment change stored the expense's settled state; Gravar writes this copy back.
+                this._vmToUpdate.Expense.Settled = (await _financialCentralService.GetExpenseByIdAsync(_vmToUpdate.Expense.Id).ConfigureAwait(true)).Expense.Settled;
                 var payments = await _financialCentralService.GetPaymentsByExpenseIdAsync(_vmToUpdate.Expense.Id).ConfigureAwait(true);
 
                 if (payments != null && payments.Any())

@@ -206,6 +206,8 @@ namespace VELTADEX.Views.FinancialMovements.Revenues
         {
             try
             {
+                // The payment change stored the revenue's settled state; Gravar writes this copy back.
+                _vmToUpdate.Revenue.Settled = (await _financialCentralService.GetRevenueByIdAsync(_vmToUpdate.Revenue.Id).ConfigureAwait(true)).Revenue.Settled;
                 ShowPayments(await _financialCentralService.GetPaymentsByRevenueIdAsync(_vmToUpdate.Revenue.Id).ConfigureAwait(true));
             }
             catch (Exception ex)
