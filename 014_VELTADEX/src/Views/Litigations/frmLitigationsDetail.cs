@@ -506,14 +506,15 @@ namespace VELTADEX.Views.Litigations
                 OwnerID = commonholdId
             };
 
-            var isIndexed = _documentManager.IndexDocument(documentBuilder, document, documentIndexedName, doc, false, true);
+            // Each document is a new version of the commonhold's lawsuit documents, so none replaces another's file.
+            var isIndexed = _documentManager.IndexDocument(documentBuilder, document, documentIndexedName, doc, false, false);
             if (isIndexed == false)
             {
                 MessageBox.Show("Ocorreu um erro ao indexar o ficheiro!");
                 return null;
             }
 
-            return fullPath;
+            return doc.Path;
         }
 
         /// <summary>

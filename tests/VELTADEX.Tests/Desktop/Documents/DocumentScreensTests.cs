@@ -108,16 +108,29 @@ namespace VELTADEX.Tests.Desktop.Documents
             var key = new CondominioKey { ID = code, Nome = "Edifício Litígio " + code };
             Screens.Rows(db => db.TCondominio.Add(new TCondominio { CodCondominio = key.ID, Nome = key.Nome, Estado = "1" }));
             var service = Resolve<LitigationService>();
-            var litigation = await service.InsertLitigationAsync(new Litigation("L" + key.ID, key.ID, new Litigator(0, "Construtora Norte", "Rua C", "220000001", "obras@example.pt"),
-                "Infiltrações na cobertura", 1500m, DateTime.Today.AddMonths(-2), DateTime.Today.AddDays(-3), DateTime.Now, 1, new List<LitigationDocument>(), new List<LitigationNote>()));
-
-            var form = _ui.Ui(() =>
+            var litigations = new List<Litigation>();
+            foreach (var number in new[] { "L", "M" })
+                litigations.Add(await service.InsertLitigationAsync(new Litigation(number + key.ID, key.ID, new Litigator(0, "Construtora Norte", "Rua C", "220000001", "obras@example.pt"),
+                    "Infiltrações na cobertura", 1500m, DateTime.Today.AddMonths(-2), DateTime.Today.AddDays(-3), DateTime.Now, 1, new List<LitigationDocument>(), new List<LitigationNote>())));
+            var litigation = litigations[0];
+            frmLitigationsDetail Open(Litigation opened)
             {
-                var f = new frmLitigationsDetail(_ui.Provider, litigation.Id, key, _ui.Provider.Resolve<Func<CancellationTokenSource>>());
-                f.Show();
+                var f = _ui.Ui(() => new frmLitigationsDetail(_ui.Provider, opened.Id, key, _ui.Provider.Resolve<Func<CancellationTokenSource>>()));
+                _ui.Ui(f.Show);
+                _ui.WaitFor(() => f.Get<Button>("btnSave").Visible);
                 return f;
-            });
-            _ui.WaitFor(() => form.Get<Button>("btnSave").Visible);
+            }
+            void AddDocumentAndSave(frmLitigationsDetail f)
+            {
+                // A document, through the documents grid's menu and the file dialog.
+                _ui.Post(() => f.Get<DataGridView>("dgvDocuments").ContextMenuStrip.Items[0].PerformClick());
+                _ui.ChooseFile(file);
+                _ui.WaitFor(() => f.Get<DataGridView>("dgvDocuments").Rows.Count == 1);
+                _ui.Click(f, "btnSave");
+                _ui.Dismiss("");
+                _ui.Closed(f);
+            }
+            var form = Open(litigation);
 
             // A note, through the notes grid's menu and its input box.
             _ui.Post(() => form.Get<DataGridView>("dgvNotes").ContextMenuStrip.Items[0].PerformClick());
@@ -129,17 +142,15 @@ namespace VELTADEX.Tests.Desktop.Documents
                 boxes.Single(b => b.Multiline).Text = "Vistoria na terça-feira às 10h.";
                 input.Controls.OfType<Panel>().Single().Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
             });
-            // A document, through the documents grid's menu and the file dialog.
-            _ui.Post(() => form.Get<DataGridView>("dgvDocuments").ContextMenuStrip.Items[0].PerformClick());
-            _ui.ChooseFile(file);
-            _ui.WaitFor(() => form.Get<DataGridView>("dgvDocuments").Rows.Count == 1);
-            _ui.Click(form, "btnSave");
-            _ui.Dismiss("");
-            _ui.Closed(form);
+            AddDocumentAndSave(form);
+            // The same file for the commonhold's other lawsuit leaves the first one's file in place.
+            AddDocumentAndSave(Open(litigations[1]));
 
             var saved = await service.GetLitigationAsync(litigation.Id);
             Assert.Equal("Vistoria na terça-feira às 10h.", saved.Notes.Single(n => n.Title == "Perito marcado").Description);
             Assert.Equal("digitalizacao_" + DateTime.Now.ToString("yyyyMMdd") + ".pdf", Path.GetFileName(saved.Documents.Single().DocumentPath));
+            var other = (await service.GetLitigationAsync(litigations[1].Id)).Documents.Single().DocumentPath;
+            Assert.True(File.Exists(PathBuilder.GetFullPath(saved.Documents.Single().DocumentPath)) && File.Exists(PathBuilder.GetFullPath(other)));
             // The lawsuit was closed: saving it keeps it closed.
             Assert.Equal(DateTime.Today.AddDays(-3), saved.EndDate);
         }
