@@ -5,8 +5,8 @@ namespace VELTADEX.DTO
     public class Pagador
     {
         /// <summary>
-        /// Tipo do pagador; guardado como short (PagadoresCondominio.TipoPagador). A e P marcam a
-        /// origem de um pagador na árvore de pagadores.
+        /// Tipo do pagador; guardado como short (PagadoresCondominio.TipoPagador). P e A são os nomes
+        /// do proprietário e do arrendatário (o cônjuge) nas etiquetas da árvore de pagadores.
         /// </summary>
         [Flags]
         public enum TipoPagador : short
@@ -17,8 +17,8 @@ namespace VELTADEX.DTO
             Entidade = 8,
             Condomino = 16,
             Colaborador = 32,
-            P = 64,
-            A = 128
+            P = Proprietario,
+            A = Arrendatario
         }
 
         public int CodPagador { get; set; }
@@ -36,6 +36,8 @@ namespace VELTADEX.DTO
         }
 
         public Pagador Clone() => (Pagador)MemberwiseClone();
+
+        public override string ToString() => Nome;
 
         public static explicit operator PagadorKey(Pagador pagador) =>
             pagador == null ? null : new PagadorKey { ID = pagador.CodPagador, Nome = pagador.Nome };

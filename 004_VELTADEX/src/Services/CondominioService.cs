@@ -220,7 +220,7 @@ namespace VELTADEX.Services
                 {
                     // The status column holds the enum value as text, so the enum is cast to int
                     // and then turned into a string to compare in SQL.
-                    var estado = ((int)CondominioKey.EstadoCondominio.Inactivo).ToString();
+                    var estado = ((int)CondominioKey.EstadoCondominio.Activo).ToString();
                     // Read before the null check, so a missing filter yields a null name that is
                     // never used.
                     var nome = filter?.GetFilter<string>("Commonhold");

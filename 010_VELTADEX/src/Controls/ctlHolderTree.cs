@@ -192,7 +192,7 @@ namespace VELTADEX.Controls
 				{
 					// Prefers a building whose name contains the requested name, otherwise the
 					// first one found.
-					var condominio = condominios.FirstOrDefault(x => x.Nome.Contains(request.BuildingName)) ?? condominios[0];
+					var condominio = condominios.FirstOrDefault(x => request.BuildingName != null && x.Nome.Contains(request.BuildingName)) ?? condominios[0];
 						// Tag is "P" when the e-mail or tax number matches the request, otherwise
 						// "A". Only the first holder is used.
 						await SelectNode(condominio, holders.Select(sel => 

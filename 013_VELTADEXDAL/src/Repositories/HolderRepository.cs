@@ -48,9 +48,9 @@ namespace VELTADEX.DAL.Repositories
                         query = query.Where(sel => sel.Email.Contains(filter.Email));
                     }
                 }
-                else if (filter != null && filter.FilterType == FilterType.All)
+                else if (filter != null && filter.FilterType == FilterType.Any)
                 {
-                    // All mode matches owner or spouse on either field; both filter values are
+                    // Any mode matches owner or spouse on either field; both filter values are
                     // used unchecked here, so a null or empty one changes what matches.
                     query = query.Where(sel => sel.VATNumber.Contains(filter.FiscalNumber) || sel.Email.Contains(filter.Email) || sel.SpouseVATNumber.Contains(filter.FiscalNumber) || sel.SpouseEmail.Contains(filter.Email));
                 }

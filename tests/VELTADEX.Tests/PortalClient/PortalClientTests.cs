@@ -59,30 +59,30 @@ namespace VELTADEX.Tests.PortalClient
         {
             // The owner of the request, a payer of an active commonhold.
             var code = Screens.NewCode();
+            // A VAT number of this run's own: the tree looks the owner up by it.
+            var vat = (500000000 + new System.Random().Next(99999999)).ToString();
             Screens.Rows(db =>
             {
                 db.TCondominio.Add(new VELTADEX.DAL.TCondominio { CodCondominio = code, Nome = "Edifício " + code, Estado = "1" });
-                var owner = db.TPagador.Add(new VELTADEX.DAL.TPagador { Nome = "Rui " + code, NContribuinte = "555000222", Email = "rui@example.com" });
+                var owner = db.TPagador.Add(new VELTADEX.DAL.TPagador { Nome = "Rui " + code, NContribuinte = vat, Email = "rui@example.com" });
                 db.SaveChanges();
                 db.PagadoresCondominios.Add(new VELTADEX.DAL.PagadoresCondominio { CodCondominio = code, CodFraccao = "A", CodPagador = owner.CodPagador, TipoPagador = 1 });
             });
-            _portal.AddRequest("555000222", "rui@example.com");
+            _portal.AddRequest(vat, "rui@example.com");
             var list = _ui.Open<frmRegistosListar>(() => _program.Provider.Resolve<IFormOpener>().Show<frmRegistosListar>(null, null));
             var grid = _ui.Ui(() => list.Get<DataGridView>("dgvRegistos"));
-            int Row() => grid.Rows.Cast<DataGridViewRow>().ToList().FindIndex(r => ((UserAccessRequest)r.DataBoundItem).VATNumber == "555000222");
+            int Row() => grid.Rows.Cast<DataGridViewRow>().ToList().FindIndex(r => ((UserAccessRequest)r.DataBoundItem).VATNumber == vat);
             _ui.WaitFor(() => Row() >= 0);
 
             // The grid's "Atualizar" button of the request, as a click raises it.
             _ui.Post(() => typeof(DataGridView).GetMethod("OnCellContentClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["atualizarDataGridViewButtonColumn"].Index, Row()) }));
             var editor = _ui.Window<frmRegistosEditar>();
-            // The owner's commonhold, expanded in the tree, lists its payers; a double click picks him.
+            // The tree finds the request's owner by itself, in his active commonhold; a double click picks him.
             var tree = _ui.Ui(() => editor.Get<TreeView>("treeView1"));
-            _ui.WaitFor(() => tree.Nodes.ContainsKey(code));
-            _ui.Ui(() => tree.Nodes[code].Expand());
-            _ui.WaitFor(() => tree.Nodes[code].Nodes.Cast<TreeNode>().Any(n => n.Text.EndsWith("Rui " + code)));
+            _ui.WaitFor(() => tree.SelectedNode?.Text == "[P] Rui " + code && tree.SelectedNode.Parent.Name == code);
             _ui.Ui(() => typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(tree.Nodes[code].Nodes[0], MouseButtons.Left, 2, 0, 0) }));
+                .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(tree.SelectedNode, MouseButtons.Left, 2, 0, 0) }));
             _ui.Set(editor, "txtEmail", "rui.novo@example.com");
             _ui.Ui(() => editor.Get<ComboBox>("cbEstado").SelectedValue = RequestStatus.Ok.Value);
             _ui.Click(editor, "btnGravar");
@@ -90,7 +90,7 @@ namespace VELTADEX.Tests.PortalClient
 
             // The list shows the pending requests again: the accepted one has left it.
             _ui.WaitFor(() => Row() < 0);
-            var saved = (await _program.Resolve<UserAccessRequestService>().Find(ByVat("555000222"))).Single();
+            var saved = (await _program.Resolve<UserAccessRequestService>().Find(ByVat(vat))).Single();
             Assert.Equal(RequestStatus.Ok, saved.Status);
             Assert.Equal("rui.novo@example.com", saved.Email);
             // The accepted request with its payer got the owner's account.

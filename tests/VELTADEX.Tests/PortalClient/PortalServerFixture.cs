@@ -62,12 +62,12 @@ namespace VELTADEX.Tests.PortalClient
 
         /// <summary>
         /// An owner's access request, as the portal's self-registration leaves one whose VAT number
-        /// matches no payer.
+        /// matches no payer, given without a building.
         /// </summary>
         public void AddRequest(string vatNumber, string email)
         {
             using (var db = new SQLiteConnection("Data Source=" + AuthDb))
-            using (var insert = new SQLiteCommand("INSERT INTO UserAccessRequests (VATNumber, Email, BuildingName, Status, CreatedAt, UpdatedAt) VALUES (@vat, @email, 'Edifício', 2, @now, @now)", db))
+            using (var insert = new SQLiteCommand("INSERT INTO UserAccessRequests (VATNumber, Email, BuildingName, Status, CreatedAt, UpdatedAt) VALUES (@vat, @email, NULL, 2, @now, @now)", db))
             {
                 db.Open();
                 insert.Parameters.AddWithValue("@vat", vatNumber);

@@ -414,7 +414,8 @@ namespace VELTADEX.Tests.Desktop.Commonhold
                 }
             });
             var grid = _ui.Ui(() => form.Get<DataGridView>("dgvPagadores"));
-            string[] Payers() => grid.Rows.Cast<DataGridViewRow>().Select(r => ((Pagador)r.Cells["Pagador"].Value).Nome).ToArray();
+            // The payer cell shows the payer's name.
+            string[] Payers() => grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["Pagador"].FormattedValue).ToArray();
             Assert.Equal(new[] { "Ana Proprietária", "Rui Inquilino" }, _ui.Ui(Payers));
 
             // Ana's "Anexar" button, as a click raises it.
