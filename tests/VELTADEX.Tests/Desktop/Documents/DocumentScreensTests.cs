@@ -257,8 +257,13 @@ namespace VELTADEX.Tests.Desktop.Documents
             Assert.Equal(stored.Path, _ui.Ui(() => grid["Ficheiro", 0].Value));
             Assert.Equal(File.ReadAllText(file), File.ReadAllText(PathBuilder.GetFullPath(stored.Path)));
 
-            // A revenue, whose name takes three values, in a file of its own; meetings are not offered.
+            // A revenue, whose name takes three values, in a file of its own; meetings are not offered,
+            // nor types whose name the editor can't end with the file's extension.
             Assert.DoesNotContain(DocumentContextProperty.Meeting, _ui.Ui(() => form.Get<ComboBox>("cbRelativo").Items.Cast<DocumentContextProperty>().ToList()));
+            var types = _ui.Ui(() => form.Get<ComboBox>("cbTipo").Items.OfType<DocumentContextType>().ToList());
+            Assert.Contains(DocumentContextType.Certificate, types);
+            Assert.DoesNotContain(DocumentContextType.DeliveryNotice, types);
+            Assert.DoesNotContain(DocumentContextType.InsuranceReport, types);
             _ui.Ui(() => form.Get<ComboBox>("cbTipo").SelectedItem = DocumentContextType.Revenue);
             editor = _ui.Open<frmDocumentosExternosEditar>(() => form.Get<Button>("btnNovo").PerformClick());
             _ui.Set(editor, "lblFile", file);
