@@ -91,19 +91,36 @@ namespace VELTADEX.Stubs.SqlServer
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
         {
             Translate();
-            return _inner.ExecuteReader(behavior);
+            return Run(() => _inner.ExecuteReader(behavior));
         }
 
         public override int ExecuteNonQuery()
         {
             Translate();
-            return _inner.ExecuteNonQuery();
+            return Run(_inner.ExecuteNonQuery);
         }
 
         public override object ExecuteScalar()
         {
             Translate();
-            return _inner.ExecuteScalar();
+            return Run(_inner.ExecuteScalar);
+        }
+
+        /// <summary>
+        /// A repeated unique value is refused in SQL Server's words, which the code reads.
+        /// </summary>
+        private static T Run<T>(Func<T> execute)
+        {
+            const string unique = "UNIQUE constraint failed: ";
+            try
+            {
+                return execute();
+            }
+            catch (SQLiteException e) when (e.Message.Contains(unique))
+            {
+                var key = e.Message.Substring(e.Message.IndexOf(unique) + unique.Length);
+                throw new SQLiteException(e.ResultCode, $"Cannot insert duplicate key row in object '{key.Split('.')[0]}' ({key}).");
+            }
         }
 
         private void Translate()

@@ -12,6 +12,11 @@ namespace VELTADEX.Entities.Interfaces
 
         Task<bool> Save();
 
+        /// <summary>
+        /// Drops the edits not saved.
+        /// </summary>
+        void Discard();
+
     }
 
 

@@ -432,7 +432,7 @@ CREATE TABLE "Settlements" (
 -- VELTADEXCoreContext
 CREATE TABLE "SettlementTypes" (
     "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
-    "Description" nvarchar(100)
+    "Description" nvarchar(100) UNIQUE
 );
 
 -- VELTADEXEntities (EDMX)

@@ -46,6 +46,20 @@ namespace VELTADEX.DAL.Repositories
         }
 
         /// <summary>
+        /// Added rows leave the context; changed or deleted ones are read again from the database
+        /// (a deleted one is first put back, as Reload leaves it deleted).
+        /// </summary>
+        public void Discard()
+        {
+            foreach (var entry in _dbContext.ChangeTracker.Entries<TModel>().Where(e => e.State != EntityState.Unchanged).ToList())
+            {
+                if (entry.State == EntityState.Added) { entry.State = EntityState.Detached; continue; }
+                entry.State = EntityState.Unchanged;
+                entry.Reload();
+            }
+        }
+
+        /// <summary>
         /// A base não conhece a relação entre pai e filhos; só um repositório concreto a pode dar.
         /// </summary>
         public virtual Task<BindingList<TModel>> Find(int parentId) => throw new NotSupportedException();

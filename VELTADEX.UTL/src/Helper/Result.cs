@@ -20,7 +20,7 @@ namespace VELTADEX.UTL.Helper
 
         public Result(bool success, string message) : this(success, null, message) { }
 
-        public Result(Exception ex) : this(false, null, ex.Message) { }
+        public Result(Exception ex) : this(false, null, ex.GetBaseException().Message) { }
 
         public Result(bool success, object value, string message)
         {

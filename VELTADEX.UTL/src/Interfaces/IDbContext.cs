@@ -14,6 +14,8 @@ namespace VELTADEX.UTL.Interfaces
 
         DbSet<TEntity> Set<TEntity>() where TEntity : class;
 
+        DbChangeTracker ChangeTracker { get; }
+
         int SaveChanges();
 
         Task<int> SaveChangesAsync();

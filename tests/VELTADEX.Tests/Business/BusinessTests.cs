@@ -71,7 +71,7 @@ namespace VELTADEX.Tests.Business
         {
             using (var core = new VELTADEXCoreContext())
             {
-                var type = core.SettlementTypes.Add(new SettlementType { Description = "Prestações" });
+                var type = core.SettlementTypes.FirstOrDefault(t => t.Description == "Prestações") ?? core.SettlementTypes.Add(new SettlementType { Description = "Prestações" });
                 var settlement = core.Settlements.Add(new Settlement { CommonholdId = commonhold, HolderId = holder, SettlementType = type, Status = status, Sum = 100m * instalments.Length });
                 for (var i = 0; i < instalments.Length; i++)
                     core.SettlementDetails.Add(new SettlementDetail { Settlement = settlement, Order = i, Ammount = 100m, PaymentDate = instalments[i] });

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using VELTADEX.Controllers.Litigations;
@@ -101,7 +102,26 @@ namespace VELTADEX.Tests.DesktopStart
                         Choose<Litigation>(x => x.Id == litigation.Id);
                     _ui.WaitFor(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType() == screen));
                     if (screen == typeof(frmSettlementTypes))
-                        SaveSettlementType("Acordo " + code);
+                    {
+                        // A type typed and the window closed without saving is gone on reopening, and not stored with the next save.
+                        _ui.Ui(SettlementTypes("Cancelado " + code).FindForm().Close);
+                        _ui.Post(items[item].PerformClick);
+                        var types = SettlementTypes("Acordo " + code);
+                        Assert.DoesNotContain("Cancelado " + code, Descriptions(types));
+                        _ui.Post(types.Parent.Controls.OfType<Button>().Single().PerformClick);
+                        _ui.WaitFor(() => { using (var core = new VELTADEXCoreContext()) return core.SettlementTypes.Any(t => t.Description == "Acordo " + code); });
+                        // A repeated description is refused with its message, and neither stored nor kept for the next save.
+                        _ui.Post(items[item].PerformClick);
+                        _ui.Post(SettlementTypes("Acordo " + code).Parent.Controls.OfType<Button>().Single().PerformClick);
+                        Form box = null;
+                        _ui.WaitFor(() => (box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Text == "Erro ao gravar tipos de acordo")) != null);
+                        Assert.Equal("Já existe um tipo de acordo com a mesma descrição!", _ui.Ui(() => box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box)));
+                        _ui.Ui(box.Close);
+                        using (var core = new VELTADEXCoreContext())
+                            Assert.Equal(new[] { "Acordo " + code }, core.SettlementTypes.Where(t => t.Description.EndsWith(code)).Select(t => t.Description).ToArray());
+                        _ui.Post(items[item].PerformClick);
+                        Assert.Single(Descriptions(SettlementTypes()), "Acordo " + code);
+                    }
                     _ui.Ui(() => Application.OpenForms.Cast<Form>().Where(f => f != main).ToList().ForEach(f => f.Close()));
                 }
 
@@ -116,21 +136,25 @@ namespace VELTADEX.Tests.DesktopStart
         }
 
         /// <summary>
-        /// Enters a type in the open types window and saves it ("Gravar"): the row is stored.
+        /// The grid of the types window once it shows the types, with the type given entered in it.
         /// </summary>
-        private void SaveSettlementType(string description)
+        private DataGridView SettlementTypes(string description = null)
         {
+            _ui.WaitFor(() => Application.OpenForms.OfType<frmSettlementTypes>().Any(f => f.Visible));
             var grid = _ui.Ui(() => Application.OpenForms.OfType<frmSettlementTypes>().Single().Get<ctlSettlementTypes>("ctlTipos").Controls.OfType<DataGridView>().Single());
             _ui.WaitFor(() => grid.DataSource != null);
+            if (description == null)
+                return grid;
             // As the grid's new row adds it (Mono's grid fails a row added to its list under that row).
             _ui.Ui(() =>
             {
                 grid.AllowUserToAddRows = false;
                 ((IBindingList)grid.DataSource).Add(new SettlementType { Description = description });
             });
-            _ui.Post(grid.Parent.Controls.OfType<Button>().Single().PerformClick);
-            _ui.WaitFor(() => { using (var core = new VELTADEXCoreContext()) return core.SettlementTypes.Any(t => t.Description == description); });
+            return grid;
         }
+
+        private string[] Descriptions(DataGridView types) => _ui.Ui(() => ((IBindingList)types.DataSource).Cast<SettlementType>().Select(t => t.Description).ToArray());
 
         /// <summary>
         /// Answers the main window's question with the item chosen.

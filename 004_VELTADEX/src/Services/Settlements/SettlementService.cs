@@ -209,5 +209,7 @@ namespace VELTADEX.Services.Settlements
                 return new Result(ex);
             }
         }
+
+        public void DiscardSettlementTypes() => _repositoryTypes.Discard();
     }
 }

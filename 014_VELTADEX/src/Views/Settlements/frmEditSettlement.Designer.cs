@@ -9,7 +9,8 @@ namespace VELTADEX.Views.Settlements
             if (disposing && (components != null))
             {
                 // The instalments stay tracked by the services' context; Mono's disposed grid would still follow them.
-                settlementDetailBindingSource.DataSource = null;
+                // The grid lets go of them (emptying the binding source under it fails in Mono's currency manager).
+                dgvDetalhes.DataSource = null;
                 components.Dispose();
             }
             base.Dispose(disposing);

@@ -40,6 +40,8 @@ namespace VELTADEX.Views.Settlements
             // After ConfigureAwait(false), the message box below may be shown off the UI thread
             // and without an owner window.
             var result = await _serviceSettlementTypes.SaveSettlementTypes().ConfigureAwait(false);
+            // A refused save leaves nothing in the shared context for the next agreement's save.
+            if (!result.Success) { _serviceSettlementTypes.DiscardSettlementTypes(); }
             // A failure with no message is silent.
             if (!result.Success && !string.IsNullOrWhiteSpace(result.Message))
             {
@@ -55,6 +57,18 @@ namespace VELTADEX.Views.Settlements
                 MessageBox.Show(msg, "Erro ao gravar tipos de acordo");
             }
         }
+
+        /// <summary>
+        /// Closed without OK, the types typed are dropped from the context the agreements share.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            // The types stay in the context the agreements share; Mono's disposed grid would still follow them.
+            ctlTypes.Update(null);
+            if (DialogResult != DialogResult.OK) { _serviceSettlementTypes.DiscardSettlementTypes(); }
+            base.OnFormClosed(e);
+        }
+
         /// <summary>
         /// loads the settlements types and sets the data source
         /// </summary>

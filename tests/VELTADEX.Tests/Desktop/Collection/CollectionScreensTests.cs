@@ -198,7 +198,11 @@ namespace VELTADEX.Tests.Desktop.Collection
             _ui.Press(agreements, "btnLoad");
             _ui.WaitFor(() => agreements.Get<Button>("btnCriar").Enabled);
 
-            var edit = _ui.OpenWith<frmEditSettlement>(agreements, "btnCriar");
+            // What closing the window raises would reach the user as the unhandled-error dialog
+            // (a delegate posted by the tests would drop it).
+            Exception raised = null;
+            _ui.Later(agreements, () => { try { agreements.Get<Button>("btnCriar").PerformClick(); } catch (Exception ex) { raised = ex; } });
+            var edit = _ui.Window<frmEditSettlement>();
             _ui.WaitFor(() => edit.Get<ComboBox>("cbAcordos").Items.Count > 0 && edit.Get<ComboBox>("cbPagadores").Items.Count == 1);
             _ui.OnUi(() =>
             {
@@ -209,7 +213,8 @@ namespace VELTADEX.Tests.Desktop.Collection
                 edit.Get<Button>("btnDetalhes").PerformClick();
             });
             _ui.Press(edit, "btOK");
-            _ui.Closed(edit);
+            _ui.WaitFor(() => edit.IsDisposed || raised != null);
+            Assert.Null(raised);
             var grid = _ui.Ui(() => agreements.Get<DataGridView>("dgvSettlements"));
             _ui.WaitFor(() => grid.Rows.Count == 1);
 
