@@ -496,7 +496,6 @@ namespace VELTADEX.Views.Litigations
                 });
 
             var documentIndexedName = Path.GetFileNameWithoutExtension(document) + "_" + DateTime.Now.ToString("yyyyMMdd") + Path.GetExtension(document);
-            var fullPath = documentBuilder.BuildPath(DocumentContextType.Litigation, documentIndexedName);
 
             var doc = new VELTADEX.Documents.Document()
             {

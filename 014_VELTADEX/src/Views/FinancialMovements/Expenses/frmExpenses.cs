@@ -639,9 +639,11 @@ namespace VELTADEX.Views.FinancialMovements.Expenses
         {
             try
             {
-                // The payment change stored the expense's settled state; Gravar writes this copy back.
-                this._vmToUpdate.Expense.Settled = (await _financialCentralService.GetExpenseByIdAsync(_vmToUpdate.Expense.Id).ConfigureAwait(true)).Expense.Settled;
-                var payments = await _financialCentralService.GetPaymentsByExpenseIdAsync(_vmToUpdate.Expense.Id).ConfigureAwait(true);
+                // The stored expense brings its payments and the settled state the payment change
+                // stored; Gravar writes this copy back.
+                var stored = await _financialCentralService.GetExpenseByIdAsync(_vmToUpdate.Expense.Id).ConfigureAwait(true);
+                this._vmToUpdate.Expense.Settled = stored.Expense.Settled;
+                var payments = stored.Payments;
 
                 if (payments != null && payments.Any())
                 {

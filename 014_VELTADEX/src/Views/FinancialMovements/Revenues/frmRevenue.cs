@@ -206,9 +206,11 @@ namespace VELTADEX.Views.FinancialMovements.Revenues
         {
             try
             {
-                // The payment change stored the revenue's settled state; Gravar writes this copy back.
-                _vmToUpdate.Revenue.Settled = (await _financialCentralService.GetRevenueByIdAsync(_vmToUpdate.Revenue.Id).ConfigureAwait(true)).Revenue.Settled;
-                ShowPayments(await _financialCentralService.GetPaymentsByRevenueIdAsync(_vmToUpdate.Revenue.Id).ConfigureAwait(true));
+                // The stored revenue brings its payments and the settled state the payment change
+                // stored; Gravar writes this copy back.
+                var stored = await _financialCentralService.GetRevenueByIdAsync(_vmToUpdate.Revenue.Id).ConfigureAwait(true);
+                _vmToUpdate.Revenue.Settled = stored.Revenue.Settled;
+                ShowPayments(stored.Payments);
             }
             catch (Exception ex)
             {
