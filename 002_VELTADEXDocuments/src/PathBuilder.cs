@@ -532,6 +532,12 @@ namespace VELTADEX.Documents
         #region [PLACE]
 
         /// <summary>
+        /// Whether BuildPath files a document of this type under the commonhold alone.
+        /// </summary>
+        public bool AllowsUnderCondominio(DocumentContextType tipo)
+            { return Enum.IsDefined(typeof(ContextoNegocioTipo), (ContextoNegocioTipo)tipo.Value) && Orders.Contains(string.Join(".", ExtendedContext.Root.InternalValue, ContextoPropriedade.Condominio.GetID(), ((ContextoNegocioTipo)tipo.Value).GetID())); }
+
+        /// <summary>
         /// Build referral path, based in specifyed filters on constructor (on start of the process)
         /// </summary>
         /// <returns>Calculated path and filename as string. Full path must be build on server side</returns>

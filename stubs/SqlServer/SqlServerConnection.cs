@@ -35,6 +35,9 @@ namespace VELTADEX.Stubs.SqlServer
         {
             SqlServerDatabase.EnsureCreated(Inner.ConnectionString);
             Inner.Open();
+            // SQL Server keeps the schema's references; SQLite only when asked on each connection.
+            using (var command = new SQLiteCommand("PRAGMA foreign_keys = ON", Inner))
+                command.ExecuteNonQuery();
         }
 
         public override void Close() => Inner.Close();
@@ -107,9 +110,9 @@ namespace VELTADEX.Stubs.SqlServer
         }
 
         /// <summary>
-        /// A repeated unique value is refused in SQL Server's words, which the code reads.
+        /// A repeated unique value or a broken reference is refused in SQL Server's words, which the code reads.
         /// </summary>
-        private static T Run<T>(Func<T> execute)
+        private T Run<T>(Func<T> execute)
         {
             const string unique = "UNIQUE constraint failed: ";
             try
@@ -120,6 +123,11 @@ namespace VELTADEX.Stubs.SqlServer
             {
                 var key = e.Message.Substring(e.Message.IndexOf(unique) + unique.Length);
                 throw new SQLiteException(e.ResultCode, $"Cannot insert duplicate key row in object '{key.Split('.')[0]}' ({key}).");
+            }
+            catch (SQLiteException e) when (e.Message.Contains("FOREIGN KEY constraint failed"))
+            {
+                var statement = _inner.CommandText.TrimStart().Split(' ')[0].ToUpperInvariant();
+                throw new SQLiteException(e.ResultCode, $"The {statement} statement conflicted with the {(statement == "DELETE" ? "REFERENCE" : "FOREIGN KEY")} constraint.");
             }
         }
 

@@ -412,7 +412,7 @@ CREATE TABLE "SettlementDetails" (
     "PaymentDate" datetime NOT NULL DEFAULT (datetime('now', 'localtime')),
     "Ammount" decimal(18,2) NOT NULL DEFAULT 0,
     "Order" int NOT NULL DEFAULT 0,
-    "SettlementId" int NOT NULL DEFAULT 0
+    "SettlementId" int NOT NULL DEFAULT 0 REFERENCES "Settlements" ("Id") ON DELETE CASCADE
 );
 
 -- VELTADEXCoreContext
@@ -420,7 +420,7 @@ CREATE TABLE "Settlements" (
     "Id" INTEGER PRIMARY KEY AUTOINCREMENT,
     "CommonholdId" nvarchar(128),
     "HolderId" int NOT NULL DEFAULT 0,
-    "SettlementTypeId" int NOT NULL DEFAULT 0,
+    "SettlementTypeId" int NOT NULL DEFAULT 0 REFERENCES "SettlementTypes" ("Id"),
     "Sum" decimal(18,2) NOT NULL DEFAULT 0,
     "PayDay" int NOT NULL DEFAULT 0,
     "Notes" nvarchar,

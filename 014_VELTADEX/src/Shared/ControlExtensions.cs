@@ -33,6 +33,22 @@ namespace VELTADEX.Shared
                 action();
         }
 
+        /// <summary>
+        /// Adds an item to the grid's bound list and puts the cursor in its cell of the given column,
+        /// as Mono's grid drops what is typed into its own new row.
+        /// </summary>
+        public static void AddNewRow(this DataGridView grid, string column)
+        {
+            if (!(grid.DataSource is IBindingList list))
+                return;
+            grid.EndEdit();
+            var item = list.AddNew();
+            // Committed at once: a list that waits for EndNew (Entity Framework's) would not keep it otherwise.
+            (list as ICancelAddNew)?.EndNew(list.IndexOf(item));
+            grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells[column];
+            grid.BeginEdit(true);
+        }
+
         public static bool ContainsIgnoreCase(this string value, string part)
         {
             return value != null && part != null && value.IndexOf(part, StringComparison.CurrentCultureIgnoreCase) >= 0;

@@ -29,8 +29,9 @@ namespace VELTADEX.Views
             cbRelativo.DataSource = DocumentContextProperty.GetAll().Where(x => x != DocumentContextProperty.Meeting).ToList();
             cbRelativo.DisplayMember = "Name";
             cbTipo.Items.Add(Todos);
-            // Only the types whose name the editor ends with the chosen file's extension: its last place is {2} of three, or {1} of two.
-            cbTipo.Items.AddRange(DocumentContextType.GetAll().Where(x => !x.FilenameTemplate.Contains("{3}") && x.FilenameTemplate.EndsWith(x.FilenameTemplate.Contains("{2}") ? "{2}" : "{1}"))
+            // Only the types that PathBuilder files under the commonhold alone and whose name the editor ends with the chosen file's extension: its last place is {2} of three, or {1} of two.
+            var paths = new PathBuilder();
+            cbTipo.Items.AddRange(DocumentContextType.GetAll().Where(x => paths.AllowsUnderCondominio(x) && !x.FilenameTemplate.Contains("{3}") && x.FilenameTemplate.EndsWith(x.FilenameTemplate.Contains("{2}") ? "{2}" : "{1}"))
                 .OrderBy(x => x.Name).ToArray<object>());
             cbTipo.DisplayMember = "Name";
             cbTipo.SelectedIndex = 0;

@@ -108,19 +108,28 @@ namespace VELTADEX.Tests.DesktopStart
                         _ui.Post(items[item].PerformClick);
                         var types = SettlementTypes("Acordo " + code);
                         Assert.DoesNotContain("Cancelado " + code, Descriptions(types));
-                        _ui.Post(types.Parent.Controls.OfType<Button>().Single().PerformClick);
+                        _ui.Post(types.Parent.Controls.OfType<Button>().Single(b => b.Text == "Gravar").PerformClick);
                         _ui.WaitFor(() => { using (var core = new VELTADEXCoreContext()) return core.SettlementTypes.Any(t => t.Description == "Acordo " + code); });
                         // A repeated description is refused with its message, and neither stored nor kept for the next save.
                         _ui.Post(items[item].PerformClick);
-                        _ui.Post(SettlementTypes("Acordo " + code).Parent.Controls.OfType<Button>().Single().PerformClick);
-                        Form box = null;
-                        _ui.WaitFor(() => (box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Text == "Erro ao gravar tipos de acordo")) != null);
-                        Assert.Equal("Já existe um tipo de acordo com a mesma descrição!", _ui.Ui(() => box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box)));
-                        _ui.Ui(box.Close);
+                        _ui.Post(SettlementTypes("Acordo " + code).Parent.Controls.OfType<Button>().Single(b => b.Text == "Gravar").PerformClick);
+                        Refused("Já existe um tipo de acordo com a mesma descrição!");
                         using (var core = new VELTADEXCoreContext())
                             Assert.Equal(new[] { "Acordo " + code }, core.SettlementTypes.Where(t => t.Description.EndsWith(code)).Select(t => t.Description).ToArray());
                         _ui.Post(items[item].PerformClick);
-                        Assert.Single(Descriptions(SettlementTypes()), "Acordo " + code);
+                        types = SettlementTypes();
+                        Assert.Single(Descriptions(types), "Acordo " + code);
+                        // A type an agreement uses is not deleted.
+                        using (var core = new VELTADEXCoreContext())
+                        {
+                            core.Settlements.Add(new Settlement { CommonholdId = code, SettlementTypeId = core.SettlementTypes.Single(t => t.Description == "Acordo " + code).Id, Status = Settlement.SettlementStatus.Active });
+                            core.SaveChanges();
+                        }
+                        _ui.Ui(() => ((IBindingList)types.DataSource).Remove(((IBindingList)types.DataSource).Cast<SettlementType>().Single(t => t.Description == "Acordo " + code)));
+                        _ui.Post(types.Parent.Controls.OfType<Button>().Single(b => b.Text == "Gravar").PerformClick);
+                        Refused("Não é possível apagar o tipo de acordo porque ainda tem acordos associados!");
+                        using (var core = new VELTADEXCoreContext())
+                            Assert.True(core.SettlementTypes.Any(t => t.Description == "Acordo " + code));
                     }
                     _ui.Ui(() => Application.OpenForms.Cast<Form>().Where(f => f != main).ToList().ForEach(f => f.Close()));
                 }
@@ -145,13 +154,25 @@ namespace VELTADEX.Tests.DesktopStart
             _ui.WaitFor(() => grid.DataSource != null);
             if (description == null)
                 return grid;
-            // As the grid's new row adds it (Mono's grid fails a row added to its list under that row).
+            // Typed into the row "Novo" adds.
             _ui.Ui(() =>
             {
-                grid.AllowUserToAddRows = false;
-                ((IBindingList)grid.DataSource).Add(new SettlementType { Description = description });
+                grid.Parent.Controls.OfType<Button>().Single(b => b.Text == "Novo").PerformClick();
+                grid.EditingControl.Text = description;
+                grid.EndEdit();
             });
             return grid;
+        }
+
+        /// <summary>
+        /// The types window's refusal, with its message, closed.
+        /// </summary>
+        private void Refused(string message)
+        {
+            Form box = null;
+            _ui.WaitFor(() => (box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Text == "Erro ao gravar tipos de acordo")) != null);
+            Assert.Equal(message, _ui.Ui(() => box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box)));
+            _ui.Ui(box.Close);
         }
 
         private string[] Descriptions(DataGridView types) => _ui.Ui(() => ((IBindingList)types.DataSource).Cast<SettlementType>().Select(t => t.Description).ToArray());

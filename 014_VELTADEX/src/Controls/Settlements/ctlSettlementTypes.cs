@@ -1,29 +1,34 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using VELTADEX.Shared;
 
 namespace VELTADEX.Controls.Settlements
 {
     /// <summary>
-    /// Editable list of settlement types: rows are added, edited and deleted in the grid, straight on
-    /// the bound list; the Gravar button raises Save.
+    /// Editable list of settlement types: rows are added with Novo, edited and deleted in the grid,
+    /// straight on the bound list; the Gravar button raises Save.
     /// </summary>
     public class ctlSettlementTypes : UserControl
     {
         private readonly DataGridView _grid = new DataGridView
         {
             Dock = DockStyle.Fill,
-            AllowUserToAddRows = true,
+            // Mono's grid drops what is typed into its new row, so Novo adds the row to the list.
+            AllowUserToAddRows = false,
             AllowUserToDeleteRows = true,
             AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill,
             RowHeadersWidth = 24
         };
         private readonly Button _save = new Button { Text = "Gravar", Dock = DockStyle.Bottom };
+        private readonly Button _new = new Button { Text = "Novo", Dock = DockStyle.Bottom };
 
         public ctlSettlementTypes()
         {
             _save.Click += (s, e) => Save?.Invoke(this, EventArgs.Empty);
+            _new.Click += (s, e) => _grid.AddNewRow("Description");
             Controls.Add(_grid);
+            Controls.Add(_new);
             Controls.Add(_save);
         }
 

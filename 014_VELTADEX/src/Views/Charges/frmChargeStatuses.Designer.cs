@@ -17,12 +17,14 @@ namespace VELTADEX.Views.Charges
         {
             this.dgvStatuses = new System.Windows.Forms.DataGridView();
             this.btnGravar = new System.Windows.Forms.Button();
+            this.btnNovo = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.dgvStatuses)).BeginInit();
             this.SuspendLayout();
             // 
             // dgvStatuses
             // 
             this.dgvStatuses.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.dgvStatuses.AllowUserToAddRows = false;
             this.dgvStatuses.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dgvStatuses.Location = new System.Drawing.Point(8, 8);
             this.dgvStatuses.Name = "dgvStatuses";
@@ -39,6 +41,16 @@ namespace VELTADEX.Views.Charges
             this.btnGravar.Text = "Gravar";
             this.btnGravar.Click += new System.EventHandler(this.btnGravar_Click);
             // 
+            // btnNovo
+            // 
+            this.btnNovo.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnNovo.Location = new System.Drawing.Point(316, 276);
+            this.btnNovo.Name = "btnNovo";
+            this.btnNovo.Size = new System.Drawing.Size(75, 23);
+            this.btnNovo.TabIndex = 2;
+            this.btnNovo.Text = "Novo";
+            this.btnNovo.Click += new System.EventHandler(this.btnNovo_Click);
+            // 
             // frmChargeStatuses
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -46,6 +58,7 @@ namespace VELTADEX.Views.Charges
             this.ClientSize = new System.Drawing.Size(480, 307);
             this.Controls.Add(this.dgvStatuses);
             this.Controls.Add(this.btnGravar);
+            this.Controls.Add(this.btnNovo);
             this.Name = "frmChargeStatuses";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Estados de cobrança";
@@ -56,5 +69,6 @@ namespace VELTADEX.Views.Charges
 
         private System.Windows.Forms.DataGridView dgvStatuses;
         private System.Windows.Forms.Button btnGravar;
+        private System.Windows.Forms.Button btnNovo;
     }
 }

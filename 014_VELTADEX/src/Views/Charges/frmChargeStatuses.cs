@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using VELTADEX.Services.Charges;
+using VELTADEX.Shared;
 
 namespace VELTADEX.Views.Charges
 {
@@ -31,6 +32,11 @@ namespace VELTADEX.Views.Charges
             {
                 MessageBox.Show(ex.Message, "Erro ao consultar os estados de cobrança");
             }
+        }
+
+        private void btnNovo_Click(object sender, EventArgs e)
+        {
+            dgvStatuses.AddNewRow("Description");
         }
 
         private async void btnGravar_Click(object sender, EventArgs e)

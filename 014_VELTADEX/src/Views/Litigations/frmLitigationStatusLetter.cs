@@ -65,6 +65,26 @@ namespace VELTADEX.Views.Litigations
             _litigationService = provider.Resolve<LitigationService>();
             _commonholdService = provider.Resolve<CondominioService>();
             _circularGenerator = provider.Resolve<CircularGenerator>();
+            _circularGenerator.GeraReportStarted += report_GeraReportStarted;
+            _circularGenerator.GeraReportPercent += report_GeraReportPercent;
+            _circularGenerator.GeraReportMessage += report_GeraReportMessage;
+            _circularGenerator.GeraReportError += report_GeraReportError;
+            _circularGenerator.GeraReportEnded += report_GeraReportEnded;
+            _circularGenerator.GeraReportCancelled += report_GeraReportCancelled;
+        }
+
+        /// <summary>
+        /// The generator lives as long as the session (scoped): the form stops following it when it closes.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            _circularGenerator.GeraReportStarted -= report_GeraReportStarted;
+            _circularGenerator.GeraReportPercent -= report_GeraReportPercent;
+            _circularGenerator.GeraReportMessage -= report_GeraReportMessage;
+            _circularGenerator.GeraReportError -= report_GeraReportError;
+            _circularGenerator.GeraReportEnded -= report_GeraReportEnded;
+            _circularGenerator.GeraReportCancelled -= report_GeraReportCancelled;
+            base.OnFormClosed(e);
         }
 
         private void btnStakeholders_Click(object sender, EventArgs e)

@@ -252,6 +252,8 @@ namespace VELTADEX.Views.Settlements
 
         private void btnDetalhes_Click(object sender, EventArgs e)
         {
+            // The grid lets go of the binding source while it is refilled (emptying it under the bound grid fails in Mono's currency manager).
+            dgvDetalhes.DataSource = null;
             settlementDetailBindingSource.DataSource = null; // Detach from existing bindings
 
             var _details = new ObservableListSource<SettlementDetail>();
@@ -261,6 +263,7 @@ namespace VELTADEX.Views.Settlements
             }
 
             settlementDetailBindingSource.DataSource = _details;
+            dgvDetalhes.DataSource = settlementDetailBindingSource;
             _current.Details = _details;
             // Mono's grid raises no RowsAdded when it is rebound, so the total is refreshed here.
             UpdateSum();

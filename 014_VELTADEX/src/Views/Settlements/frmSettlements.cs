@@ -261,8 +261,8 @@ namespace VELTADEX.Views.Settlements
                     if (result.Success)
                     {
                         dgvSettlements.ClearSelection();
-                        // On success only the grid row is removed; no reload is done.
-                        dgvSettlements.Rows.Remove(currentRow);
+                        // On success only the agreement leaves the grid's list (Mono's bound grid removes another row through Rows); no reload is done.
+                        settlementBindingSource.Remove(currentRow.DataBoundItem);
                     }
                     else
                     {

@@ -160,15 +160,29 @@ namespace VELTADEX.Tests.Desktop.Collection
             Assert.Equal(model, _ui.Ui(() => texts.Get<ComboBox>("cbModelo").SelectedValue));
             _ui.Ui(texts.Close);
 
-            var status = Scoped(core => core.ChargeTypes.Add(new ChargeStatus { Description = "Aviso " + key.ID })).Id;
+            // A status typed into the row "Novo" adds.
             var statuses = _ui.Show<frmChargeStatuses>();
             var grid = _ui.Ui(() => statuses.Get<DataGridView>("dgvStatuses"));
-            _ui.WaitFor(() => grid.Rows.Cast<DataGridViewRow>().Any(r => r.DataBoundItem is ChargeStatus s && s.Id == status));
-            _ui.OnUi(() => grid.Rows.Cast<DataGridViewRow>().Single(r => (r.DataBoundItem as ChargeStatus)?.Id == status).Cells["DocumentText"].Value = "Em cobrança amigável");
+            _ui.WaitFor(() => grid.DataSource != null);
+            _ui.OnUi(() =>
+            {
+                statuses.Get<Button>("btnNovo").PerformClick();
+                grid.EditingControl.Text = "Aviso " + key.ID;
+                grid.EndEdit();
+                grid.CurrentCell = grid.CurrentRow.Cells["DocumentText"];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "Em cobrança amigável";
+                grid.EndEdit();
+            });
             _ui.Press(statuses, "btnGravar");
             _ui.Closed(statuses);
+            int status;
             using (var db = new VELTADEXEntitiesContext())
-                Assert.Equal("Em cobrança amigável", db.CobrancaEstados.Find(status).TextoAtas);
+            {
+                var stored = db.CobrancaEstados.Single(c => c.Descricao == "Aviso " + key.ID);
+                Assert.Equal("Em cobrança amigável", stored.TextoAtas);
+                status = stored.IDCobrancaEstado;
+            }
 
             var states = _ui.Show<frmCobrancaEstadosPagadores>();
             var commonholds = _ui.Ui(() => states.Get<ComboBox>("cbCondominio"));
@@ -232,12 +246,41 @@ namespace VELTADEX.Tests.Desktop.Collection
             edit = _ui.Window<frmEditSettlement>();
             _ui.WaitFor(() => edit.Get<ComboBox>("cbEstados").Visible);
             _ui.Set(edit, "txtNotas", "Paga ao dia 8");
+            // The instalments are redone from a later start.
+            _ui.OnUi(() =>
+            {
+                edit.Get<DateTimePicker>("dtInicio").Value = new DateTime(2027, 2, 15);
+                edit.Get<Button>("btnDetalhes").PerformClick();
+            });
             _ui.Press(edit, "btOK");
             _ui.Closed(edit);
             using (var core = new VELTADEXCoreContext())
-                Assert.Equal("Paga ao dia 8", core.Settlements.Single(s => s.CommonholdId == key.ID && s.HolderId == payer).Notes);
+            {
+                var stored = core.Settlements.Single(s => s.CommonholdId == key.ID && s.HolderId == payer);
+                Assert.Equal("Paga ao dia 8", stored.Notes);
+                Assert.Equal(new[] { 2, 3, 4 }, core.SettlementDetails.Where(d => d.SettlementId == stored.Id).OrderBy(d => d.Order).ToList().Select(d => d.PaymentDate.Month));
+            }
 
+            // Another payer's agreement, listed first, is deleted: the list keeps the other one, and its instalments go with it.
+            int other;
+            Screens.Rows(db => db.TPagador.Add(new TPagador { Nome = "Ana " + key.ID, Morada = "Rua 2", MoradaFact = "" }));
+            using (var core = new VELTADEXCoreContext())
+            {
+                var ana = core.Settlements.Add(new Settlement { CommonholdId = key.ID, HolderId = core.Holders.Single(h => h.Name == "Ana " + key.ID).Id, SettlementTypeId = core.SettlementTypes.Single(t => t.Description == "Acordo " + key.ID).Id, Status = Settlement.SettlementStatus.Active, Sum = 100m });
+                core.SettlementDetails.Add(new SettlementDetail { Settlement = ana, Order = 1, Ammount = 100m, PaymentDate = DateTime.Today });
+                core.SaveChanges();
+                other = ana.Id;
+            }
+            _ui.Press(agreements, "btnLoad");
+            _ui.WaitFor(() => grid.Rows.Count == 2);
+            _ui.Later(agreements, () => typeof(frmSettlements).GetMethod("tsApagarAcordo_Click", Private).Invoke(agreements, new object[] { null, EventArgs.Empty }));
+            _ui.Answer("Remover acordo", "Yes");
+            _ui.Answer("Remover acordo", "OK");
             _ui.WaitFor(() => grid.Rows.Count == 1);
+            Assert.Equal(payer, _ui.Ui(() => ((Settlement)grid.Rows[0].DataBoundItem).HolderId));
+            using (var core = new VELTADEXCoreContext())
+                Assert.False(core.Settlements.Any(s => s.Id == other) || core.SettlementDetails.Any(d => d.SettlementId == other));
+
             _ui.Later(agreements, () => typeof(frmSettlements).GetMethod("tsApagarAcordo_Click", Private).Invoke(agreements, new object[] { null, EventArgs.Empty }));
             _ui.Answer("Remover acordo", "Yes");
             _ui.Answer("Remover acordo", "OK");

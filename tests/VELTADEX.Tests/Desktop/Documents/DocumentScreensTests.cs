@@ -169,18 +169,21 @@ namespace VELTADEX.Tests.Desktop.Documents
             var letter = _ui.Open<frmLitigationStatusLetter>(() => _opener.Show<frmLitigationStatusLetter>(null, null));
             await _ui.Ui(() => letter.ChangeCommonhold(key));
 
-            // Only the payer who takes e-mail is kept (unit A's letter is unticked).
+            // Both go by e-mail only: unit A's payer has no e-mail, so sending asks whether she gets a plain letter.
             var recipients = _ui.Open<frmCircularesRemetentes>(() => letter.Get<Button>("btnStakeholders").PerformClick());
             var grid = Recipients(recipients, key);
-            _ui.Ui(() => grid["colCarta", 0].Value = false);
+            _ui.Ui(() => { grid["colEmail", 0].Value = true; grid["colCarta", 0].Value = false; });
             _ui.Click(recipients, "btnOk");
             _ui.Closed(recipients);
-            Assert.Equal(("1", "0"), _ui.Ui(() => (letter.Get<Label>("lblRemetentesEmail").Text, letter.Get<Label>("lblRemetentesCarta").Text)));
+            Assert.Equal(("2", "0"), _ui.Ui(() => (letter.Get<Label>("lblRemetentesEmail").Text, letter.Get<Label>("lblRemetentesCarta").Text)));
             _ui.Set(letter, "txtAssunto", "Processos em curso");
             _ui.Set(letter, "txtCorpo", "Exmos. condóminos, segue o estado dos processos.");
 
             _ui.Click(letter, "btnOk");
+            _ui.Answer("Mensagem de sistema", "Yes");
+            _ui.Dismiss("Geradas circulares!");
             _ui.WaitFor(() => Queued("Circular para " + key.Nome + ": Processos em curso", byEmail) && letter.Get<Button>("btnOk").Enabled);
+            Assert.True(Written("Circular #[Simples]#", key.Nome, start));
             using (var db = new UTLDbContext())
             {
                 var mail = db.JobSchedules.ToList().Single(j => j.Description.Contains(byEmail)).SerializedObject;
@@ -192,7 +195,9 @@ namespace VELTADEX.Tests.Desktop.Documents
             Assert.True((await Resolve<ICondominioService>().GetCondominioAsync(key.ID)).Dates.ContainsKey("LastReportLitigations"));
 
             // Test mode: one plain letter to the first recipient, to a file, and nothing queued.
+            start = DateTime.Now;
             _ui.Click(letter, "btnTest");
+            _ui.Dismiss("Geradas circulares!");
             _ui.WaitFor(() => Written("Circular #[Simples]#", key.Nome, start) && letter.Get<Button>("btnTest").Enabled);
             using (var db = new UTLDbContext())
                 Assert.Single(db.JobSchedules.ToList(), j => j.Description.Contains(byEmail));
@@ -269,12 +274,13 @@ namespace VELTADEX.Tests.Desktop.Documents
             Assert.Equal(File.ReadAllText(file), File.ReadAllText(PathBuilder.GetFullPath(stored.Path)));
 
             // A revenue, whose name takes three values, in a file of its own; meetings are not offered,
-            // nor types whose name the editor can't end with the file's extension.
+            // nor types whose name the editor can't end with the file's extension, nor those filed only under a meeting.
             Assert.DoesNotContain(DocumentContextProperty.Meeting, _ui.Ui(() => form.Get<ComboBox>("cbRelativo").Items.Cast<DocumentContextProperty>().ToList()));
             var types = _ui.Ui(() => form.Get<ComboBox>("cbTipo").Items.OfType<DocumentContextType>().ToList());
             Assert.Contains(DocumentContextType.Certificate, types);
             Assert.DoesNotContain(DocumentContextType.DeliveryNotice, types);
             Assert.DoesNotContain(DocumentContextType.InsuranceReport, types);
+            Assert.DoesNotContain(DocumentContextType.CollectiveCallRecord, types);
             _ui.Ui(() => form.Get<ComboBox>("cbTipo").SelectedItem = DocumentContextType.Revenue);
             editor = _ui.Open<frmDocumentosExternosEditar>(() => form.Get<Button>("btnNovo").PerformClick());
             _ui.Set(editor, "lblFile", file);

@@ -125,6 +125,19 @@ namespace VELTADEX.Tests.Desktop.Financial
                 Assert.Equal(120m, core.Payment.Single(p => p.ExpenseId == id).Value);
                 Assert.True(core.Expense.Find(id).Settled);
             }
+            // The payment deleted from its own window leaves the expense unpaid.
+            expense = _ui.OpenWith<frmExpenses>(list, "btnAlterar");
+            payments = _ui.Ui(() => expense.Get<DataGridView>("dataGridPayments"));
+            _ui.WaitFor(() => payments.Rows.Count == 1);
+            _ui.Ui(() => payments.Rows[0].Selected = true);
+            payment = _ui.OpenWith<frmPayment>(expense, "btnEditarPagamento");
+            _ui.Press(payment, "btnApagar");
+            _ui.Answer("CGI", "Yes");
+            _ui.Closed(payment);
+            _ui.WaitFor(() => payments.Rows.Count == 0);
+            _ui.Ui(expense.Close);
+            using (var core = new VELTADEXCoreContext())
+                Assert.False(core.Expense.Find(id).Settled);
 
             _ui.WaitFor(() => grid.Rows.Count == 1 && grid.Columns.Contains("AddDocument"));
             _ui.Later(list, () => typeof(frmCommonholdExpenses).GetMethod("dataGridExpenses_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -296,7 +296,9 @@ namespace VELTADEX.Views.FinancialMovements.Payments
                 {
                     // Delete uses _vmToUpdate, which is set only by InitializeForUpdate; in insert
                     // mode it is null and the resulting exception is caught and shown.
-                    bool result = await _financialMovementsCentralizedService.DeletePaymentAsync(_vmToUpdate.Id).ConfigureAwait(false);
+                    bool result = _paymentContextType == PaymentContextTypeEnum.Expense
+                        ? await _financialMovementsCentralizedService.DeletePaymentForExpenseAsync(_vmToUpdate.ExpenseId.Value, _vmToUpdate.Id).ConfigureAwait(false)
+                        : await _financialMovementsCentralizedService.DeletePaymentForRevenueAsync(_vmToUpdate.RevenueId.Value, _vmToUpdate.Id).ConfigureAwait(false);
                     if (result)
                     {
                         this.FireNotification("CGI - Pagamentos", "Pagamento eliminado com sucesso");
