@@ -46,6 +46,8 @@ namespace VELTADEX.Views.Settlements
             _serviceSettlement = settlementService;
             _serviceCharge = chargeService;
             _documentManager = documentManager;
+            // Mono's grid never asks for a row's menu (RowContextMenuStripNeeded): the grid carries it, for its current row.
+            dgvSettlements.ContextMenuStrip = contextDgv;
         }
 
         /// <summary>

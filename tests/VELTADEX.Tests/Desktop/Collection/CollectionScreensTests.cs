@@ -261,7 +261,7 @@ namespace VELTADEX.Tests.Desktop.Collection
                 Assert.Equal(new[] { 2, 3, 4 }, core.SettlementDetails.Where(d => d.SettlementId == stored.Id).OrderBy(d => d.Order).ToList().Select(d => d.PaymentDate.Month));
             }
 
-            // Another payer's agreement, listed first, is deleted: the list keeps the other one, and its instalments go with it.
+            // Another payer's agreement, listed first, is deleted from the grid's menu: the list keeps the other one, and its instalments go with it.
             int other;
             Screens.Rows(db => db.TPagador.Add(new TPagador { Nome = "Ana " + key.ID, Morada = "Rua 2", MoradaFact = "" }));
             using (var core = new VELTADEXCoreContext())
@@ -273,7 +273,7 @@ namespace VELTADEX.Tests.Desktop.Collection
             }
             _ui.Press(agreements, "btnLoad");
             _ui.WaitFor(() => grid.Rows.Count == 2);
-            _ui.Later(agreements, () => typeof(frmSettlements).GetMethod("tsApagarAcordo_Click", Private).Invoke(agreements, new object[] { null, EventArgs.Empty }));
+            _ui.Later(agreements, () => grid.ContextMenuStrip.Items["tsApagarAcordo"].PerformClick());
             _ui.Answer("Remover acordo", "Yes");
             _ui.Answer("Remover acordo", "OK");
             _ui.WaitFor(() => grid.Rows.Count == 1);
@@ -281,7 +281,7 @@ namespace VELTADEX.Tests.Desktop.Collection
             using (var core = new VELTADEXCoreContext())
                 Assert.False(core.Settlements.Any(s => s.Id == other) || core.SettlementDetails.Any(d => d.SettlementId == other));
 
-            _ui.Later(agreements, () => typeof(frmSettlements).GetMethod("tsApagarAcordo_Click", Private).Invoke(agreements, new object[] { null, EventArgs.Empty }));
+            _ui.Later(agreements, () => grid.ContextMenuStrip.Items["tsApagarAcordo"].PerformClick());
             _ui.Answer("Remover acordo", "Yes");
             _ui.Answer("Remover acordo", "OK");
             _ui.WaitFor(() => grid.Rows.Count == 0);
