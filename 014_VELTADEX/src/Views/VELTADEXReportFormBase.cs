@@ -28,12 +28,32 @@ namespace VELTADEX.Views
             set
             {
                 this.report = value;
-                report.GeraReportStarted += report_GeraReportStarted;
-                report.GeraReportPercent += report_GeraReportPercent;
-                report.GeraReportMessage += report_GeraReportMessage;
-                report.GeraReportError += report_GeraReportError;
-                report.GeraReportEnded += report_GeraReportEnded;
-                report.GeraReportCancelled += report_GeraReportCancelled;
+                Follow(report, true);
+            }
+        }
+
+        /// <summary>
+        /// Adds the form's six report handlers to the generator's events, or removes them.
+        /// </summary>
+        protected void Follow(ReportGeneratorBase generator, bool follow)
+        {
+            if (follow)
+            {
+                generator.GeraReportStarted += report_GeraReportStarted;
+                generator.GeraReportPercent += report_GeraReportPercent;
+                generator.GeraReportMessage += report_GeraReportMessage;
+                generator.GeraReportError += report_GeraReportError;
+                generator.GeraReportEnded += report_GeraReportEnded;
+                generator.GeraReportCancelled += report_GeraReportCancelled;
+            }
+            else
+            {
+                generator.GeraReportStarted -= report_GeraReportStarted;
+                generator.GeraReportPercent -= report_GeraReportPercent;
+                generator.GeraReportMessage -= report_GeraReportMessage;
+                generator.GeraReportError -= report_GeraReportError;
+                generator.GeraReportEnded -= report_GeraReportEnded;
+                generator.GeraReportCancelled -= report_GeraReportCancelled;
             }
         }
 
@@ -54,14 +74,7 @@ namespace VELTADEX.Views
         ~VELTADEXReportFormBase()
         {
             if (report != null)
-            {
-                report.GeraReportStarted -= report_GeraReportStarted;
-                report.GeraReportPercent -= report_GeraReportPercent;
-                report.GeraReportMessage -= report_GeraReportMessage;
-                report.GeraReportError -= report_GeraReportError;
-                report.GeraReportEnded -= report_GeraReportEnded;
-                report.GeraReportCancelled -= report_GeraReportCancelled;
-            }
+                Follow(report, false);
         }
 
         protected virtual void report_GeraReportMessage(object sender, ReportGeneratorBase.GeraReportMessageEventArgs e)

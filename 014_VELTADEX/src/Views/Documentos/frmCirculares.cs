@@ -31,12 +31,7 @@ namespace VELTADEX.Views.Documentos
             InitializeComponent();
             _formOpener = formOpener;
             _circularGenerator = provider.Resolve<CircularGenerator>();
-            _circularGenerator.GeraReportStarted += report_GeraReportStarted;
-            _circularGenerator.GeraReportPercent += report_GeraReportPercent;
-            _circularGenerator.GeraReportMessage += report_GeraReportMessage;
-            _circularGenerator.GeraReportError += report_GeraReportError;
-            _circularGenerator.GeraReportEnded += report_GeraReportEnded;
-            _circularGenerator.GeraReportCancelled += report_GeraReportCancelled;
+            Follow(_circularGenerator, true);
         }
 
         /// <summary>
@@ -44,12 +39,7 @@ namespace VELTADEX.Views.Documentos
         /// </summary>
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
-            _circularGenerator.GeraReportStarted -= report_GeraReportStarted;
-            _circularGenerator.GeraReportPercent -= report_GeraReportPercent;
-            _circularGenerator.GeraReportMessage -= report_GeraReportMessage;
-            _circularGenerator.GeraReportError -= report_GeraReportError;
-            _circularGenerator.GeraReportEnded -= report_GeraReportEnded;
-            _circularGenerator.GeraReportCancelled -= report_GeraReportCancelled;
+            Follow(_circularGenerator, false);
             base.OnFormClosed(e);
         }
 

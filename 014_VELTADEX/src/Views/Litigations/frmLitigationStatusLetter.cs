@@ -65,12 +65,7 @@ namespace VELTADEX.Views.Litigations
             _litigationService = provider.Resolve<LitigationService>();
             _commonholdService = provider.Resolve<CondominioService>();
             _circularGenerator = provider.Resolve<CircularGenerator>();
-            _circularGenerator.GeraReportStarted += report_GeraReportStarted;
-            _circularGenerator.GeraReportPercent += report_GeraReportPercent;
-            _circularGenerator.GeraReportMessage += report_GeraReportMessage;
-            _circularGenerator.GeraReportError += report_GeraReportError;
-            _circularGenerator.GeraReportEnded += report_GeraReportEnded;
-            _circularGenerator.GeraReportCancelled += report_GeraReportCancelled;
+            Follow(_circularGenerator, true);
         }
 
         /// <summary>
@@ -78,12 +73,7 @@ namespace VELTADEX.Views.Litigations
         /// </summary>
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
-            _circularGenerator.GeraReportStarted -= report_GeraReportStarted;
-            _circularGenerator.GeraReportPercent -= report_GeraReportPercent;
-            _circularGenerator.GeraReportMessage -= report_GeraReportMessage;
-            _circularGenerator.GeraReportError -= report_GeraReportError;
-            _circularGenerator.GeraReportEnded -= report_GeraReportEnded;
-            _circularGenerator.GeraReportCancelled -= report_GeraReportCancelled;
+            Follow(_circularGenerator, false);
             base.OnFormClosed(e);
         }
 
