@@ -52,6 +52,7 @@ namespace VELTADEX.Infrastructure
             container.TryRegister<ExpensesDocBuilderTemplate>(Lifestyle.Transient);
 
             // The letter generators are made without a cancellation token (their optional last parameter).
+            // Each circulars screen gets a circular generator of its own, so it sees only its own sends.
             container.TryRegister(() => new RegistoColetivoGenerator(container.GetInstance<IPersistanceHandler>(),
                 container.GetInstance<Func<IGCIEntitiesContext>>(), container.GetInstance<ICondominioService>(),
                 container.GetInstance<DocumentoController>()), Lifestyle.Scoped);
@@ -62,7 +63,7 @@ namespace VELTADEX.Infrastructure
                 container.GetInstance<Func<IGCIEntitiesContext>>(), container.GetInstance<ICondominioService>(),
                 container.GetInstance<IBankAccountService>(), container.GetInstance<ILegacyPagadorService>(),
                 container.GetInstance<DocumentoController>(), container.GetInstance<AvisoController>(),
-                container.GetInstance<AvisosRecepcaoReportGenerator>(), container.GetInstance<RegistoColetivoGenerator>()), Lifestyle.Scoped);
+                container.GetInstance<AvisosRecepcaoReportGenerator>(), container.GetInstance<RegistoColetivoGenerator>()), Lifestyle.Transient);
         }
     }
 }

@@ -127,8 +127,9 @@ namespace VELTADEX.Views
         private async void OpenStatusLetter()
         {
             var commonhold = await PickCommonholdAsync().ConfigureAwait(true);
+            // A letter of its own for each building chosen, as an open one keeps its building and recipients.
             if (commonhold != null)
-                _formOpener.Show<frmLitigationStatusLetter>(this, f => f.ChangeCommonhold(commonhold));
+                _formOpener.ShowUnrestricted<frmLitigationStatusLetter>(this, f => f.ChangeCommonhold(commonhold));
         }
 
         private async void ShowInterventions()

@@ -68,10 +68,12 @@ namespace VELTADEX.Tests.DesktopStart
         public async Task TheMainWindowOpensEachScreenOfItsMenu()
         {
             var code = Screens.NewCode();
+            var other = Screens.NewCode();
             // A supplier: the expenses screen asks for one.
             Screens.Rows(db =>
             {
                 db.TCondominio.Add(new TCondominio { CodCondominio = code, Nome = "Edifício " + code, Morada = "Rua do Teste", Estado = "1" });
+                db.TCondominio.Add(new TCondominio { CodCondominio = other, Nome = "Edifício " + other, Morada = "Rua do Teste", Estado = "1" });
                 db.Fornecedores.Add(new FornecedorDAL { Nome = "Fornecedor " + code });
             });
             var litigation = await _program.Resolve<LitigationService>().InsertLitigationAsync(new Litigation(code, new Litigator(0, "Advogado", "Rua", "210000000", "adv@example.com"),
@@ -101,6 +103,14 @@ namespace VELTADEX.Tests.DesktopStart
                     if (screen == typeof(frmLitigationsDetail))
                         Choose<Litigation>(x => x.Id == litigation.Id);
                     _ui.WaitFor(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType() == screen));
+                    if (screen == typeof(frmLitigationStatusLetter))
+                    {
+                        // Another building chosen while a letter is open gets its own letter; each names its building.
+                        _ui.Post(items[item].PerformClick);
+                        Choose<CondominioKey>(x => x.ID == other);
+                        _ui.WaitFor(() => Application.OpenForms.OfType<frmLitigationStatusLetter>().Select(f => f.Get<Label>("lblCondominio").Text).OrderBy(t => t)
+                            .SequenceEqual(new[] { "Edifício " + code, "Edifício " + other }.OrderBy(t => t)));
+                    }
                     if (screen == typeof(frmSettlementTypes))
                     {
                         // A type typed and the window closed without saving is gone on reopening, and not stored with the next save.

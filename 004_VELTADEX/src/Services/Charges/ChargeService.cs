@@ -80,6 +80,8 @@ namespace VELTADEX.Services.Charges
             }
         }
 
+        public void DiscardChargeStatuses() => _repositoryStatuses.Discard();
+
         /// <summary>
         /// Obtém o status da cobrança pelo Id passado por parametro.
         /// </summary>

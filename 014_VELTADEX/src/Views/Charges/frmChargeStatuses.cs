@@ -51,5 +51,16 @@ namespace VELTADEX.Views.Charges
             else
                 MessageBox.Show(result.Message, "Erro ao gravar estados de cobrança");
         }
+
+        /// <summary>
+        /// Closed without OK, the statuses typed are dropped from the context the agreements share.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            // The statuses stay in the context the agreements share; Mono's closed grid would still follow them.
+            dgvStatuses.DataSource = null;
+            if (DialogResult != DialogResult.OK) { _serviceCharge.DiscardChargeStatuses(); }
+            base.OnFormClosed(e);
+        }
     }
 }

@@ -34,15 +34,6 @@ namespace VELTADEX.Views.Documentos
             Follow(_circularGenerator, true);
         }
 
-        /// <summary>
-        /// The generator lives as long as the session (scoped): the form stops following it when it closes.
-        /// </summary>
-        protected override void OnFormClosed(FormClosedEventArgs e)
-        {
-            Follow(_circularGenerator, false);
-            base.OnFormClosed(e);
-        }
-
         private void btnRemetentes_Click(object sender, EventArgs e)
         {
             _formOpener.ShowDialog<frmCircularesRemetentes>(this,

@@ -68,26 +68,17 @@ namespace VELTADEX.Views.Litigations
             Follow(_circularGenerator, true);
         }
 
-        /// <summary>
-        /// The generator lives as long as the session (scoped): the form stops following it when it closes.
-        /// </summary>
-        protected override void OnFormClosed(FormClosedEventArgs e)
-        {
-            Follow(_circularGenerator, false);
-            base.OnFormClosed(e);
-        }
-
         private void btnStakeholders_Click(object sender, EventArgs e)
         {
             _formOpener.ShowDialog<frmCircularesRemetentes>(this,
                 form => form.ChangeCommonhold(_commonhold),
-                (form, result) =>
+                async (form, result) =>
                 {
                     if(result == DialogResult.OK)
                     {
                         _stakeholders = form.Remetentes;
-                        _commonhold = form.Condominio;
-                        lblCondominio.Text = form.Condominio.Nome;
+                        // The building chosen there brings its own lawsuits.
+                        await ChangeCommonhold(form.Condominio).ConfigureAwait(true);
                         ValidateStakeholders();
                     }
                     else
@@ -149,6 +140,7 @@ namespace VELTADEX.Views.Litigations
         public async Task ChangeCommonhold(CondominioKey condominioKey)
         {
             _commonhold = condominioKey;
+            lblCondominio.Text = condominioKey.Nome;
             _litigations = await _litigationService.GetLitigationsAsync(new EntitySearchFilter { CommonholdId = condominioKey.ID }).ConfigureAwait(true);
         }
 
@@ -226,19 +218,15 @@ namespace VELTADEX.Views.Litigations
             {
                 using (new LongTaskRunningStateHandler(this, new[] { btnOk, btnStakeholders, btnTest }))
                 {
-                    var unitShareholder = _stakeholders?.FirstOrDefault();
-                    if (unitShareholder == null)
+                    var first = _stakeholders?.FirstOrDefault();
+                    if (first == null)
                     {
                         return;
                     }
 
-                    // These flags are set on the object held in _stakeholders, not on a copy. A
-                    // later Enviar therefore sees this stakeholder as simple post only.
-                    unitShareholder.NotificationByEmail = false;
-                    unitShareholder.NotificationByPaper = true;
-                    unitShareholder.NotificationSimple = true;
-                    unitShareholder.NotificationRegistered = false;
-                    unitShareholder.NotificationRegisteredAndConfirmed = false;
+                    // The test letter goes by simple post to a copy of the first stakeholder, so a
+                    // later Enviar still uses the channels chosen for that stakeholder.
+                    var unitShareholder = new UnitStakeholderView { ID = first.ID, Nome = first.Nome, Tipo = first.Tipo, UnitName = first.UnitName, NotificationByPaper = true, NotificationSimple = true, CalculateDebit = first.CalculateDebit };
 
                     // The test letter always shows every note. Passing DateTime.MinValue leaves
                     // the "desde" date out of the header.

@@ -183,6 +183,25 @@ namespace VELTADEX.Tests.Desktop.Collection
                 Assert.Equal("Em cobrança amigável", stored.TextoAtas);
                 status = stored.IDCobrancaEstado;
             }
+            // A status typed and the window closed without saving is gone on reopening, and not stored with the next save.
+            statuses = _ui.Show<frmChargeStatuses>();
+            grid = _ui.Ui(() => statuses.Get<DataGridView>("dgvStatuses"));
+            _ui.WaitFor(() => grid.DataSource != null);
+            _ui.OnUi(() =>
+            {
+                statuses.Get<Button>("btnNovo").PerformClick();
+                grid.EditingControl.Text = "Cancelado " + key.ID;
+                grid.EndEdit();
+            });
+            _ui.Ui(statuses.Close);
+            statuses = _ui.Show<frmChargeStatuses>();
+            grid = _ui.Ui(() => statuses.Get<DataGridView>("dgvStatuses"));
+            _ui.WaitFor(() => grid.DataSource != null);
+            Assert.DoesNotContain("Cancelado " + key.ID, _ui.Ui(() => ((System.ComponentModel.IBindingList)grid.DataSource).Cast<ChargeStatus>().Select(c => c.Description).ToList()));
+            _ui.Press(statuses, "btnGravar");
+            _ui.Closed(statuses);
+            using (var db = new VELTADEXEntitiesContext())
+                Assert.False(db.CobrancaEstados.Any(c => c.Descricao == "Cancelado " + key.ID));
 
             var states = _ui.Show<frmCobrancaEstadosPagadores>();
             var commonholds = _ui.Ui(() => states.Get<ComboBox>("cbCondominio"));

@@ -159,50 +159,61 @@ namespace VELTADEX.Tests.Desktop.Documents
         public async Task TheStatusLetterGoesByEmailWithTheLawsuitDocumentsAndInTestModeToAFile()
         {
             var (key, byLetter, byEmail) = CommonholdWithPayers();
+            var (opened, _, _) = CommonholdWithPayers();
             Screens.DocumentFolders();
             var document = Path.Combine("Condominios", key.ID, "vistoria.pdf");
             Directory.CreateDirectory(Path.GetDirectoryName(PathBuilder.GetFullPath(document)));
             File.WriteAllText(PathBuilder.GetFullPath(document), "%PDF-1.4 vistoria");
             await Resolve<LitigationService>().InsertLitigationAsync(new Litigation("L" + key.ID, key.ID, new Litigator(0, "Construtora Sul", "Rua E", "220000002", "sul@example.pt"), "Fissuras na fachada",
                 900m, DateTime.Today.AddMonths(-1), null, DateTime.Now, 1, new[] { new LitigationDocument(document, DateTime.Now, 1, true) }, new[] { new LitigationNote("Perícia feita", "Relatório entregue.", DateTime.Now, 1) }));
+            await Resolve<LitigationService>().InsertLitigationAsync(new Litigation("L" + opened.ID, opened.ID, new Litigator(0, "Construtora Leste", "Rua F", "220000003", "leste@example.pt"), "Elevador parado",
+                500m, DateTime.Today.AddMonths(-1), null, DateTime.Now, 1, new LitigationDocument[0], new LitigationNote[0]));
             var start = DateTime.Now.AddSeconds(-1);
+            // The circulars screen stays open meanwhile: each of the letter's sends shows its messages once.
+            var circulares = _ui.Open<frmCirculares>(() => _opener.Show<frmCirculares>(null, null));
             var letter = _ui.Open<frmLitigationStatusLetter>(() => _opener.Show<frmLitigationStatusLetter>(null, null));
-            await _ui.Ui(() => letter.ChangeCommonhold(key));
+            await _ui.Ui(() => letter.ChangeCommonhold(opened));
 
-            // Both go by e-mail only: unit A's payer has no e-mail, so sending asks whether she gets a plain letter.
+            // Another building is chosen in the recipients dialog, both its payers by e-mail only:
+            // unit A's payer has no e-mail, so sending asks whether she gets a plain letter.
             var recipients = _ui.Open<frmCircularesRemetentes>(() => letter.Get<Button>("btnStakeholders").PerformClick());
             var grid = Recipients(recipients, key);
             _ui.Ui(() => { grid["colEmail", 0].Value = true; grid["colCarta", 0].Value = false; });
             _ui.Click(recipients, "btnOk");
             _ui.Closed(recipients);
-            Assert.Equal(("2", "0"), _ui.Ui(() => (letter.Get<Label>("lblRemetentesEmail").Text, letter.Get<Label>("lblRemetentesCarta").Text)));
+            _ui.WaitFor(() => letter.Get<Label>("lblRemetentesEmail").Text == "2");
+            Assert.Equal((key.Nome, "0"), _ui.Ui(() => (letter.Get<Label>("lblCondominio").Text, letter.Get<Label>("lblRemetentesCarta").Text)));
             _ui.Set(letter, "txtAssunto", "Processos em curso");
             _ui.Set(letter, "txtCorpo", "Exmos. condóminos, segue o estado dos processos.");
 
+            // Test mode: one plain letter to the first recipient, to a file, and nothing queued.
+            _ui.Click(letter, "btnTest");
+            _ui.Dismiss("Geradas circulares!");
+            _ui.WaitFor(() => Written("Circular #[Simples]#", key.Nome, start) && letter.Get<Button>("btnTest").Enabled);
+            Assert.False(Queued("Circular para " + key.Nome, byEmail) || Queued("Circular para " + key.Nome, byLetter));
+
+            // The tested recipient still goes by e-mail, so sending asks again about her.
+            start = DateTime.Now;
             _ui.Click(letter, "btnOk");
             _ui.Answer("Mensagem de sistema", "Yes");
             _ui.Dismiss("Geradas circulares!");
             _ui.WaitFor(() => Queued("Circular para " + key.Nome + ": Processos em curso", byEmail) && letter.Get<Button>("btnOk").Enabled);
             Assert.True(Written("Circular #[Simples]#", key.Nome, start));
+            Assert.False(_ui.Ui(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm" && f.Visible)));
             using (var db = new UTLDbContext())
             {
                 var mail = db.JobSchedules.ToList().Single(j => j.Description.Contains(byEmail)).SerializedObject;
                 Assert.Contains("vistoria.pdf", mail);
-                // The letter (the attached PDF) carries the typed body.
-                var pdf = Convert.FromBase64String((string)Newtonsoft.Json.Linq.JObject.Parse(mail)["Attachments"].First(a => (string)a["Name"] == "Circular.pdf")["Data"]);
-                Assert.Contains("segue o estado dos processos", System.Text.Encoding.GetEncoding(1252).GetString(pdf));
+                // The letter (the attached PDF) carries the typed body and the chosen building's lawsuits only.
+                var pdf = System.Text.Encoding.GetEncoding(1252).GetString(Convert.FromBase64String((string)Newtonsoft.Json.Linq.JObject.Parse(mail)["Attachments"].First(a => (string)a["Name"] == "Circular.pdf")["Data"]));
+                Assert.Contains("segue o estado dos processos", pdf);
+                Assert.Contains("Construtora Sul", pdf);
+                Assert.DoesNotContain("Construtora Leste", pdf);
             }
             Assert.True((await Resolve<ICondominioService>().GetCondominioAsync(key.ID)).Dates.ContainsKey("LastReportLitigations"));
-
-            // Test mode: one plain letter to the first recipient, to a file, and nothing queued.
-            start = DateTime.Now;
-            _ui.Click(letter, "btnTest");
-            _ui.Dismiss("Geradas circulares!");
-            _ui.WaitFor(() => Written("Circular #[Simples]#", key.Nome, start) && letter.Get<Button>("btnTest").Enabled);
-            using (var db = new UTLDbContext())
-                Assert.Single(db.JobSchedules.ToList(), j => j.Description.Contains(byEmail));
             Assert.False(Queued("Circular para " + key.Nome, byLetter));
             _ui.Ui(letter.Close);
+            _ui.Ui(circulares.Close);
         }
 
         [Fact]

@@ -72,6 +72,19 @@ namespace VELTADEX.Tests.Desktop.Financial
             _ui.Closed(payment);
         }
 
+        /// <summary>
+        /// Opens the movement's only payment from its window, with the payment methods loaded.
+        /// </summary>
+        private frmPayment EditPayment(Form owner)
+        {
+            var payments = _ui.Ui(() => owner.Get<DataGridView>("dataGridPayments"));
+            _ui.WaitFor(() => payments.Rows.Count == 1);
+            _ui.Ui(() => payments.Rows[0].Selected = true);
+            var payment = _ui.OpenWith<frmPayment>(owner, "btnEditarPagamento");
+            _ui.WaitFor(() => payment.Get<ComboBox>("comboFormasPag").Items.Count > 0);
+            return payment;
+        }
+
         [Fact]
         public void AnExpenseIsInsertedListedPaidGivenItsPdfPrintedAndDeleted()
         {
@@ -108,11 +121,7 @@ namespace VELTADEX.Tests.Desktop.Financial
             expense = _ui.OpenWith<frmExpenses>(list, "btnAlterar");
             Pay(expense, "btnInserirPagamento", method);
             // Editing the payment keeps its stored date.
-            var payments = _ui.Ui(() => expense.Get<DataGridView>("dataGridPayments"));
-            _ui.WaitFor(() => payments.Rows.Count == 1);
-            _ui.Ui(() => payments.Rows[0].Selected = true);
-            var payment = _ui.OpenWith<frmPayment>(expense, "btnEditarPagamento");
-            _ui.WaitFor(() => payment.Get<ComboBox>("comboFormasPag").Items.Count > 0);
+            var payment = EditPayment(expense);
             _ui.Ui(() => payment.Get<ComboBox>("comboFormasPag").SelectedValue = method);
             _ui.Press(payment, "btnGravar");
             _ui.Closed(payment);
@@ -127,14 +136,11 @@ namespace VELTADEX.Tests.Desktop.Financial
             }
             // The payment deleted from its own window leaves the expense unpaid.
             expense = _ui.OpenWith<frmExpenses>(list, "btnAlterar");
-            payments = _ui.Ui(() => expense.Get<DataGridView>("dataGridPayments"));
-            _ui.WaitFor(() => payments.Rows.Count == 1);
-            _ui.Ui(() => payments.Rows[0].Selected = true);
-            payment = _ui.OpenWith<frmPayment>(expense, "btnEditarPagamento");
+            payment = EditPayment(expense);
             _ui.Press(payment, "btnApagar");
             _ui.Answer("CGI", "Yes");
             _ui.Closed(payment);
-            _ui.WaitFor(() => payments.Rows.Count == 0);
+            _ui.WaitFor(() => expense.Get<DataGridView>("dataGridPayments").Rows.Count == 0);
             _ui.Ui(expense.Close);
             using (var core = new VELTADEXCoreContext())
                 Assert.False(core.Expense.Find(id).Settled);
@@ -224,6 +230,20 @@ namespace VELTADEX.Tests.Desktop.Financial
             {
                 Assert.Equal(120m, core.Payment.Single(p => p.RevenueId == id).Value);
                 Assert.True(core.Revenue.Find(id).Settled);
+            }
+            // The payment corrected from its own window is stored, and the revenue is no longer settled.
+            revenue = _ui.OpenWith<frmRevenue>(list, "btnAlterar");
+            var payment = EditPayment(revenue);
+            _ui.Ui(() => payment.Get<ComboBox>("comboFormasPag").SelectedValue = method);
+            _ui.Set(payment, "txtValor", "100");
+            _ui.Press(payment, "btnGravar");
+            _ui.Closed(payment);
+            _ui.WaitFor(() => revenue.Get<TextBox>("txtTotalInDue").Text == 20m.ToString("N2"));
+            _ui.Ui(revenue.Close);
+            using (var core = new VELTADEXCoreContext())
+            {
+                Assert.Equal(100m, core.Payment.Single(p => p.RevenueId == id).Value);
+                Assert.False(core.Revenue.Find(id).Settled);
             }
 
             revenue = _ui.OpenWith<frmRevenue>(list, "btnAlterar");

@@ -40,6 +40,7 @@ namespace VELTADEX.Views.FinancialMovements.Revenues
             this.txtTotalInDue = new System.Windows.Forms.TextBox();
             this.btnInserirPagamento = new System.Windows.Forms.Button();
             this.btnEliminarPagamento = new System.Windows.Forms.Button();
+            this.btnEditarPagamento = new System.Windows.Forms.Button();
             this.btnGravar = new System.Windows.Forms.Button();
             this.btnEliminarReceita = new System.Windows.Forms.Button();
             this.groupPagamentos.SuspendLayout();
@@ -184,6 +185,7 @@ namespace VELTADEX.Views.FinancialMovements.Revenues
             this.groupPagamentos.Controls.Add(this.txtTotalInDue);
             this.groupPagamentos.Controls.Add(this.btnInserirPagamento);
             this.groupPagamentos.Controls.Add(this.btnEliminarPagamento);
+            this.groupPagamentos.Controls.Add(this.btnEditarPagamento);
             this.groupPagamentos.Location = new System.Drawing.Point(450, 8);
             this.groupPagamentos.Name = "groupPagamentos";
             this.groupPagamentos.Size = new System.Drawing.Size(400, 220);
@@ -251,6 +253,15 @@ namespace VELTADEX.Views.FinancialMovements.Revenues
             this.btnEliminarPagamento.TabIndex = 2;
             this.btnEliminarPagamento.Text = "Eliminar pagamento";
             this.btnEliminarPagamento.Click += new System.EventHandler(this.btnEliminarPagamento_Click);
+            // 
+            // btnEditarPagamento
+            // 
+            this.btnEditarPagamento.Location = new System.Drawing.Point(268, 185);
+            this.btnEditarPagamento.Name = "btnEditarPagamento";
+            this.btnEditarPagamento.Size = new System.Drawing.Size(120, 23);
+            this.btnEditarPagamento.TabIndex = 3;
+            this.btnEditarPagamento.Text = "Editar pagamento";
+            this.btnEditarPagamento.Click += new System.EventHandler(this.btnEditarPagamento_Click);
             // 
             // btnGravar
             // 
@@ -332,6 +343,7 @@ namespace VELTADEX.Views.FinancialMovements.Revenues
         private System.Windows.Forms.TextBox txtTotalInDue;
         private System.Windows.Forms.Button btnInserirPagamento;
         private System.Windows.Forms.Button btnEliminarPagamento;
+        private System.Windows.Forms.Button btnEditarPagamento;
         private System.Windows.Forms.Button btnGravar;
         private System.Windows.Forms.Button btnEliminarReceita;
     }

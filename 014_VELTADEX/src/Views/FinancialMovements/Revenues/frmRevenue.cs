@@ -19,7 +19,7 @@ namespace VELTADEX.Views.FinancialMovements.Revenues
 {
     /// <summary>
     /// Inserts or edits one revenue of a commonhold; in update mode it lists the revenue's
-    /// payments, which are added through frmPayment.
+    /// payments, which are added and corrected through frmPayment.
     /// </summary>
     public partial class frmRevenue : Form
     {
@@ -199,6 +199,36 @@ namespace VELTADEX.Views.FinancialMovements.Revenues
             catch (Exception ex)
             {
                 MessageBox.Show($"Ocorreu um erro ao tentar eliminar o pagamento\n{ex.Message}", "Erro de aplicação");
+            }
+        }
+
+        private async void btnEditarPagamento_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (dataGridPayments.SelectedRows.Count != 1)
+                {
+                    MessageBox.Show("Não parece ter um pagamento selecionado, clique sobre um para o selecionar", "Upps!");
+                    return;
+                }
+                var vm = await _financialCentralService.GetPaymentByIdAsync((int)dataGridPayments.SelectedRows[0].Cells["Id"].Value).ConfigureAwait(true);
+                if (vm == null)
+                {
+                    MessageBox.Show("Não foi possivel obter informações sobre o pagamento!", "Upps!");
+                    return;
+                }
+                _formOpener.ShowDialog<frmPayment>(this, form => form.InitializeForUpdate(_provider, vm, PaymentContextTypeEnum.Revenue), (form, result) =>
+                {
+                    if (result == DialogResult.OK)
+                    {
+                        _reloadParent = true;
+                        ReloadPaymentsAsync();
+                    }
+                });
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show($"Não foi possivel inicializar a janela de pagamentos\n{ex.Message}", "Erro de aplicação");
             }
         }
 
