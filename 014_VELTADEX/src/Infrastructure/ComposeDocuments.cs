@@ -52,13 +52,13 @@ namespace VELTADEX.Infrastructure
             container.TryRegister<ExpensesDocBuilderTemplate>(Lifestyle.Transient);
 
             // The letter generators are made without a cancellation token (their optional last parameter).
-            // Each circulars screen gets a circular generator of its own, so it sees only its own sends.
             container.TryRegister(() => new RegistoColetivoGenerator(container.GetInstance<IPersistanceHandler>(),
                 container.GetInstance<Func<IGCIEntitiesContext>>(), container.GetInstance<ICondominioService>(),
                 container.GetInstance<DocumentoController>()), Lifestyle.Scoped);
             container.TryRegister(() => new AvisosRecepcaoReportGenerator(container.GetInstance<IPersistanceHandler>(),
                 container.GetInstance<Func<IGCIEntitiesContext>>(), container.GetInstance<ICondominioService>(),
                 container.GetInstance<ILegacyPagadorService>()), Lifestyle.Scoped);
+            // Each circulars screen gets a circular generator of its own, so it sees only its own sends.
             container.TryRegister(() => new CircularGenerator(container.GetInstance<IPersistanceHandler>(),
                 container.GetInstance<Func<IGCIEntitiesContext>>(), container.GetInstance<ICondominioService>(),
                 container.GetInstance<IBankAccountService>(), container.GetInstance<ILegacyPagadorService>(),

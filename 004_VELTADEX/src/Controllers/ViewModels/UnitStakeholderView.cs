@@ -42,5 +42,12 @@ namespace VELTADEX.Controllers.ViewModels
         public bool CalculateDebit { get; set; }
 
         public string NotificationRecordId { get; set; }
+
+        /// <summary>
+        /// A copy of this stakeholder that goes by simple post only, for a test letter: the
+        /// channels chosen for the stakeholder itself stay as they are.
+        /// </summary>
+        public UnitStakeholderView AsSimpleLetter() =>
+            new UnitStakeholderView { ID = ID, Nome = Nome, Tipo = Tipo, UnitName = UnitName, NotificationByPaper = true, NotificationSimple = true, CalculateDebit = CalculateDebit };
     }
 }

@@ -104,8 +104,7 @@ namespace VELTADEX.Views.Documentos
             using (new LongTaskRunningStateHandler(this, new Control[] { btnEnviar, btnTestar, btnRemetentes }))
             {
                 // A copy, so the recipients' own channels stay as chosen.
-                var primeiro = _remetentes.First();
-                var teste = new UnitStakeholderView { ID = primeiro.ID, Nome = primeiro.Nome, Tipo = primeiro.Tipo, UnitName = primeiro.UnitName, NotificationByPaper = true, NotificationSimple = true, CalculateDebit = primeiro.CalculateDebit };
+                var teste = _remetentes.First().AsSimpleLetter();
                 await _circularGenerator.GeraCircularesAsync(_condominio, new[] { teste }, txtLocal.Text, dtpData.Value, txtAssunto.Text,
                     txtCorpo.Text, txtMensagem.Text, Array.Empty<string>(), false).ConfigureAwait(true);
             }

@@ -218,15 +218,13 @@ namespace VELTADEX.Views.Litigations
             {
                 using (new LongTaskRunningStateHandler(this, new[] { btnOk, btnStakeholders, btnTest }))
                 {
-                    var first = _stakeholders?.FirstOrDefault();
-                    if (first == null)
+                    // The test letter goes by simple post to a copy of the first stakeholder, so a
+                    // later Enviar still uses the channels chosen for that stakeholder.
+                    var unitShareholder = _stakeholders?.FirstOrDefault()?.AsSimpleLetter();
+                    if (unitShareholder == null)
                     {
                         return;
                     }
-
-                    // The test letter goes by simple post to a copy of the first stakeholder, so a
-                    // later Enviar still uses the channels chosen for that stakeholder.
-                    var unitShareholder = new UnitStakeholderView { ID = first.ID, Nome = first.Nome, Tipo = first.Tipo, UnitName = first.UnitName, NotificationByPaper = true, NotificationSimple = true, CalculateDebit = first.CalculateDebit };
 
                     // The test letter always shows every note. Passing DateTime.MinValue leaves
                     // the "desde" date out of the header.
