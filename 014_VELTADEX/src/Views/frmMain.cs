@@ -64,7 +64,7 @@ namespace VELTADEX.Views
                     Item("Textos de cobrança", () => _formOpener.Show<frmCobrancasConfig>(this, null)),
                     Item("Acordos", () => _formOpener.Show<frmSettlements>(this, null)),
                     Item("Tipos de acordo", () => _formOpener.ShowDialog<frmSettlementTypes>(this, null, (f, result) => { if (result == DialogResult.OK) f.Save(); })),
-                    Item("Estados de cobrança", () => _formOpener.Show<frmChargeStatuses>(this, null)),
+                    Item("Estados de cobrança", () => _formOpener.ShowDialog<frmChargeStatuses>(this, null)),
                     Item("Estados de cobrança dos pagadores", () => _formOpener.Show<frmCobrancaEstadosPagadores>(this, null)),
                     Item("Processos de contencioso", () => _formOpener.Show<frmProcessosContencioso>(this, null))),
                 Menu("Contencioso",

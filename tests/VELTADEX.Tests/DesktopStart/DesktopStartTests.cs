@@ -111,6 +111,9 @@ namespace VELTADEX.Tests.DesktopStart
                         _ui.WaitFor(() => Application.OpenForms.OfType<frmLitigationStatusLetter>().Select(f => f.Get<Label>("lblCondominio").Text).OrderBy(t => t)
                             .SequenceEqual(new[] { "Edifício " + code, "Edifício " + other }.OrderBy(t => t)));
                     }
+                    // The statuses share the agreements' context: a dialog, so no other window saves it while they are typed.
+                    if (screen == typeof(frmChargeStatuses))
+                        Assert.True(_ui.Ui(() => Application.OpenForms.OfType<frmChargeStatuses>().Single().Modal));
                     if (screen == typeof(frmSettlementTypes))
                     {
                         // A type typed and the window closed without saving is gone on reopening, and not stored with the next save.

@@ -111,8 +111,8 @@ namespace VELTADEX.UIHelpers.Forms
 
         private async Task CreateAsync()
         {
-            if (CallCreateForm(SelectedCommonhold, _provider) == DialogResult.OK)
-                await RefreshDataAsync();
+            CallCreateForm(SelectedCommonhold, _provider);
+            await RefreshDataAsync();
         }
 
         private async Task EditAsync()

@@ -378,9 +378,8 @@ namespace VELTADEX.Tests.Desktop.Collection
             _ui.Later(form, form.Close);
             _ui.Answer("", "OK");
 
-            // The list's "Ver" opens the saved budget.
+            // Listed once the create window closes; its "Ver" opens the saved budget.
             var grid = _ui.Ui(() => budgets.Controls.OfType<DataGridView>().Single());
-            _ui.Later(budgets, () => budgets.RefreshDataAsync());
             _ui.WaitFor(() => grid.Rows.Count == 1);
             var see = _ui.Ui(() => budgets.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<Button>()).Single(b => b.Text == "Ver"));
             Assert.True(_ui.Ui(() => see.Visible));
