@@ -153,7 +153,7 @@ namespace VELTADEX.Views
 
         private void ResetLayout()
         {
-            m_dirty = false;
+            _isDirty = false;
             btnSave.Enabled = false;
 
             txtValor.Text = "0";

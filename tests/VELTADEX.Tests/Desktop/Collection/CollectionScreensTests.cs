@@ -371,12 +371,17 @@ namespace VELTADEX.Tests.Desktop.Collection
             _ui.Set(form, "txtPrestações", "12");
             _ui.OnUi(() => typeof(frmVerbasExtraordinariasCriar).GetMethod("txtValor_Leave", Private).Invoke(form, new object[] { null, EventArgs.Empty }));
             Assert.Equal(100m, _ui.Ui(() => (decimal)split.Rows[0].Cells["Prestacao"].Value));
+            // Calculated and not saved: closing asks to discard, and Cancel keeps the window.
+            _ui.Later(form, form.Close);
+            _ui.Answer("", "Cancel");
+            Assert.True(_ui.Ui(() => form.Visible));
             _ui.Press(form, "btnSave");
             _ui.Dismiss("");
             using (var core = new VELTADEXCoreContext())
                 Assert.Single(core.ExtraordinaryBudgets.Where(b => b.CommonholdId == key.ID));
+            // Saved: it closes with no question.
             _ui.Later(form, form.Close);
-            _ui.Answer("", "OK");
+            _ui.Closed(form);
 
             // Listed once the create window closes; its "Ver" opens the saved budget.
             var grid = _ui.Ui(() => budgets.Controls.OfType<DataGridView>().Single());
