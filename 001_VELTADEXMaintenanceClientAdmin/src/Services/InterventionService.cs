@@ -6,6 +6,7 @@ using Newtonsoft.Json;
 using RestSharp;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Threading.Tasks;
 
 namespace VELTADEX.Maintenance.Client.Admin.Services
@@ -31,9 +32,9 @@ namespace VELTADEX.Maintenance.Client.Admin.Services
 
         public async Task<IEnumerable<Intervention>> FindAsync(DateTime start, DateTime end)
         {
-            // DateTime values are formatted with the current culture's default string and are not
-            // URL-encoded, so the API receives whatever that format produces.
-            var parameters = $"context='report'&start={start}&end={end}";
+            // DateTime values are formatted as ISO 8601 ("s") and are
+            // URL-encoded, so the API receives the same format regardless of the client culture.
+            var parameters = $"context='report'&start={Uri.EscapeDataString(start.ToString("s", CultureInfo.InvariantCulture))}&end={Uri.EscapeDataString(end.ToString("s", CultureInfo.InvariantCulture))}";
 
             var request = await serviceHelper.InitializeRequestAsync(
                 $"{endpoint}?{parameters}",
