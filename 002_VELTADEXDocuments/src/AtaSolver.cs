@@ -78,7 +78,7 @@ namespace VELTADEX.Documents
                 }
 
                 // Remove os pré-formatados
-                foreach (var p in body.Descendants<SdtAlias>().Where(sel => sel.Val.InnerText.Contains("$RECORD")))
+                foreach (var p in body.Descendants<SdtAlias>().Where(sel => sel.Val.InnerText.Contains("$RECORD")).ToList())
                 {
                     // The alias sits under SdtProperties, which sits under the block, so the
                     // grandparent is the block to remove.
