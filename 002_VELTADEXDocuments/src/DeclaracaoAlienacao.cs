@@ -50,13 +50,13 @@ namespace VELTADEX.Documents
                         DocumentContextType.DisposalDeclaration,
                         Path.Combine("Templates", "Declaração Alienação.docx"),
                         out var sourceFile,
-                        pagador.ID.ToString(), DateTime.Now.ToString("yyyy-MM-dd"), ".docx") == false)
+                        pagador.ID.ToString(), data.ToString("yyyy-MM-dd"), ".docx") == false)
                 { 
                     return false;
                 }
-                // End date is the first day of the next month, so the holder and debt filters
-                // include all of the current month.
-                var endDate = DateTime.Now.ToMonthStart().AddMonths(1);
+                // End date is the first day of the month after the given date, so the holder and debt filters
+                // include all of that month.
+                var endDate = data.ToMonthStart().AddMonths(1);
                 var holderFilter    = new EntitySearchFilter { CommonholdId = condominio.ID, HolderId = pagador.ID, MaxDate = endDate };
                 var movimentsFilter = new EntitySearchFilter { CommonholdId = condominio.ID, HolderId = pagador.ID };
                 // Same scope as the holder filter but a separate instance, so the HideSubHeader
