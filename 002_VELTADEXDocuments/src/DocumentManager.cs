@@ -178,12 +178,9 @@ namespace VELTADEX.Documents
 
 					var docs = query.ToList();
 
-					var allDocs = docs.Select(sel => sel != null).ToList();
-
-					// The null check cannot fail on a materialised list, so this is true whenever
-					// at least one document matched. It does not check that every subject in the
-					// list has a document.
-					return docs.Count == allDocs.Count && docs.Count > 0;
+					// True when at least one document matched and, if a subject list was given,
+					// every subject in it has a document.
+					return (subjects == null || subjects.All(s => docs.Any(d => d.OwnerID == s))) && docs.Count > 0;
 				}
 			}
 			catch (Exception ex)
@@ -329,6 +326,7 @@ namespace VELTADEX.Documents
 				if (relativeFullPath == ":")
 					return false;
 				var fullPath = String.Empty;
+				string oldPath = null;
 				using (var context = new DocumentDbContext())
 				{
 
@@ -371,10 +369,9 @@ namespace VELTADEX.Documents
 					else
 					{
 						log.Information("A substituir documento");
-						// The old file is deleted before the index is saved, so if SaveChanges or
-						// the copy below fails, the row still points at a file that no longer
-						// exists.
-						PathBuilder.Delete(PathBuilder.GetFullPath(i.PathInRepository), false);
+						// The old file is kept until the new file has been copied, so a failed
+						// save or copy does not remove it.
+						oldPath = i.PathInRepository;
 						i.PathInRepository = relativeFullPath;
 						context.Entry(i).State = EntityState.Modified;
 					}
@@ -391,7 +388,10 @@ namespace VELTADEX.Documents
 				}
 
 				log.Information("A atualizar no filesytem");
-				return PathBuilder.Create(sourceFile, fullPath, deleteSource, replaceExistingDocument);
+				var created = PathBuilder.Create(sourceFile, fullPath, deleteSource, replaceExistingDocument);
+				if (created && oldPath != null && string.Compare(PathBuilder.GetFullPath(oldPath), fullPath, StringComparison.OrdinalIgnoreCase) != 0)
+					PathBuilder.Delete(PathBuilder.GetFullPath(oldPath), false);
+				return created;
 
 			}
 			catch (System.Data.Entity.Validation.DbEntityValidationException dbText)
