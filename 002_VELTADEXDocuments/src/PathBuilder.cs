@@ -475,9 +475,9 @@ namespace VELTADEX.Documents
             if (value is null && key is NamedContext)
                 { return false; }
 
-            // Existing parts are found with ==, which Context does not overload, so this is a
-            // reference comparison. SingleOrDefault throws if more than one part matches.
-            var existing = PathParts.Where(l => l.Key == key).SingleOrDefault();
+            // Existing parts are found by the same runtime type and InternalValue, so a new
+            // context object for the same property matches. SingleOrDefault throws if more than one part matches.
+            var existing = PathParts.Where(l => l.Key == key || (l.Key.GetType() == key.GetType() && l.Key.InternalValue == key.InternalValue)).SingleOrDefault();
 
             if (existing == null)
             {

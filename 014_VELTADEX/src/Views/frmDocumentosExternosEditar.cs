@@ -271,8 +271,7 @@ namespace VELTADEX.Views
             // d and i are never changed below, so DateCreation and ExternalID are always null.
             DateTime d = DateTime.MinValue;
 
-            // This appends the condominium again, even when a payer or unit path was already built
-            // above.
+            // Appending the condominium again replaces its existing part, so the path keeps one.
             p.AppendCondominio(Condominio);
             string i = null;
             string fileName;
