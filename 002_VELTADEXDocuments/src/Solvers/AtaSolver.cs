@@ -31,7 +31,7 @@ namespace VELTADEX.Documents.Solvers
                 foreach (var titulo in valores)
                 {
                     Paragraph pAssunto = new Paragraph(new Run(new RunProperties(new Bold() { Val = true }), new Text(titulo)));
-                    Paragraph pRecord = new Paragraph();
+                    OpenXmlElement pRecord = new Paragraph();
                     // The first RECORD whose title attribute is a substring of the heading wins,
                     // so the order of RECORD nodes matters when titles overlap.
                     var currRecord = lstRecords.Cast<XmlNode>().FirstOrDefault(sel => titulo.Contains(sel.Attributes["title"].InnerText));
@@ -46,7 +46,7 @@ namespace VELTADEX.Documents.Solvers
                         // Clearing the properties drops the alias, so a matched block is not
                         // deleted again by the $RECORD cleanup below.
                         stdRecord.SdtProperties.RemoveAllChildren();
-                        pRecord.AppendChild(stdRecord.CloneNode(true));
+                        pRecord = stdRecord.CloneNode(true);
                         if (stdRecord.Parent != null)
                             stdRecord.Parent.RemoveChild(stdRecord);
                     }
@@ -59,7 +59,7 @@ namespace VELTADEX.Documents.Solvers
 
                 // Any block whose alias still contains $RECORD was not consumed by a heading and
                 // is deleted, including the $RECORD0 template itself.
-                foreach (SdtAlias alias in body.Descendants<SdtAlias>().Where(sel => sel.Val.InnerText.Contains("$RECORD")))
+                foreach (SdtAlias alias in body.Descendants<SdtAlias>().Where(sel => sel.Val.InnerText.Contains("$RECORD")).ToList())
                 {
                     OpenXmlElement aux = alias.Parent.Parent;
                     aux.Parent.RemoveChild(aux);
