@@ -52,8 +52,8 @@ namespace VELTADEX.Documents.TemplateBuilders
                 // Criação do ficheiro a partir do template
                 if (PathBuilder.CreateFileFromTemplate(DocumentContextType.Expense, "Templates\\ReportExpenses.docx", out sourceFile, backDirectory, $"{DateTime.Now.ToString("yyyy-MM-dd HH.mm.ss")}"))
                 {
-                    // The separator text between the two dates is "a" for a date range and "Após"
-                    // when only the later date applies; otherwise it stays null.
+                    // The separator text between the two dates is "a" for a date range and "Até"
+                    // when only movements up to the later date apply; otherwise it stays null.
                     string separador = null;
                     if (filters.MinDate != null)
                     {
@@ -61,7 +61,7 @@ namespace VELTADEX.Documents.TemplateBuilders
                     }
                     else if (filters.PriorToMaxDate == true)
                     {
-                        separador = "Após";
+                        separador = "Até";
                     }
                     var docHeader = new Dictionary<string, string> {
                                     { "DocHeaderName", backDirectory },
