@@ -177,14 +177,13 @@ namespace VELTADEX.Documents.TemplateBuilders
         /// <returns>O texto com as alterações aplicadas</returns>
         protected string ApplyTextStyles(string text, W.RunProperties rp)
         {
-            // A cell whose properties have no Run group gets empty text. Whitespace-only text also
-            // gives an empty string, so spaces are never written.
-            if (rp == null || string.IsNullOrWhiteSpace(text))
+            // Whitespace-only text gives an empty string, so spaces are never written.
+            if (string.IsNullOrWhiteSpace(text))
                 return string.Empty;
             string rs = text;
             if (text.StartsWith("**") && text.EndsWith("**"))
             {
-                W.Bold mark = rp.Elements<W.Bold>().FirstOrDefault();
+                W.Bold mark = rp?.Elements<W.Bold>().FirstOrDefault();
                 if (mark == null)
                 {
                     mark = new W.Bold();
@@ -255,8 +254,7 @@ namespace VELTADEX.Documents.TemplateBuilders
         protected static List<OpenXmlElement> GetDefaultTableRunProperties(short fontSize, bool bold) => new List<OpenXmlElement>() 
         {
             new W.Bold() { Val = W.OnOffValue.FromBoolean(bold) },
-            new W.FontSize() { Val = fontSize.ToString() },
-            new W.NoWrap() { Val = new EnumValue<W.OnOffOnlyValues>(W.OnOffOnlyValues.On) }
+            new W.FontSize() { Val = fontSize.ToString() }
         };
 
         /// <summary>
