@@ -73,7 +73,7 @@ namespace VELTADEX.Documents.TemplateBuilders
                 var resp = GetTabelaDividasDetalhe(key);
                 // Charge state is matched by payer name, not by code, so two payers sharing a name
                 // get the first state found. FirstOrDefault returns null when no state exists for
-                // the name, and pag is then dereferenced unchecked.
+                // the name, and the state is then treated as absent.
                 var pag = estadosCobranca.FirstOrDefault(sel => sel.Pagador.Nome == key.Key.Item2);
 
                 string estadoDesc = string.Empty;
@@ -86,7 +86,7 @@ namespace VELTADEX.Documents.TemplateBuilders
                     // A recorded charge state wins over the computed arrears check; its own
                     // description is preferred and the state name is the fallback when it is
                     // blank.
-                    if (pag.Estado != null)
+                    if (pag?.Estado != null)
                         estadoDesc = $" - {(string.IsNullOrWhiteSpace(pag.CobrancaEstadoDescricao) ? pag.Estado.Nome : pag.CobrancaEstadoDescricao)}";
                     else if (mensalidades.Where(sel => sel.Pagador.Nome == key.Key.Item2).ToList().Sum(sel => sel.ValorMensal) * ATRASO_MAXIMO <= resp.Item2)
                         estadoDesc = $" - {descricaoContencioso}";
@@ -143,7 +143,7 @@ namespace VELTADEX.Documents.TemplateBuilders
 
                     if (filter.GetFilter<bool>("ResolveDispute"))
                     {
-                        if (estado.Estado != null)
+                        if (estado?.Estado != null)
                             estadoDesc = $" - {(string.IsNullOrWhiteSpace(estado.CobrancaEstadoDescricao) ? estado.Estado.Nome : estado.CobrancaEstadoDescricao)}";
                         else if (mensalidades.Where(sel => sel.Pagador.Nome == pag.Key).Sum(sel => sel.ValorMensal * ATRASO_MAXIMO) <= valor)
                             estadoDesc = $" - {descricaoContencioso}";
@@ -275,10 +275,10 @@ namespace VELTADEX.Documents.TemplateBuilders
                     foreach (var divida in resp)
                     {
                         // As above, the state is looked up by payer name, and a missing entry
-                        // leaves estado null before Estado is read.
+                        // leaves estado null, and no state is shown.
                         var estado = estadosCobranca.FirstOrDefault(sel => sel.Pagador.Nome == divida.Pagador.Nome);
                         string descEstado = string.Empty;
-                        if (estado.Estado != null)
+                        if (estado?.Estado != null)
                             descEstado = estado.Estado.Nome;
 
                         var replenishValues = new List<Tuple<string, TableBuilderProperties>>();
@@ -379,7 +379,7 @@ namespace VELTADEX.Documents.TemplateBuilders
                         {
                             var estado = estadosCobranca.FirstOrDefault(sel => sel.Pagador.Nome == divisao.Pagador.Nome);
                             var descEstado = string.Empty;
-                            if (estado.Estado != null)
+                            if (estado?.Estado != null)
                                 descEstado = estado.Estado.Nome;
 
                             var divValues = new List<Tuple<string, TableBuilderProperties>>();
