@@ -341,6 +341,7 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
             // The fixed layout keeps the set column widths. Width 5000 in Pct units means 100% of
             // the available width, because the unit is a fiftieth of a percent.
             TableProperties tableProperties = new TableProperties(
+                new TableWidth { Width = "5000", Type = TableWidthUnitValues.Pct },
                 new TableJustification { Val = TableRowAlignmentValues.Center },
                 new TableLayout { Type = TableLayoutValues.Fixed },
                 new TableBorders(
@@ -349,8 +350,7 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                 new BottomBorder { Val = new EnumValue<BorderValues>(BorderValues.Single) },
                 new RightBorder { Val = new EnumValue<BorderValues>(BorderValues.None) },
                 new InsideHorizontalBorder { Val = new EnumValue<BorderValues>(BorderValues.Single) },
-                new InsideVerticalBorder { Val = new EnumValue<BorderValues>(BorderValues.None) },
-                new TableWidth { Width = "5000", Type = TableWidthUnitValues.Pct }
+                new InsideVerticalBorder { Val = new EnumValue<BorderValues>(BorderValues.None) }
             ));
 
             var tableRowProperties = new TableRowProperties();
