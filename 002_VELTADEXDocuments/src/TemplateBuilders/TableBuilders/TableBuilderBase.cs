@@ -145,7 +145,7 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                 else isBoldElem.Val = !(bool)isBoldElem.Val;
 
                 // Drops the last two characters, then the first two.
-                result = text.Substring(0, text.Length - 2).Substring(2);
+                result = text.Length >= 4 ? text.Substring(0, text.Length - 2).Substring(2) : string.Empty;
             }
             return result;
         }
