@@ -265,7 +265,7 @@ namespace VELTADEX.Documents
 				result = ExtractData(_cachedResult, "_Pagador_Nome");
 				var bi = ExtractData(_cachedResult, "_Pagador_BIPagador");
 
-				if (!string.IsNullOrWhiteSpace(bi))
+				if (!string.IsNullOrWhiteSpace(bi) && !invalidStrings.Contains(bi))
 				{
 					result += $" (BI: {bi})";
 				}
@@ -273,11 +273,11 @@ namespace VELTADEX.Documents
 				var conj = ExtractData(_cachedResult, "_Pagador_Conjuge");
 				var biconj = ExtractData(_cachedResult, "_Pagador_BIConjuge");
 
-				if (!string.IsNullOrWhiteSpace(conj))
+				if (!string.IsNullOrWhiteSpace(conj) && !invalidStrings.Contains(conj))
 				{
 					result += $" e {conj}";
 
-					if (!string.IsNullOrWhiteSpace(biconj))
+					if (!string.IsNullOrWhiteSpace(biconj) && !invalidStrings.Contains(biconj))
 					{
 						result += $" (BI: {biconj})";
 					}
@@ -458,6 +458,11 @@ namespace VELTADEX.Documents
 						var propType = prop.GetType();
 						var propField = propType.GetProperty(field);
 
+						if (propField == null)
+						{
+							propField = propType.GetProperty(GetAlternativeField(table, field));
+						}
+
 						if (propField != null)
 						{
 							var fieldProp = propField.GetValue(prop);
@@ -620,9 +625,9 @@ namespace VELTADEX.Documents
 						return value.Substring(0, value.IndexOf(Environment.NewLine));
 
 					case "Linha2":
-						// A value with no line break gives -1 and so does not return early; Split
-						// then has one entry and index 1 throws.
-						if (value.IndexOf(Environment.NewLine) > value.Length - 2)
+						// A value with no line break, or with one only at its end, is returned
+						// as is.
+						if (value.IndexOf(Environment.NewLine) < 0 || value.IndexOf(Environment.NewLine) > value.Length - 2)
 						{
 							return value;
 						}
