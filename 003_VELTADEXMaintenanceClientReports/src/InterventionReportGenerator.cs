@@ -26,7 +26,7 @@ namespace VELTADEX.Maintenance.Client.Reports {
         }
 
         /// <summary>
-        /// Any exception from building or sending is swallowed, so a caller gets no signal that the
+        /// Any exception from building or sending is passed on to the caller, which then knows the
         /// technician was not mailed.
         /// </summary>
         public void GenerateIntervention(InterventionReport intervention, string technicianEmail) {
@@ -61,6 +61,7 @@ namespace VELTADEX.Maintenance.Client.Reports {
 
 
             } catch (Exception) {
+                throw;
             }
         }
     }

@@ -142,7 +142,7 @@ namespace VELTADEX.Views.Maintenance
                     if (tecnico.Id > 0 && tecnico.Id != tecnicoAnterior)
                         await SendWorkOrderAsync(tecnico).ConfigureAwait(true);
                 }
-                catch (MaintenanceAPIException ex)
+                catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message, "Erro ao gravar intervenção");
                     return;
