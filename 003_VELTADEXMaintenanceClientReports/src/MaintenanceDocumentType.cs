@@ -47,11 +47,15 @@ namespace VELTADEX.Maintenance.Client.Reports {
         }
 
         /// <summary>
-        /// Only 1 maps back to Intervention; every other value, including 2, becomes None.
+        /// 1 maps back to Intervention and 2 to Invoice; every other value becomes None.
         /// </summary>
         public static explicit operator MaintenanceDocumentType(int value) {
             if (value == Intervention.Value) {
                 return Intervention;
+            }
+
+            if (value == Invoice.Value) {
+                return Invoice;
             }
 
             return None;
