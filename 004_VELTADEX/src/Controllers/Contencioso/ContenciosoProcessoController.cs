@@ -136,10 +136,11 @@ namespace VELTADEX.Controllers.Contencioso
         {
             using (var ctx = new VELTADEXEntitiesContext())
             {
-                // Inner joins leave out any case whose payer or building row is missing. The query
-                // filters on neither the building argument nor the stage, so it returns every
-                // case, deleted ones included.
-                return ctx.Processos.Join(ctx.TPagador, t => t.CodPagador, tp => tp.CodPagador, (t, tp) => new { t, tp })
+                string apagado = ((char)ContenciosoEstados.Apagado).ToString();
+                // Inner joins leave out any case whose payer or building row is missing. Only the
+                // given building's cases that are not deleted are returned.
+                return ctx.Processos.Where(t => t.CodCondominio == condominio.ID && t.Estado != apagado)
+                                    .Join(ctx.TPagador, t => t.CodPagador, tp => tp.CodPagador, (t, tp) => new { t, tp })
                                     .Join(ctx.TCondominio, h => h.t.CodCondominio, tc => tc.CodCondominio, (h, tc) => new ContenciosoProcessoKey
                                     {
                                         ID = h.t.ProcessoID,
@@ -190,7 +191,8 @@ namespace VELTADEX.Controllers.Contencioso
                     {
                         item.Estado = ((Char)estado).ToString();
                         // atualizar o estado no condomínio de cada processo
-                        var cobrancaPagador = ctx.CobrancaPagadoresEstados.Where(t => t.CodPagador == processo.Pagador.ID).OrderByDescending(t => t.IDCobrancaEstado).FirstOrDefault();
+                        string codCondominio = item.CodCondominio;
+                        var cobrancaPagador = ctx.CobrancaPagadoresEstados.Where(t => t.CodCondominio == codCondominio && t.CodPagador == processo.Pagador.ID).OrderByDescending(t => t.IDCobrancaEstado).FirstOrDefault();
                         if (cobrancaPagador != null)
                         {
                             // ao passar para estado de entrada na pipeline o pagador passa para o estado 3
