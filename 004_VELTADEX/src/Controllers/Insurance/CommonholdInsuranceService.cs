@@ -47,6 +47,7 @@ namespace VELTADEX.Controllers.Insurance
                                   join segAct in dbContext.TActSeguro
                                   on seg.CodSeguro equals segAct.CodSeguro
                                   where seg.CodCondominio == id && seg.CodSeguro == insuranceId
+                                  orderby segAct.CodActSeguro descending
                                   select new CommonholdInsuranceDetailView
                                   {
                                       InsuranceId = seg.CodSeguro,
@@ -93,12 +94,13 @@ namespace VELTADEX.Controllers.Insurance
                 using (var dbContext = _dbContextFactory())
                 {
                     // This is the same query as the one above, but filtered only by building.
-                    // FirstOrDefault returns one joined policy row with no ordering given, or null
+                    // FirstOrDefault returns one joined policy row with its newest update, or null
                     // when the building has none.
                     return (from seg in dbContext.TSeguro
                                   join segAct in dbContext.TActSeguro
                                   on seg.CodSeguro equals segAct.CodSeguro
                                   where seg.CodCondominio == id
+                                  orderby segAct.CodActSeguro descending
                                   select new CommonholdInsuranceDetailView
                                   {
                                       InsuranceId = seg.CodSeguro,
