@@ -217,7 +217,7 @@ namespace VELTADEX.Controllers
                             // This runs one extra lookup per payer who has a representative, while
                             // the outer query is still being enumerated.
                             Procurador proc = ProcuradorController.GetProcurador(item.Condomino.CodProcurador);
-                            item.Condomino.CodProcurador = proc.CodProcurador;
+                            item.Condomino.CodProcurador = proc?.CodProcurador ?? 0;
                             item.Condomino.Procurador = proc;
                         }
 
@@ -271,7 +271,7 @@ namespace VELTADEX.Controllers
                         if (item.Condomino.CodProcurador > 0)
                         {
                             Procurador proc = ProcuradorController.GetProcurador(item.Condomino.CodProcurador);
-                            item.Condomino.CodProcurador = proc.CodProcurador;
+                            item.Condomino.CodProcurador = proc?.CodProcurador ?? 0;
                             item.Condomino.Procurador = proc;
                         }
 

@@ -87,8 +87,8 @@ namespace VELTADEX.Controllers
             {
                 using (VELTADEXEntitiesContext dbContext = new VELTADEXEntitiesContext())
                 {
-                    // FirstOrDefault yields null when no row matches, and the RemoveAll below then
-                    // throws a NullReferenceException that the catch logs and rethrows.
+                    // FirstOrDefault yields null when no row matches, and null is then returned
+                    // without the email cleanup below.
                     retorno =
                         dbContext.TProcurador
                         .Where(t =>
@@ -111,12 +111,15 @@ namespace VELTADEX.Controllers
                         .FirstOrDefault();
 
                     //Codigo para eliminar contatos que não sejam válidos e remover espaços em excesso.
+                    if (retorno != null)
+                    {
                     retorno.Emails.RemoveAll(item => String.IsNullOrWhiteSpace(item));
                     // Blank or null addresses are removed first, so Trim here never sees a null
                     // entry; the list can end up empty.
                     for (int i = 0; i < retorno.Emails.Count; i++)
                     {
                         retorno.Emails[i] = retorno.Emails[i].Trim();
+                    }
                     }
                 }
             }
