@@ -169,6 +169,10 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
                         .SingleOrDefaultAsync().ConfigureAwait(false);
 
                     ExpenseCRUDEntity data = await q;
+                    if (data == null)
+                    {
+                        return null;
+                    }
                     ExpenseEntity expense = data.Expense;
 
 
