@@ -112,10 +112,10 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
                 if (totalPaid < ex.Expense.Value)
                 {
                     var response = await _paymentService.InsertPaymentAsync(payment).ConfigureAwait(false);
-                    // Uses the total read before the insert plus this payment, so the item is
-                    // marked settled as soon as the payments cover its value, including
-                    // overpayment. Example: paid 60 plus 40 against 100 settles it.
-                    if ((totalPaid + payment.Value) >= ex.Expense.Value)
+                    // Uses the total read before the insert plus this payment, so once the insert
+                    // succeeds the item is marked settled as soon as the payments cover its value,
+                    // including overpayment. Example: paid 60 plus 40 against 100 settles it.
+                    if (response && (totalPaid + payment.Value) >= ex.Expense.Value)
                     {
                         ex.Expense.Settled = true;
                         // When the expense becomes settled, the result reported is that of the
@@ -135,7 +135,7 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
                 if (totalPaid < re.Revenue.Value)
                 {
                     var response = await _paymentService.InsertPaymentAsync(payment).ConfigureAwait(false);
-                    if ((totalPaid + payment.Value) >= re.Revenue.Value)
+                    if (response && (totalPaid + payment.Value) >= re.Revenue.Value)
                     {
                         re.Revenue.Settled = true;
                         // Unlike the expense branch, the result of the revenue update is ignored
