@@ -348,7 +348,7 @@ namespace VELTADEX.Services.Charges
         /// Atualiza os estados associados aos condomínios (cria, altera e remove)
         /// </summary>
         /// <param name="estados">Estados e conjuntos</param>
-        public async void UpdateEstadosCondominio(List<CobrancaEstadoView> estados)
+        public void UpdateEstadosCondominio(List<CobrancaEstadoView> estados)
         {
             using (var dbContext = this.GetVELTADEXEntitiesContext())
             {
@@ -365,9 +365,9 @@ namespace VELTADEX.Services.Charges
                 var estadosUpdate = estados.Where(e => e.Estado != null && e.ID > 0).Select(e => e.ID).ToList();
                 // The matched rows are loaded and tracked by this context, so changing
                 // IDCobrancaEstado marks them as modified for SaveChanges.
-                await dbContext.CobrancaPagadoresEstados.Where(
+                dbContext.CobrancaPagadoresEstados.Where(
                             sel => estadosUpdate.Contains(sel.IDCobrancaPagadoresEstados)
-                        ).ForEachAsync(
+                        ).ToList().ForEach(
                             sel =>
                             {
                                 // SingleOrDefault throws if the list holds two views with the same
@@ -379,10 +379,10 @@ namespace VELTADEX.Services.Charges
                             }
                         );
 
-                // Rows with ID 0 are inserted. Their Estado, Condominio and Pagador must not be
-                // null, or building the new entity throws.
+                // Rows with ID 0 or -1 that have a state are inserted. Their Condominio and Pagador
+                // must not be null, or building the new entity throws.
                 dbContext.CobrancaPagadoresEstados.AddRange(
-                                estados.Where(e => e.ID == 0).Select(
+                                estados.Where(e => e.ID <= 0 && e.Estado != null).Select(
                                     e => new CobrancaPagadorEstado
                                     {
                                         CodCondominio = e.Condominio.ID,
