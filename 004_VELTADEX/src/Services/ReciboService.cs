@@ -199,10 +199,9 @@ namespace VELTADEX.Services
             catch (Exception e)
             {
                 log.Error(e);
-                // Unlike the other lookups, which log and rethrow, a failure here is logged and
-                // turned into an empty list, so callers cannot tell an error from a search with no
-                // matches.
-                return new List<Recibo>();
+                // Like the other lookups, a failure here is logged and rethrown, so callers can
+                // tell an error from a search with no matches.
+                throw;
             }
         }
     }
