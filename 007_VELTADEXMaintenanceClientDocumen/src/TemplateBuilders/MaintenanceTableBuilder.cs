@@ -245,9 +245,9 @@ namespace VELTADEX.Maintenance.Client.Documents.TemplateBuilders
                 }
                 catch (Exception ex)
                 {
-                    // On failure, the rows appended so far are returned with no total row, and the
-                    // caller still treats the document as built.
+                    // On failure, the error is logged and passed on to the caller.
                     if (log.IsFatalEnabled) { log.Fatal(ex); }
+                    throw;
                 }
             }
 
@@ -358,6 +358,7 @@ namespace VELTADEX.Maintenance.Client.Documents.TemplateBuilders
                 catch (Exception ex)
                 {
                     if (log.IsFatalEnabled) { log.Fatal(ex); }
+                    throw;
                 }
             }
 
