@@ -73,7 +73,11 @@ namespace VELTADEX.PortalCondomino.Client.Admin
 			// The ?. guard covers both a null response object and a response that has no
 			// access_token, such as an error body.
 			if (token?.access_token != null)
+			{
+				request.Parameters.RemoveAll(p => p.Type == ParameterType.HttpHeader
+					&& string.Equals(p.Name, "Authorization", System.StringComparison.OrdinalIgnoreCase));
 				request.AddHeader("Authorization", $"{token.token_type} {token.access_token}");
+			}
 
 			return request;
 		}
@@ -537,8 +541,8 @@ namespace VELTADEX.PortalCondomino.Client.Admin
 			IRestResponse<T> response = await restClient.ExecuteAsync<T>(request, cancellationToken).ConfigureAwait(false); ;
 			if (response.StatusCode == HttpStatusCode.Unauthorized)
 			{
-				// Authenticate uses AddHeader on the same request object, so after a retry the
-				// request carries a second Authorization header next to the one that was rejected.
+				// Authenticate replaces the Authorization header on the same request object, so
+				// the retry carries only the newly fetched token.
 				// The retry happens only once, so a second 401 is returned to the caller
 				// unchanged.
 				Authenticate(request, true);
