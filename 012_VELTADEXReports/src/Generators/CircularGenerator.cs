@@ -154,7 +154,7 @@ namespace VELTADEX.Reports.Generators
             // Each owner gives at least one row. An owner with debit notices gives one row per
             // notice, and each row carries the shared header data.
             List<CorrespondenciaReport> ret = new List<CorrespondenciaReport>();
-            _token = CancellationToken.None;
+            _token = _cancellationTokenSource?.Token ?? CancellationToken.None;
             if (stakeholders?.Any() ?? false)
             {
                 Condominio c = await CondominioService.GetCondominioAsync(commonhold.ID);
@@ -190,7 +190,7 @@ namespace VELTADEX.Reports.Generators
                         corr.EmailsCondomino = _PagadorDomain.Emails;
                         // The billing address is preferred, and the plain address is used only
                         // when the billing address is blank.
-                        corr.MoradaCondomino = !String.IsNullOrWhiteSpace(_PagadorDomain.MoradaFacturacao.Trim()) ? _PagadorDomain.MoradaFacturacao.Trim() : (_PagadorDomain.Morada.Trim() ?? "");
+                        corr.MoradaCondomino = !String.IsNullOrWhiteSpace(_PagadorDomain.MoradaFacturacao?.Trim()) ? _PagadorDomain.MoradaFacturacao.Trim() : (_PagadorDomain.Morada?.Trim() ?? "");
                         corr.NomeCondomino = _PagadorDomain.Nome;
                         corr.NomeConjuge = _PagadorDomain.NomeConjuge;
                         corr.CodProcurador = _PagadorDomain.CodProcurador;
