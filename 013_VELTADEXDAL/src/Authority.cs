@@ -203,13 +203,14 @@ namespace VELTADEX.DAL
             {
                 try
                 {
-                    // The task from ForEachAsync is not awaited, so the list may still be filling
-                    // when this method returns, and errors raised inside it are not caught here.
+                    // The list is read synchronously, so it is complete when this method returns,
+                    // and errors raised while reading it are caught here.
                     // Each returned name must match an EnumAuthority member exactly, and a
                     // repeated name makes Add throw.
                     dbContext.Database
                         .SqlQuery<string>("select * from dbo.AUTHORIZATION_LIST(@p0)", User.UserName)
-                        .ForEachAsync(s => { _auth.Add((EnumAuthority) Enum.Parse(typeof(EnumAuthority), s), new List<string>()); });
+                        .ToList()
+                        .ForEach(s => { _auth.Add((EnumAuthority) Enum.Parse(typeof(EnumAuthority), s), new List<string>()); });
                 }
                 catch (Exception ex)
                 {
