@@ -248,6 +248,8 @@ namespace VELTADEX.DAL.Litigations
                         // Copies scalar values only, including LitigatorId, onto the tracked
                         // litigation.
                         context.Entry(current).CurrentValues.SetValues(data);
+                        if (data.LitigatorId == 0 && context.Entry(data.Litigator).State == EntityState.Added)
+                            current.Litigator = data.Litigator;
 
                         await context.SaveChangesAsync()
                                .ConfigureAwait(false);
