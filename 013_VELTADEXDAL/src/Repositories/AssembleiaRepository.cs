@@ -46,11 +46,11 @@ namespace VELTADEX.DAL.Repositories
                     //Não permite aos utilizadores criar atas com o mesmo numero
                     if(assembleia.Ata.HasValue && _ctxt.TAssembleiasExt
                         .Where(ta => ta.Ata == assembleia.Ata.Value
-                                     && ta.CodCondominio == condominio.ID).Count() > 1)
+                                     && ta.CodCondominio == condominio.ID
+                                     && ta.CodAssembleia != assembleia.ID).Any())
                     {
-                        // The check counts existing rows with this minute number in the
-                        // condominium and rejects only when more than one exists. A single
-                        // existing row, possibly this meeting's own, is let through.
+                        // The check rejects when another meeting of the condominium already
+                        // uses this minute number. This meeting's own row is ignored.
                         return false;
                     }
                     // Looked up before the transaction opens, so the duplicate check and this read
