@@ -3,7 +3,7 @@ using VELTADEX.Entities.Interfaces;
 namespace VELTADEX.Entities.Charges
 {
     /// <summary>
-    /// Criteria for charges; Status compares a whole lookup entity, not just its key.
+    /// Criteria for charges; Status is matched by its key (Id).
     /// </summary>
     public class FilterCharge : IFilter<Charge>
     {

@@ -48,7 +48,8 @@ namespace VELTADEX.DAL.Repositories
 
                 if (filter != null && filter.Status != null)
                 {
-                    query = query.Where(sel => sel.Status == filter.Status);
+                    var statusId = filter.Status.Id;
+                    query = query.Where(sel => sel.Status.Id == statusId);
                 }
 
                 return query.ToList();
