@@ -81,9 +81,10 @@ namespace VELTADEX.DAL.Repositories
                 else if (filter != null && filter.FilterType == FilterType.Negative)
                 {
                     // A row is kept only when none of these fields contains its filter value. The
-                    // representative's own e-mail field is not tested here; only the spouse e-mail
-                    // is.
+                    // filter's e-mail is tested against both the representative's e-mail and the
+                    // spouse e-mail.
                     query = query.Where(sel => !sel.LegalRepresentative.VATNumber.Contains(filter.FiscalNumber) &&
+                                                !sel.LegalRepresentative.Email.Contains(filter.Email) &&
                                                 !sel.LegalRepresentative.SpouseEmail.Contains(filter.Email) &&
                                                 !sel.CommonholdId.Contains(filter.CommonholdId));
                 }
