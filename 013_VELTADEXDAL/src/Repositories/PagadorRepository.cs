@@ -72,8 +72,8 @@ namespace VELTADEX.DAL.Repositories
                 using (var dbContext = _dbContextFactory.Invoke())
                 {
                     var select = GetQueryBaseKey(dbContext);
-                    var type = filter.GetFilter<Pagador.TipoPagador?>("Tipo");
-                    var vat = filter.GetFilter<string>("NContribuinte");
+                    var type = filter?.GetFilter<Pagador.TipoPagador?>("Tipo");
+                    var vat = filter?.GetFilter<string>("NContribuinte");
 
                     if (filter != null
                         && (filter.CommonholdId != null
