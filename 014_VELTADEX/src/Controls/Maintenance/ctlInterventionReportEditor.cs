@@ -56,7 +56,7 @@ namespace VELTADEX.Controls.Maintenance
 
                     // The mask "00:00" yields text like "01:30", which parses as 1 h 30 min and is
                     // stored as 90 minutes.
-                    if (TimeSpan.TryParse(txtDuration.Text, out var duration))
+                    if (TryParseDuration(txtDuration.Text, out var duration))
                         report.Duration = (int)duration.TotalMinutes;
                     else
                     {
@@ -80,17 +80,17 @@ namespace VELTADEX.Controls.Maintenance
             var durationValue = string.Empty;
             if (report != null)
             {
-                // Duration is in minutes; 90 becomes 01:30. The "hh" format shows only the hours
-                // part of the time span, so 1500 minutes (1 day 1 h) shows as 01:00.
+                // Duration is in minutes; 90 becomes 01:30. Whole days are counted into the hours,
+                // so 1500 minutes (1 day 1 h) shows as 25:00.
                 var duration = new TimeSpan(0,report.Duration,0);
-                durationValue = duration.ToString(@"hh\:mm");
+                durationValue = FormatDuration(duration);
             }
              
             var estimatedDurationValue = string.Empty;
             if (report != null)
             {
                 var estimatedDuration = new TimeSpan(0,report.EstimatedDuration,0);
-                estimatedDurationValue = estimatedDuration.ToString(@"hh\:mm");
+                estimatedDurationValue = FormatDuration(estimatedDuration);
             }
                 
             // The planned values go to the group captioned "Real" and the entered values to
@@ -119,6 +119,8 @@ namespace VELTADEX.Controls.Maintenance
             if(report?.UnlistedMaterials != null)
                 dgvUnlistedMaterials.DataSource = new BindingSource(report.UnlistedMaterials, null);
 
+            lstDocumento.Items.Clear();
+            lstImagem.Items.Clear();
             if (!string.IsNullOrEmpty(report?.Documents))
             {
                 // Each image key becomes the item Name, which the double-click handlers pass to
@@ -127,8 +129,7 @@ namespace VELTADEX.Controls.Maintenance
 
                 lstDocumento.LargeImageList = imageList;
 
-                // Items are added without clearing the list first, so assigning Report again adds
-                // to the items already shown.
+                // The lists are cleared above, so assigning Report again replaces the items shown.
                 for (var i = 0; i < imageList.Images.Count; i++)
                 {
                     var listItem = new ListViewItem();
@@ -154,6 +155,27 @@ namespace VELTADEX.Controls.Maintenance
             }
         }
 
+        private static string FormatDuration(TimeSpan duration)
+        {
+            return $"{(int)duration.TotalHours:00}:{duration.Minutes:00}";
+        }
+
+        private static bool TryParseDuration(string text, out TimeSpan duration)
+        {
+            if (TimeSpan.TryParse(text, out duration))
+                return true;
+
+            var parts = text.Split(':');
+            if (parts.Length == 2 && int.TryParse(parts[0], out var hours) &&
+                int.TryParse(parts[1], out var minutes) && hours >= 0 && minutes >= 0 && minutes < 60)
+            {
+                duration = new TimeSpan(hours, minutes, 0);
+                return true;
+            }
+
+            return false;
+        }
+
         private void dgvMaterials_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
             // That HResult is the one of ArgumentException; on the new row an unset material id
@@ -170,7 +192,7 @@ namespace VELTADEX.Controls.Maintenance
         private void txtDuration_TextChanged(object sender, EventArgs e)
         {
             // Red marks an entered duration that differs from the planned one; comparing the texts
-            // works because both are written with the same "hh:mm" format.
+            // works because both are written with the same FormatDuration format.
             if (!string.Equals(txtDuration.Text, lblEstimatedDuration.Text))
                 txtDuration.ForeColor = Color.Red;
             else
