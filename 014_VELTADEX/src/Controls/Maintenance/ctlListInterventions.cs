@@ -155,6 +155,16 @@ namespace VELTADEX.Controls.Maintenance
                     })
                     ).ContinueWith(task =>
                     {
+                        if (task.IsFaulted)
+                        {
+                            log.Error(task.Exception, "Erro ao carregar dados de intervenções.");
+                            Invoke((Action)(() =>
+                            {
+                                lblStatus.Image = null;
+                                lblStatus.BackColor = Color.Red;
+                            }));
+                            return;
+                        }
                         RefreshList();
                     });
             }
@@ -236,9 +246,20 @@ namespace VELTADEX.Controls.Maintenance
                 // On a failed reload the button is disabled, which also blocks opening jobs by
                 // double-click until a retry succeeds.
                 log.Error(ex.Details, ex);
-                lblStatus.Image = null;
-                lblStatus.BackColor = Color.Red;
-                btnCreateIntervention.Enabled = false;
+                Action failAction = () =>
+                {
+                    lblStatus.Image = null;
+                    lblStatus.BackColor = Color.Red;
+                    btnCreateIntervention.Enabled = false;
+                };
+                if (InvokeRequired)
+                {
+                    Invoke(failAction);
+                }
+                else
+                {
+                    failAction();
+                }
             }
         }
 
@@ -543,7 +564,7 @@ namespace VELTADEX.Controls.Maintenance
                 // Mouse-down, including a right-click, moves the current cell under the pointer,
                 // so the context menu's delete acts on the clicked row. Clicking a header clears
                 // the current cell, and delete then does nothing.
-                dgvPendentes.CurrentCell = dgvPendentes[e.ColumnIndex, e.RowIndex];
+                dgvPendentes.CurrentCell = dgvPendentes[e.ColumnIndex >= 0 ? e.ColumnIndex : dgvPendentes.Columns.GetFirstColumn(DataGridViewElementStates.Visible).Index, e.RowIndex];
             }
             else
             {
