@@ -43,7 +43,7 @@ namespace VELTADEX.Controls
                     {
                         this.InvokeIfRequired(() =>
                         {
-                            cbCommonhold.SelectedIndex = 0;
+                            UpdateList(_fullList, true);
                             OnSelected();
                         });
                     }
@@ -100,6 +100,8 @@ namespace VELTADEX.Controls
             {
                 cbCommonhold.Text = cbCommonhold.Text.Replace("--- Seleccione ---", String.Empty);
             }
+
+            if (_fullList == null) return;
 
             if (String.IsNullOrWhiteSpace(cbCommonhold.Text))
             {
