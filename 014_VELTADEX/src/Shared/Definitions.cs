@@ -26,8 +26,8 @@ namespace VELTADEX.Shared {
 			if (_info==null) {
 				_info = new CultureInfo("pt-PT", false);
 
-				// The hh specifier gives a 12-hour clock with no AM/PM marker.
-				_info.DateTimeFormat.FullDateTimePattern = "dd-MM-yyyy hh:mm:ss";
+				// The HH specifier gives a 24-hour clock.
+				_info.DateTimeFormat.FullDateTimePattern = "dd-MM-yyyy HH:mm:ss";
 				_info.DateTimeFormat.ShortDatePattern = "dd-MM-yyyy";
 				// Decimal comma and dot grouping for currency, numbers and percentages, e.g.
 				// 1234,5 shows as "1.234,5".
