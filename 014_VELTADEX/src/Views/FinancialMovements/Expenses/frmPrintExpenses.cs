@@ -224,7 +224,7 @@ namespace VELTADEX.Views.FinancialMovements.Expenses
 
         // The selected assembly must have a financial-year start. DateInit is the displayed
         // string, null when the assembly has no start date.
-        if (currentAssembly.Cells["DateInit"].Value == null)
+        if (currentAssembly != null && currentAssembly.Cells["DateInit"].Value == null)
         {
           MessageBox.Show(@"A ata selecionada não tem datas válidas", @"Dados incompativeis");
           return null;
