@@ -196,6 +196,7 @@ namespace VELTADEX.Views.FinancialMovements
 		{
 			try
 			{
+				_currentPage = 1;
 				await ReloadExpensesAsync().ConfigureAwait(true);
 			}
 			catch (Exception ex)
@@ -295,7 +296,7 @@ namespace VELTADEX.Views.FinancialMovements
 			{
 				// A reload only starts when something is selected. ValidateSearchFilters still
 				// refuses it without a commonhold.
-				if (ctlCommonholdAutoComplete.SelectedItem != null || (int)comboSuppliers.SelectedValue != 0)
+				if (ctlCommonholdAutoComplete.SelectedItem != null || (comboSuppliers.SelectedValue as int? ?? 0) != 0)
 				{
 					ReloadExpensesAsync();
 				}
@@ -578,7 +579,8 @@ namespace VELTADEX.Views.FinancialMovements
 		{
 			try
 			{
-				// Changing the page size reloads using the current page number.
+				// Changing the page size reloads from the first page.
+				_currentPage = 1;
 				await ReloadExpensesAsync().ConfigureAwait(true);
 			}
 			catch (Exception ex)
