@@ -122,7 +122,7 @@ namespace VELTADEX.Views.FinancialMovements
             // The handler is detached while the source and the default size are set, so filling
             // the list does not start a search before any building is chosen. It is attached again
             // at the end.
-            comboPageSize.SelectedIndexChanged -= comboPageSize_SelectedIndexChanged;
+            comboPageSize.SelectedIndexChanged -= comboPageSize_SelectedIndexChanged_1;
             comboPageSize.DataSource = new BindingSource(myKeyValuePairList, null);
             comboPageSize.DisplayMember = "Key";
             comboPageSize.ValueMember = "Value";
@@ -130,9 +130,9 @@ namespace VELTADEX.Views.FinancialMovements
             // size read later in ValidateSearchFilters has nothing to cast.
             comboPageSize.SelectedValue = 400;
             comboPageSize.DropDownStyle = ComboBoxStyle.DropDownList;
-            // From here on, a page-size change runs this handler and
-            // comboPageSize_SelectedIndexChanged_1, which is attached by the designer code.
-            comboPageSize.SelectedIndexChanged += comboPageSize_SelectedIndexChanged;
+            // From here on, a page-size change runs only comboPageSize_SelectedIndexChanged_1,
+            // which is first attached by the designer code.
+            comboPageSize.SelectedIndexChanged += comboPageSize_SelectedIndexChanged_1;
 
             // The building list and the supplier list load at the same time. The await waits for
             // both.
@@ -429,6 +429,7 @@ namespace VELTADEX.Views.FinancialMovements
         {
             try
             {
+                _currentPage = 1;
                 await this.ReloadRevenuesAsync().ConfigureAwait(true);
             }
             catch (Exception ex)
@@ -481,6 +482,8 @@ namespace VELTADEX.Views.FinancialMovements
                 {
                     return;
                 }
+                // Changing the page size reloads from the first page.
+                _currentPage = 1;
                 await ReloadRevenuesAsync().ConfigureAwait(true);
             }
             catch (Exception ex)
@@ -533,7 +536,7 @@ namespace VELTADEX.Views.FinancialMovements
                 {
                     // The reload runs whatever the dialog result was, as long as a building or a
                     // supplier is chosen.
-                    if (ctlCommonholdAutoComplete.SelectedItem != null || (int)comboSuppliers.SelectedValue != 0)
+                    if (ctlCommonholdAutoComplete.SelectedItem != null || (comboSuppliers.SelectedValue as int? ?? 0) != 0)
                     {
                         // The reload is not awaited. ReloadRevenuesAsync shows its own errors, so
                         // nothing escapes this callback.
