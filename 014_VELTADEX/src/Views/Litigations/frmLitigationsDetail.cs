@@ -210,7 +210,7 @@ namespace VELTADEX.Views.Litigations
                 var title = row.Cells["Title"].Value as string;
                 var description = row.Cells["Description"].Value as string;
                 var createdAt = (DateTime)row.Cells["CreatedAt"].Value;
-                var createdBy = _usersService.User.Id;
+                var createdBy = (int)row.Cells["CreatedBy"].Value;
 
                 var obj = row.Cells["obj"].Value as LitigationNote;
                 if (obj != null)
