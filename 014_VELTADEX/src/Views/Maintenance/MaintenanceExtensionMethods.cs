@@ -6,9 +6,8 @@ namespace VELTADEX.Views.Maintenance
     {
         public static string GetRoleDescription(this ApplicationUserEntityModel model)
         {
-            // Only the first role is checked. A null Roles gives "Técnico", and an empty Roles
-            // fails on the index.
-            var role = model.Roles?[0] == "Manager" ? "Gestor" : "Técnico";
+            // Any "Manager" role gives "Gestor". A null or empty Roles gives "Técnico".
+            var role = model.Roles?.Contains("Manager") == true ? "Gestor" : "Técnico";
             return role;
         }
     }
