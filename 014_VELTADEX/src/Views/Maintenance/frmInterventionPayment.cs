@@ -50,8 +50,9 @@ namespace VELTADEX.Views.Maintenance {
         }
         private async void btnOK_Click(object sender, EventArgs e) {
             using(new LongTaskRunningStateHandler(this, new[] { btnCancel, btnOK })) { 
-                await SaveAsync().ConfigureAwait(true);
-                PromoteMateriais();
+                if(await SaveAsync().ConfigureAwait(true)) {
+                    PromoteMateriais();
+                }
             }
         }
         private async Task<bool> SaveAsync() {
@@ -109,7 +110,8 @@ namespace VELTADEX.Views.Maintenance {
             materialNameDataGridViewTextBoxColumn.DataSource = materialsList;
             materialNameDataGridViewTextBoxColumn.ValueMember = "Id";
             materialNameDataGridViewTextBoxColumn.DisplayMember = "Name";
-            dgvMaterials.DataSource = new BindingSource(_intervention.MaterialAdjustments, null);
+            interventionAdjustmentMaterialEntityModelBindingSource.DataSource = _intervention.MaterialAdjustments;
+            dgvMaterials.DataSource = interventionAdjustmentMaterialEntityModelBindingSource;
 
             foreach(var rep in _intervention.Reports) {
                 var userControl1 = new ctlInterventionReportEditor();
