@@ -380,7 +380,7 @@ namespace VELTADEX.Views.Search
                 return;
             }
             // only open the details when the details button column was clicked
-            if (string.Compare(dgvSearch.Columns[e.ColumnIndex].Name, "BtnOpenDetails") == 0)
+            if (e.ColumnIndex >= 0 && string.Compare(dgvSearch.Columns[e.ColumnIndex].Name, "BtnOpenDetails") == 0)
             {
                 await OpenDetailsAsync(e).ConfigureAwait(true);
             }         
