@@ -90,10 +90,10 @@ namespace VELTADEX.Views.Settlements
                 cbPagadores.SelectedValue = _current.HolderId;
                 cbAcordos.SelectedValue = _current.SettlementTypeId;
                 txtNotas.Text = _current.Notes;
-                txtPrestacoes.Value = _current.Details?.Count ?? 1;
+                txtPrestacoes.Value = _current.Details?.Count > 0 ? _current.Details.Count : 1;
                 txtValorMensal.Value = _current.Sum / txtPrestacoes.Value;
                 txtValorTotal.Value = _current.Sum;
-                dtInicio.Value = _current.Details != null ? _current.Details[0].PaymentDate : DateTime.Now;
+                dtInicio.Value = _current.Details?.Count > 0 ? _current.Details[0].PaymentDate : DateTime.Now;
                 chkIncludeFutures.Checked = _current.IncludesFutures;
 
                 settlementDetailBindingSource.DataSource = _current.Details;
@@ -225,6 +225,11 @@ namespace VELTADEX.Views.Settlements
         private async System.Threading.Tasks.Task<VELTADEX.Patterns.ResultObject.IResult> RollbackChargeAsync(string condominio, int pagador)
         {
             var charge = (await _serviceCharge.GetChargesAsync(new FilterCharge() { CommonholdId = condominio, HolderId = pagador }).ConfigureAwait(false)).FirstOrDefault();
+
+            if (charge == null)
+            {
+                return new VELTADEX.UTL.Helper.Result(true);
+            }
             
             return await _serviceCharge.DeleteCharge(charge.Id).ConfigureAwait(false);
         }
@@ -317,9 +322,10 @@ namespace VELTADEX.Views.Settlements
 
         private string IndexDocument(string document)
         {
+            var pagador = (PagadorView)cbPagadores.SelectedItem;
             var holders = new PathBuilder()
                          .AppendCondominio(new CondominioKey { ID = _condominio.Id, Nome = _condominio.Name })
-                         .AppendPagador(new PagadorKey { ID = _current.Holder.Id, Nome = _current.Holder.Name });
+                         .AppendPagador(new PagadorKey { ID = pagador.ID, Nome = pagador.Nome });
 
             var path = holders.BuildPath(DocumentContextType.Agreement, DocumentContextType.Agreement.GenerateFileName(_current.Id.ToString(),
                                                                                                                 DateTime.Now.ToString("yyyyMMdd"),
@@ -329,7 +335,7 @@ namespace VELTADEX.Views.Settlements
                 Context = DocumentContextType.Agreement,
                 DateEntry = DateTime.Now,
                 Owner = DocumentContextProperty.Holder,
-                OwnerID = _current.Holder.Id.ToString()
+                OwnerID = pagador.ID.ToString()
             };
 
             if (!_documentManager.IndexDocument(holders, document, path, docEntry, false))
