@@ -37,9 +37,9 @@ namespace VELTADEX.Views.Settlements
         /// </summary>
         public async void Save()
         {
-            // After ConfigureAwait(false), the message box below may be shown off the UI thread
-            // and without an owner window.
-            var result = await _serviceSettlementTypes.SaveSettlementTypes().ConfigureAwait(false);
+            // The await resumes on the calling UI thread, so the message box below is shown there
+            // and is modal to the active window.
+            var result = await _serviceSettlementTypes.SaveSettlementTypes();
             // A refused save leaves nothing in the shared context for the next agreement's save.
             if (!result.Success) { _serviceSettlementTypes.DiscardSettlementTypes(); }
             // A failure with no message is silent.
