@@ -192,7 +192,7 @@ namespace VELTADEX.Views.Units
                 {
                     UnitId = txtCodFracao.Text,
                     Type = UnitPersonType.OWNER,
-                    Person = await _unitservice.GetUnitOwnerAsync(txtCodFracao.Text, _landlordId).ConfigureAwait(false)
+                    Person = await _unitservice.GetUnitOwnerAsync(txtCodFracao.Text, _landlordId)
                 };
                 if (vm.Person == null)
                 {
@@ -221,7 +221,7 @@ namespace VELTADEX.Views.Units
                 // Uses the zone id stored at initialization. If the service returns null, the
                 // property access below throws, and the user is shown the error message from the
                 // catch.
-                var zone = await _zoneService.GetUnitZoneDescriptionById(_zoneId).ConfigureAwait(false);
+                var zone = await _zoneService.GetUnitZoneDescriptionById(_zoneId);
 
                 vm = new ZoneVM
                 {
@@ -253,7 +253,7 @@ namespace VELTADEX.Views.Units
 
                 // The cast requires the combo's Id values to be int.
                 var insuranceCompanyId = (int)comboCompanhias.SelectedValue;
-                var insuranceCompany = await _insuranceCompanyService.GetInsuranceCompanyByIdAsync(insuranceCompanyId).ConfigureAwait(false);
+                var insuranceCompany = await _insuranceCompanyService.GetInsuranceCompanyByIdAsync(insuranceCompanyId);
 
                 // If the lookup finds nothing, no editor is opened and no message is shown.
                 if (insuranceCompany != null)
@@ -290,7 +290,7 @@ namespace VELTADEX.Views.Units
                 {
                     UnitId = txtCodFracao.Text,
                     Type = UnitPersonType.TENANT,
-                    Person = await _unitservice.GetUnitTenantAsync(txtCodFracao.Text, _tenantId).ConfigureAwait(false)
+                    Person = await _unitservice.GetUnitTenantAsync(txtCodFracao.Text, _tenantId)
                 };
                 if (vm.Person == null)
                 {
