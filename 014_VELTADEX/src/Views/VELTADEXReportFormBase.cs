@@ -62,7 +62,7 @@ namespace VELTADEX.Views
             InitializeComponent();
             _tokenFactory = tokenFactory;
             // With no factory there is no token source, and confirming close while a report runs
-            // then fails on Cancel.
+            // then requests no cancellation.
             if (tokenFactory != null)
                 _reportCancellationToken = tokenFactory();
         }
@@ -131,7 +131,8 @@ namespace VELTADEX.Views
                 {
                     // Cancellation is only requested; the message tells the user the work may not
                     // stop.
-                    _reportCancellationToken.Cancel(false);
+                    if (_reportCancellationToken != null)
+                        _reportCancellationToken.Cancel(false);
                     m_dirty = false;
                 }
                 else
