@@ -198,7 +198,7 @@ namespace VELTADEX.Views
             labelTotalReceitasValor.Text = "";
             labelTotalTotalFinal.Text = (0).ToString("C2");
             labelTotalTotalInicial.Text = (0).ToString("C2");
-            labelSaldoValor.Text = "";
+            labelSaldoValor.Text = (0).ToString("C2");
         }
 
         /// <summary>
@@ -242,12 +242,12 @@ namespace VELTADEX.Views
             // filtra a informação sem despesa ou sem nome
             desp = desp.Where(x => x.Total != 0 && !string.IsNullOrWhiteSpace(x.Nome)).ToList();
 
-            // The report uses the combo and date pickers directly, not Condominio, DataMin and
-            // DataMax, so it follows whatever they currently show.
+            // The report uses Condominio, DataMin and DataMax, the values the grids were last
+            // generated from.
             ReportGenerator.GeraAnaliseExercicios(
-                (CondominioKey)this.cbCondominio.SelectedItem,
-                this.dtMin.Value,
-                this.dtMax.Value,
+                Condominio,
+                DataMin,
+                DataMax,
                 desp,
                 rec,
                 (List<SaldoView>)dgvSaldos.DataSource
