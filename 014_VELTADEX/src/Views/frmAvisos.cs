@@ -63,14 +63,18 @@ namespace VELTADEX.Views
         }
 
         /// <summary>
-        /// Runs on a worker thread, but the load methods set control DataSource. The combos are
-        /// disabled until completion so their change handlers do not react to these loads.
+        /// Runs on a worker thread, and the load methods set control DataSource, so they are run
+        /// on the UI thread. The combos are disabled until completion so their change handlers do
+        /// not react to these loads.
         /// </summary>
         private void bckw_DoWork(object sender, DoWorkEventArgs e)
         {
-            loadCondominios(null);
-            loadCondominos(null);
-            loadFracoes(null);
+            Invoke((MethodInvoker)(() =>
+            {
+                loadCondominios(null);
+                loadCondominos(null);
+                loadFracoes(null);
+            }));
         }
 
         /// <summary>
@@ -295,6 +299,15 @@ namespace VELTADEX.Views
         {
             // Runs on the UI thread after DoWork, so it is the only place the list and labels are
             // filled from lstData.
+            if (e.Error != null)
+            {
+                guiEnableSearch(true);
+                btnGerar.Visible = false;
+                btnGerarEmail.Visible = false;
+                MessageBox.Show(e.Error.Message);
+                return;
+            }
+
             lstAvisos.BeginUpdate();
             lstAvisos.Items.Clear();
             decimal sumvalor = 0;
