@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
@@ -151,27 +152,42 @@ namespace VELTADEX.Views
         #endregion
 
         /// <summary>
-        /// Runs on a worker thread yet reads checkboxes, pickers, text boxes and the list selection
-        /// directly.
+        /// Runs on a worker thread and reads checkboxes, pickers, text boxes and the list selection
+        /// through Invoke on the UI thread.
         /// </summary>
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
         {
+            bool mail = false, pdf = false;
+            DateTime inicio = DateTime.MinValue, fim = DateTime.MinValue;
+            string mensagem = null, debitos = null;
+            List<CondominioKey> selecionados = null;
+            this.Invoke((MethodInvoker)delegate
+            {
+                mail = checkBoxMail.Checked;
+                pdf = checkBoxPDF.Checked;
+                inicio = dtpInicio.Value;
+                fim = dtpFim.Value;
+                mensagem = txtMensagem.Text;
+                debitos = txtDebitos.Text;
+                selecionados = lstCondominios.SelectedItems.OfType<CondominioKey>().ToList();
+            });
+
             // Starts from Nenhum and ORs in each ticked channel, so both boxes give Email and
             // Carta together, and neither box leaves the value at Nenhum.
             var tipoEnvio = Aviso.Notificacao.Nenhum;
-            if (checkBoxMail.Checked)
+            if (mail)
             {
                 tipoEnvio |= Aviso.Notificacao.Email;
             }
-            if (checkBoxPDF.Checked)
+            if (pdf)
             {
                 tipoEnvio |= Aviso.Notificacao.Carta;
             }
 
             var pesquisa = new EntitySearchFilter
             {
-                MinDate = dtpInicio.Value,
-                MaxDate = dtpFim.Value.Add(new TimeSpan(23,59,59))
+                MinDate = inicio,
+                MaxDate = fim.Add(new TimeSpan(23,59,59))
             };
             pesquisa.AddOrUpdate("MostrarApenasDebitos", true);
             pesquisa.AddOrUpdate("TipoDataPesquisa", SearchParameters.DatasAviso.PeriodoFicheiro);
@@ -180,17 +196,23 @@ namespace VELTADEX.Views
             // A message counts as custom only when it was edited away from the text captured on
             // load and is not empty; a custom message suppresses the debt message by passing an
             // empty string instead of txtDebitos.
-            bool custom = txtMensagem.Text != initialMessage && !string.IsNullOrEmpty(txtMensagem.Text);
+            bool custom = mensagem != initialMessage && !string.IsNullOrEmpty(mensagem);
 
             // Only the items currently selected as CondominioKey are sent; an empty selection
             // yields an empty list.
-            ReportGenerator.GeraAvisos(lstCondominios.SelectedItems.OfType<CondominioKey>().ToList(), pesquisa, txtMensagem.Text, custom ? string.Empty : txtDebitos.Text);
+            ReportGenerator.GeraAvisos(selecionados, pesquisa, mensagem, custom ? string.Empty : debitos);
         }
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             this.UseWaitCursor = false;
             this.btnSend.Enabled = true;
+
+            if (e.Error != null)
+            {
+                Log.Error(e.Error, "GeraAvisos failed");
+                MessageBox.Show(this, e.Error.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         #region Windows Form Designer generated code
