@@ -94,7 +94,7 @@ namespace VELTADEX.Views
             // the selected row mid-edit.
             if (!m_draft)
             {
-                if (dataGridView1.Rows.Count > 0)
+                if (dataGridView1.CurrentRow != null)
                 {
                     var value = dataGridView1.CurrentRow.Cells["obj"].Value;
                     m_working = value as CobrancaConfigView;
@@ -196,6 +196,10 @@ namespace VELTADEX.Views
                 // An empty DisplayMember makes the combo show each condominium's ToString() rather
                 // than a property.
                 cbSujeito.DisplayMember = string.Empty;
+                if (m_working?.Condominio != null)
+                {
+                    cbSujeito.SelectedItem = m_working.Condominio;
+                }
             }
         }
 
@@ -211,6 +215,10 @@ namespace VELTADEX.Views
                 // Order matters: DisplayMember and ValueMember are set after DataSource, so items
                 // may briefly show with default formatting until these assignments run.
                 cbSujeito.ValueMember = "ID";
+                if (m_working?.Pagador != null)
+                {
+                    cbSujeito.SelectedItem = m_working.Pagador;
+                }
             }
         }
 
@@ -238,10 +246,26 @@ namespace VELTADEX.Views
 
         private void btEditar_Click(object sender, EventArgs e)
         {
+            // The selected rule is read again from the grid; with none selected there is nothing
+            // to edit.
+            m_working = null;
+            DataGridView1_SelectionChanged(dataGridView1, EventArgs.Empty);
+            if (m_working == null)
+            {
+                return;
+            }
             // The clone is the baseline for the change check in btGravar_Click; if nothing differs
             // from it, the save is skipped.
             m_previous = m_working.Clone();
             m_draft = true;
+            if (rbCondominio.Checked)
+            {
+                rbCondominio_CheckedChanged(rbCondominio, EventArgs.Empty);
+            }
+            else if (rbCondomino.Checked)
+            {
+                rbCondomino_CheckedChanged(rbCondomino, EventArgs.Empty);
+            }
             ToggleControls(true);
             dataGridView1.Enabled = false;
         }
