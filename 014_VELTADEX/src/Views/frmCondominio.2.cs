@@ -224,9 +224,9 @@ namespace VELTADEX.Views
                     var res = new ResourceManager(typeof(VELTADEX.Resources.Strings.BankAccountType));
                     ResourceSet resourceSet = res.GetResourceSet(System.Globalization.CultureInfo.CurrentUICulture, true, true);
 
-                    // After ConfigureAwait(false) the DataSource assignment and column setup below
-                    // run on whichever thread completes the await, with no InvokeIfRequired around
-                    // them.
+                    // After ConfigureAwait(false) the rest runs on whichever thread completes the
+                    // await, so the DataSource assignment and column setup below go through
+                    // InvokeIfRequired.
                     var dt = (await _bankAccountService.GetCommonholdBankListAsync(_current.Condominio.ID)
                         .ConfigureAwait(false))
                         .Select(b => new
@@ -240,9 +240,12 @@ namespace VELTADEX.Views
                             MainAccount = b.MainAccount.Value ? "Sim" : "Não"
                         }).ToDataTable(false);
 
-                    this.dgvBanks.DataSource = dt;
+                    this.InvokeIfRequired(() =>
+                    {
+                        this.dgvBanks.DataSource = dt;
 
-                    BancoDefineColunasDatasource();
+                        BancoDefineColunasDatasource();
+                    });
                 }
                 catch (Exception ex)
                 {
@@ -259,10 +262,9 @@ namespace VELTADEX.Views
             // its account.
             int accountId = int.Parse(dgvBanks[dgvBanks.Columns["AccountId"].Index, e.RowIndex].Value.ToString());
             ContaBancaria vm = new ContaBancaria();
-            // ConfigureAwait(false) lets the rest of this handler run off the UI thread, so the
-            // dialog below is opened from whichever thread resumes the await, not necessarily the
-            // one that owns this form.
-            ContaBancaria vm1 = await _bankAccountService.GetAccountByIdAsync(accountId).ConfigureAwait(false);
+            // The await resumes on the captured UI context, so the dialog below is opened from
+            // the thread that owns this form.
+            ContaBancaria vm1 = await _bankAccountService.GetAccountByIdAsync(accountId);
             vm = vm1;
             vm.NomeCondominio = _current.Condominio.Nome;
             vm.CodCondominio = _current.Condominio.ID;
@@ -279,10 +281,9 @@ namespace VELTADEX.Views
                 return;
             ContaBancaria vm = new ContaBancaria();
             int accountId = int.Parse(dgvBanks[dgvBanks.Columns["AccountId"].Index, e.RowIndex].Value.ToString());
-            // ConfigureAwait(false) lets the rest of this handler run off the UI thread, so the
-            // dialog below is opened from whichever thread resumes the await, not necessarily the
-            // one that owns this form.
-            ContaBancaria vm1 = await _bankAccountService.GetAccountByIdAsync(accountId).ConfigureAwait(false);
+            // The await resumes on the captured UI context, so the dialog below is opened from
+            // the thread that owns this form.
+            ContaBancaria vm1 = await _bankAccountService.GetAccountByIdAsync(accountId);
             vm = vm1;
             vm.NomeCondominio = _current.Condominio.Nome;
             vm.CodCondominio = _current.Condominio.ID;
@@ -299,17 +300,20 @@ namespace VELTADEX.Views
             try
             {
                 this.InvokeIfRequired(() => ClearGroupBoxInputs(groupNumeracaoDocumentos));
-                // After ConfigureAwait(false) the text boxes below are written directly, not
-                // through InvokeIfRequired as the clearing above is, so they may be set from a
-                // thread that does not own them.
+                // After ConfigureAwait(false) the text boxes below are written through
+                // InvokeIfRequired, as the clearing above is, so they are set on the thread that
+                // owns them.
                 var numbering = await _condominioService.GetCommonholdNumberingAsync(_current.Condominio.ID).ConfigureAwait(false);
                 if (numbering != null)
                 {
-                    txtNAvisos.Text = numbering.NWarnings.ToString();
-                    txtNRecibos.Text = numbering.NReceipt.ToString();
-                    txtNCreditos.Text = numbering.NCredit.ToString();
-                    txtNDespesa.Text = numbering.NExpense.ToString();
-                    txtNReceita.Text = numbering.NRevenue.ToString();
+                    this.InvokeIfRequired(() =>
+                    {
+                        txtNAvisos.Text = numbering.NWarnings.ToString();
+                        txtNRecibos.Text = numbering.NReceipt.ToString();
+                        txtNCreditos.Text = numbering.NCredit.ToString();
+                        txtNDespesa.Text = numbering.NExpense.ToString();
+                        txtNReceita.Text = numbering.NRevenue.ToString();
+                    });
                 }
 
             }
@@ -607,16 +611,27 @@ namespace VELTADEX.Views
                     if (ano.ShowDialog() == DialogResult.OK)
                     {
                         // Locking the selector and grid during generation stops a condominium
-                        // change or a second click mid-document. An exception in the await leaves
-                        // the tab locked, because unlock is not in a finally.
+                        // change or a second click mid-document. Unlock runs in a finally, so an
+                        // exception in the await does not leave the tab locked.
                         LockPagadoresTab();
-                        DeclaracaoIRS docDeclaracaoIRS = _provider.Resolve<DeclaracaoIRS>();
-                        PagadorKey pagador = (this.dgvPagadores.Rows[e.RowIndex].DataBoundItem as PagadorView).GetKey();
-                        // The condominium comes from the combo's current selection, not from
-                        // _current, so the two must match when the button is clicked.
-                        await docDeclaracaoIRS.GerarDeclaracao(this.cbCondominio.SelectedItem as CondominioKey, pagador,
-                            (int)ano.Feedback);
-                        UnlockPagadoresTab();
+                        try
+                        {
+                            DeclaracaoIRS docDeclaracaoIRS = _provider.Resolve<DeclaracaoIRS>();
+                            PagadorKey pagador = (this.dgvPagadores.Rows[e.RowIndex].DataBoundItem as PagadorView).GetKey();
+                            // The condominium comes from the combo's current selection, not from
+                            // _current, so the two must match when the button is clicked.
+                            await docDeclaracaoIRS.GerarDeclaracao(this.cbCondominio.SelectedItem as CondominioKey, pagador,
+                                (int)ano.Feedback);
+                        }
+                        catch (Exception ex)
+                        {
+                            log.Error(ex.Message);
+                            MessageBox.Show(ex.Message);
+                        }
+                        finally
+                        {
+                            UnlockPagadoresTab();
+                        }
                     }
                 }
                 else if (string.Compare(dgvPagadores.Columns[e.ColumnIndex].Name, "BtnAbrirNaoDividaDataGridViewButtonColumn") == 0)
