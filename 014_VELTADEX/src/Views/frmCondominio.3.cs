@@ -187,9 +187,9 @@ namespace VELTADEX.Views
 
         async System.Threading.Tasks.Task LoadDetalhesAsync()
         {
-            // ConfigureAwait(false) means the rest may run on a pool thread, which is why the
-            // combo box updates below go through InvokeIfRequired.
-            var condominio = await _condominioService.GetCondominioAsync(_current.Condominio.ID).ConfigureAwait(false);
+            // ConfigureAwait(true) resumes on the UI thread, so the document controls can be set
+            // up directly; the combo box updates below still go through InvokeIfRequired.
+            var condominio = await _condominioService.GetCondominioAsync(_current.Condominio.ID).ConfigureAwait(true);
             // Each key names one slot in condominio.Documents; both bank slots share the NIB
             // context but stay apart through the keys "NIB1" and "NIB2".
             ConfigureExternalDocumentControl(this.docContribuinte, "NIF", condominio, Documents.DocumentContextType.VATNumber);
