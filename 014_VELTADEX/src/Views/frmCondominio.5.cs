@@ -65,6 +65,13 @@ namespace VELTADEX.Views
                         this.lstAssembleias.Enabled = true;
                     });
 
+                    if (task.IsFaulted)
+                    {
+                        log.Error(task.Exception);
+                        this.InvokeIfRequired(delegate () { MessageBox.Show(task.Exception.GetBaseException().Message); });
+                        return;
+                    }
+
                     // The handler is called directly here, so the document panels and lists are
                     // filled without waiting for a user selection. If the list comes back empty,
                     // the panels stay as they are.
@@ -226,6 +233,9 @@ namespace VELTADEX.Views
             DTO.CondominioKey condominioKey = this._current.Condominio;
             DTO.AssembleiaKey assembleiaKey = (DTO.AssembleiaKey)this.lstAssembleias.SelectedItem;
 
+            if (assembleiaKey == null)
+                return;
+
             // Financial-year dates are present only after a minutes draft has been generated for
             // the meeting, so without them the analysis form cannot be opened.
             if (!assembleiaKey.DataInicioExercicio.HasValue || !assembleiaKey.DataFimExercicio.HasValue)
@@ -302,6 +312,9 @@ namespace VELTADEX.Views
         private void toolStripButtonAvisosRecepcao_Click(object sender, EventArgs e)
         {
             DTO.AssembleiaKey assembleiaKey = (DTO.AssembleiaKey)this.lstAssembleias.SelectedItem;
+
+            if (assembleiaKey == null)
+                return;
 
             // As in criarDocumento, this writes the minutes number onto the selected key only when
             // it is missing.
@@ -633,10 +646,9 @@ namespace VELTADEX.Views
                     var fracaoID = dgvFracoes[dgvFracoes.Columns["FracaoID"].Index, e.RowIndex].Value as string;
 
                     var vm = new UnitVM();
-                    // ConfigureAwait(false) means the dialog opens from whatever thread the await
-                    // resumes on, not necessarily the UI thread.
-                    vm.Unit = await _unitService.GetUnitByIdAsync(_current.Condominio.ID, fracaoID).ConfigureAwait(false);
-                    vm.InsuranceCompanies = await _insuranceCompanyService.GetInsuranceCompaniesAsync().ConfigureAwait(false);
+                    // The awaits resume on the UI thread, so the dialog opens on the UI thread.
+                    vm.Unit = await _unitService.GetUnitByIdAsync(_current.Condominio.ID, fracaoID);
+                    vm.InsuranceCompanies = await _insuranceCompanyService.GetInsuranceCompaniesAsync();
 
                     _formOpener.ShowDialog<VELTADEX.Views.Units.frmUnitDetails>(
                        this,
@@ -709,7 +721,7 @@ namespace VELTADEX.Views
                     var res = fracoes
                         .SelectMany(f => docs
                             .Where(sel => (sel.OwnerID == f.ID)
-                                && (sel.HolderId == f.Proprietario.ID) 
+                                && (sel.HolderId == f.Proprietario?.ID) 
                                 && sel.Version == docs.Where(x => x.OwnerID == f.ID).Max(sel2 => sel2.Version))
                                     .DefaultIfEmpty(), (f, doc) =>
                         new
