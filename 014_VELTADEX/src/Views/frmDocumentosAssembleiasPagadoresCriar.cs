@@ -162,6 +162,8 @@ namespace VELTADEX.Views
         {
             if (dgvPagadores.CurrentRow == null)
                 return;
+            if (((int?)dgvPagadores.CurrentRow.Cells[DocumentoId.Name].Value).GetValueOrDefault() <= 0)
+                return;
 
             // Two confirmations are required because the removal cannot be undone.
             if (MessageBox.Show("Tem a certeza que pretende remover o documento?", "Remover documento", MessageBoxButtons.YesNo) == DialogResult.Yes)
@@ -188,7 +190,7 @@ namespace VELTADEX.Views
                 // Moving the current cell on mouse down makes a right click select the row, so the
                 // context menu deletes the row under the pointer rather than the previously
                 // selected one.
-                dgvPagadores.CurrentCell = dgvPagadores[e.ColumnIndex, e.RowIndex];
+                dgvPagadores.CurrentCell = dgvPagadores[e.ColumnIndex >= 0 ? e.ColumnIndex : dgvPagadores.Columns.GetFirstColumn(DataGridViewElementStates.Visible).Index, e.RowIndex];
             }
             else
             {
