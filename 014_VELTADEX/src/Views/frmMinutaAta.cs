@@ -54,7 +54,7 @@ namespace VELTADEX.Views
 
             // Empty or non-numeric text leaves the assembly's existing Ata unchanged instead of
             // clearing it.
-            if (!string.IsNullOrWhiteSpace(txtAta.Text) && short.TryParse(txtAta.Text, out short ata))
+            if (Assembleia != null && !string.IsNullOrWhiteSpace(txtAta.Text) && short.TryParse(txtAta.Text, out short ata))
                 Assembleia.Ata = ata;
 
             if (!await _minutaAta.GeraMinutaAta(
