@@ -185,7 +185,16 @@ namespace VELTADEX.Views
 
         private async void btnSave_Click(object sender, EventArgs e)
         {
-            await _extraordinaryBudgetService.UpdateExtraordinaryBudgetAsync(_budget).ConfigureAwait(true);
+            try
+            {
+                await _extraordinaryBudgetService.UpdateExtraordinaryBudgetAsync(_budget).ConfigureAwait(true);
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex);
+
+                MessageBox.Show(ex.Message);
+            }
         }
 
         #endregion Events
