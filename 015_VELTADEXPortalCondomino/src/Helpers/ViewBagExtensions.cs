@@ -35,7 +35,8 @@ namespace VELTADEX.PortalCondomino.Helpers
             viewBag.Name = claims.FirstOrDefault((sel) => sel.Type == "name")?.Value;
             viewBag.HolderId = claims.FirstOrDefault((sel) => sel.Type == "customer_id")?.Value;
             // The commonholds claim holds a JSON list of CommonholdKey.
-            viewBag.Condos = JsonConvert.DeserializeObject<List<CommonholdKey>>(claims.FirstOrDefault((sel) => sel.Type == "commonholds")?.Value);
+            var condosJson = claims.FirstOrDefault((sel) => sel.Type == "commonholds")?.Value;
+            viewBag.Condos = condosJson == null ? null : JsonConvert.DeserializeObject<List<CommonholdKey>>(condosJson);
         }
     }
 }
