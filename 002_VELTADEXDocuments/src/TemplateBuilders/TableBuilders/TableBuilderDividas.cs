@@ -87,7 +87,7 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                     // The stored collection state, when present, takes precedence over the
                     // three-month rule. Its own description wins over the state name unless that
                     // description is blank.
-                    if (pagador.Estado != null)
+                    if (pagador?.Estado != null)
                     {
                         complemento = " - " + (string.IsNullOrWhiteSpace(pagador.CobrancaEstadoDescricao) ? pagador.Estado.Nome : pagador.CobrancaEstadoDescricao);
                     }
@@ -165,7 +165,7 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                     string complemento = string.Empty;
                     if (filter.GetFilter<bool>("ResolveDispute"))
                     {
-                        if (pagador.Estado != null)
+                        if (pagador?.Estado != null)
                         {
                             complemento = " - " + (string.IsNullOrWhiteSpace(pagador.CobrancaEstadoDescricao) ? pagador.Estado.Nome : pagador.CobrancaEstadoDescricao);
                         }
@@ -311,7 +311,7 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                     {
                         var estado = estadosCobranca.FirstOrDefault(sel => sel.Pagador.Nome == divida.Pagador.Nome);
                         string observacao = string.Empty;
-                        if (estado.Estado != null)
+                        if (estado?.Estado != null)
                         {
                             observacao = estado.Estado.Nome;
                         }
@@ -420,7 +420,7 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                         {
                             var estado = estadosCobranca.FirstOrDefault(sel => sel.Pagador.Nome == divida.Pagador.Nome);
                             string observacao = string.Empty;
-                            if (estado.Estado != null)
+                            if (estado?.Estado != null)
                             {
                                 observacao = estado.Estado.Nome;
                             }
