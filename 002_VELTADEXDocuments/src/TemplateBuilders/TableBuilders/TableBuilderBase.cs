@@ -127,20 +127,18 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
 
         protected string ApplyTextStyles(string text, RunProperties rp)
         {
-            // With no RunProperties the text is dropped entirely, so a cell whose properties hold
-            // no Run elements prints empty text. Blank or whitespace-only text also yields an
-            // empty string.
-            if (rp == null || string.IsNullOrWhiteSpace(text)) return string.Empty;
+            // Blank or whitespace-only text yields an empty string.
+            if (string.IsNullOrWhiteSpace(text)) return string.Empty;
             var result = text;
             // Only a whole line wrapped in "**" is affected. "**Total**" becomes "Total", and a
             // line of exactly "**" is stripped to empty.
             if (text.StartsWith("**") && text.EndsWith("**"))
             {
-                var isBoldElem = rp.Elements<Bold>().FirstOrDefault();
+                var isBoldElem = rp?.Elements<Bold>().FirstOrDefault();
                 if (isBoldElem == null)
                 {
                     isBoldElem = new Bold() { Val = OnOffValue.FromBoolean(true) };
-                    rp.AppendChild(isBoldElem);
+                    rp?.AppendChild(isBoldElem);
                 }
                 else isBoldElem.Val = !(bool)isBoldElem.Val;
 
@@ -176,15 +174,13 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                     new Justification() { Val = JustificationValues.Center });
 
         /// <summary>
-        /// Every table run comes back with explicit Bold (on or off), a half-point size and NoWrap.
-        /// Note that NoWrap is a cell property, so it has no effect inside run properties.
+        /// Every table run comes back with explicit Bold (on or off) and a half-point size.
         /// </summary>
         protected static List<OpenXmlElement> GetDefaultTableRunProperties(short fontSize, bool bold)
         {
             var props = new List<OpenXmlElement>();
             props.Add(new Bold() { Val = OnOffValue.FromBoolean(bold) });
             props.Add(new FontSize() { Val = fontSize.ToString() });
-            props.Add(new NoWrap() { Val = new EnumValue<OnOffOnlyValues>(OnOffOnlyValues.On) });
             return props;
         }
 
