@@ -44,7 +44,7 @@ namespace VELTADEX.Documents
                     }), new Text(titulo)));
 
                     // Paragrafo que conterá a descrição
-                    var nSistema = new Paragraph();
+                    OpenXmlElement nSistema = new Paragraph();
 
                     // The first RECORD whose title appears inside the subject line is chosen, so a
                     // short title can match several subjects.
@@ -65,7 +65,7 @@ namespace VELTADEX.Documents
                         // The properties are stripped so the copied block no longer carries its
                         // alias or any other control settings.
                         block.SdtProperties.RemoveAllChildren();
-                        nSistema.AppendChild(block.CloneNode(true));
+                        nSistema = block.CloneNode(true);
                         if (block.Parent != null)
                             block.Parent.RemoveChild(block);
                     }

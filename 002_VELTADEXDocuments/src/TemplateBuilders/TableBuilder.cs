@@ -372,6 +372,7 @@ namespace VELTADEX.Documents.TemplateBuilders
             // grow with its content. Only the bottom and inner horizontal lines are drawn, which
             // gives ruled rows without vertical lines.
             var tableProperties = new TableProperties(
+            new TableWidth { Width = "5000", Type = TableWidthUnitValues.Pct },
             new TableJustification { Val = TableRowAlignmentValues.Center },
             new TableLayout { Type = TableLayoutValues.Fixed },
             new TableBorders(
@@ -380,8 +381,7 @@ namespace VELTADEX.Documents.TemplateBuilders
                 new BottomBorder { Val = new EnumValue<BorderValues>(BorderValues.Single) },
                 new RightBorder { Val = new EnumValue<BorderValues>(BorderValues.None) },
                 new InsideHorizontalBorder { Val = new EnumValue<BorderValues>(BorderValues.Single) },
-                new InsideVerticalBorder { Val = new EnumValue<BorderValues>(BorderValues.None) },
-                new TableWidth { Width = "5000", Type = TableWidthUnitValues.Pct }));
+                new InsideVerticalBorder { Val = new EnumValue<BorderValues>(BorderValues.None) }));
             var tableRowProperties = new TableRowProperties();
             tableRowProperties.AppendChild(new TableRowHeight() { Val = (UInt32Value)519U });
 

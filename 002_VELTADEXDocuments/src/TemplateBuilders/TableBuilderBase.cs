@@ -193,7 +193,7 @@ namespace VELTADEX.Documents.TemplateBuilders
                     mark.Val = !mark.Val;
                 // Removes the two leading and two trailing asterisks: "**Total**" becomes "Total".
                 // Text that is marked only at one end is returned unchanged.
-                rs = text.Substring(0, text.Length - 2).Substring(2);
+                rs = text.Length >= 4 ? text.Substring(0, text.Length - 2).Substring(2) : string.Empty;
             }
             return rs;
         }
