@@ -288,7 +288,7 @@ namespace VELTADEX.Documents.Solvers
                 value = this.ExtractData(this._cachedResult, "_Pagador_Nome")?.Trim();
 
                 string pagConjuge = this.ExtractData(this._cachedResult, "_Pagador_Conjuge")?.Trim();
-                if (!string.IsNullOrWhiteSpace(pagConjuge))
+                if (!string.IsNullOrWhiteSpace(pagConjuge) && !invalidStrings.Contains(pagConjuge))
                 {
                     value += " e " + pagConjuge;
                 }
@@ -297,17 +297,17 @@ namespace VELTADEX.Documents.Solvers
             {
                 value = this.ExtractData(this._cachedResult, "_Pagador_Nome")?.Trim();
                 string pagPagador = this.ExtractData(this._cachedResult, "_Pagador_BIPagador")?.Trim();
-                if (!string.IsNullOrWhiteSpace(pagPagador))
+                if (!string.IsNullOrWhiteSpace(pagPagador) && !invalidStrings.Contains(pagPagador))
                 {
                     value += " (BI: " + pagPagador + ")";
                 }
 
                 string pagConjuge = this.ExtractData(this._cachedResult, "_Pagador_Conjuge")?.Trim();
                 string pagPagConjuge = this.ExtractData(this._cachedResult, "_Pagador_BIConjuge")?.Trim();
-                if (!string.IsNullOrWhiteSpace(pagConjuge))
+                if (!string.IsNullOrWhiteSpace(pagConjuge) && !invalidStrings.Contains(pagConjuge))
                 {
                     value += " e " + pagConjuge;
-                    if (!string.IsNullOrWhiteSpace(pagPagConjuge))
+                    if (!string.IsNullOrWhiteSpace(pagPagConjuge) && !invalidStrings.Contains(pagPagConjuge))
                     {
                         value += " (BI: " + pagPagConjuge + ")";
                     }
@@ -318,7 +318,7 @@ namespace VELTADEX.Documents.Solvers
                 value = this.ExtractData(this._cachedResult, "_Pagador_NContribuinte")?.Trim();
 
                 string pagConjuge = this.ExtractData(this._cachedResult, "_Pagador_NContribuinteConjuge")?.Trim();
-                if (!string.IsNullOrWhiteSpace(pagConjuge))
+                if (!string.IsNullOrWhiteSpace(pagConjuge) && !invalidStrings.Contains(pagConjuge))
                 {
                     // Example: "123 e 456 respectivamente", giving "contribuinte(s) 123 e 456
                     // respectivamente".
@@ -332,17 +332,17 @@ namespace VELTADEX.Documents.Solvers
                 value = this.ExtractData(this._cachedResult, "_Pagador_Nome")?.Trim();
 
                 string pagPagador = this.ExtractData(this._cachedResult, "_Pagador_NContribuinte")?.Trim();
-                if (!string.IsNullOrWhiteSpace(pagPagador))
+                if (!string.IsNullOrWhiteSpace(pagPagador) && !invalidStrings.Contains(pagPagador))
                 {
                     value += " (NIF: " + pagPagador + ")";
                 }
 
                 string pagConjuge = this.ExtractData(this._cachedResult, "_Pagador_Conjuge")?.Trim();
                 string pagPagConjuge = this.ExtractData(this._cachedResult, "_Pagador_NContribuinteConjuge")?.Trim();
-                if (!string.IsNullOrWhiteSpace(pagConjuge))
+                if (!string.IsNullOrWhiteSpace(pagConjuge) && !invalidStrings.Contains(pagConjuge))
                 {
                     value += " e " + pagConjuge;
-                    if (!string.IsNullOrWhiteSpace(pagPagConjuge))
+                    if (!string.IsNullOrWhiteSpace(pagPagConjuge) && !invalidStrings.Contains(pagPagConjuge))
                     {
                         value += " (NIF: " + pagPagConjuge + ")";
                     }
