@@ -27,9 +27,7 @@ namespace VELTADEX.Maintenance.Client.Documents
 
             if (string.IsNullOrEmpty(paramPart))
             {
-                // The "hh" format is a 12-hour clock with no AM/PM marker, so runs twelve hours
-                // apart can produce the same name.
-                paramPart = DateTime.Now.ToString("yyyy.MM.dd.hh.mm.sss");
+                paramPart = DateTime.Now.ToString("yyyy.MM.dd.HH.mm.sss");
             }
 
             // For example, the Belvono context with values "12" and "7" gives
