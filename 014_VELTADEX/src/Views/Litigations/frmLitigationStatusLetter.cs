@@ -330,7 +330,7 @@ namespace VELTADEX.Views.Litigations
                 {
                     // Answering No cancels the remaining generation. Yes lets processing continue
                     // past the error.
-                    _reportCancellationToken.Cancel(true);
+                    _reportCancellationToken?.Cancel(true);
                 }
             }
         }
