@@ -65,7 +65,8 @@ namespace VELTADEX.PortalCondomino.Services
 
         public async Task CreateUser(User user)
         {
-            await Create(user);
+            if (!await Create(user))
+                throw new InvalidOperationException("Não foi possível criar o utilizador!");
         }
 
         public async Task<IResult> ChangePassword(int userid, string current, string replacement, string confirmation)
