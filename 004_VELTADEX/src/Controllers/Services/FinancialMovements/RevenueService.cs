@@ -119,7 +119,10 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
                                               Name = su.Name
                                           }
                                       }).SingleOrDefaultAsync().ConfigureAwait(false);
-                    // data is null when no row matched, so this line throws for an unknown id.
+                    if (data == null)
+                    {
+                        return null;
+                    }
                     RevenueEntity revenue = data.Revenue;
                     revenue.Rubric = await dbContext.Rubric
                                         .Where(x => x.Id == data.Revenue.RubricId)
