@@ -116,9 +116,9 @@ namespace VELTADEX.Controllers
             convert.NIFCondominio = string.IsNullOrWhiteSpace(res.Condominio.NContribuinte.Trim()) ? "---------" : res.Condominio.NContribuinte;
             convert.CodCondomino = res.Condomino.CodPagador;
             convert.NomeCondomino = res.Condomino.Nome;
-            // The billing address wins over the main address unless it is blank; both are trimmed
-            // and neither may be null.
-            convert.MoradaCondomino = string.IsNullOrWhiteSpace(res.Condomino.MoradaFact.Trim()) ? res.Condomino.Morada.Trim() : res.Condomino.MoradaFact.Trim();
+            // The billing address wins over the main address unless it is blank or missing; both
+            // are trimmed, and a missing main address gives an empty one.
+            convert.MoradaCondomino = string.IsNullOrWhiteSpace(res.Condomino.MoradaFact?.Trim()) ? (res.Condomino.Morada?.Trim() ?? "") : res.Condomino.MoradaFact.Trim();
             convert.NomeConjuge = res.Condomino.Conjuge;
             convert.ProfissaoCondomino = res.Condomino.Profissao;
             convert.CodProcurador = res.Condomino.CodProcurador ?? default(int);

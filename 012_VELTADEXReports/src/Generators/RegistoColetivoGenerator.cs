@@ -50,7 +50,7 @@ namespace VELTADEX.Reports.Generators
                 NIFCondominio = cond.NIF,
                 NomeCondominio = cond.Key.Nome,
                 CodCondomino = c.CodCondomino,
-                MoradaCondomino = (c.MoradaFacturacao == null || c.MoradaFacturacao.Trim() == "") ? c.Morada.Trim() : c.MoradaFacturacao.Trim(),
+                MoradaCondomino = (c.MoradaFacturacao == null || c.MoradaFacturacao.Trim() == "") ? (c.Morada?.Trim() ?? "") : c.MoradaFacturacao.Trim(),
                 NomeCondomino = c.Nome,
                 NomeConjuge = c.NomeConjuge,
                 NomeProcurador = c.Procurador == null ? "" : c.Procurador.Nome,
