@@ -158,6 +158,19 @@ namespace VELTADEX.Tests.Desktop.Collection
             _ui.WaitFor(() => rules.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Cells["Nome"].Value == name));
             _ui.OnUi(() => rules.CurrentCell = rules.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Nome"].Value == name).Cells["Nome"]);
             Assert.Equal(model, _ui.Ui(() => texts.Get<ComboBox>("cbModelo").SelectedValue));
+            // Editar after a cancelled edit edits the chosen rule; tied to the commonhold, it keeps it when edited again.
+            _ui.OnUi(() => { texts.Get<Button>("btEditar").PerformClick(); texts.Get<Button>("btCancelar").PerformClick(); texts.Get<Button>("btEditar").PerformClick(); });
+            _ui.OnUi(() => texts.Get<RadioButton>("rbCondominio").Checked = true);
+            var subject = _ui.Ui(() => texts.Get<ComboBox>("cbSujeito"));
+            _ui.WaitFor(() => _ui.Ui(() => subject.Items.Count) > 0);
+            _ui.OnUi(() => subject.SelectedItem = subject.Items.Cast<CondominioKey>().Single(c => c.ID == key.ID));
+            _ui.OnUi(() => texts.Get<Button>("btGravar").PerformClick());
+            _ui.OnUi(() => texts.Get<Button>("btEditar").PerformClick());
+            _ui.WaitFor(() => _ui.Ui(() => subject.SelectedItem as CondominioKey)?.ID == key.ID);
+            _ui.Set(texts, "txDias", "45");
+            _ui.OnUi(() => texts.Get<Button>("btGravar").PerformClick());
+            using (var db = new VELTADEXEntitiesContext())
+                Assert.True(db.CobrancasConfig.Any(c => c.Nome == name && c.DiasSemPagar == 45 && c.SujeitoID == key.ID));
             _ui.Ui(texts.Close);
 
             // A status typed into the row "Novo" adds.
@@ -317,6 +330,7 @@ namespace VELTADEX.Tests.Desktop.Collection
             Screens.Rows(db =>
             {
                 db.Processos.Add(new Processo { CodCondominio = other.ID, CodPagador = debtor, DataInicio = DateTime.Today, Estado = "E" });
+                db.CobrancaPagadoresEstados.Add(new CobrancaPagadorEstado { CodCondominio = other.ID, CodPagador = payer, IDCobrancaEstado = 2 });
                 foreach (var (id, name) in new[] { ("E", "Elegível"), ("P", "Entrada"), ("S", "Saneada"), ("A", "Apagado") })
                     if (db.ContenciosoEstados.Find(id) == null)
                         db.ContenciosoEstados.Add(new ContenciosoEstado { IDContenciosoEstado = id, Descricao = name });
@@ -349,7 +363,12 @@ namespace VELTADEX.Tests.Desktop.Collection
             _ui.Press(process, "btnAlterarEstado");
             _ui.Closed(process);
             using (var db = new VELTADEXEntitiesContext())
+            {
                 Assert.Equal("P", db.Processos.Single(p => p.CodCondominio == key.ID && p.CodPagador == payer).Estado);
+                // The payer's collection status moves on in this commonhold only.
+                Assert.Equal(3, db.CobrancaPagadoresEstados.Single(c => c.CodCondominio == key.ID && c.CodPagador == payer).IDCobrancaEstado);
+                Assert.Equal(2, db.CobrancaPagadoresEstados.Single(c => c.CodCondominio == other.ID && c.CodPagador == payer).IDCobrancaEstado);
+            }
             _ui.Ui(processes.Close);
         }
 

@@ -381,6 +381,11 @@ namespace VELTADEX.Tests.Desktop.Commonhold
             Assert.Equal((short?)7, assembleias.GetAssembleiaKey(meeting.ID).Ata);
             var minute = Assert.Single(documents.GetDocuments(key, DocumentContextProperty.Meeting, DocumentContextType.Minute));
             Assert.True(System.IO.File.Exists(PathBuilder.GetFullPath(minute.Path)));
+            // Another meeting of the commonhold cannot take the same minute number.
+            Screens.Rows(db => db.TAssembleia.Add(new TAssembleia { CodCondominio = key.ID, Data = new DateTime(2025, 3, 15) }));
+            var other = assembleias.GetAssembleiaKeysByCondominio(key).Single(m => m.ID != meeting.ID);
+            other.Ata = 7;
+            Assert.False(assembleias.Update(other, key));
         }
 
         [Fact]

@@ -389,6 +389,8 @@ namespace VELTADEX.Tests.Desktop.Documents
                 db.TDespesa.Add(new TDespesa { CodCondominio = key.ID, NDespesa = 2, CodRubrica = rubrica.CodRubrica, Valor = 40.5m, DtDesp = new DateTime(2024, 6, 1), DtPag = new DateTime(2024, 6, 3) });
                 db.TDespesa.Add(new TDespesa { CodCondominio = key.ID, NDespesa = 3, CodRubrica = rubrica.CodRubrica, Valor = 99m, DtDesp = new DateTime(2025, 1, 2), DtPag = new DateTime(2025, 1, 3) });
             });
+            var other = Screens.NewCode();
+            Screens.Rows(db => db.TCondominio.Add(new TCondominio { CodCondominio = other, Nome = "Edifício " + other, Estado = "1" }));
 
             // As the commonhold record opens it for a meeting's financial year.
             var form = _ui.Ui(() =>
@@ -407,6 +409,11 @@ namespace VELTADEX.Tests.Desktop.Documents
             var start = DateTime.Now.AddSeconds(-1);
             _ui.Post(() => form.Get<Button>("btnGravar").PerformClick());
             _ui.Answer("Diferença de valores", "OK");
+            _ui.WaitFor(() => Written("AnaliseExercicio", key.Nome, start));
+            // Another commonhold chosen and not generated: the PDF is still the generated one's.
+            start = DateTime.Now;
+            _ui.Ui(() => form.Get<ComboBox>("cbCondominio").SelectedValue = other);
+            _ui.Post(() => form.Get<Button>("btnGravar").PerformClick());
             _ui.WaitFor(() => Written("AnaliseExercicio", key.Nome, start));
             _ui.Ui(form.Close);
         }

@@ -11,6 +11,7 @@ using VELTADEX.DTO;
 using VELTADEX.Helpers;
 using VELTADEX.Maintenance.Client.Admin.Contracts;
 using VELTADEX.Maintenance.Entities;
+using VELTADEX.Maintenance.Entities.EntityModels;
 using VELTADEX.Tests.Desktop.Commonhold;
 using VELTADEX.Tests.Desktop.Documents;
 using VELTADEX.Tests.Maintenance;
@@ -123,6 +124,9 @@ namespace VELTADEX.Tests.Desktop.Maintenance
             var intervention = new Intervention { Type = 0, CommonholdId = key.ID, PriorityId = 1, StatusId = 5, TechnicianId = technician.Id, TechnicianRate = 30m, InitialObservations = "Lâmpadas da escada" };
             Assert.True((await Resolve<IInterventionService>().CreateAsync(intervention)).Success);
             var start = DateTime.Now.AddSeconds(-1);
+            var material = new Material { Name = "Casquilho " + key.ID, DefaultCost = 1m, DefaultPrice = 2m };
+            Assert.True((await Resolve<IMaterialService>().CreateAsync(material)).Success);
+            var materialId = (await Resolve<IMaterialService>().ListAsync()).Single(m => m.Name == material.Name).Id;
 
             // As the board's "Pagar" button opens it for an internal intervention.
             var payment = _ui.Open<frmInterventionPayment>(() => _opener.ShowDialog<frmInterventionPayment>(null, f => f.Intervention = new InterventionListViewModel
@@ -131,12 +135,21 @@ namespace VELTADEX.Tests.Desktop.Maintenance
             }));
             _ui.WaitFor(() => payment.Get<Label>("lblInitialObservations").Text == "Lâmpadas da escada");
             _ui.Set(payment, "txtObsPag", "Pago por transferência");
+            // A material adjustment entered in the grid is saved with the payment (Mono's grid can't
+            // add a bound row beside its new-row placeholder, so that is turned off first).
+            _ui.Ui(() =>
+            {
+                var adjustments = payment.Get<DataGridView>("dgvMaterials");
+                adjustments.AllowUserToAddRows = false;
+                ((BindingSource)adjustments.DataSource).Add(new InterventionAdjustmentMaterialEntityModel { MaterialId = materialId, Quantity = 2 });
+            });
             _ui.Set(payment, "txtDuration", "01:00");
             _ui.Click(payment, "btnOK");
             _ui.Closed(payment);
 
             var validated = await Resolve<IInterventionService>().GetValidateAsync(intervention.Id);
             Assert.Equal(("Pago por transferência", 60), (validated.PaymentObservations, validated.TimeAdjustment));
+            Assert.Equal((materialId, 2m), validated.MaterialAdjustments.Select(m => (m.MaterialId, m.Quantity)).Single());
             Assert.Equal(6, (await Resolve<IInterventionService>().GetAsync(intervention.Id)).StatusId);
 
             var report = _ui.Open<frmInterventionReport>(() => _opener.Show<frmInterventionReport>(null, null));
