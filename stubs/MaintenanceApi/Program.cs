@@ -288,7 +288,7 @@ admin.MapPost("/interventions/{id:int}/validate/external", (int id, Intervention
     return Done(e.Id);
 }));
 
-// one external report of an intervention, by both ids (the maintenance documents' client, 007)
+// one external report of an intervention, by both ids (the maintenance documents' client, VELTADEX.Maintenance.Client.Documents)
 api.MapGet("/interventions/{id:int}/external/{reportId:int}", (int id, int reportId) => Read(() =>
     store.ExternalReports.FirstOrDefault(x => x.InterventionId == id && x.Id == reportId) is InterventionExternalReportEntityModel e ? Results.Json(e) : Missing("ExternalReport")));
 

@@ -9,7 +9,7 @@ using VELTADEX.PortalCondomino.Entities.Jobs;
 namespace VELTADEX.PortalCondomino.AdminClient.Data;
 
 /// <summary>
-/// The tables and columns of the desktop's schema (013's Database/VELTADEX.sql): dbo tables
+/// The tables and columns of the desktop's schema (VELTADEX.DAL's Database/VELTADEX.sql): dbo tables
 /// named as the entity classes, columns as their properties; the tables of the schemas jobs, doc
 /// and config have their schema as a prefix.
 /// </summary>

@@ -1,4 +1,4 @@
-// Tables of the desktop's main database (013's EDMX classes of the same names), with the columns
+// Tables of the desktop's main database (VELTADEX.DAL's EDMX classes of the same names), with the columns
 // the portal reads.
 namespace VELTADEX.PortalCondomino.Entities.Bank;
 

@@ -37,7 +37,7 @@ using static VELTADEX.Entities.Search.SearchParameters;
 namespace VELTADEX.Tests.Business
 {
     /// <summary>
-    /// The business layer (004) and the reports (012) on the SQLite database: one job of each
+    /// The business layer (VELTADEX.Controllers) and the reports (VELTADEX.Reports) on the SQLite database: one job of each
     /// family, on rows the test writes (each test in a commonhold of its own), in a fresh database
     /// file.
     /// </summary>

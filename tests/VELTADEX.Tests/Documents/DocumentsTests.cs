@@ -22,7 +22,7 @@ using Xunit;
 namespace VELTADEX.Tests.Documents
 {
     /// <summary>
-    /// The document jobs of 002 on rows written here, each .docx opened and read back.
+    /// The document jobs of VELTADEX.Documents on rows written here, each .docx opened and read back.
     /// </summary>
     public class DocumentsTests
     {

@@ -18,7 +18,7 @@ using ExternalReportService = VELTADEX.Maintenance.Client.Services.InterventionS
 namespace VELTADEX.Tests.Maintenance
 {
     /// <summary>
-    /// The maintenance reports (003) and Word documents (007) on what the maintenance server keeps.
+    /// The maintenance reports (VELTADEX.Maintenance.Client.Reports) and Word documents (VELTADEX.Maintenance.Client.Documents) on what the maintenance server keeps.
     /// </summary>
     [Collection("Maintenance server")]
     public class MaintenanceDocumentsTests
@@ -87,7 +87,7 @@ namespace VELTADEX.Tests.Maintenance
         }
 
         /// <summary>
-        /// The commonholds' service (004) answering for any commonhold, so these tests need no database.
+        /// The commonholds' service (VELTADEX.Controllers) answering for any commonhold, so these tests need no database.
         /// </summary>
         private class Commonholds : CondominioService
         {

@@ -15,7 +15,7 @@ using RequestStatus = VELTADEX.PortalCondomino.Client.Admin.Models.UserAccessReq
 namespace VELTADEX.Tests.PortalClient
 {
     /// <summary>
-    /// The desktop's portal client (011) and its screens, against the running portal.
+    /// The desktop's portal client (VELTADEX.PortalCondomino.Client.Admin) and its screens, against the running portal.
     /// </summary>
     [Collection("Desktop")]
     public class PortalClientTests : IClassFixture<PortalServerFixture>, IClassFixture<ProgramComposition>

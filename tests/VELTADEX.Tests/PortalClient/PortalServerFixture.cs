@@ -11,7 +11,7 @@ using VELTADEX.UTL;
 namespace VELTADEX.Tests.PortalClient
 {
     /// <summary>
-    /// Runs the built portal (015) at the address the tests' App.config names (portalCondominoUrl),
+    /// Runs the built portal (VELTADEX.PortalCondomino) at the address the tests' App.config names (portalCondominoUrl),
     /// on databases of its own in a temporary folder.
     /// </summary>
     public sealed class PortalServerFixture : IDisposable
@@ -30,7 +30,7 @@ namespace VELTADEX.Tests.PortalClient
             var root = bin;
             while (!File.Exists(Path.Combine(root.FullName, "VELTADEX.sln")))
                 root = root.Parent;
-            var dll = Path.Combine(root.FullName, "015_VELTADEXPortalCondomino", "bin", bin.Parent.Name, "net10.0", "VELTADEX.PortalCondomino.dll");
+            var dll = Path.Combine(root.FullName, "VELTADEX.PortalCondomino", "bin", bin.Parent.Name, "net10.0", "VELTADEX.PortalCondomino.dll");
             var port = new Uri(Settings.GetAppSetting("portalCondominoUrl")).Port;
             if (Listening(port))
                 throw new InvalidOperationException($"Port {port} of the portal is taken.");

@@ -11,7 +11,7 @@ using VELTADEX.Stubs.SqlServer;
 namespace VELTADEX.Tests.Tasks
 {
     /// <summary>
-    /// A copy of the built tasks program (009) in a temporary folder, with its own database, run as
+    /// A copy of the built tasks program (VELTADEX.Tasks) in a temporary folder, with its own database, run as
     /// `mono VELTADEX.Tasks.exe switch`; optionally with the maintenance server stand-in on a free port.
     /// </summary>
     public sealed class TasksProgram : IDisposable
@@ -26,7 +26,7 @@ namespace VELTADEX.Tests.Tasks
 
         public TasksProgram()
         {
-            var build = Path.Combine(Root, "009_VELTADEXTasks", "bin", Bin.Parent.Name, "net48");
+            var build = Path.Combine(Root, "VELTADEX.Tasks", "bin", Bin.Parent.Name, "net48");
             foreach (var file in Directory.GetFiles(build, "*", SearchOption.AllDirectories))
             {
                 var target = Path.Combine(Folder, file.Substring(build.Length + 1));

@@ -6,7 +6,7 @@ using Xunit;
 namespace VELTADEX.Tests.Tasks
 {
     /// <summary>
-    /// Each switch of the tasks program (009) run as Main builds it, on rows entered for its job.
+    /// Each switch of the tasks program (VELTADEX.Tasks) run as Main builds it, on rows entered for its job.
     /// </summary>
     public class TasksTests
     {
