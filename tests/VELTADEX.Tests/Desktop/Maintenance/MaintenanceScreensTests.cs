@@ -135,11 +135,13 @@ namespace VELTADEX.Tests.Desktop.Maintenance
             }));
             _ui.WaitFor(() => payment.Get<Label>("lblInitialObservations").Text == "Lâmpadas da escada");
             _ui.Set(payment, "txtObsPag", "Pago por transferência");
-            // A material adjustment entered in the grid is saved with the payment (Mono's grid can't
-            // add a bound row beside its new-row placeholder, so that is turned off first).
+            // A material adjustment entered in the grid, once it shows the intervention's, is saved with
+            // the payment (Mono's grid can't add a bound row beside its new-row placeholder, so that is
+            // turned off first).
+            var adjustments = _ui.Ui(() => payment.Get<DataGridView>("dgvMaterials"));
+            _ui.WaitFor(() => _ui.Ui(() => ((BindingSource)adjustments.DataSource).DataSource is System.Collections.IList));
             _ui.Ui(() =>
             {
-                var adjustments = payment.Get<DataGridView>("dgvMaterials");
                 adjustments.AllowUserToAddRows = false;
                 ((BindingSource)adjustments.DataSource).Add(new InterventionAdjustmentMaterialEntityModel { MaterialId = materialId, Quantity = 2 });
             });
