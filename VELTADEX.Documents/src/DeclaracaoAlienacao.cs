@@ -58,17 +58,17 @@ namespace VELTADEX.Documents
                 // include all of that month.
                 var endDate = data.ToMonthStart().AddMonths(1);
                 var holderFilter    = new EntitySearchFilter { CommonholdId = condominio.ID, HolderId = pagador.ID, MaxDate = endDate };
-                var movimentsFilter = new EntitySearchFilter { CommonholdId = condominio.ID, HolderId = pagador.ID };
+                var movementsFilter = new EntitySearchFilter { CommonholdId = condominio.ID, HolderId = pagador.ID };
                 // Same scope as the holder filter but a separate instance, so the HideSubHeader
                 // option reaches only the detailed debts table.
-                var moduleState = new EntitySearchFilter { CommonholdId = condominio.ID, HolderId = pagador.ID, MaxDate = endDate};
-                moduleState.AddOrUpdate("HideSubHeader", true);
+                var debtsFilter = new EntitySearchFilter { CommonholdId = condominio.ID, HolderId = pagador.ID, MaxDate = endDate};
+                debtsFilter.AddOrUpdate("HideSubHeader", true);
                     // The payer items and processing tables share one filter with no date limit,
                     // so they show all movements.
                     var datasourceParameters = new Dictionary<TableBuilder.SupportedTables, EntitySearchFilter>() { };
-                    datasourceParameters[TableBuilder.SupportedTables.VerbasPagador] = movimentsFilter;
-                    datasourceParameters[TableBuilder.SupportedTables.ProcessamentosPagador] = movimentsFilter;
-                    datasourceParameters[TableBuilder.SupportedTables.DividasDetalhadas] = moduleState;
+                    datasourceParameters[TableBuilder.SupportedTables.VerbasPagador] = movementsFilter;
+                    datasourceParameters[TableBuilder.SupportedTables.ProcessamentosPagador] = movementsFilter;
+                    datasourceParameters[TableBuilder.SupportedTables.DividasDetalhadas] = debtsFilter;
 
                     // Criação do documento, na diectoria indicada
                     var templateContext = new TemplateContext()

@@ -61,7 +61,7 @@ namespace VELTADEX.Documents
 
                 // No date limit is set, so the declaration reflects every movement of this payer
                 // in this condominium.
-                var moduleState = new EntitySearchFilter { CommonholdId = condominio.ID, HolderId = pagador.ID };
+                var holderFilter = new EntitySearchFilter { CommonholdId = condominio.ID, HolderId = pagador.ID };
 
                 // Criação do documento, na diectoria indicada
                 var templateContext = new TemplateContext()
@@ -71,7 +71,7 @@ namespace VELTADEX.Documents
                 };
                 // An empty replacement dictionary and no table filters mean only the template
                 // context and payer filter drive the fill.
-                if (await _templatebuilder.Build(templateContext, moduleState, null,
+                if (await _templatebuilder.Build(templateContext, holderFilter, null,
                         new Dictionary<string, string>()) == false)
                 {
                     return false;

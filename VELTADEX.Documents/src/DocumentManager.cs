@@ -394,11 +394,11 @@ namespace VELTADEX.Documents
 				return created;
 
 			}
-			catch (System.Data.Entity.Validation.DbEntityValidationException dbText)
+			catch (System.Data.Entity.Validation.DbEntityValidationException vex)
 			{
 				// Joins every validation message into one semicolon-separated line so the log
 				// shows which fields failed.
-				log.Error(dbText.Message + " -----> " + dbText.EntityValidationErrors.Select(sel => sel.ValidationErrors.Select(x => x.ErrorMessage).Aggregate((prev, curr) => prev + ";" + curr)).Aggregate((prev, curr) => prev + ";" + curr), dbText);
+				log.Error(vex.Message + " -----> " + vex.EntityValidationErrors.Select(sel => sel.ValidationErrors.Select(x => x.ErrorMessage).Aggregate((prev, curr) => prev + ";" + curr)).Aggregate((prev, curr) => prev + ";" + curr), vex);
 				return false;
 			}
 			catch (Exception ex)

@@ -55,18 +55,18 @@ namespace VELTADEX.Documents
 
                     // The header search never looks past the end of today: a dataMax of next month
                     // is cut to today's day end, while an earlier dataMax is kept.
-                    var searchFilterTEMP = new EntitySearchFilter
+                    var headerFilter = new EntitySearchFilter
                     {
                         CommonholdId = processo.Condominio.ID,
                         HolderId = processo.Pagador.ID,
                         MinDate = dataMin,
-                        MaxDate = new DateTime?(!dataMax.HasValue ? DateTime.Now.ToDayEnd() : new DateTime(Math.Min(dataMax.Value.ToDayEnd().Ticks, DateTime.Now.ToDayEnd().Ticks))),
+                        MaxDate = !dataMax.HasValue ? DateTime.Now.ToDayEnd() : new DateTime(Math.Min(dataMax.Value.ToDayEnd().Ticks, DateTime.Now.ToDayEnd().Ticks)),
                     };
-                    searchFilterTEMP.AddOrUpdate("TipoDataPesquisa", SearchParameters.DatasAviso.DataEmissao);
+                    headerFilter.AddOrUpdate("TipoDataPesquisa", SearchParameters.DatasAviso.DataEmissao);
 
                     // The detailed debts table uses the dates as given, without the cap to today,
                     // and lists the newest entries first.
-                    var searchFilter1 = new EntitySearchFilter
+                    var debtsFilter = new EntitySearchFilter
                     {
                         CommonholdId = processo.Condominio.ID,
                         HolderId = processo.Pagador.ID,
@@ -74,7 +74,7 @@ namespace VELTADEX.Documents
                         MaxDate = dataMax
                     };
                     
-                    searchFilter1.AddOrUpdate("Order", SearchParameters.OrdemRetorno.Descending);
+                    debtsFilter.AddOrUpdate("Order", SearchParameters.OrdemRetorno.Descending);
 
                     // Circulars are listed from the last twelve months up to now, whatever period
                     // the process covers.
@@ -89,9 +89,9 @@ namespace VELTADEX.Documents
                     searchFilterCircular.AddOrUpdate("Tipo", DocumentoKey.TipoDocumento.Circular);
 
                     // Each table in the template gets its own filter; the header fields use
-                    // searchFilterTEMP.
+                    // headerFilter.
                     Dictionary<TableBuilder.SupportedTables, EntitySearchFilter> tableSearches = new Dictionary<TableBuilder.SupportedTables, EntitySearchFilter>();
-                    tableSearches[TableBuilder.SupportedTables.DividasDetalhadas] = searchFilter1;
+                    tableSearches[TableBuilder.SupportedTables.DividasDetalhadas] = debtsFilter;
                     tableSearches[TableBuilder.SupportedTables.Correspondencias] = searchFilterCircular;
 
                     if (await _templateBuilder.Build
@@ -101,7 +101,7 @@ namespace VELTADEX.Documents
                                 Ficheiro = Builder.BuildPath(ContextoNegocioTipo.MinutaJP, PathFile),
                                 Tipo = ContextoNegocioTipo.MinutaJP,
                             },
-                            searchFilterTEMP, tableSearches, null
+                            headerFilter, tableSearches, null
                         ))
                     {
                         log.Information("A gerar minuta JP em BD");

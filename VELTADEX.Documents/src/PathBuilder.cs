@@ -198,7 +198,6 @@ namespace VELTADEX.Documents
 
                     // -------------------------------------------
 
-                    list.Clear();
                     list.Add(ExtendedContext.Root.InternalValue); // Configurações
                     list.Add(ContextoPropriedade.Condominio.GetID());
                     list.Add(ContextoPropriedade.Assembleia.GetID());
@@ -339,7 +338,7 @@ namespace VELTADEX.Documents
                 // dynamic value makes overload resolution use the runtime type of Key, so the most
                 // specific GetName is chosen, for example NamedContext's template instead of the
                 // base empty name.
-                dynamic nameContext = Convert.ChangeType(Key, Key.GetType());
+                dynamic nameContext = Key;
 
                 // Each part becomes "<context name>\<key value>". ToPathSafeString is applied to
                 // the key so that it can be used as a folder name.

@@ -31,38 +31,34 @@ namespace VELTADEX.Maintenance.Client.Reports {
         /// </summary>
         public void GenerateIntervention(InterventionReport intervention, string technicianEmail) {
             MaintenanceDocumentType doc = MaintenanceDocumentType.Intervention;
-            try {
-                var parameters = new List<ReportParameter>() {
-                    new ReportParameter("Id", intervention.Id.ToString()),
-                    new ReportParameter("Commonhold", intervention.Commonhold),
-                    new ReportParameter("CreatedOn", intervention.CreatedOn.ToShortDateString()),
-                    new ReportParameter("Priority", intervention.Priority),
-                    new ReportParameter("Status", intervention.Status),
-                    new ReportParameter("Technician", intervention.Technician),
-                    new ReportParameter("InitialObservations", intervention.InitialObservations),
-                    new ReportParameter("FullSweep", intervention.FullSweep ? "Sim" : "Não"),
-                    new ReportParameter("CreatedBy", intervention.CreatedBy),
-                };
+            var parameters = new List<ReportParameter>() {
+                new ReportParameter("Id", intervention.Id.ToString()),
+                new ReportParameter("Commonhold", intervention.Commonhold),
+                new ReportParameter("CreatedOn", intervention.CreatedOn.ToShortDateString()),
+                new ReportParameter("Priority", intervention.Priority),
+                new ReportParameter("Status", intervention.Status),
+                new ReportParameter("Technician", intervention.Technician),
+                new ReportParameter("InitialObservations", intervention.InitialObservations),
+                new ReportParameter("FullSweep", intervention.FullSweep ? "Sim" : "Não"),
+                new ReportParameter("CreatedBy", intervention.CreatedBy),
+            };
 
-                // The report name comes from doc.ToString(), i.e. "Intervention", so it must match
-                // the report definition's name; contacts fill the only data series.
-                byte[] report = GeneratePDF<InterventionContactReport, InterventionContactReport, InterventionContactReport>(doc.ToString(), ReportFormat.A4, intervention.Contacts, null, null, parameters);
-                // The attachment is named after the document type, giving "Intervention.pdf"; the
-                // subject line names the commonhold.
-                PersistanceHandler.SendMail(doc.ToString(),
-                                            subtipo: null,
-                                            anexos: new Dictionary<string, byte[]>() { { $"{doc}.pdf", report } },
-                                            nomeCondomino: intervention.Technician,
-                                            nomeCondominio: intervention.Commonhold,
-                                            dataInicioFiltro: DateTime.MinValue,
-                                            emails: new List<string> { technicianEmail },
-                                            subject: @"Novo pedido de manutenção (" + intervention.Commonhold + ")",
-                                            body: @"Exmo(a) Sr.(a) " + intervention.Technician + "," + Environment.NewLine + Environment.NewLine + "Junto enviamos o pedido de manutenção." + Environment.NewLine + Environment.NewLine + @"Empresa Exemplo");
+            // The report name comes from doc.ToString(), i.e. "Intervention", so it must match
+            // the report definition's name; contacts fill the only data series.
+            byte[] report = GeneratePDF<InterventionContactReport, InterventionContactReport, InterventionContactReport>(doc.ToString(), ReportFormat.A4, intervention.Contacts, null, null, parameters);
+            // The attachment is named after the document type, giving "Intervention.pdf"; the
+            // subject line names the commonhold.
+            PersistanceHandler.SendMail(doc.ToString(),
+                                        subtipo: null,
+                                        anexos: new Dictionary<string, byte[]>() { { $"{doc}.pdf", report } },
+                                        nomeCondomino: intervention.Technician,
+                                        nomeCondominio: intervention.Commonhold,
+                                        dataInicioFiltro: DateTime.MinValue,
+                                        emails: new List<string> { technicianEmail },
+                                        subject: @"Novo pedido de manutenção (" + intervention.Commonhold + ")",
+                                        body: @"Exmo(a) Sr.(a) " + intervention.Technician + "," + Environment.NewLine + Environment.NewLine + "Junto enviamos o pedido de manutenção." + Environment.NewLine + Environment.NewLine + @"Empresa Exemplo");
 
 
-            } catch (Exception) {
-                throw;
-            }
         }
     }
 }

@@ -65,17 +65,17 @@ namespace VELTADEX.Documents.Solvers
         {
             // All of "either", "or" and "on" must be present, otherwise this throws and the outer
             // handler logs it.
-            string tst = node.Attributes["either"].Value;
-            string fax = node.Attributes["or"].Value;
+            string eitherRecord = node.Attributes["either"].Value;
+            string orRecord = node.Attributes["or"].Value;
             string test = node.Attributes["on"].Value;
             // The test must resolve to the text "True" or "False"; anything else leaves the
             // document unchanged and returns ERROR.
-            if (bool.TryParse(await SolveSimpleAsync(varSolver, test).ConfigureAwait(false), out bool checkIt))
+            if (bool.TryParse(await SolveSimpleAsync(varSolver, test).ConfigureAwait(false), out bool condition))
             {
                 // if the test returns TRUE, this is where the record to remove is
-                OpenXmlElement sibling = RemoveRecord(tst, complexStdBlock, body, checkIt);
+                OpenXmlElement sibling = RemoveRecord(eitherRecord, complexStdBlock, body, condition);
                 // if the test returns FALSE, this is where the record to remove is
-                RemoveRecord(fax, sibling, body, !checkIt);
+                RemoveRecord(orRecord, sibling, body, !condition);
                 return default;
             }
             return VariableSolver.ERROR;
@@ -85,10 +85,10 @@ namespace VELTADEX.Documents.Solvers
         {
             string record = node.Attributes["enable"].Value;
             string test = node.Attributes["on"].Value;
-            if (bool.TryParse(await SolveSimpleAsync(varSolver, test).ConfigureAwait(false), out bool checkIt))
+            if (bool.TryParse(await SolveSimpleAsync(varSolver, test).ConfigureAwait(false), out bool condition))
             {
                 // if the test returns TRUE, this is where the record to remove is
-                RemoveRecord(record, complexStdBlock, body, checkIt);
+                RemoveRecord(record, complexStdBlock, body, condition);
                 return default;
             }
             return VariableSolver.ERROR;
@@ -134,7 +134,7 @@ namespace VELTADEX.Documents.Solvers
                                         para = new Paragraph();
                                     }
 
-                                    OpenXmlElement tbl = (OpenXmlElement)child.CloneNode(true);
+                                    OpenXmlElement tbl = child.CloneNode(true);
                                     sibling = sibling.InsertAfterSelf(tbl);
                                 }
                                 else

@@ -72,7 +72,7 @@ namespace VELTADEX.Documents.TemplateBuilders
                     // Second body pass: re-scans the body after the complex blocks were expanded,
                     // so tags they inserted are also resolved. A null key means an untagged
                     // content control, and those are skipped.
-                    complexTags = mainPart.Document.Body.Descendants<SdtElement>().GroupBy(sel =>
+                    var bodyTags = mainPart.Document.Body.Descendants<SdtElement>().GroupBy(sel =>
                     {
                         if (sel.SdtProperties != null && sel.SdtProperties.GetFirstChild<Tag>() != null)
                         {
@@ -81,8 +81,8 @@ namespace VELTADEX.Documents.TemplateBuilders
                         return null;
                     }).Where(sel => (string) sel.Key != COMPLEXTYPE && sel.Key != null).ToList();
 
-                    if (complexTags != null && complexTags.Count > 0)
-                        await ProcessTags(contexto.Tipo, tableSearches, solver, complexTags, mainPart.Document.Body).ConfigureAwait(false);
+                    if (bodyTags != null && bodyTags.Count > 0)
+                        await ProcessTags(contexto.Tipo, tableSearches, solver, bodyTags, mainPart.Document.Body).ConfigureAwait(false);
 
                     //Processar de forma a que as variáveis tenham de ser mais que uma vez processadas antes de ficarem em formato texto, só sem Tags
                     groupedTags = GetTagsFromParts(mainPart.HeaderParts, false);

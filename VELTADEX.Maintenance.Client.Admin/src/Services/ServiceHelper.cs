@@ -11,7 +11,6 @@ namespace VELTADEX.Maintenance.Client.Admin.Services
     /// </summary>
     public class ServiceHelper
     {
-        protected readonly RestClient apiClient;
         private readonly string apiUrl;
         private readonly string clientId;
         private readonly string clientSecret;

@@ -241,16 +241,16 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
             List<Tuple<string, TableBuilderProperties>> headerValues;
 
             TableGrid grid = new TableGrid();
-            var v0 = new GridColumn { Width = "534" };
-            var v1 = new GridColumn { Width = "992" };
-            var v2 = new GridColumn { Width = "850" };
-            var v3 = new GridColumn { Width = "2127" };
-            var v4 = new GridColumn { Width = "4217" };
-            grid.Append(v0);
-            grid.Append(v1);
-            grid.Append(v2);
-            grid.Append(v3);
-            grid.Append(v4);
+            var colOrdem = new GridColumn { Width = "534" };
+            var colFracao = new GridColumn { Width = "992" };
+            var colVotos = new GridColumn { Width = "850" };
+            var colGrupo = new GridColumn { Width = "2127" };
+            var colProprietario = new GridColumn { Width = "4217" };
+            grid.Append(colOrdem);
+            grid.Append(colFracao);
+            grid.Append(colVotos);
+            grid.Append(colGrupo);
+            grid.Append(colProprietario);
 
             // A fixed row height of 519 twentieths of a point leaves room to sign by hand. Each
             // row gets its own clone of these properties.
@@ -323,20 +323,20 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
             List<Tuple<string, TableBuilderProperties>> headerValues;
 
             TableGrid grid = new TableGrid();
-            var v0 = new GridColumn { Width = "607" };
-            var v1 = new GridColumn { Width = "1051" };
-            var v2 = new GridColumn { Width = "863" };
-            var v3 = new GridColumn { Width = "496" };
-            var v4 = new GridColumn { Width = "3050" };
-            var v5 = new GridColumn { Width = "420" };
-            var v6 = new GridColumn { Width = "2404" };
-            grid.Append(v0);
-            grid.Append(v1);
-            grid.Append(v2);
-            grid.Append(v3);
-            grid.Append(v4);
-            grid.Append(v5);
-            grid.Append(v6);
+            var colOrdem = new GridColumn { Width = "607" };
+            var colFracao = new GridColumn { Width = "1051" };
+            var colVotos = new GridColumn { Width = "863" };
+            var colVt = new GridColumn { Width = "496" };
+            var colGrupo = new GridColumn { Width = "3050" };
+            var colSeparador = new GridColumn { Width = "420" };
+            var colProprietario = new GridColumn { Width = "2404" };
+            grid.Append(colOrdem);
+            grid.Append(colFracao);
+            grid.Append(colVotos);
+            grid.Append(colVt);
+            grid.Append(colGrupo);
+            grid.Append(colSeparador);
+            grid.Append(colProprietario);
 
             // The fixed layout keeps the set column widths. Width 5000 in Pct units means 100% of
             // the available width, because the unit is a fiftieth of a percent.
@@ -556,20 +556,20 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
         {
 
             TableGrid grid = new TableGrid();
-            var v0 = new GridColumn { Width = "787" };
-            var v1 = new GridColumn { Width = "999" };
-            var v2 = new GridColumn { Width = "999" };
-            var v3 = new GridColumn { Width = "3419" };
-            var v4 = new GridColumn { Width = "1984" };
-            var v5 = new GridColumn { Width = "1552" };
-            var v6 = new GridColumn { Width = "942" };
-            grid.Append(v0);
-            grid.Append(v1);
-            grid.Append(v2);
-            grid.Append(v3);
-            grid.Append(v4);
-            grid.Append(v5);
-            grid.Append(v6);
+            var colIndex = new GridColumn { Width = "787" };
+            var colData = new GridColumn { Width = "999" };
+            var colDataPag = new GridColumn { Width = "999" };
+            var colDescricao = new GridColumn { Width = "3419" };
+            var colFornecedor = new GridColumn { Width = "1984" };
+            var colDocRef = new GridColumn { Width = "1552" };
+            var colValor = new GridColumn { Width = "942" };
+            grid.Append(colIndex);
+            grid.Append(colData);
+            grid.Append(colDataPag);
+            grid.Append(colDescricao);
+            grid.Append(colFornecedor);
+            grid.Append(colDocRef);
+            grid.Append(colValor);
             
             var table = GetTable(true, false, grid);
 
@@ -605,7 +605,7 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                 table.Append(AppendRow(headerValues, headerProperties, false));
 
                 decimal totalDespesas = 0;
-                int extendType = headerValues.Count;
+                int columnCount = headerValues.Count;
 
                 // ToLookup keeps keys in the order they first appear, so the group order is the
                 // rubric order from the sort above.
@@ -615,11 +615,11 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                 {
                     // A spacer row goes in before every rubric group, including the first, so the
                     // header row and the first group are also separated.
-                    ApplySpacer(table, extendType);
+                    ApplySpacer(table, columnCount);
 
                     List<Tuple<string, TableBuilderProperties>> tableValues = new List<Tuple<string, TableBuilderProperties>>();
 
-                    // The title cell spans every column through GridSpan = extendType, so it sits
+                    // The title cell spans every column through GridSpan = columnCount, so it sits
                     // across the whole row in bold.
                     tableValues.AddTuple(rubricaDespesas.Key, new TableBuilderProperties(
                         new List<OpenXmlElement>()
@@ -629,7 +629,7 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                         },
                         new List<OpenXmlElement>()
                         {
-                            new GridSpan { Val = extendType }
+                            new GridSpan { Val = columnCount }
                         },
                         GetDefaultTableParagraphProperties(JustificationValues.Left)
                     ));
@@ -659,19 +659,19 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                     }
 
                     var footerValues = new List<Tuple<string, TableBuilderProperties>>();
-                    // extendType / 2 is 3 for seven columns, so 3 + 1 + 3 cells fill the row.
-                    footerValues.AddTuple("Subtotal", GetDefaultFooterProperties(JustificationValues.Left, (extendType / 2), 16));
+                    // columnCount / 2 is 3 for seven columns, so 3 + 1 + 3 cells fill the row.
+                    footerValues.AddTuple("Subtotal", GetDefaultFooterProperties(JustificationValues.Left, (columnCount / 2), 16));
                     footerValues.AddTuple(string.Empty, GetDefaultFooterProperties(JustificationValues.Center, null, 16));
-                    footerValues.AddTuple(subTotalDespesas.ToString("C2"), GetDefaultFooterProperties(JustificationValues.Right, (extendType / 2), 16));
+                    footerValues.AddTuple(subTotalDespesas.ToString("C2"), GetDefaultFooterProperties(JustificationValues.Right, (columnCount / 2), 16));
 
                     table.Append(AppendRow(footerValues));
                     totalDespesas += subTotalDespesas;
                 }
 
                 var totalValues = new List<Tuple<string, TableBuilderProperties>>();
-                totalValues.AddTuple("Total", GetDefaultFooterProperties(JustificationValues.Left, (extendType / 2), 16));
+                totalValues.AddTuple("Total", GetDefaultFooterProperties(JustificationValues.Left, (columnCount / 2), 16));
                 totalValues.AddTuple(string.Empty, GetDefaultFooterProperties(JustificationValues.Center, null, 16));
-                totalValues.AddTuple(totalDespesas.ToString("C2"), GetDefaultFooterProperties(JustificationValues.Right, (extendType / 2), 16));
+                totalValues.AddTuple(totalDespesas.ToString("C2"), GetDefaultFooterProperties(JustificationValues.Right, (columnCount / 2), 16));
 
                 table.Append(AppendRow(totalValues));
             }
@@ -798,7 +798,7 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                 // With seven header cells this is 7. The rubric title spans all seven columns.
                 // Footers span 7/2 = 3, then 1, then 3, which fills the row exactly. Adding or
                 // removing a header column changes all of these spans.
-                int extendType = headerValues.Count;
+                int columnCount = headerValues.Count;
 
                 // Sorting before ToLookup fixes the group order, because a lookup keeps keys in
                 // the order they first appear. The result is alphabetical by rubric. Inside a
@@ -809,7 +809,7 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
 
                 foreach (IGrouping<string, ExpenseListEntryEntity> expenseGroupedByRubric in expensesGroupedByRubric)
                 {
-                    ApplySpacer(table, extendType);
+                    ApplySpacer(table, columnCount);
 
                     List<Tuple<string, TableBuilderProperties>> tableValues = 
                         new List<Tuple<string, TableBuilderProperties>>();
@@ -822,17 +822,16 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                         },
                         new List<OpenXmlElement>()
                         {
-                            new GridSpan { Val = extendType }
+                            new GridSpan { Val = columnCount }
                         },
                         GetDefaultTableParagraphProperties(JustificationValues.Left)
                     ));
 
                     table.Append(AppendRow(tableValues));
 
-                    decimal subsequentCharge = 0;
-                    var orderedEnumerator = expenseGroupedByRubric;
+                    decimal subTotalExpenses = 0;
 
-                    foreach (ExpenseListEntryEntity sortedExpense in orderedEnumerator)
+                    foreach (ExpenseListEntryEntity sortedExpense in expenseGroupedByRubric)
                     {
                         List<Tuple<string, TableBuilderProperties>> rowValues = 
                             new List<Tuple<string, TableBuilderProperties>>();
@@ -875,7 +874,7 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                             GetCurrencyFieldProperties(null, 16));
 
                         // A null Value prints as an empty cell and counts as 0 in the subtotal.
-                        subsequentCharge += sortedExpense.Value ?? 0;
+                        subTotalExpenses += sortedExpense.Value ?? 0;
 
                         table.Append(AppendRow(rowValues));
 
@@ -886,24 +885,24 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                         {
                             foreach (PaymentEntity payment in sortedExpense.Payments)
                             {
-                                List<Tuple<string, TableBuilderProperties>> removedValues = 
+                                List<Tuple<string, TableBuilderProperties>> paymentValues = 
                                     new List<Tuple<string, TableBuilderProperties>>();
 
-                                removedValues.AddTuple(string.Empty, GetDefaultRowProperties(JustificationValues.Center, 15));
-                                removedValues.AddTuple(string.Empty, GetDefaultRowProperties(JustificationValues.Center, 15));
+                                paymentValues.AddTuple(string.Empty, GetDefaultRowProperties(JustificationValues.Center, 15));
+                                paymentValues.AddTuple(string.Empty, GetDefaultRowProperties(JustificationValues.Center, 15));
 
-                                removedValues.AddTuple(payment.PaymentDate?.ToString("dd/MM/yyyy") ?? string.Empty, 
+                                paymentValues.AddTuple(payment.PaymentDate?.ToString("dd/MM/yyyy") ?? string.Empty, 
                                     GetDefaultRowProperties(JustificationValues.Center, 15));
 
-                                removedValues.AddTuple(string.Empty, GetDefaultRowProperties(JustificationValues.Left, 15));
-                                removedValues.AddTuple(string.Empty, GetDefaultRowProperties(JustificationValues.Left, 15));
-                                removedValues.AddTuple(string.Empty, GetDefaultRowProperties(JustificationValues.Left, 15));
+                                paymentValues.AddTuple(string.Empty, GetDefaultRowProperties(JustificationValues.Left, 15));
+                                paymentValues.AddTuple(string.Empty, GetDefaultRowProperties(JustificationValues.Left, 15));
+                                paymentValues.AddTuple(string.Empty, GetDefaultRowProperties(JustificationValues.Left, 15));
 
-                                removedValues.AddTuple(payment.Value != null
+                                paymentValues.AddTuple(payment.Value != null
                                     ? "-" + payment.Value?.ToString("C2") : string.Empty,
                                     GetCurrencyFieldProperties(null, 15));
 
-                                table.Append(AppendRow(removedValues));
+                                table.Append(AppendRow(paymentValues));
                             }
                         }
                     }
@@ -912,21 +911,21 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
 
                     // The label spans 3 columns, one blank cell follows, and the amount spans the
                     // last 3 columns.
-                    footerValues.AddTuple("Subtotal", GetDefaultFooterProperties(JustificationValues.Left, (extendType / 2), 16));
+                    footerValues.AddTuple("Subtotal", GetDefaultFooterProperties(JustificationValues.Left, (columnCount / 2), 16));
                     footerValues.AddTuple(string.Empty, GetDefaultFooterProperties(JustificationValues.Center, null, 16));
-                    footerValues.AddTuple(subsequentCharge.ToString("C2"), GetDefaultFooterProperties(JustificationValues.Right, (extendType / 2), 16));
+                    footerValues.AddTuple(subTotalExpenses.ToString("C2"), GetDefaultFooterProperties(JustificationValues.Right, (columnCount / 2), 16));
 
                     table.Append(AppendRow(footerValues));
 
                     // The grand total is the sum of the subtotals, so an expense with a null Value
                     // adds nothing to either.
-                    totalExpenses += subsequentCharge;
+                    totalExpenses += subTotalExpenses;
                 }
 
                 List<Tuple<string, TableBuilderProperties>> totalValues = new List<Tuple<string, TableBuilderProperties>>();
-                totalValues.AddTuple("Total", GetDefaultFooterProperties(JustificationValues.Left, (extendType / 2), 16));
+                totalValues.AddTuple("Total", GetDefaultFooterProperties(JustificationValues.Left, (columnCount / 2), 16));
                 totalValues.AddTuple(string.Empty, GetDefaultFooterProperties(JustificationValues.Center, null, 16));
-                totalValues.AddTuple(totalExpenses.ToString("C2"), GetDefaultFooterProperties(JustificationValues.Right, (extendType / 2), 16));
+                totalValues.AddTuple(totalExpenses.ToString("C2"), GetDefaultFooterProperties(JustificationValues.Right, (columnCount / 2), 16));
 
                 table.Append(AppendRow(totalValues));
             }

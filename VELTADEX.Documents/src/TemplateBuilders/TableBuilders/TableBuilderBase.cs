@@ -77,9 +77,9 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                 {
                     // Cell properties go in before the paragraph, since tcPr must be the first
                     // child of a cell.
-                    var tbell = cell.AppendChild(new TableCellProperties());
+                    var cellProp = cell.AppendChild(new TableCellProperties());
                     foreach (var elem in c.Item2[TableBuilderProperties.PropertyTypes.TableCell])
-                        tbell.Append(elem);
+                        cellProp.Append(elem);
                 }
 
                 // ParagraphProperties

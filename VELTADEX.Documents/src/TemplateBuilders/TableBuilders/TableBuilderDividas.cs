@@ -40,10 +40,10 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
             {
                 var dividas = DividaController.GetDividasDetalhadasCondominio(filter);
                 var estadosCobranca = _serviceCobranca.GetEstados(new CondominioKey { ID = filter.CommonholdId });
-                var dividaObj = await _serviceCobranca.GetChargeStatus(1);
+                var estadoContencioso = await _serviceCobranca.GetChargeStatus(1);
                 // Status 1 supplies the label for the overdue mark; when it does not exist, a
                 // fixed Portuguese label meaning "more than three months overdue" is used instead.
-                string descricaoContencioso = dividaObj == null ? "+ de 3 meses de atraso" : dividaObj.Descricao;
+                string descricaoContencioso = estadoContencioso == null ? "+ de 3 meses de atraso" : estadoContencioso.Descricao;
                 var mensalidades = MensalidadeController.GetMensalidades(filter.CommonholdId);
                 // Any order other than by payer, including no order being set, falls back to the
                 // per-unit layout.
@@ -79,7 +79,7 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
             {
                 var totalDivida = GetTabelaDividasDetalhe(key);
 
-                var pagador = estadosCobranca.FirstOrDefault(sel => sel.Pagador.Nome == key.Key.Item2);
+                var estado = estadosCobranca.FirstOrDefault(sel => sel.Pagador.Nome == key.Key.Item2);
                 string complemento = string.Empty;
                 string totalCalculado = string.Empty;
                 if (filter.GetFilter<bool>("ResolveDispute"))
@@ -87,9 +87,9 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                     // The stored collection state, when present, takes precedence over the
                     // three-month rule. Its own description wins over the state name unless that
                     // description is blank.
-                    if (pagador?.Estado != null)
+                    if (estado?.Estado != null)
                     {
-                        complemento = " - " + (string.IsNullOrWhiteSpace(pagador.CobrancaEstadoDescricao) ? pagador.Estado.Nome : pagador.CobrancaEstadoDescricao);
+                        complemento = " - " + (string.IsNullOrWhiteSpace(estado.CobrancaEstadoDescricao) ? estado.Estado.Nome : estado.CobrancaEstadoDescricao);
                     }
                     else if ((mensalidades.Where(sel => sel.Pagador.Nome == key.Key.Item2).ToList()).Sum(sel => sel.ValorMensal) * ATRASO_MAXIMO <= totalDivida.Item2) // 3 meses de atraso
                     {
@@ -161,13 +161,13 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                 if (totalPorPagador > 0)
                 {
                     string totalCalculado = string.Empty;
-                    var pagador = estadosCobranca.FirstOrDefault(sel => sel.Pagador.Nome == pag.Key);
+                    var estado = estadosCobranca.FirstOrDefault(sel => sel.Pagador.Nome == pag.Key);
                     string complemento = string.Empty;
                     if (filter.GetFilter<bool>("ResolveDispute"))
                     {
-                        if (pagador?.Estado != null)
+                        if (estado?.Estado != null)
                         {
-                            complemento = " - " + (string.IsNullOrWhiteSpace(pagador.CobrancaEstadoDescricao) ? pagador.Estado.Nome : pagador.CobrancaEstadoDescricao);
+                            complemento = " - " + (string.IsNullOrWhiteSpace(estado.CobrancaEstadoDescricao) ? estado.Estado.Nome : estado.CobrancaEstadoDescricao);
                         }
                         else if (mensalidades.Where(sel => sel.Pagador.Nome == pag.Key).Sum(sel => sel.ValorMensal * ATRASO_MAXIMO) <= totalPorPagador) // 3 meses de atraso
                         {
@@ -223,7 +223,7 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
         /// </summary>
         public Tuple<Table, decimal> GetTabelaDividasDetalhe(IEnumerable<DividaDetalhe> divida)
         {
-            var table = new TableGrid();
+            var grid = new TableGrid();
             // The grid column widths are in twentieths of a point, while the header cell widths
             // below are in fiftieths of a percent, so 666 means about 13.3 percent.
             var grid1 = new GridColumn { Width = "1131" };
@@ -231,13 +231,13 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
             var grid3 = new GridColumn { Width = "1417" };
             var grid4 = new GridColumn { Width = "3403" };
             var grid5 = new GridColumn { Width = "1269" };
-            table.Append(grid1);
-            table.Append(grid2);
-            table.Append(grid3);
-            table.Append(grid4);
-            table.Append(grid5);
+            grid.Append(grid1);
+            grid.Append(grid2);
+            grid.Append(grid3);
+            grid.Append(grid4);
+            grid.Append(grid5);
 
-            Table dividaTable = GetTable(false, false, table);
+            Table dividaTable = GetTable(false, false, grid);
 
             var tableHeader = new List<Tuple<string, TableBuilderProperties>>();
             tableHeader.AddTuple("Doc.", GetDividasDetalheHeaderProperties(new TableCellWidth() { Width = "666", Type = TableWidthUnitValues.Pct }));
@@ -255,17 +255,17 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
             dividaTable.Append(AppendRow(tableHeader, props));
 
             decimal subtotal = 0;
-            foreach (var pag in divida)
+            foreach (var linha in divida)
             {
                 var row = new List<Tuple<string, TableBuilderProperties>>();
-                row.AddTuple(pag.CodigoDocumento.ToString() + " " + pag.Tipo.GetDescription(), GetDividasDetalheRowProperties());
-                row.AddTuple(pag.DataEmissao.ToShortDateString(), GetDividasDetalheRowProperties(GetDateFieldProperties()));
+                row.AddTuple(linha.CodigoDocumento.ToString() + " " + linha.Tipo.GetDescription(), GetDividasDetalheRowProperties());
+                row.AddTuple(linha.DataEmissao.ToShortDateString(), GetDividasDetalheRowProperties(GetDateFieldProperties()));
                 // Only movements carry a due date. For any other type the cell stays empty and
                 // DataVencimento is not read.
-                row.AddTuple(pag.Tipo == DividaDetalhe.TipoValor.Movimento ? pag.DataVencimento.Value.ToShortDateString() : string.Empty, GetDividasDetalheRowProperties(GetDateFieldProperties()));
-                row.AddTuple(pag.Descricao, GetDividasDetalheRowProperties());
-                row.AddTuple(pag.Valor.ToString("C2"), GetCurrencyFieldProperties(GetDividasDetalheRowProperties()));
-                subtotal += pag.Valor;
+                row.AddTuple(linha.Tipo == DividaDetalhe.TipoValor.Movimento ? linha.DataVencimento.Value.ToShortDateString() : string.Empty, GetDividasDetalheRowProperties(GetDateFieldProperties()));
+                row.AddTuple(linha.Descricao, GetDividasDetalheRowProperties());
+                row.AddTuple(linha.Valor.ToString("C2"), GetCurrencyFieldProperties(GetDividasDetalheRowProperties()));
+                subtotal += linha.Valor;
 
                 dividaTable.Append(AppendRow(row));
             }
@@ -275,15 +275,15 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
 
         public Table GetTabelaDividasPagador(EntitySearchFilter filter)
         {
-            var table = new TableGrid();
+            var grid = new TableGrid();
             var grid1 = new GridColumn { Width = "5920" };
             var grid2 = new GridColumn { Width = "3119" };
             var grid3 = new GridColumn { Width = "1643" };
-            table.Append(grid1);
-            table.Append(grid2);
-            table.Append(grid3);
+            grid.Append(grid1);
+            grid.Append(grid2);
+            grid.Append(grid3);
 
-            Table dividaTable = GetTable(true, false, table);
+            Table dividaTable = GetTable(true, false, grid);
 
             if (filter != null)
             {
@@ -363,19 +363,19 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
 
         public Table GetTabelaDividasFracao(EntitySearchFilter filter)
         {
-            var table = new TableGrid();
+            var grid = new TableGrid();
             var grid1 = new GridColumn { Width = "675" };
             var grid2 = new GridColumn { Width = "1786" };
             var grid3 = new GridColumn { Width = "4820" };
             var grid4 = new GridColumn { Width = "2268" };
             var grid5 = new GridColumn { Width = "1218" };
-            table.Append(grid1);
-            table.Append(grid2);
-            table.Append(grid3);
-            table.Append(grid4);
-            table.Append(grid5);
+            grid.Append(grid1);
+            grid.Append(grid2);
+            grid.Append(grid3);
+            grid.Append(grid4);
+            grid.Append(grid5);
 
-            Table dividaTable = GetTable(true, false, table);
+            Table dividaTable = GetTable(true, false, grid);
             if (filter != null)
             {
                 try
