@@ -12,10 +12,10 @@ public class BudgetRequestService
     private IAuthContext? _dbContext;
     private INotificationService? _notification;
 
-    public BudgetRequestService(ILogger<BudgetRequestService> logger, IAuthContext dbContextFactory, INotificationService notification)
+    public BudgetRequestService(ILogger<BudgetRequestService> logger, IAuthContext dbContext, INotificationService notification)
     {
         _logger = logger;
-        _dbContext = dbContextFactory;
+        _dbContext = dbContext;
         _notification = notification;
     }
 

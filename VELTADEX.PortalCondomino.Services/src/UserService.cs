@@ -18,10 +18,10 @@ namespace VELTADEX.PortalCondomino.Services
         private readonly IAuthContext? _dbContext;
         private readonly INotificationService _notification;
 
-        public UserService(ILogger<UserService> logger, IAuthContext dbContextFactory, INotificationService notification)
+        public UserService(ILogger<UserService> logger, IAuthContext dbContext, INotificationService notification)
         {
             _logger = logger;
-            _dbContext = dbContextFactory;
+            _dbContext = dbContext;
             _notification = notification;
         }
 

@@ -56,7 +56,7 @@ namespace VELTADEX.Controllers
                         pc => new { pc.CodFraccao, pc.CodCondominio },
                         (t, pc) => new { t, pc })
                     .Where(h => h.t.CodCondominio == condominio && h.t.CodAssembleia == assemb.Key.ID &&
-                                h.pc.TipoPagador == 1)
+                                h.pc.TipoPagador == (short)Pagador.TipoPagador.Proprietario)
                     .Select(h => h.pc.CodPagador)
                     .ToList();
 

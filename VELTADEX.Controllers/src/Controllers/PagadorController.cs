@@ -184,7 +184,7 @@ namespace VELTADEX.Controllers
                 {
                     var query = GetQueryBase(context);
 
-                    var test = (from t in query
+                    var proprietarios = (from t in query
                                 join f in context.TFraccao on t.CodCondomino equals f.CodProprietario
                                 where f.CodCondominio == cond
                                 select new
@@ -200,7 +200,7 @@ namespace VELTADEX.Controllers
 
                     // The query is executed here, while the context is still open, and it is
                     // enumerated only once.
-                    foreach (var item in test)
+                    foreach (var item in proprietarios)
                     {
                         // The projection always puts all three address columns in the list, so
                         // null or blank ones are dropped first. Only then are the rest trimmed,
@@ -246,7 +246,7 @@ namespace VELTADEX.Controllers
                 {
                     var query = GetQueryBase(context);
 
-                    var test = (from t in query
+                    var inquilinos = (from t in query
                                 join f in context.TFraccao on t.CodCondomino equals f.CodInquilino
                                 where f.CodCondominio == cond
                                 select new
@@ -262,7 +262,7 @@ namespace VELTADEX.Controllers
 
                     // The cleanup below matches the owner listing. Tenants get the same e-mail
                     // trimming and the same representative lookup.
-                    foreach (var item in test)
+                    foreach (var item in inquilinos)
                     {
                         item.Condomino.Emails.RemoveAll(email => string.IsNullOrWhiteSpace(email));
                         for (int i = 0; i < item.Condomino.Emails.Count; i++)

@@ -39,13 +39,13 @@ namespace VELTADEX.Controllers
             // An empty key (default fields) is returned, not null, when the id is missing, not
             // numeric or not found.
             ProcuradorKey retorno = new ProcuradorKey();
-            int condID = -1;
+            int procuradorID = -1;
             try
             {
-                // TryParse leaves condID at zero on failure, but the early return means it is
+                // TryParse leaves procuradorID at zero on failure, but the early return means it is
                 // never queried then.
                 if (string.IsNullOrEmpty(id) ||
-                    !int.TryParse(id, out condID))
+                    !int.TryParse(id, out procuradorID))
                 {
                     return retorno;
                 }
@@ -55,7 +55,7 @@ namespace VELTADEX.Controllers
                     TProcurador procurador =
                         dbContext.TProcurador
                         .Where(t =>
-                            t.CodProcurador == condID)
+                            t.CodProcurador == procuradorID)
                         .FirstOrDefault();
                     if (procurador != null)
                     {

@@ -156,7 +156,7 @@ namespace VELTADEX.Services
                 using (var dbContext = this._dbContextFactoryLegacy())
                 {
                     // FirstOrDefault returns null when the building ID is unknown.
-                    var commonholds =
+                    return
                         await
                             dbContext.TCondominio.Where(co => co.CodCondominio == id)
                                 .Select(
@@ -180,8 +180,6 @@ namespace VELTADEX.Services
                                         TaxValue = co.VAlorMatricial
                                     }).FirstOrDefaultAsync()
                                     .ConfigureAwait(false);
-
-                    return commonholds;
                 }
             }
             catch (Exception ex) { log.Error(ex); throw; }
@@ -386,7 +384,6 @@ namespace VELTADEX.Services
             {
                 var itemsCount = new ItemsCount();
                 var queryable = from co in dbContext.TCondominio
-                                where true
                                 select new { CodCond = co.CodCondominio, NFraccoes = co.NFraccoes, Estado = co.Estado };
 
                 // AsEnumerable pulls the rows into memory, and the sum is done there. The second
@@ -406,7 +403,6 @@ namespace VELTADEX.Services
             {
                 var itemsCount = new ItemsCount();
                 var queryable = from co in dbContext.TCondominio
-                                where true
                                 select new { NFraccoes = co.NFraccoes, Estado = co.Estado };
 
                 itemsCount.Total = queryable.AsEnumerable().Sum(x => x.NFraccoes.Value);
@@ -428,7 +424,6 @@ namespace VELTADEX.Services
 
                 var queryable = from fa in dbContext.TFraccao
                                 join co in dbContext.TCondominio on fa.CodCondominio equals co.CodCondominio
-                                where true
                                 select new { MandatoryCapital = fa.CapitalObrigat, State = co.Estado };
                 // There is one row per unit, joined to its building so the status "2" subtotal can
                 // be taken.
@@ -501,41 +496,34 @@ namespace VELTADEX.Services
 
         public async Task<CommonholdPenalties> GetCommonholdPenaltiesAsync(string idCondominio)
         {
-            try
+            using (var dbContext = this._dbContextFactoryLegacy())
             {
-                using (var dbContext = this._dbContextFactoryLegacy())
-                {
-                    // Returns null for an unknown ID. The twelve monthly penalty values map months
-                    // 1 to 12 to January through December.
-                    return
-                        await
-                            dbContext.TCondominio.Where(co => co.CodCondominio == idCondominio)
-                                .Select(co => new CommonholdPenalties
-                                {
-                                    LimitDaysLate = co.NDiasAtraso,
-                                    PenaltyDayType = co.DtPenasEmisVenc,
-                                    AnnualLatePaymentRate = co.txJuroMora,
-                                    AnnualCompensatoryRate = co.txJuroComp,
-                                    FixedValue = co.PenasPecVFixo,
-                                    AnnualFee = co.PenasPecAnual,
-                                    January = co.PenasPecMes1,
-                                    February = co.PenasPecMes2,
-                                    March = co.PenasPecMes3,
-                                    April = co.PenasPecMes4,
-                                    May = co.PenasPecMes5,
-                                    June = co.PenasPecMes6,
-                                    July = co.PenasPecMes7,
-                                    August = co.PenasPecMes8,
-                                    September = co.PenasPecMes9,
-                                    October = co.PenasPecMes10,
-                                    November = co.PenasPecMes11,
-                                    December = co.PenasPecMes12
-                                }).SingleOrDefaultAsync().ConfigureAwait(false);
-                }
-            }
-            catch (Exception ex)
-            {
-                throw ex;
+                // Returns null for an unknown ID. The twelve monthly penalty values map months
+                // 1 to 12 to January through December.
+                return
+                    await
+                        dbContext.TCondominio.Where(co => co.CodCondominio == idCondominio)
+                            .Select(co => new CommonholdPenalties
+                            {
+                                LimitDaysLate = co.NDiasAtraso,
+                                PenaltyDayType = co.DtPenasEmisVenc,
+                                AnnualLatePaymentRate = co.txJuroMora,
+                                AnnualCompensatoryRate = co.txJuroComp,
+                                FixedValue = co.PenasPecVFixo,
+                                AnnualFee = co.PenasPecAnual,
+                                January = co.PenasPecMes1,
+                                February = co.PenasPecMes2,
+                                March = co.PenasPecMes3,
+                                April = co.PenasPecMes4,
+                                May = co.PenasPecMes5,
+                                June = co.PenasPecMes6,
+                                July = co.PenasPecMes7,
+                                August = co.PenasPecMes8,
+                                September = co.PenasPecMes9,
+                                October = co.PenasPecMes10,
+                                November = co.PenasPecMes11,
+                                December = co.PenasPecMes12
+                            }).SingleOrDefaultAsync().ConfigureAwait(false);
             }
         }
 

@@ -16,8 +16,8 @@ namespace VELTADEX.Controllers.Documentos
         {
             using (var dbcontext = new VELTADEXEntitiesContext())
             {
-                // Pending documents with Estado 3 or 4 are left out of the list.
-                return (dbcontext.DocumentosPendentes.Where(sel => sel.Estado != 3 && sel.Estado != 4)
+                // Pending documents that are Sent or Cancelled are left out of the list.
+                return (dbcontext.DocumentosPendentes.Where(sel => sel.Estado != (short)DocumentoPendenteView.EstadoPendente.Sent && sel.Estado != (short)DocumentoPendenteView.EstadoPendente.Cancelled)
                     .Include(sel => sel.Condominio).Include(sel => sel.Pagador)
                             .Include(sel => sel.TextoPredefinido)
                             .Select(dp => new DocumentoPendenteView
@@ -50,7 +50,7 @@ namespace VELTADEX.Controllers.Documentos
                 {
                     DataEntrada = DateTime.Now,
                     DataEstado = DateTime.Now,
-                    Estado = (short)(envio == DocumentoPendenteView.FormaEnvio.CartaSimples ? 0 : 1),
+                    Estado = (short)(envio == DocumentoPendenteView.FormaEnvio.CartaSimples ? (short)DocumentoPendenteView.EstadoPendente.WaitOK : (short)DocumentoPendenteView.EstadoPendente.WaitReg),
                     Tipo = (short)tipopendente,
                     FormaEnvio = (short)envio,
                     Condominio = condominio.ID,
@@ -107,7 +107,7 @@ namespace VELTADEX.Controllers.Documentos
                     {
                         DataEntrada = DateTime.Now,
                         DataEstado = DateTime.Now,
-                        Estado = (short)(doc.Envio == DocumentoPendenteView.FormaEnvio.CartaSimples ? 0 : 1),
+                        Estado = (short)(doc.Envio == DocumentoPendenteView.FormaEnvio.CartaSimples ? (short)DocumentoPendenteView.EstadoPendente.WaitOK : (short)DocumentoPendenteView.EstadoPendente.WaitReg),
                         Tipo = (short)doc.Tipo,
                         FormaEnvio = (short)doc.Envio,
                         Condominio = doc.Condominio.ID,

@@ -77,10 +77,10 @@ namespace VELTADEX.Controllers.Services
                     // The join keeps only payers that are the tenant of the matching unit, and
                     // both the unit id and the tenant id must match. With no match, or with a unit
                     // whose tenant is another payer, the result is null.
-                    var tenant = (from owners in context.TPagador
-                                  join units in context.TFraccao on owners.CodPagador equals units.CodInquilino
-                                  where units.CodFraccao == unitId && units.CodInquilino == tenantId
-                                  select owners).FirstOrDefault();
+                    var tenant = (from payer in context.TPagador
+                                  join unit in context.TFraccao on payer.CodPagador equals unit.CodInquilino
+                                  where unit.CodFraccao == unitId && unit.CodInquilino == tenantId
+                                  select payer).FirstOrDefault();
                     return tenant;
                 }
             }
@@ -101,10 +101,10 @@ namespace VELTADEX.Controllers.Services
                 {
                     // This is the same shape as the tenant lookup, but it joins on the owner
                     // column, so a payer who is only the tenant of the unit is not returned here.
-                    var owner = (from owners in context.TPagador
-                                 join units in context.TFraccao on owners.CodPagador equals units.CodProprietario
-                                 where units.CodFraccao == unitId && units.CodProprietario == ownerId
-                                 select owners).FirstOrDefault();
+                    var owner = (from payer in context.TPagador
+                                 join unit in context.TFraccao on payer.CodPagador equals unit.CodProprietario
+                                 where unit.CodFraccao == unitId && unit.CodProprietario == ownerId
+                                 select payer).FirstOrDefault();
                     return owner;
                 }
             }

@@ -70,14 +70,14 @@ namespace VELTADEX.Services.Charges
 
     public static MensalidadeView GetMensalidadePagador(string condominio, int pagador)
     {
-      MensalidadeView pagador1 = new MensalidadeView();
+      MensalidadeView mensalidade = new MensalidadeView();
       // Blank building yields an empty view, not null; a missing match below yields null.
       if (string.IsNullOrWhiteSpace(condominio))
-        return pagador1;
+        return mensalidade;
       try
       {
         using (VELTADEXEntitiesContext dbContext = new VELTADEXEntitiesContext())
-          pagador1 = GetQueryBaseMensalidades(dbContext).Where(sel =>
+          mensalidade = GetQueryBaseMensalidades(dbContext).Where(sel =>
               sel.Condominio.ID == condominio && sel.Pagador.CodPagador == pagador).OrderBy(sel => sel.Pagador.CodPagador)
             .FirstOrDefault();
       }
@@ -87,7 +87,7 @@ namespace VELTADEX.Services.Charges
         throw;
       }
 
-      return pagador1;
+      return mensalidade;
     }
 
     public static bool SaveMensalidades(List<MensalidadeView> mensalidades)
@@ -114,10 +114,10 @@ namespace VELTADEX.Services.Charges
           }
 
           // False when nothing changed, including when all values were resent identical.
-          bool flag = dbContext.SaveChanges() > 0;
-          if (!flag)
+          bool saved = dbContext.SaveChanges() > 0;
+          if (!saved)
             log.Warning("Não foram gravadas alterações de mensalidades!");
-          return flag;
+          return saved;
         }
       }
       catch (DbEntityValidationException ex)

@@ -234,9 +234,9 @@ namespace VELTADEX.Services.Contencioso
                     {
                         // Deletes through a stub that carries only the key, so the row is never
                         // loaded first. SaveChanges throws if no row has that ID.
-                        CobrancaConfig DadosParaSincronizar = new CobrancaConfig() { CobrancasConfigID = config };
-                        dbContext.CobrancasConfig.Attach(DadosParaSincronizar);
-                        dbContext.CobrancasConfig.Remove(DadosParaSincronizar);
+                        CobrancaConfig toRemove = new CobrancaConfig() { CobrancasConfigID = config };
+                        dbContext.CobrancasConfig.Attach(toRemove);
+                        dbContext.CobrancasConfig.Remove(toRemove);
                     }
                     return dbContext.SaveChanges() > 0;
                 }

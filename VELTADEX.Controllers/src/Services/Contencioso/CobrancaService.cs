@@ -24,13 +24,6 @@ namespace VELTADEX.Services.Contencioso
         private static readonly ILogger log = Log.ForContext(typeof(CobrancaService));
         private readonly Func<IGCIEntitiesContext> _dbContextFactory;
 
-        private enum TipoSujeito
-        {
-            Default,
-            Condominio,
-            Pagador
-        }
-
         public ICondominioService CondominioService { get; set; }
 
         public DocumentoController DocumentoController { get; set; }

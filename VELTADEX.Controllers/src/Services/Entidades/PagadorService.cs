@@ -115,7 +115,7 @@ namespace VELTADEX.Services.Entidades
 					                          select new {pagCond = d, pagador = x, unit = y, zone = z};
 
 
-					var reulsts = from x in (from pagador in pagadoresCondominio
+					var results = from x in (from pagador in pagadoresCondominio
 						                         select new UnitStakeholderView
 						                         {
 							                         ID = pagador.pagador.CodPagador,
@@ -130,7 +130,7 @@ namespace VELTADEX.Services.Entidades
 					              group x by x.ID
 					              into g
 					              select g.FirstOrDefault();
-					return reulsts.ToList();
+					return results.ToList();
 				}
 			}
 			catch (Exception e)

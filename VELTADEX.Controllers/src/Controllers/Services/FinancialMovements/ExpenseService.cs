@@ -37,13 +37,11 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
             {
                 using (IGCICoreContext dbContext = _dbContextFactory.Invoke())
                 {
-                    var Q = dbContext.Expense.SingleOrDefaultAsync(e => e.Id == id).ConfigureAwait(false);
-
-                    ExpenseEntity c = await Q;
+                    var expense = await dbContext.Expense.SingleOrDefaultAsync(e => e.Id == id).ConfigureAwait(false);
 
                     // The row is marked as deleted by the context rather than removed in this
                     // method. The result is true only if saving wrote at least one row.
-                    dbContext.MarkAsDeleted(c);
+                    dbContext.MarkAsDeleted(expense);
                     var result = await dbContext.SaveChangesAsync().ConfigureAwait(false) > 0;
 
                     return result;
@@ -149,7 +147,7 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
             {
                 using (IGCICoreContext dbContext = _dbContextFactory.Invoke())
                 {
-                    var q =  dbContext.Expense
+                    var data = await dbContext.Expense
                         .Join(dbContext.Supplier, ex => ex.SupplierId, su => su.Id, (ex, su) => new
                         {
                             ex,
@@ -168,7 +166,6 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
                         })
                         .SingleOrDefaultAsync().ConfigureAwait(false);
 
-                    ExpenseCRUDEntity data = await q;
                     if (data == null)
                     {
                         return null;
@@ -198,24 +195,6 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
                 _logger.Error(string.Format("Ocorreu um erro ao consultar a despesa {0}\n{1}", id, ex.Message));
                 throw;
             }
-        }
-
-        internal async Task<IEnumerable<PaymentEntity>> GetExpensesPaymentsAsync(string expensesId)
-        {
-            try
-            {
-                using (IGCICoreContext dbContext = _dbContextFactory.Invoke())
-                {
-                  
-                    return null;
-                }
-            }
-            catch (Exception ex)
-            {
-                _logger.Error(ex.ToString());
-                throw;
-            };
-
         }
 
         public async Task<ExpensesReportEntity> GetExpensesToPrintAsync(FinantialMovementsSearchFilter filter)
@@ -333,8 +312,7 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
                     // then returned next to the success flag.
                     _ = await dbContext.SaveChangesAsync().ConfigureAwait(false);
 
-                    var result = true;
-                    return  (result, expense.Id);
+                    return (true, expense.Id);
                 }
 
             }
@@ -419,34 +397,26 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
 
         private async Task<string> GetNewExpenseNumber(string id)
         {
-            try
+            using (IGCICoreContext dbContext = _dbContextFactory.Invoke())
             {
-                using (IGCICoreContext dbContext = _dbContextFactory.Invoke())
+
+                // The query is not filtered by the id argument, so the maximum is taken over
+                // every expense that has a number, not only those of one commonhold.
+                List<string> allExpensesNumbers = await dbContext.Expense
+                        .Where(ex => ex.ExpenseNumber != null)
+                        .Select(ex => ex.ExpenseNumber).ToListAsync().ConfigureAwait(false);
+
+                int maxExpenseNumber = 0;
+
+                if (allExpensesNumbers.Count() != 0)
                 {
-
-                    // The query is not filtered by the id argument, so the maximum is taken over
-                    // every expense that has a number, not only those of one commonhold.
-                    List<string> allExpensesNumbers = await dbContext.Expense
-                            .Where(ex => ex.ExpenseNumber != null)
-                            .Select(ex => ex.ExpenseNumber).ToListAsync().ConfigureAwait(false);
-
-                    int maxExpenseNumber = 0;
-
-                    if (allExpensesNumbers.Count() != 0)
-                    {
-                        // Parsing happens in memory because numbers are stored as strings. Any
-                        // value that is not an integer makes int.Parse throw, and the insert then
-                        // fails.
-                        maxExpenseNumber = allExpensesNumbers.Select(int.Parse).ToList().Max();
-                    }
-                    maxExpenseNumber++;
-                    return maxExpenseNumber.ToString();
+                    // Parsing happens in memory because numbers are stored as strings. Any
+                    // value that is not an integer makes int.Parse throw, and the insert then
+                    // fails.
+                    maxExpenseNumber = allExpensesNumbers.Select(int.Parse).ToList().Max();
                 }
-
-            }
-            catch (Exception)
-            {
-                throw;
+                maxExpenseNumber++;
+                return maxExpenseNumber.ToString();
             }
 
         }

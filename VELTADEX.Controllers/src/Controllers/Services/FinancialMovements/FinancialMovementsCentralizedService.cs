@@ -266,7 +266,7 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
             return await _paymentService.GetPaymentsByRevenueIdAsync(id).ConfigureAwait(false);
         }
 
-        #region [ Old ]
+        #region IPaymentService
 
         public async Task<bool> InsertPaymentAsync(PaymentEntity payment)
         {
@@ -487,7 +487,7 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
                         entity.MovementCheckedAt = DateTime.UtcNow;
                         entity.MovementCheckedBy = User.Id;
                         // True only when at least one row was written.
-                        response = (await dbContext.SaveChangesAsync().ConfigureAwait(false) > 0) ? true : false;
+                        response = await dbContext.SaveChangesAsync().ConfigureAwait(false) > 0;
                     }
 
                     if (financialMovementType.Equals(FinancialMovementTypeEnum.Revenue))
@@ -496,7 +496,7 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
                         entity.MovementChecked = check;
                         entity.MovementCheckedAt = DateTime.UtcNow;
                         entity.MovementCheckedBy = User.Id;
-                        response = (await dbContext.SaveChangesAsync().ConfigureAwait(false) > 0) ? true : false;
+                        response = await dbContext.SaveChangesAsync().ConfigureAwait(false) > 0;
                     }
 
                     return response;
@@ -521,7 +521,7 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
             {
                 using (var dbContext = _dbContextFactoryLegacy.Invoke())
                 {
-                    return dbContext.TLinhasRecibo.Where(x => x.CodRecibo == id).Select(x => x).ToList();
+                    return dbContext.TLinhasRecibo.Where(x => x.CodRecibo == id).ToList();
                 }
             }
             catch (Exception ex)

@@ -35,7 +35,7 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
                     dbContext.Payment.Remove(paymentEntity);
                     // Returns true only if at least one row was written; SaveChangesAsync counts
                     // affected rows.
-                    return await dbContext.SaveChangesAsync().ConfigureAwait(false) > 0 ? true : false;
+                    return await dbContext.SaveChangesAsync().ConfigureAwait(false) > 0;
                 }
             }
             catch (Exception e)
@@ -58,7 +58,7 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
                     // enumerated while the set is being changed. With no matching payments nothing
                     // is saved and the method returns false.
                     dbContext.Payment.RemoveRange(paymentEntities.ToList());
-                    return await dbContext.SaveChangesAsync().ConfigureAwait(false) > 0 ? true : false;
+                    return await dbContext.SaveChangesAsync().ConfigureAwait(false) > 0;
                 }
             }
             catch (Exception e)
@@ -80,7 +80,7 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
                         // With no payments for this revenue nothing is saved and the method
                         // returns false rather than throwing.
                         dbContext.Payment.RemoveRange(paymentEntities.ToList());
-                        return await dbContext.SaveChangesAsync().ConfigureAwait(false) > 0 ? true : false;
+                        return await dbContext.SaveChangesAsync().ConfigureAwait(false) > 0;
                     }
                 }
                 catch (Exception e)
@@ -178,7 +178,7 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
                     payment.CreatedAt = DateTime.Now;
                     payment.CreatedBy = User.Id;
                     dbContext.Payment.Add(payment);
-                    return await dbContext.SaveChangesAsync().ConfigureAwait(false) > 0 ? true : false;
+                    return await dbContext.SaveChangesAsync().ConfigureAwait(false) > 0;
                 }
             }
             catch (Exception e)
@@ -206,7 +206,7 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
                     paymentAux.PaymentDate = payment.PaymentDate;
                     paymentAux.ServiceNumber = payment.ServiceNumber;
                     paymentAux.Value = payment.Value;
-                    return await dbContext.SaveChangesAsync().ConfigureAwait(false) > 0 ? true : false;
+                    return await dbContext.SaveChangesAsync().ConfigureAwait(false) > 0;
                 }
             }
             catch (Exception e)

@@ -149,25 +149,18 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
         /// </summary>
         private async Task<string> GetNewRevenueNumber(string id)
         {
-            try
+            List<string> list;
+            using (var dbContext = _dbContextFactory())
             {
-                List<string> list;
-                using (var dbContext = _dbContextFactory())
-                {
-                    list = await dbContext.Revenue.Where(ex => ex.RevenueNumber != null)
-                        .Select(ex => ex.RevenueNumber)
-                        .ToListAsync().ConfigureAwait(false);
-                }
-                int revenueNumber = 0;
-                if (list.Count() != 0)
-                    revenueNumber = list.Select(new Func<string, int>(int.Parse)).ToList()
-                                        .Max();
-                return (++revenueNumber).ToString();
+                list = await dbContext.Revenue.Where(ex => ex.RevenueNumber != null)
+                    .Select(ex => ex.RevenueNumber)
+                    .ToListAsync().ConfigureAwait(false);
             }
-            catch (Exception)
-            {
-                throw;
-            }
+            int revenueNumber = 0;
+            if (list.Count() != 0)
+                revenueNumber = list.Select(int.Parse).ToList()
+                                    .Max();
+            return (++revenueNumber).ToString();
         }
 
         public async Task<(bool result, int newId)> InsertRevenueAsync(
@@ -177,13 +170,12 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
             {
                 // The number is read in a separate context before saving, so two inserts running
                 // together can both obtain the same number.
-                string str = await GetNewRevenueNumber(revenue.CommonholdId)
+                revenue.RevenueNumber = await GetNewRevenueNumber(revenue.CommonholdId)
                     .ConfigureAwait(false);
-                revenue.RevenueNumber = str;
                 using (var dbContext = _dbContextFactory())
                 {
                     dbContext.Revenue.Add(revenue);
-                    await ((IDbContext)dbContext).SaveChangesAsync().ConfigureAwait(false);
+                    await dbContext.SaveChangesAsync().ConfigureAwait(false);
                     // revenue.Id holds the generated key once SaveChanges has run.
                     return (true, revenue.Id);
                 }
@@ -208,13 +200,13 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
                     {
                         // Audit fields are written on the incoming object so SetValues copies them
                         // along with the other values.
-                        revenue.ModifiedAt = new DateTime?(DateTime.Now);
-                        revenue.ModifiedBy = new int?(Authority.User.Id);
+                        revenue.ModifiedAt = DateTime.Now;
+                        revenue.ModifiedBy = Authority.User.Id;
                             // SetValues overwrites every scalar property of the tracked row with
                             // the incoming values, including ones the caller left at their
                             // defaults.
                             dbContext.Entry(revenueEntity).CurrentValues.SetValues(
-                            (object)revenue);
+                            revenue);
                     return await dbContext.SaveChangesAsync().ConfigureAwait(false) > 0;
                     }
                         
