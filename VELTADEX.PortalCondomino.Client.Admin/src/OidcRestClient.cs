@@ -538,7 +538,7 @@ namespace VELTADEX.PortalCondomino.Client.Admin
 			// status, including 403, is returned as is. RequestToken blocks on a synchronous HTTP
 			// call inside an async method.
 			Authenticate(request, false);
-			IRestResponse<T> response = await restClient.ExecuteAsync<T>(request, cancellationToken).ConfigureAwait(false); ;
+			IRestResponse<T> response = await restClient.ExecuteAsync<T>(request, cancellationToken).ConfigureAwait(false);
 			if (response.StatusCode == HttpStatusCode.Unauthorized)
 			{
 				// Authenticate replaces the Authorization header on the same request object, so
@@ -554,7 +554,7 @@ namespace VELTADEX.PortalCondomino.Client.Admin
 		public async Task<IRestResponse<T>> ExecuteAsync<T>(IRestRequest request, Method httpMethod, CancellationToken cancellationToken = default)
 		{
 			Authenticate(request, false);
-			IRestResponse<T> response = await restClient.ExecuteAsync<T>(request, httpMethod, cancellationToken).ConfigureAwait(false); ;
+			IRestResponse<T> response = await restClient.ExecuteAsync<T>(request, httpMethod, cancellationToken).ConfigureAwait(false);
 			if (response.StatusCode == HttpStatusCode.Unauthorized)
 			{
 				Authenticate(request, true);
@@ -566,7 +566,7 @@ namespace VELTADEX.PortalCondomino.Client.Admin
 		public async Task<IRestResponse> ExecuteAsync(IRestRequest request, Method httpMethod, CancellationToken cancellationToken = default)
 		{
 			Authenticate(request, false);
-			IRestResponse response = await restClient.ExecuteAsync(request, httpMethod, cancellationToken).ConfigureAwait(false); ;
+			IRestResponse response = await restClient.ExecuteAsync(request, httpMethod, cancellationToken).ConfigureAwait(false);
 			if (response.StatusCode == HttpStatusCode.Unauthorized)
 			{
 				Authenticate(request, true);
@@ -618,7 +618,7 @@ namespace VELTADEX.PortalCondomino.Client.Admin
 		public async Task<IRestResponse<T>> ExecuteGetAsync<T>(IRestRequest request, CancellationToken cancellationToken = default)
 		{
 			Authenticate(request, false);
-			IRestResponse<T> response = await restClient.ExecuteGetAsync<T>(request, cancellationToken).ConfigureAwait(false); ;
+			IRestResponse<T> response = await restClient.ExecuteGetAsync<T>(request, cancellationToken).ConfigureAwait(false);
 			if (response.StatusCode == HttpStatusCode.Unauthorized)
 			{
 				Authenticate(request, true);
@@ -630,7 +630,7 @@ namespace VELTADEX.PortalCondomino.Client.Admin
 		public async Task<IRestResponse> ExecuteGetAsync(IRestRequest request, CancellationToken cancellationToken = default)
 		{
 			Authenticate(request, false);
-			IRestResponse response = await restClient.ExecuteGetAsync(request, cancellationToken).ConfigureAwait(false); ;
+			IRestResponse response = await restClient.ExecuteGetAsync(request, cancellationToken).ConfigureAwait(false);
 			if (response.StatusCode == HttpStatusCode.Unauthorized)
 			{
 				Authenticate(request, true);
@@ -662,7 +662,7 @@ namespace VELTADEX.PortalCondomino.Client.Admin
 		public async Task<IRestResponse<T>> ExecutePostAsync<T>(IRestRequest request, CancellationToken cancellationToken = default)
 		{
 			Authenticate(request, false);
-			IRestResponse<T> response = await restClient.ExecutePostAsync<T>(request, cancellationToken).ConfigureAwait(false); ;
+			IRestResponse<T> response = await restClient.ExecutePostAsync<T>(request, cancellationToken).ConfigureAwait(false);
 			if (response.StatusCode == HttpStatusCode.Unauthorized)
 			{
 				Authenticate(request, true);
@@ -674,7 +674,7 @@ namespace VELTADEX.PortalCondomino.Client.Admin
 		public async Task<IRestResponse> ExecutePostAsync(IRestRequest request, CancellationToken cancellationToken = default)
 		{
 			Authenticate(request, false);
-			IRestResponse response = await restClient.ExecutePostAsync(request, cancellationToken).ConfigureAwait(false); ;
+			IRestResponse response = await restClient.ExecutePostAsync(request, cancellationToken).ConfigureAwait(false);
 			if (response.StatusCode == HttpStatusCode.Unauthorized)
 			{
 				Authenticate(request, true);

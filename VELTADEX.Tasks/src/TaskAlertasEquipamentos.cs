@@ -24,8 +24,8 @@ namespace VELTADEX.Tasks
         }
 
         private static readonly ILogger log = Log.ForContext<TaskAlertasEquipamentos>();
-        private readonly IEquipamentoAlertaService controllerAlertas;
-        private readonly IEquipamentoService controllerEquipamentos;
+        private readonly IEquipamentoAlertaService serviceAlertas;
+        private readonly IEquipamentoService serviceEquipamentos;
         private readonly IGCITaskAction action;
 
         /// <summary>
@@ -36,8 +36,8 @@ namespace VELTADEX.Tasks
 
         public TaskAlertasEquipamentos(IEquipamentoAlertaService equipamentoAlertaService, IEquipamentoService equipamentoService, IGCITaskAction action)
         {
-            this.controllerAlertas = equipamentoAlertaService;
-            this.controllerEquipamentos = equipamentoService;
+            this.serviceAlertas = equipamentoAlertaService;
+            this.serviceEquipamentos = equipamentoService;
             this.action = action;
         }
 
@@ -46,8 +46,8 @@ namespace VELTADEX.Tasks
             try
             {
                 log.Debug("Loading TaskAlertasEquipamentos");
-                var alertas = this.controllerAlertas.GetAlertas();
-                var equipamentos = this.controllerEquipamentos.GetEquipamentos();
+                var alertas = this.serviceAlertas.GetAlertas();
+                var equipamentos = this.serviceEquipamentos.GetEquipamentos();
 
                 // Each alert pairs with every equipment sharing its condominium and contract type,
                 // so one equipment can appear once per matching alert.
@@ -119,7 +119,7 @@ namespace VELTADEX.Tasks
                     log.Information("Sem alertas a tratar");
                     // Every activation is recorded with a null first argument, whichever alerts
                     // took part.
-                    this.controllerAlertas.RegistaActivacaoAlerta(null, true, "Sem alertas a tratar");
+                    this.serviceAlertas.RegistaActivacaoAlerta(null, true, "Sem alertas a tratar");
                 }
                 else
                 {
@@ -127,13 +127,13 @@ namespace VELTADEX.Tasks
                     // on unused.
                     if (this.action.Run("Alertas pendentes", "geral@condominios.example", html))
                     {
-                        this.controllerAlertas.RegistaActivacaoAlerta(null, true, "Alerta despoletado com sucesso");
+                        this.serviceAlertas.RegistaActivacaoAlerta(null, true, "Alerta despoletado com sucesso");
                         successCallback?.Invoke(html);
                         log.Debug("Action completed for TaskChargeFullfilmentAlerts");
                     }
                     else
                     {
-                        this.controllerAlertas.RegistaActivacaoAlerta(null, false, "Alerta despoletado sem sucesso");
+                        this.serviceAlertas.RegistaActivacaoAlerta(null, false, "Alerta despoletado sem sucesso");
                         errorCallback?.Invoke("Alerta despoletado sem sucesso");
                         log.Debug("No action ran for TaskAlertasEquipamentos");
                     }

@@ -35,8 +35,7 @@ namespace VELTADEX.Tasks
                 // Picks at most 10 e-mail jobs that are unfinished, have retries left and are due.
                 // A null ScheduledTo becomes 1900-01-01, so unscheduled jobs always count as due.
                 // Lower Priority values are taken first.
-                var mails = await context.JobSchedules.Where(sel => !sel.Completed && sel.Retries < sel.MaxRetries && sel.Type == "Email" && (sel.ScheduledTo ?? new DateTime(1900, 1, 1)) <= DateTime.Now).OrderBy(x => x.Priority).ThenBy(x => x.ScheduledTo).Take(BATCH_SIZE).ToListAsync();
-                serializedMails = mails;
+                serializedMails = await context.JobSchedules.Where(sel => !sel.Completed && sel.Retries < sel.MaxRetries && sel.Type == "Email" && (sel.ScheduledTo ?? new DateTime(1900, 1, 1)) <= DateTime.Now).OrderBy(x => x.Priority).ThenBy(x => x.ScheduledTo).Take(BATCH_SIZE).ToListAsync();
                 log.Debug("Loaded TaskAsyncJobsSendMail");
 
                 return true;

@@ -129,7 +129,7 @@ namespace VELTADEX.Tasks
 
                     // HolderName gets the attorney's name when there is one, so the PDF header
                     // names whoever receives the mail.
-                    var reliquia = consolidatedAlerta.Select(x => new SegurosExpiradosReport()
+                    var reportRows = consolidatedAlerta.Select(x => new SegurosExpiradosReport()
                     {
                         CommonholdName = x.CommonholdName,
                         CommonholdAddress = x.CommonholdAddress,
@@ -147,7 +147,7 @@ namespace VELTADEX.Tasks
 
                     // The mail body goes to the recipient; reportBody is passed into the PDF
                     // instead.
-                    var data = await reportGenerator.GeraSegurosExpiradosAsync(reliquia, reportBody, false).ConfigureAwait(false);
+                    var data = await reportGenerator.GeraSegurosExpiradosAsync(reportRows, reportBody, false).ConfigureAwait(false);
                     var attachment = new MailAttachment()
                     {
                         Name = "SegurosExpirados.pdf",

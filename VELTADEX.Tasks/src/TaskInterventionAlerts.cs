@@ -89,7 +89,7 @@ namespace VELTADEX.Tasks
                         alertas.Add(new InterventionReport()
                         {
                             Technician = new VELTADEXKey<int>() { ID = technician.Id, Nome = technician.Name, Tag = email },
-                            Interventions = interventions.ToList()
+                            Interventions = interventions
                         });
                     }
                 }
@@ -117,7 +117,7 @@ namespace VELTADEX.Tasks
             try
             {
                 // The header row ends with "<tr>", not "</tr>". Browsers close it implicitly.
-                string tableBodyHTML = @"
+                string tableStart = @"
 <table style='width: 100%; table-layout: fixed;'>
     <thead style='font-size: 80%;'>
         <tr style='background-color: lightgray;'>
@@ -133,7 +133,7 @@ namespace VELTADEX.Tasks
                 foreach (InterventionReport item in alertas)
                 {
                     StringBuilder rowsBuilder = new StringBuilder();
-                    rowsBuilder.Append(tableBodyHTML);
+                    rowsBuilder.Append(tableStart);
 
                     // Rows are sorted by condominium name. Within a condominium, higher priority
                     // id comes first, then the oldest.

@@ -53,7 +53,7 @@ namespace VELTADEX.Tasks
 
                 // The filter runs lazily, so now is captured once beforehand to keep every item
                 // judged against the same instant.
-                alertas = alertas.Where(x => HaveMore6MonthsPassed(x, now));
+                alertas = alertas.Where(x => IsHalfYearAnniversary(x, now));
 
                 // The cache lives only for this load and keeps GetCondominioKey to one call per
                 // condominium.
@@ -84,7 +84,7 @@ namespace VELTADEX.Tasks
         /// later. Example: start 15 Jan matches 15 Jan and 15 Jul. A start on the 31st never
         /// matches in a month with fewer days.
         /// </summary>
-        private static bool HaveMore6MonthsPassed(Litigation x, DateTime now)
+        private static bool IsHalfYearAnniversary(Litigation x, DateTime now)
         {
             if (now.Day == x.StartDate.Day &&
                 (now.Month == x.StartDate.Month ||

@@ -59,7 +59,6 @@ namespace VELTADEX.Tasks
                 // last month February 2024 gives 29 - 1 = 28 days added to Feb 1, which is Feb 29.
                 DateTime lastMonthEnd = lastMonthStart.AddDays(DateTime.DaysInMonth(lastMonthStart.Year, lastMonthStart.Month) - 1).ToDayEnd();
 
-                new PagadorController();
                 var settlements = serviceSettlements.GetSettlementsSummary(null, lastMonthStart, lastMonthEnd);
 
                 _alertas = new List<SettlementReport>();
@@ -130,7 +129,7 @@ namespace VELTADEX.Tasks
 
             try
             {
-                string tableBodyHTML = 
+                string tableStart = 
 @"
 <table style='width: 100%; table-layout: fixed;'>
     <thead style='font-size: 80%;'>
@@ -144,7 +143,7 @@ namespace VELTADEX.Tasks
     </thead>
     <tbody style='font-size: 60%;'>";
                 StringBuilder rowsBuilder = new StringBuilder();
-                rowsBuilder.Append(tableBodyHTML);
+                rowsBuilder.Append(tableStart);
 
                 // Rows are grouped by condominium id, then sorted by payer name within each group.
                 // The groups themselves keep the order they first appear in _alertas.

@@ -121,10 +121,10 @@ namespace VELTADEX.DAL.Repositories
             var oldItems = dbItems?.ToDictionary(idSelector) ?? new Dictionary<Tid, Tchild>();
             var updated = newItems?.Where(selectorById).ToDictionary(idSelector) ?? new Dictionary<Tid, Tchild>();
 
-            // The final ToArray forces the lazy Select to run, which is what actually sets each
-            // state to Deleted.
-            oldItems.Where(i => !updated.ContainsKey(i.Key)).ToArray().Select(i => dbContext.Entry(i.Value).State = EntityState.Deleted
-            ).ToArray();
+            foreach (var item in oldItems.Where(i => !updated.ContainsKey(i.Key)).ToArray())
+            {
+                dbContext.Entry(item.Value).State = EntityState.Deleted;
+            }
 
             oldItems.Where(i => updated.ContainsKey(i.Key)).ToList().ForEach(i => dbContext.Entry(i.Value).CurrentValues.SetValues(updated[i.Key]));
 

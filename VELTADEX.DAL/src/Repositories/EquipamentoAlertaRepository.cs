@@ -34,9 +34,9 @@ namespace VELTADEX.DAL.Repositories
             {
                 // SingleOrDefault throws if two rows share the Id, which is logged and reported as
                 // false.
-                var regREG = _context.AlertasEquipamentos.Where(t => t.Id == alerta.Id).SingleOrDefault();
+                var existing = _context.AlertasEquipamentos.Where(t => t.Id == alerta.Id).SingleOrDefault();
 
-                if (regREG == null)
+                if (existing == null)
                 {
                     // Equipment type and condominium are set only on creation; later upserts never
                     // move an alert to another condominium or type.
@@ -54,11 +54,11 @@ namespace VELTADEX.DAL.Repositories
                 }
                 else
                 {
-                    regREG.Descricao = alerta.Descricao;
-                    regREG.TipoAlerta = alerta.TipoAsInt;
-                    regREG.Antecedencia = alerta.Antecedencia;
-                    regREG.Contacto = alerta.Contacto;
-                    regREG.Documento = alerta.Documento;
+                    existing.Descricao = alerta.Descricao;
+                    existing.TipoAlerta = alerta.TipoAsInt;
+                    existing.Antecedencia = alerta.Antecedencia;
+                    existing.Contacto = alerta.Contacto;
+                    existing.Documento = alerta.Documento;
                 }
 
                 _context.SaveChanges();
@@ -84,11 +84,11 @@ namespace VELTADEX.DAL.Repositories
         {
             try
             {
-                var regREG = _context.AlertasEquipamentos.Where(t => t.Id == tipo.Id).SingleOrDefault();
+                var existing = _context.AlertasEquipamentos.Where(t => t.Id == tipo.Id).SingleOrDefault();
 
-                if (regREG != null)
+                if (existing != null)
                 {
-                    _context.AlertasEquipamentos.Remove(regREG);
+                    _context.AlertasEquipamentos.Remove(existing);
                 }
 
                 _context.SaveChanges();

@@ -114,9 +114,7 @@ namespace VELTADEX.DAL.Repositories
             try
             {
                 var newEq = _context.Equipamentos.Where(t => t.Id == equip.Id).SingleOrDefault();
-                // isInsert is true when the row already exists, so the name reads inverted: the
-                // branch below runs for new rows.
-                var isInsert = newEq != null;
+                var exists = newEq != null;
                
                 if (newEq == null)
                 {
@@ -143,7 +141,7 @@ namespace VELTADEX.DAL.Repositories
 
                 // The condominium is set only on creation, so an update never moves equipment to
                 // another condominium.
-                if (!isInsert)
+                if (!exists)
                 {
                     newEq.IdCondominio = equip.Condominio.ID;
                     _context.Equipamentos.Add(newEq);

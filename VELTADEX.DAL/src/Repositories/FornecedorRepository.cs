@@ -251,12 +251,12 @@ namespace VELTADEX.DAL.Repositories
                 using (var dbContext = new VELTADEXEntitiesContext())
                 {
 
-                    var newR = dbContext.Fornecedores.Where(t => t.Id == forn.ID).SingleOrDefault();
-                    if (newR != null)
+                    var fornecedor = dbContext.Fornecedores.Where(t => t.Id == forn.ID).SingleOrDefault();
+                    if (fornecedor != null)
                     {
                         // Deleting only marks the row "D". Link rows are left as they are, but the
                         // "A" filter in the base queries hides the supplier.
-                        newR.Estado = "D";
+                        fornecedor.Estado = "D";
 
                         log.Debug(string.Format("Removido fornecedor {0}", forn.Nome));
 

@@ -34,7 +34,7 @@ namespace VELTADEX.DAL.Repositories
         {
             try
             {
-                IQueryable<Holder> query = _context.Holders.AsNoTracking().AsQueryable();
+                IQueryable<Holder> query = _context.Holders.AsNoTracking();
                 // Simple mode ANDs only the filled-in criteria, so with neither tax number nor
                 // e-mail set it returns every owner.
                 if (filter != null && filter.FilterType == FilterType.Simple)

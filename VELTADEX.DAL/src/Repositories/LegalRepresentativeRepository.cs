@@ -40,13 +40,13 @@ namespace VELTADEX.DAL.Repositories
             {
                 // Results are read-only snapshots, so changes to the returned entities are not
                 // saved through this context.
-                var sql = _context.LegalRepresentatives.AsNoTracking();
-                var sql2 = _context.UnitHoldersHistory.Where(x => x.HolderTypeId == 16);
+                var representatives = _context.LegalRepresentatives.AsNoTracking();
+                var holderHistory = _context.UnitHoldersHistory.Where(x => x.HolderTypeId == (short)VELTADEX.DTO.Pagador.TipoPagador.Condomino);
                 // The join yields one row per matching history entry, so a representative linked
                 // to several condominiums, or to one condominium through several entries, is
                 // returned once per entry. Representatives with no history entry of holder type 16
                 // are never returned.
-                var query = sql.Join(sql2, legal => legal.Id, unit => unit.HolderId, (legal, unit) => new { CommonholdId = unit.CommonholdId, LegalRepresentative = legal }).AsQueryable();
+                var query = representatives.Join(holderHistory, legal => legal.Id, unit => unit.HolderId, (legal, unit) => new { CommonholdId = unit.CommonholdId, LegalRepresentative = legal });
                 //Query para encontrar uma Pessoa específica que use informação de MULTIPLOS campos de UM MESMO REGISTO!
                 if (filter != null && filter.FilterType == FilterType.Specific)
                 {

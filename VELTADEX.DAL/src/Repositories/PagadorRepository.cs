@@ -168,9 +168,9 @@ namespace VELTADEX.DAL.Repositories
                         {
                             // A snapshot, because new rows are added to the query below while this
                             // loop runs.
-                            var tmp = query.Where(sel => sel.TipoPagador == Pagador.TipoPagador.Proprietario).ToList();
+                            var proprietarios = query.Where(sel => sel.TipoPagador == Pagador.TipoPagador.Proprietario).ToList();
 
-                            foreach (var item in tmp)
+                            foreach (var item in proprietarios)
                             {
                                 if (!string.IsNullOrEmpty(item.Pagador.NomeConjuge))
                                 {

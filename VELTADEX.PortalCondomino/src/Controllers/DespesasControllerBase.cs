@@ -27,11 +27,10 @@ namespace VELTADEX.PortalCondomino.Controllers
 
             var dateOfLastApproval = await _assemblyService.GetLastApprovalDateAsync(commonholdId).ConfigureAwait(false);
 
-            DateTime dateFrom = dateOfLastApproval;
             // Counting starts at midnight of the day after the last approval. An approval on the
             // 10th at 15:00 gives a start of the 11th at 00:00, so that day's expenses are
             // excluded.
-            dateFrom = dateFrom.AddDays(1).Date;
+            DateTime dateFrom = dateOfLastApproval.AddDays(1).Date;
             DateTime dateTo = DateTime.Now;
 
 

@@ -45,9 +45,8 @@ namespace VELTADEX.PortalCondomino.Controllers
             // a message instead of an empty file.
             if (downloadResult.Item1 != null)
             {
-                Stream fss = downloadResult.Item1;
                 // File takes ownership of the stream and disposes it once the response is written.
-                return File(fss, "application/pdf");
+                return File(downloadResult.Item1, "application/pdf");
             }
             else
             {

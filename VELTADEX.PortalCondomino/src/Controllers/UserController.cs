@@ -25,9 +25,9 @@ namespace VELTADEX.PortalCondomino.Controllers
         {
             ViewBagExtensions.FillBackOfficeViewBag(this.HttpContext, ViewBag);
             int holderId = Int32.Parse(ViewBag.HolderId);
-            PagadorModel commontHolder = InternalGetIndex(holderId);
+            PagadorModel holderModel = InternalGetIndex(holderId);
 
-            PagadorViewModel vm = new PagadorViewModel(commontHolder);
+            PagadorViewModel vm = new PagadorViewModel(holderModel);
             vm.ReturnUrl = ViewBag.ReturnUrl;
 
             return View(vm);

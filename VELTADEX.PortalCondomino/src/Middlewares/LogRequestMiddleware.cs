@@ -64,13 +64,13 @@ namespace VELTADEX.PortalCondomino.Middlewares
             var remoteIpAddress = request.HttpContext.Connection.RemoteIpAddress.ToString();
             var ipAddress = "";
 
-            if (!request.Headers.TryGetValue("X_FORWARDED_FOR", out var entryKey))
+            if (!request.Headers.TryGetValue("X_FORWARDED_FOR", out var forwardedFor))
             {
                 ipAddress = remoteIpAddress;
             }
             else
             {
-                ipAddress = entryKey.ToString();
+                ipAddress = forwardedFor.ToString();
                 // A single address with no comma is returned as given, even if private.
                 if (ipAddress.IndexOf(",") > 0)
                 {

@@ -158,7 +158,7 @@ namespace VELTADEX.Reports.Generators
             if (stakeholders?.Any() ?? false)
             {
                 Condominio c = await CondominioService.GetCondominioAsync(commonhold.ID);
-                var e = _bankAccountService.GetContasBancariasCondominio(c.Key.ID).FirstOrDefault(sel => sel.Principal);
+                var contaPrincipal = _bankAccountService.GetContasBancariasCondominio(c.Key.ID).FirstOrDefault(sel => sel.Principal);
 
                 // Progress for each owner within the 20% fetch band. For example, 8 owners gives
                 // 2.5 per owner, so the bar reaches 40 after the last one.
@@ -177,36 +177,36 @@ namespace VELTADEX.Reports.Generators
 
                         var corr = new CorrespondenciaReport()
                         {
-                            BancoCondominio = e?.NomeBanco ?? string.Empty,
-                            NIBCondominio = e?.NIB ?? string.Empty,
+                            BancoCondominio = contaPrincipal?.NomeBanco ?? string.Empty,
+                            NIBCondominio = contaPrincipal?.NIB ?? string.Empty,
                             CodCondominio = c.Key.ID,
                             MoradaCondominio = c.Morada,
                             NIFCondominio = c.NIF,
                             NomeCondominio = c.Key.Nome
                         };
 
-                        Condomino _PagadorDomain = _legacyPagadorService.GetCondomino(remetente.ID);
-                        corr.CodCondomino = _PagadorDomain.CodCondomino;
-                        corr.EmailsCondomino = _PagadorDomain.Emails;
+                        Condomino condomino = _legacyPagadorService.GetCondomino(remetente.ID);
+                        corr.CodCondomino = condomino.CodCondomino;
+                        corr.EmailsCondomino = condomino.Emails;
                         // The billing address is preferred, and the plain address is used only
                         // when the billing address is blank.
-                        corr.MoradaCondomino = !String.IsNullOrWhiteSpace(_PagadorDomain.MoradaFacturacao?.Trim()) ? _PagadorDomain.MoradaFacturacao.Trim() : (_PagadorDomain.Morada?.Trim() ?? "");
-                        corr.NomeCondomino = _PagadorDomain.Nome;
-                        corr.NomeConjuge = _PagadorDomain.NomeConjuge;
-                        corr.CodProcurador = _PagadorDomain.CodProcurador;
+                        corr.MoradaCondomino = !String.IsNullOrWhiteSpace(condomino.MoradaFacturacao?.Trim()) ? condomino.MoradaFacturacao.Trim() : (condomino.Morada?.Trim() ?? "");
+                        corr.NomeCondomino = condomino.Nome;
+                        corr.NomeConjuge = condomino.NomeConjuge;
+                        corr.CodProcurador = condomino.CodProcurador;
                         // Proxy data is filled only when a proxy code is positive. The later
                         // e-mail steps use these fields to decide who is addressed.
-                        if (_PagadorDomain.CodProcurador > 0)
+                        if (condomino.CodProcurador > 0)
                         {
-                            corr.EmailsProcurador = _PagadorDomain.Procurador.Emails;
-                            corr.MoradaProcurador = _PagadorDomain.Procurador.Morada ?? "";
-                            corr.NomeProcurador = _PagadorDomain.Procurador.Nome;
+                            corr.EmailsProcurador = condomino.Procurador.Emails;
+                            corr.MoradaProcurador = condomino.Procurador.Morada ?? "";
+                            corr.NomeProcurador = condomino.Procurador.Nome;
                         }
                         corr.TextoFinal = message;
                         corr.TextoInicial = body;
                         corr.TextoNome = subject;
                         // Credit is always computed, whether or not debits are included.
-                        corr.SumCredito = (double)GetSumCreditos(c.Key.ID, _PagadorDomain.CodCondomino);
+                        corr.SumCredito = (double)GetSumCreditos(c.Key.ID, condomino.CodCondomino);
                         corr.IncluirDebitos = remetente.CalculateDebit;
                         corr.Local = location ?? "";
                         corr.Data = date;
@@ -215,7 +215,7 @@ namespace VELTADEX.Reports.Generators
                         if ((_token != CancellationToken.None) && _token.IsCancellationRequested) { break; }
                         // Debit notices are looked up only for recipients marked to include
                         // debits. Otherwise the owner gets a single row with no notices.
-                        var debitDetails = remetente.CalculateDebit ? GetDebitDetails(commonhold, _PagadorDomain) : Array.Empty<Aviso>();
+                        var debitDetails = remetente.CalculateDebit ? GetDebitDetails(commonhold, condomino) : Array.Empty<Aviso>();
                         log.Debug($"Geração de relatório: obtidos dados para {remetente.ID}");
 
                         if (debitDetails.Any())
@@ -303,17 +303,17 @@ namespace VELTADEX.Reports.Generators
         {
             // Only recipients marked for paper are kept, keyed by owner ID. Rows for owners who
             // are not on paper are dropped.
-            var emailReceipients = receipients
+            var paperRecipients = receipients
                 .Where(x => x.NotificationByPaper)
                 .ToDictionary(key => key.ID, value => value);
             // This query is lazy. Its projection, which sets the delivery description, runs again
             // on every enumeration (Any, ToLookup, the register, the receipt notices). This is
             // harmless only because the same text is written each time.
             var classifiedReports = reports
-                .Where(x => emailReceipients.ContainsKey(x.CodCondomino))
+                .Where(x => paperRecipients.ContainsKey(x.CodCondomino))
                 .Select(x =>
                 {
-                    var receipient = emailReceipients[x.CodCondomino];
+                    var receipient = paperRecipients[x.CodCondomino];
                     // Plain mail is the default. Registered with receipt wins over plain
                     // registered when both flags are set.
                     FormaEnvio formaEnvio = FormaEnvio.Simples;

@@ -95,7 +95,7 @@ namespace VELTADEX.Reports.Generators
                     // The overload below catches its own exceptions and raises its own
                     // cancellation event, so a failure there returns false and is followed here by
                     // the end event.
-                    result = await GeraRegistoColetivoAssembleiaAsync(cond, assembController.GetAssembleiaKey(assembleia), condominos, registos, (short)ata, data, contexto, parent);
+                    result = await GeraRegistoColetivoAssembleiaAsync(cond, assembController.GetAssembleiaKey(assembleia), condominos, registos, ata, data, contexto, parent);
                 }
                 OnReportEnded(new ReportGeneratorBase.GeraReportEventArgs(doc.Description));
             }
@@ -152,8 +152,7 @@ namespace VELTADEX.Reports.Generators
         /// Cancellation is checked before rendering and again before saving, so a request made
         /// during rendering still prevents both the file save and the database row.
         /// </summary>
-        private async Task<
-            bool> GeraRegistoColetivoAssembleiaAsync(CondominioKey condominio, AssembleiaKey assembleia, List<Condomino> condominos, List<PagadorView> registos, short ata, DateTime data, string contexto, DocumentoKey parent)
+        private async Task<bool> GeraRegistoColetivoAssembleiaAsync(CondominioKey condominio, AssembleiaKey assembleia, List<Condomino> condominos, List<PagadorView> registos, short ata, DateTime data, string contexto, DocumentoKey parent)
         {
             try
             {
@@ -263,30 +262,6 @@ namespace VELTADEX.Reports.Generators
             }
 
             return true;
-        }
-
-        private async Task<bool> GeraRegistoColetivoFileAsync(CondominioKey condominio, List<Condomino> condominos, List<PagadorView> registos, DateTime data, string contexto, DocumentoKey parent)
-        {
-            return await GeraRegistoColetivoAsync(condominio, condominos, registos, data, contexto, parent,
-                (pdfGerado, filename) =>
-                {
-                    PersistanceHandler.SavePDF(DocumentoKey.TipoDocumento.RegistoColetivo.ToString(), null, pdfGerado, filename, true);
-
-                    PersistanceHandler.SaveDB(new VELTADEX.DAL.Documento
-                    {
-                        CodCondominio = condominio.ID,
-                        CodPagador = null,
-                        CodProcurador = null,
-                        DataEmissao = data,
-                        PDF = pdfGerado,
-                        Versao = _documentoController.GetMaxVersaoDocumentoByAssembleia(condominio.ID, 0, DocumentoKey.TipoDocumento.RegistoColetivo, contexto) + 1,
-                        CodAssembleia = 0,
-                        Registo = null,
-                        Tipo = (int)DocumentoKey.TipoDocumento.RegistoColetivo,
-                        SubTipo = null,
-                        ParentID = parent?.ID
-                    });
-                }).ConfigureAwait(false);
         }
 
         private async Task<bool> GeraRegistoColetivoPathAsync(CondominioKey condominio, List<Condomino> condominos, List<PagadorView> registos, DateTime data, string contexto, DocumentoKey parent, string path)

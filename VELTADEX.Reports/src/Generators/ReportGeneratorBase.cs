@@ -97,18 +97,18 @@ namespace VELTADEX.Reports.Generators
                     return _documentsRepository;
                 }
 
-                var part1 = Settings.GetAppSettingDB<string>("DocumentosExternosRootPath");
+                var rootPath = Settings.GetAppSettingDB<string>("DocumentosExternosRootPath");
 
                 // On the database server itself the configured root is used as is. Elsewhere it
                 // becomes a UNC path with the colon removed, e.g. a root of D:\Docs on server SRV
                 // becomes \\SRV\D\Docs.
                 if (string.Compare(Settings.Server, "localhost", true) == 0 || string.Compare(Settings.Server, Environment.MachineName, true) == 0)
                 {
-                    return part1;
+                    return rootPath;
                 }
                 else
                 {
-                    return @"\\" + Settings.Server + @"\" + part1.Replace(":", "");
+                    return @"\\" + Settings.Server + @"\" + rootPath.Replace(":", "");
                 }
             }
         }
@@ -190,9 +190,7 @@ namespace VELTADEX.Reports.Generators
 
             try
             {
-                var content = tipo;
-
-                log.Debug("Vai ser gerado um relatório de " + content);
+                log.Debug("Vai ser gerado um relatório de " + tipo);
 
                 var reportsModelFolder = Settings.GetAppSettingDB<string>("ReportModelPath");
 
@@ -206,7 +204,7 @@ namespace VELTADEX.Reports.Generators
 
                 // The template file is named after tipo. The data set names below must match the
                 // names inside that template: tipo followed by Report, ReportSum or Report2.
-                var reportPath = Path.Combine(reportsModelFolder, $"{content}.rdlc");
+                var reportPath = Path.Combine(reportsModelFolder, $"{tipo}.rdlc");
 
                 if (!System.IO.File.Exists(reportPath))
                 {
@@ -218,11 +216,11 @@ namespace VELTADEX.Reports.Generators
                     lr.ReportPath = reportPath;
                     lr.EnableExternalImages = true;
 
-                    lr.DataSources.Add(new ReportDataSource($"{content}Report", datasource1));
+                    lr.DataSources.Add(new ReportDataSource($"{tipo}Report", datasource1));
                     if (datasource2 != null)
-                        lr.DataSources.Add(new ReportDataSource($"{content}ReportSum", datasource2));
+                        lr.DataSources.Add(new ReportDataSource($"{tipo}ReportSum", datasource2));
                     if (datasource3 != null)
-                        lr.DataSources.Add(new ReportDataSource($"{content}Report2", datasource3));
+                        lr.DataSources.Add(new ReportDataSource($"{tipo}Report2", datasource3));
 
                     // Procuracao, RegistoColetivo and NaoEspecificado skip the company header, so
                     // their templates must not require the MoradaEmpresa or Contacto parameters.

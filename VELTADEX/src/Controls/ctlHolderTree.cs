@@ -128,7 +128,7 @@ namespace VELTADEX.Controls
 			{
 				if (e.Node.Tag is PagadorKey holder)
 				{ 
-					CurrentHolder = e.Node.Tag as PagadorKey;
+					CurrentHolder = holder;
 					// Payer nodes are always children of a building node, so Parent gives the
 					// building.
 					CurrentCommonhold = e.Node.Parent.Tag as CondominioKey;

@@ -34,8 +34,8 @@ namespace VELTADEX.PortalCondomino.Controllers.Api
             ViewBagExtensions.FillBackOfficeViewBag(HttpContext, ViewBag);
             // The building comes from the session, not the route; GetString gives null when the
             // key was never set.
-            var condomnioId = HttpContext.Session.GetString("CommonholdId");
-            var viewModel = InternalGetIndex(condomnioId);
+            var commonholdId = HttpContext.Session.GetString("CommonholdId");
+            var viewModel = InternalGetIndex(commonholdId);
             return View(viewModel);
         }
 

@@ -48,7 +48,6 @@ namespace VELTADEX.Views.PortalCondomino
             this.lblMin = new System.Windows.Forms.Label();
             this.dtpMax = new System.Windows.Forms.DateTimePicker();
             this.dtpMin = new System.Windows.Forms.DateTimePicker();
-            this.dataGridViewButtonColumn1 = new System.Windows.Forms.DataGridViewButtonColumn();
             this.lblTotalUsers = new System.Windows.Forms.Label();
             this.lblTotalUsersValue = new System.Windows.Forms.Label();
             this.lblSelectedUsersValue = new System.Windows.Forms.Label();
@@ -343,15 +342,6 @@ namespace VELTADEX.Views.PortalCondomino
             this.dtpMin.Size = new System.Drawing.Size(94, 20);
             this.dtpMin.TabIndex = 7;
             // 
-            // dataGridViewButtonColumn1
-            // 
-            this.dataGridViewButtonColumn1.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.ColumnHeader;
-            this.dataGridViewButtonColumn1.HeaderText = "Atualizar";
-            this.dataGridViewButtonColumn1.Name = "dataGridViewButtonColumn1";
-            this.dataGridViewButtonColumn1.Resizable = System.Windows.Forms.DataGridViewTriState.False;
-            this.dataGridViewButtonColumn1.Text = "Atualizar";
-            this.dataGridViewButtonColumn1.UseColumnTextForButtonValue = true;
-            // 
             // lblTotalUsers
             // 
             this.lblTotalUsers.Location = new System.Drawing.Point(0, 77);
@@ -397,7 +387,7 @@ namespace VELTADEX.Views.PortalCondomino
             this.Name = "frmRegistosListar";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Gerir Pedidos de Registos";
-            this.Load += new System.EventHandler(this.frmGerirRegistos_Load);
+            this.Load += new System.EventHandler(this.frmRegistosListar_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dgvRegistos)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.userAccessRequestBindingSource)).EndInit();
             this.gbFiltros.ResumeLayout(false);
@@ -424,9 +414,7 @@ namespace VELTADEX.Views.PortalCondomino
         private System.Windows.Forms.Label lblNIF;
         private System.Windows.Forms.ComboBox cbEstados;
         private System.Windows.Forms.Label lblEstados;
-        private System.Windows.Forms.DataGridViewButtonColumn dataGridViewButtonColumn1;
         private System.Windows.Forms.CheckBox chkActive;
-        private System.Windows.Forms.DataGridViewTextBoxColumn fiscalNumberDataGridViewTextBoxColumn;
         private System.Windows.Forms.Label lblCondominio;
         private System.Windows.Forms.ComboBox cbCondominio;
         private System.Windows.Forms.DataGridViewTextBoxColumn idDataGridViewTextBoxColumn;

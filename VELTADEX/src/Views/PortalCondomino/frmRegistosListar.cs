@@ -33,7 +33,7 @@ namespace VELTADEX.Views.PortalCondomino
             this._formOpener = formOpener;
         }
 
-        private async void frmGerirRegistos_Load(object sender, EventArgs e)
+        private async void frmRegistosListar_Load(object sender, EventArgs e)
         {
             // Estados
             List<VELTADEXKey<int>> status = _serviceUAR.GetRequestStatusDataSource().ToList();
@@ -72,16 +72,13 @@ namespace VELTADEX.Views.PortalCondomino
         private async Task LoadRegistos(FilterUserAccessRequest filter)
         {
             Action setData;
-            IEnumerable<UserAccessRequest> result = await _serviceUAR.Find(filter);
-            IEnumerable<UserAccessRequest> data = result;
+            IEnumerable<UserAccessRequest> data = await _serviceUAR.Find(filter);
+            setData = new Action(() =>
             {
-                setData = new Action(() =>
-                {
-                    // Replacing the DataSource raises RowsAdded for every row, which sets the
-                    // button states and colours.
-                    dgvRegistos.DataSource = new BindingList<UserAccessRequest>(data.ToList());
-                });
-            }
+                // Replacing the DataSource raises RowsAdded for every row, which sets the
+                // button states and colours.
+                dgvRegistos.DataSource = new BindingList<UserAccessRequest>(data.ToList());
+            });
             // DataSource must be set on the UI thread.
             if (this.InvokeRequired)
                 this.Invoke(setData);
