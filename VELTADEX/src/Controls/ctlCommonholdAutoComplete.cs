@@ -82,8 +82,7 @@ namespace VELTADEX.Controls
         {
             // ConfigureAwait(true) resumes on the captured context, so the binding in UpdateList
             // runs on the UI thread.
-            var condominios = await commonholdService.GetCondominios(CondominioKey.EstadoCondominio.Activo).ConfigureAwait(true);
-             _fullList = condominios;
+            _fullList = await commonholdService.GetCondominios(CondominioKey.EstadoCondominio.Activo).ConfigureAwait(true);
             UpdateList(_fullList, true);
         }
 

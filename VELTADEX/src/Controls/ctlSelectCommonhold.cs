@@ -11,11 +11,6 @@ namespace VELTADEX.Controls
         public ctlSelectCommonhold()
         {
             InitializeComponent();
-            cbCommonhold.Selected += CbCommonhold_Selected;
-        }
-
-        private void CbCommonhold_Selected(object sender, EventArgs e)
-        {
         }
 
 

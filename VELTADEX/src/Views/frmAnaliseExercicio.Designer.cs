@@ -107,7 +107,7 @@ namespace VELTADEX.Views
             this.btnGravar.Text = "Gravar PDF";
             this.btnGravar.UseVisualStyleBackColor = true;
             this.btnGravar.Visible = false;
-            this.btnGravar.Click += new System.EventHandler(this.buttonGravar_Click);
+            this.btnGravar.Click += new System.EventHandler(this.btnGravar_Click);
             // 
             // labelMax
             // 

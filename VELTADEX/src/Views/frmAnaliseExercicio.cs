@@ -174,7 +174,7 @@ namespace VELTADEX.Views
 
         /// <summary>
         /// Any selection change clears the totals so stale figures from a previous condominium are
-        /// not kept; totals are reset to a zero currency string so buttonGravar_Click can parse
+        /// not kept; totals are reset to a zero currency string so btnGravar_Click can parse
         /// them.
         /// </summary>
         private void cbCondominio_SelectedIndexChanged(object sender, EventArgs e)
@@ -207,7 +207,7 @@ namespace VELTADEX.Views
         /// "Faltam 50,00"; a closing of 1 250,00 gives "Sobram 50,00". Cancel stops before any PDF
         /// is produced; equal amounts pass without a prompt.
         /// </summary>
-        private void buttonGravar_Click(object sender, EventArgs e)
+        private void btnGravar_Click(object sender, EventArgs e)
         {
             // confirmação caso exista diferença a obter no PDF
             var inicial = Double.Parse(labelTotalTotalInicial.Text, NumberStyles.Currency);
@@ -329,12 +329,12 @@ namespace VELTADEX.Views
             if (atual != null && anterior != null)
             {
                 decimal totalReceita = 0;
-                foreach (var rec in dgvReceitasAnteriores.DataSource as List<ReceitaView>)
+                foreach (var rec in anterior)
                 {
                     totalReceita = totalReceita + rec.Total;
                 }
 
-                foreach (var rec in dgvReceitasAtuais.DataSource as List<ReceitaView>)
+                foreach (var rec in atual)
                 {
                     totalReceita = totalReceita + rec.Total;
                 }

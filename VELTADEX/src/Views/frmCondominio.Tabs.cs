@@ -261,11 +261,9 @@ namespace VELTADEX.Views
             // AccountId is hidden but stays in the grid so the selected row can be mapped back to
             // its account.
             int accountId = int.Parse(dgvBanks[dgvBanks.Columns["AccountId"].Index, e.RowIndex].Value.ToString());
-            ContaBancaria vm = new ContaBancaria();
             // The await resumes on the captured UI context, so the dialog below is opened from
             // the thread that owns this form.
-            ContaBancaria vm1 = await _bankAccountService.GetAccountByIdAsync(accountId);
-            vm = vm1;
+            ContaBancaria vm = await _bankAccountService.GetAccountByIdAsync(accountId);
             vm.NomeCondominio = _current.Condominio.Nome;
             vm.CodCondominio = _current.Condominio.ID;
             _formOpener.ShowDialog<frmBank>(this, form =>
@@ -279,12 +277,10 @@ namespace VELTADEX.Views
             // RowIndex -1 is the header row, which has no AccountId to read.
             if (e.RowIndex == -1)
                 return;
-            ContaBancaria vm = new ContaBancaria();
             int accountId = int.Parse(dgvBanks[dgvBanks.Columns["AccountId"].Index, e.RowIndex].Value.ToString());
             // The await resumes on the captured UI context, so the dialog below is opened from
             // the thread that owns this form.
-            ContaBancaria vm1 = await _bankAccountService.GetAccountByIdAsync(accountId);
-            vm = vm1;
+            ContaBancaria vm = await _bankAccountService.GetAccountByIdAsync(accountId);
             vm.NomeCondominio = _current.Condominio.Nome;
             vm.CodCondominio = _current.Condominio.ID;
             _formOpener.ShowDialog<frmBank>(this, form =>

@@ -354,11 +354,9 @@ namespace VELTADEX.Views {
                     // fields show empty instead of the previous building's policy.
                     ResetControls();
 
-                    var insuranceInfo = new CommonholdInsuranceCRUD();
                     // ConfigureAwait(true) returns to the UI thread, which the control assignments
-                    // that follow require. The CommonholdInsuranceCRUD created on the line above
-                    // is always replaced by this result.
-                    insuranceInfo = await _commonholdInsuranceService.GetCommonholdInsuranceInfoAsync(_current.Condominio.ID).ConfigureAwait(true);
+                    // that follow require.
+                    var insuranceInfo = await _commonholdInsuranceService.GetCommonholdInsuranceInfoAsync(_current.Condominio.ID).ConfigureAwait(true);
 
                     if (insuranceInfo == null)
                     {
@@ -457,38 +455,6 @@ namespace VELTADEX.Views {
         }
 
         /// <summary>
-        /// Rounds the money columns of newly added rows to two decimals, with halves going away
-        /// from zero: 12.345 becomes 12.35 and -12.345 becomes -12.35. The cell values must be
-        /// boxed decimals, because a null or a value of another type fails the cast and is reported
-        /// through the catch.
-        /// </summary>
-        private void dgvInsuranceUpdates_RowsAdded(
-            object sender,
-            DataGridViewRowsAddedEventArgs e) {
-
-            // Rows added while no data source is bound are skipped.
-            if (dgvInsuranceUpdates.DataSource != null) {
-
-                try{
-                    // e.RowIndex and e.RowCount describe the block just added, so only new rows
-                    // are rounded and existing rows are left as they are.
-                    for (int i = e.RowIndex; i < e.RowIndex + e.RowCount; i++){
-                        DataGridViewRow dgvRow = dgvInsuranceUpdates.Rows[i];
-                        dgvRow.Cells["Mandatory"].Value = decimal.Round((decimal)dgvRow.Cells["Mandatory"].Value, 2, MidpointRounding.AwayFromZero);
-                        dgvRow.Cells["Capital"].Value = decimal.Round((decimal)dgvRow.Cells["Capital"].Value, 2, MidpointRounding.AwayFromZero);
-                        dgvRow.Cells["Premium"].Value = decimal.Round((decimal)dgvRow.Cells["Premium"].Value, 2, MidpointRounding.AwayFromZero);
-                    }
-                }
-                catch(Exception ex) {
-                    log.Error(ex.Message);
-                    MessageBox.Show(ex.Message);
-                }
-
-            }
-
-        }
-
-        /// <summary>
         /// Maps the twelve nullable month flags on the policy to the billing-month check boxes, one
         /// to one. Reading .Value throws InvalidOperationException when a flag is null. That
         /// includes the freshly constructed object ResetControls passes, unless its constructor
@@ -552,8 +518,7 @@ namespace VELTADEX.Views {
         private async Task OpenInsuranceDetailsView(int insuranceId) {
             try{
                 this.FireNotification("A consultar dados do seguro", "Aguarde um momento!");
-                var vm = new CommonholdInsuranceDetailView();
-                vm = await _commonholdInsuranceService.GetCommonholdInsuranceDetailsAsync(_current.Condominio.ID, insuranceId).ConfigureAwait(true);
+                var vm = await _commonholdInsuranceService.GetCommonholdInsuranceDetailsAsync(_current.Condominio.ID, insuranceId).ConfigureAwait(true);
                 _formOpener.ShowDialog<InsuranceTabDetails.frmInsuranceTabDetails>(this, (form) => { form.InitializeForUpdate(_provider, vm); }, null);                
             }
             catch (Exception ex) {

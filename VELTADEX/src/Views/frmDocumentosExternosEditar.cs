@@ -15,10 +15,6 @@ namespace VELTADEX.Views
 {
     public partial class frmDocumentosExternosEditar : Form
     {
-        /// <summary>
-        /// Comments on this form go by the code: m_fixed is always true, so the type, owner type
-        /// and condominium passed to the constructor are all that can be chosen.
-        /// </summary>
         private static readonly ILogger log = Log.ForContext(typeof(frmDocumentosExternosEditar));
         private readonly ICondominioService _condominioService;
         private readonly DocumentManager _documentManager;
@@ -268,12 +264,9 @@ namespace VELTADEX.Views
                     p.AppendCondominio(Condominio).AppendFracao(a as FracaoKey);
                 }
             }
-            // d and i are never changed below, so DateCreation and ExternalID are always null.
-            DateTime d = DateTime.MinValue;
 
             // Appending the condominium again replaces its existing part, so the path keeps one.
             p.AppendCondominio(Condominio);
-            string i = null;
             string fileName;
             // A template with three places ({0}_{1}{2}: NIB, Certidão, Ata, ...) gets the
             // "__COND__" part first, followed by the slot's owner ID ("NIB1", "NIB2") when given;
@@ -302,9 +295,9 @@ namespace VELTADEX.Views
             {
                 ID = DocumentId,
                 Context = DocumentContextType.FromInt32(((string)cbTipo.SelectedValue)[0]),
-                DateCreation = d != DateTime.MinValue ? (DateTime?)d : null,
+                DateCreation = null,
                 DateEntry = DateTime.Now,
-                ExternalID = i,
+                ExternalID = null,
                 OwnerID = OwnerID,
                 Owner = DocumentContextProperty.FromInt32(((string)cbProprietarios.SelectedValue)[0])
             };

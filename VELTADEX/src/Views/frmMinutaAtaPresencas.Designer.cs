@@ -91,7 +91,7 @@ namespace VELTADEX.Views
             this.Name = "frmMinutaAtaPresencas";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Criar Minuta de Ata";
-            this.Load += new System.EventHandler(this.frmMinutaAta_Load);
+            this.Load += new System.EventHandler(this.frmMinutaAtaPresencas_Load);
             this.gbOrder.ResumeLayout(false);
             this.gbOrder.PerformLayout();
             this.ResumeLayout(false);

@@ -16,7 +16,7 @@ namespace VELTADEX.Views
             _minutaAta = minutaAta;
         }
 
-        private void frmMinutaAta_Load(object sender, EventArgs e)
+        private void frmMinutaAtaPresencas_Load(object sender, EventArgs e)
         {
         }
 

@@ -384,7 +384,7 @@ namespace VELTADEX.Views
 
                 // The equal share is the amount divided by the included units. For example, 1000 /
                 // 4 = 250 per unit, and with 12 instalments each instalment is 250 / 12 ≈ 20.83.
-                decimal divisionResult = (decimal)amount / numRows;
+                decimal divisionResult = amount / numRows;
 
                 decimal installmentResult = txtPrestações.Value;
 

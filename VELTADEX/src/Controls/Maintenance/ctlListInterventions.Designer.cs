@@ -127,10 +127,10 @@ namespace VELTADEX.Controls.Maintenance
             this.dgvPendentes.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvPendentes.Size = new System.Drawing.Size(845, 590);
             this.dgvPendentes.TabIndex = 6;
-            this.dgvPendentes.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvRegistos_CellDoubleClick);
+            this.dgvPendentes.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvPendentes_CellDoubleClick);
             this.dgvPendentes.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvPendentes_CellMouseDown);
-            this.dgvPendentes.RowsAdded += new System.Windows.Forms.DataGridViewRowsAddedEventHandler(this.dgvRegistos_RowsAdded);
-            this.dgvPendentes.BindingContextChanged += new System.EventHandler(this.dgvRegistos_BindingContextChanged);
+            this.dgvPendentes.RowsAdded += new System.Windows.Forms.DataGridViewRowsAddedEventHandler(this.dgvPendentes_RowsAdded);
+            this.dgvPendentes.BindingContextChanged += new System.EventHandler(this.dgvPendentes_BindingContextChanged);
             // 
             // pedidoTextBoxColumn
             // 

@@ -90,11 +90,11 @@ namespace VELTADEX.Controls.Maintenance
 
                 _condominios = condominios;
 
-                ITechnicianService _serviceTechnician = provider.Resolve<ITechnicianService>();
-                IMaintenancePriorityService _serviceMaintenancePriority = provider.Resolve<IMaintenancePriorityService>();
-                IMaintenanceStatusService _serviceMaintenanceStatus = provider.Resolve<IMaintenanceStatusService>();
+                ITechnicianService serviceTechnician = provider.Resolve<ITechnicianService>();
+                IMaintenancePriorityService serviceMaintenancePriority = provider.Resolve<IMaintenancePriorityService>();
+                IMaintenanceStatusService serviceMaintenanceStatus = provider.Resolve<IMaintenanceStatusService>();
                 _serviceIntervention = provider.Resolve<IInterventionService>();
-                VELTADEXUserService _serviceUsers = provider.Resolve<VELTADEXUserService>();
+                VELTADEXUserService serviceUsers = provider.Resolve<VELTADEXUserService>();
 
                 // The four lookups run in parallel on pool threads and each writes its own field.
                 // RefreshList reads all of them, so it must run only after every task has
@@ -102,7 +102,7 @@ namespace VELTADEX.Controls.Maintenance
                 Task.WhenAll(
                     Task.Run(async () =>
                     {
-                        var result = await _serviceTechnician.ListAsync();
+                        var result = await serviceTechnician.ListAsync();
                         _tecnicos = result
                             .OrderBy(x => x.Type)
                             .ThenBy(x => x.Name)
@@ -111,7 +111,7 @@ namespace VELTADEX.Controls.Maintenance
 
                     Task.Run(async () =>
                     {
-                        var result = await _serviceMaintenancePriority.ListAsync();
+                        var result = await serviceMaintenancePriority.ListAsync();
                         _prioridades = result
                             .OrderBy(x => x.Name)
                             .ToList();
@@ -141,7 +141,7 @@ namespace VELTADEX.Controls.Maintenance
 
                     Task.Run(async () =>
                     {
-                        var result = await _serviceMaintenanceStatus.ListAsync();
+                        var result = await serviceMaintenanceStatus.ListAsync();
                         // Only status ids below 5 are kept. These are the same ids that
                         // RefreshList puts in the pending tab.
                         _estados = result.Where(x => x.Id < 5)
@@ -151,7 +151,7 @@ namespace VELTADEX.Controls.Maintenance
 
                     Task.Run(() =>
                     {
-                        _users = _serviceUsers.ListKeys().ToList();
+                        _users = serviceUsers.ListKeys().ToList();
                     })
                     ).ContinueWith(task =>
                     {
@@ -263,7 +263,7 @@ namespace VELTADEX.Controls.Maintenance
             }
         }
 
-        private void dgvRegistos_BindingContextChanged(object sender, EventArgs e)
+        private void dgvPendentes_BindingContextChanged(object sender, EventArgs e)
         {
             if (dgvPendentes.DataSource == null)
             {
@@ -287,7 +287,7 @@ namespace VELTADEX.Controls.Maintenance
             dgvPendentes.AutoResizeColumns();
         }
 
-        private void dgvRegistos_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        private void dgvPendentes_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.ColumnIndex >= 0 && e.RowIndex >= 0 && !(dgvPendentes[e.ColumnIndex, e.RowIndex] is DataGridViewButtonCell))
             {
@@ -322,7 +322,7 @@ namespace VELTADEX.Controls.Maintenance
             }
         }
 
-        private void dgvRegistos_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
+        private void dgvPendentes_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
         {
             for (int row = e.RowIndex; row < e.RowIndex + e.RowCount; row++)
             {

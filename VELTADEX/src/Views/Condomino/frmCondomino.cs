@@ -63,7 +63,6 @@ namespace VELTADEX.Views.Condomino
             }
         }
 
-        private readonly string _unitID;
         private int _ownerId;
 
         public void InitializeForUpdate(VELTADEX.Contracts.IServicesProvider provider, UnitPersonVM vm)

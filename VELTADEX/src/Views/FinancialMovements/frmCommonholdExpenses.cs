@@ -629,7 +629,7 @@ namespace VELTADEX.Views.FinancialMovements
 			bool result = false;
 			try
 			{
-				var docId = (int)dataGridExpenses.CurrentRow.Cells["Id"].Value;
+				var expenseId = (int)dataGridExpenses.CurrentRow.Cells["Id"].Value;
 				byte[] outData = null;
 				using (OpenFileDialog ofd = new OpenFileDialog())
 				{
@@ -654,7 +654,7 @@ namespace VELTADEX.Views.FinancialMovements
 
 				if (outData != null)
 				{
-					var expense = (await _financialCentralService.GetExpenseByIdAsync(docId).ConfigureAwait(true)).Expense;
+					var expense = (await _financialCentralService.GetExpenseByIdAsync(expenseId).ConfigureAwait(true)).Expense;
 					expense.DocumentId = _provider.Resolve<IPersistanceHandler>().SaveDB(new Documento { CodCondominio = expense.CommonholdId, SubTipo = "Despesa", DataEmissao = DateTime.Now, PDF = outData }).ID;
 					result = await _financialCentralService.UpdateExpenseAsync(expense).ConfigureAwait(true);
 				}

@@ -90,16 +90,16 @@ namespace VELTADEX.Views.FinancialMovements
 
             comboLiquidationState.DisplayMember = "Text";
             comboLiquidationState.ValueMember = "Value";
-            comboLiquidationState.Items.Add(new { Value = 0, Text = "Todos" });
-            comboLiquidationState.Items.Add(new { Value = 1, Text = "Liquidadas" });
-            comboLiquidationState.Items.Add(new { Value = 2, Text = "Por Liquidar" });
+            comboLiquidationState.Items.Add(new { Value = (int)LiquidationStateEnum.All, Text = "Todos" });
+            comboLiquidationState.Items.Add(new { Value = (int)LiquidationStateEnum.Settled, Text = "Liquidadas" });
+            comboLiquidationState.Items.Add(new { Value = (int)LiquidationStateEnum.NotSettled, Text = "Por Liquidar" });
             comboLiquidationState.SelectedItem = comboLiquidationState.Items[0];
 
             btnAnterior.Visible = false;
             btnProxima.Visible = false;
             lblPaginator.Visible = false;
 
-            SortedDictionary<string, int> myDictionary = new SortedDictionary<string, int>
+            SortedDictionary<string, int> pageSizes = new SortedDictionary<string, int>
             {
                 {"10", 10 },
                 {"20", 20 },
@@ -116,30 +116,30 @@ namespace VELTADEX.Views.FinancialMovements
             // The dictionary sorts by its string key, which would list "10", "100", "1000", "150",
             // "20". Ordering by the integer value restores 10, 20, 50 … 1000. It is made a list, as
             // Mono's BindingSource rewinds the sequence it is given.
-            var myKeyValuePairList = myDictionary.OrderBy(x => x.Value).ToList();
+            var pageSizeList = pageSizes.OrderBy(x => x.Value).ToList();
 
 
             // The handler is detached while the source and the default size are set, so filling
             // the list does not start a search before any building is chosen. It is attached again
             // at the end.
-            comboPageSize.SelectedIndexChanged -= comboPageSize_SelectedIndexChanged_1;
-            comboPageSize.DataSource = new BindingSource(myKeyValuePairList, null);
+            comboPageSize.SelectedIndexChanged -= comboPageSize_SelectedIndexChanged;
+            comboPageSize.DataSource = new BindingSource(pageSizeList, null);
             comboPageSize.DisplayMember = "Key";
             comboPageSize.ValueMember = "Value";
             // This must equal one of the Value entries above, or no item is selected and the page
             // size read later in ValidateSearchFilters has nothing to cast.
             comboPageSize.SelectedValue = 400;
             comboPageSize.DropDownStyle = ComboBoxStyle.DropDownList;
-            // From here on, a page-size change runs only comboPageSize_SelectedIndexChanged_1,
+            // From here on, a page-size change runs only comboPageSize_SelectedIndexChanged,
             // which is first attached by the designer code.
-            comboPageSize.SelectedIndexChanged += comboPageSize_SelectedIndexChanged_1;
+            comboPageSize.SelectedIndexChanged += comboPageSize_SelectedIndexChanged;
 
             // The building list and the supplier list load at the same time. The await waits for
             // both.
-            var taskCondominiumRules = ctlCommonholdAutoComplete.LoadDataAsync(_condominioService);
+            var loadCommonholds = ctlCommonholdAutoComplete.LoadDataAsync(_condominioService);
             var taskSuppliers = GetSuppliersAsync();
 
-            await Task.WhenAll(taskCondominiumRules, taskSuppliers).ConfigureAwait(true);
+            await Task.WhenAll(loadCommonholds, taskSuppliers).ConfigureAwait(true);
         }
 
         private async Task GetSuppliersAsync()
@@ -223,9 +223,8 @@ namespace VELTADEX.Views.FinancialMovements
                 filters.SupplierId = (int)comboSuppliers.SelectedValue;
             }
 
-            // The items are anonymous types, so Value is reached through dynamic. The values 0, 1
-            // and 2 are cast directly to LiquidationStateEnum, so they must match that enum's
-            // numbering.
+            // The items are anonymous types, so Value is reached through dynamic. It holds a
+            // LiquidationStateEnum value stored as an int and is cast back to the enum.
             filters.LiquidationState = (LiquidationStateEnum)(int)((dynamic)comboLiquidationState.SelectedItem).Value;
 
             // The request page comes from _currentPage, which the paging buttons change before
@@ -407,24 +406,6 @@ namespace VELTADEX.Views.FinancialMovements
             }
         }
 
-        private async void comboPageSize_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            try
-            {
-                // The building ID is compared as the string "0". Together with supplier index 0,
-                // this means nothing is selected, so no search is run.
-                if (ctlCommonholdAutoComplete.SelectedItem?.ID == "0" && comboSuppliers.SelectedIndex == 0)
-                {
-                    return;
-                }
-
-                await ReloadRevenuesAsync().ConfigureAwait(true);
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show("Ocorreu um erro ao consultar as receitas\n" + ex.Message, "Erro de aplicação");
-            }
-        }
         private async void btnShowExpenses_Click(object sender, EventArgs e)
         {
             try
@@ -472,7 +453,7 @@ namespace VELTADEX.Views.FinancialMovements
                 MessageBox.Show("Ocorreu um erro ao consultar as receitas\n" + ex.Message, "Erro de aplicação");
             }
         }
-        private async void comboPageSize_SelectedIndexChanged_1(object sender, EventArgs e)
+        private async void comboPageSize_SelectedIndexChanged(object sender, EventArgs e)
         {
             try
             {
@@ -636,8 +617,6 @@ namespace VELTADEX.Views.FinancialMovements
             try
             {
                 int revenueId = (int)dataGridRevenues.CurrentRow.Cells["Id"].Value;
-                string num_receita = string.Empty;
-                string filePath = string.Empty;
                 byte[] upload = null;
 
                 using (OpenFileDialog openFileDialog = new OpenFileDialog())
@@ -648,7 +627,6 @@ namespace VELTADEX.Views.FinancialMovements
 
                     if (openFileDialog.ShowDialog() == DialogResult.OK)
                     {
-                        filePath = openFileDialog.FileName;
                         // The PDF is read as raw bytes from the reader's base stream, so no text
                         // decoding is applied to it.
                         using (var sr = new System.IO.StreamReader(openFileDialog.OpenFile()))
@@ -965,7 +943,7 @@ namespace VELTADEX.Views.FinancialMovements
             this.comboPageSize.Name = "comboPageSize";
             this.comboPageSize.Size = new System.Drawing.Size(121, 21);
             this.comboPageSize.TabIndex = 12;
-            this.comboPageSize.SelectedIndexChanged += new System.EventHandler(this.comboPageSize_SelectedIndexChanged_1);
+            this.comboPageSize.SelectedIndexChanged += new System.EventHandler(this.comboPageSize_SelectedIndexChanged);
             // 
             // lblPaginator
             // 

@@ -220,8 +220,8 @@ namespace VELTADEX.Views.Litigations
                 {
                     // The test letter goes by simple post to a copy of the first stakeholder, so a
                     // later Enviar still uses the channels chosen for that stakeholder.
-                    var unitShareholder = _stakeholders?.FirstOrDefault()?.AsSimpleLetter();
-                    if (unitShareholder == null)
+                    var testStakeholder = _stakeholders?.FirstOrDefault()?.AsSimpleLetter();
+                    if (testStakeholder == null)
                     {
                         return;
                     }
@@ -230,7 +230,7 @@ namespace VELTADEX.Views.Litigations
                     // the "desde" date out of the header.
                     var litigationNotes = _litigations.ToDictionary<Litigation, string, IEnumerable<LitigationNote>>(key => key.Id, value => value.Notes.ToList());
                     var notesForMail = ReportLitigations(_litigations, litigationNotes, DateTime.MinValue);
-                    await _circularGenerator.GeraCircularesAsync(_commonhold, new List<UnitStakeholderView>() { unitShareholder }, "Cidade Exemplo", DateTime.Now,
+                    await _circularGenerator.GeraCircularesAsync(_commonhold, new List<UnitStakeholderView>() { testStakeholder }, "Cidade Exemplo", DateTime.Now,
                         txtAssunto.Text, txtCorpo.Text, notesForMail, Array.Empty<string>(), false).ConfigureAwait(true);
                 }
             }

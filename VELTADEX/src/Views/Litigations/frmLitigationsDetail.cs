@@ -231,9 +231,7 @@ namespace VELTADEX.Views.Litigations
         /// </summary>
         private async void frmLitigationsDetail_Load(object sender, EventArgs e)
         {
-            var litigation = await _litigationService.GetLitigationAsync(_litigationId).ConfigureAwait(true);
-
-            _litigation = litigation;
+            _litigation = await _litigationService.GetLitigationAsync(_litigationId).ConfigureAwait(true);
 
             await cbCondominio.LoadDataAsync(ServiceCondominio).ConfigureAwait(true);
             // Selects the condominium by building a key with the litigation's id, to be matched
@@ -492,7 +490,7 @@ namespace VELTADEX.Views.Litigations
                 .AppendOrReplace(DocumentContextProperty.Litigation, new VELTADEXKey<string>
                 {
                     ID = litigationId,
-                    Nome = litigationId.ToString(),
+                    Nome = litigationId,
                 });
 
             var documentIndexedName = Path.GetFileNameWithoutExtension(document) + "_" + DateTime.Now.ToString("yyyyMMdd") + Path.GetExtension(document);
@@ -522,14 +520,14 @@ namespace VELTADEX.Views.Litigations
         /// </summary>
         private void NotesAddToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var description = new MessageBoxInputTexto("Título", "Descrição", "Nova nota", "", "");
-            if (description.ShowDialog() == DialogResult.OK)
+            var noteDialog = new MessageBoxInputTexto("Título", "Descrição", "Nova nota", "", "");
+            if (noteDialog.ShowDialog() == DialogResult.OK)
             {
                 var dataTable = dgvNotes.DataSource as DataTable;
 
                 var newrow = dataTable.NewRow();
-                newrow["Title"] = description.Feedback;
-                newrow["Description"] = description.FeedbackBig;
+                newrow["Title"] = noteDialog.Feedback;
+                newrow["Description"] = noteDialog.FeedbackBig;
                 newrow["CreatedBy"] = _usersService.User.Id;
                 newrow["CreatedAt"] = DateTime.Now;
 
@@ -620,10 +618,10 @@ namespace VELTADEX.Views.Litigations
             var note = row.Cells["obj"].Value as LitigationNote;
             if (note == null) return;
 
-            var description = new MessageBoxInputTexto("Título", "Descrição", "Nova nota", note.Title, note.Description);
-            if (description.ShowDialog() == DialogResult.OK)
+            var noteDialog = new MessageBoxInputTexto("Título", "Descrição", "Nova nota", note.Title, note.Description);
+            if (noteDialog.ShowDialog() == DialogResult.OK)
             {
-                note = new LitigationNote(note.Id, description.Feedback, description.FeedbackBig, note.CreatedAt, note.CreatedBy);
+                note = new LitigationNote(note.Id, noteDialog.Feedback, noteDialog.FeedbackBig, note.CreatedAt, note.CreatedBy);
 
                 row.Cells["Title"].Value = note.Title;
                 row.Cells["Description"].Value = note.Description;

@@ -14,12 +14,6 @@ namespace VELTADEX.Views.Maintenance
 {
     public class VELTADEXMaintenanceReportForm : VELTADEXReportFormBase<MaintenanceInvoiceReportGenerator>
     {
-        /// <summary>
-        /// This overload leaves the services and the licence unset.
-        /// </summary>
-        private VELTADEXMaintenanceReportForm(Func<CancellationTokenSource> tokenSourceFactory) : base(tokenSourceFactory)
-        {
-        }
         public VELTADEXMaintenanceReportForm(Func<CancellationTokenSource> tokenSourceFactory, ICondominioService condominioService, IInterventionService interventionService, IPersistanceHandler persistanceHandler, IGCIEntitiesContext veltadexEntitiesContext) : base(tokenSourceFactory) {
             CondominioService = condominioService;
             InterventionService = interventionService;

@@ -102,8 +102,7 @@ namespace VELTADEX.Views.Maintenance {
             lblInitialObservations.Text = _intervention.InitialObservations;
 
             if(materials == null) {
-                var materials = await _materialService.ListAsync().ConfigureAwait(true);
-                this.materials = materials;
+                materials = await _materialService.ListAsync().ConfigureAwait(true);
             }
 
             var materialsList = materials.OrderBy(x => x.Name).ToList();
@@ -114,11 +113,11 @@ namespace VELTADEX.Views.Maintenance {
             dgvMaterials.DataSource = interventionAdjustmentMaterialEntityModelBindingSource;
 
             foreach(var rep in _intervention.Reports) {
-                var userControl1 = new ctlInterventionReportEditor();
-                userControl1.Dock = DockStyle.Fill;
-                userControl1.Materials = materials;
-                userControl1.Report = rep;
-                userControl1.OpenDocument += (odSender, odE) => {
+                var editor = new ctlInterventionReportEditor();
+                editor.Dock = DockStyle.Fill;
+                editor.Materials = materials;
+                editor.Report = rep;
+                editor.OpenDocument += (odSender, odE) => {
                     var (bytes, filename) = _documentService.GetForInterventionReportAsync(odE.ReportId, odE.Filename, "Documents").ConfigureAwait(true).GetAwaiter().GetResult();
                     filename = Path.Combine(Path.GetTempPath(), Path.GetFileName(filename));
 
@@ -134,7 +133,7 @@ namespace VELTADEX.Views.Maintenance {
                 };
 
                 TabPage tp = new TabPage(rep.Id.ToString());
-                tp.Controls.Add(userControl1);
+                tp.Controls.Add(editor);
 
                 tabControlReports.TabPages.Add(tp);
             }
@@ -247,15 +246,6 @@ namespace VELTADEX.Views.Maintenance {
                 dgv.BeginEdit(true);
                 ((ComboBox)dgv.EditingControl).DroppedDown = true;
             }
-        }
-
-        private void button1_Click(object sender, EventArgs e) {
-            var reports = tabControlReports.TabPages.OfType<TabPage>().SelectMany(x => x.Controls.OfType<ctlInterventionReportEditor>()).Select(y => y.Report);
-            List<InterventionUnlistedMaterial> mat = reports.SelectMany(x => x.UnlistedMaterials).ToList();
-
-            _formOpener.ShowDialog<frmPromoteMaterials>(this, (form) => {
-                form.Materials = mat;
-            }, null);
         }
     }
 }

@@ -489,7 +489,7 @@ namespace VELTADEX.Views.Settlements
             this.Name = "frmEditSettlement";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Acordos";
-            this.Load += new System.EventHandler(this.frmEquipamentoEditar_Load);
+            this.Load += new System.EventHandler(this.frmEditSettlement_Load);
             this.tlpBase.ResumeLayout(false);
             this.panel2.ResumeLayout(false);
             this.panel1.ResumeLayout(false);

@@ -66,7 +66,7 @@ namespace VELTADEX.Views.Settlements
             _documentManager = documentManager;
         }
 
-        private async void frmEquipamentoEditar_Load(object sender, EventArgs e)
+        private async void frmEditSettlement_Load(object sender, EventArgs e)
         {
             cbPagadores.DataSource = VELTADEX.Controllers.PagadorController.GetPagadoresViewByCondominio(_condominio.Id);
             cbPagadores.ValueMember = "ID";
@@ -261,15 +261,15 @@ namespace VELTADEX.Views.Settlements
             dgvDetalhes.DataSource = null;
             settlementDetailBindingSource.DataSource = null; // Detach from existing bindings
 
-            var _details = new ObservableListSource<SettlementDetail>();
+            var details = new ObservableListSource<SettlementDetail>();
             for (int i = 0; i < txtPrestacoes.Value; i++)
             {
-                _details.Add(new SettlementDetail { Order = i + 1, Ammount = txtValorMensal.Value, PaymentDate = dtInicio.Value.AddMonths(i) });
+                details.Add(new SettlementDetail { Order = i + 1, Ammount = txtValorMensal.Value, PaymentDate = dtInicio.Value.AddMonths(i) });
             }
 
-            settlementDetailBindingSource.DataSource = _details;
+            settlementDetailBindingSource.DataSource = details;
             dgvDetalhes.DataSource = settlementDetailBindingSource;
-            _current.Details = _details;
+            _current.Details = details;
             // Mono's grid raises no RowsAdded when it is rebound, so the total is refreshed here.
             UpdateSum();
         }

@@ -273,11 +273,6 @@ namespace VELTADEX.Views.Units
             }
         }
 
-        private void btnEditEstadoConten_Click(object sender, EventArgs e)
-        {
-            MessageBox.Show("A funcionalidade ainda não se encontra implementada", "Por implementar!");
-        }
-
         /// <summary>
         /// Same flow as the owner button, using the TENANT type and the stored tenant id.
         /// </summary>

@@ -386,7 +386,7 @@ namespace VELTADEX.Views.FinancialMovements.Expenses
             this.btnInserirPagamento.TabIndex = 4;
             this.btnInserirPagamento.Text = "Inserir pagamento";
             this.btnInserirPagamento.UseVisualStyleBackColor = true;
-            this.btnInserirPagamento.Click += new System.EventHandler(this.btnInseirPagamento_Click);
+            this.btnInserirPagamento.Click += new System.EventHandler(this.btnInserirPagamento_Click);
             // 
             // groupPagamentos
             // 

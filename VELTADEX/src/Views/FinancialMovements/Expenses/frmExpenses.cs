@@ -684,7 +684,7 @@ namespace VELTADEX.Views.FinancialMovements.Expenses
         /// Payments can be added only to an expense that already exists, so nothing happens in
         /// insert mode.
         /// </summary>
-        private void btnInseirPagamento_Click(object sender, EventArgs e)
+        private void btnInserirPagamento_Click(object sender, EventArgs e)
         {
             try
             {

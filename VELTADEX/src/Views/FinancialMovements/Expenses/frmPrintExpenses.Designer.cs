@@ -236,7 +236,7 @@ namespace VELTADEX.Views.FinancialMovements.Expenses
       this.checkPriorToEndDate.TabIndex = 19;
       this.checkPriorToEndDate.Text = "Posterior  a data final";
       this.checkPriorToEndDate.UseVisualStyleBackColor = true;
-      this.checkPriorToEndDate.CheckedChanged += new System.EventHandler(this.checkAfterUntilDate_CheckedChanged);
+      this.checkPriorToEndDate.CheckedChanged += new System.EventHandler(this.checkPriorToEndDate_CheckedChanged);
       // 
       // checkFilterByDates
       // 

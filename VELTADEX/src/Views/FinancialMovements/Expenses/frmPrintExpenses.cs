@@ -308,7 +308,7 @@ namespace VELTADEX.Views.FinancialMovements.Expenses
 
     }
 
-    private void checkAfterUntilDate_CheckedChanged(object sender, EventArgs e)
+    private void checkPriorToEndDate_CheckedChanged(object sender, EventArgs e)
     {
       datePickerFrom.Enabled = !checkPriorToEndDate.Checked;
     }
