@@ -392,15 +392,15 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                     var fracao = participante.Fracao;
                     List<Tuple<string, TableBuilderProperties>> rowValues = new List<Tuple<string, TableBuilderProperties>>();
 
-                    rowValues.AddTuple(fracao.ID, GetDefaultRowProperties(JustificationValues.Left, 16));
-                    rowValues.AddTuple(fracao.Nome, GetDefaultRowProperties(JustificationValues.Left, 16));
-                    rowValues.AddTuple(fracao.Permilagem?.ToString("N4"), GetDefaultRowProperties(JustificationValues.Right, 16));
-                    rowValues.AddTuple(fracao.Votos.ToString(), GetDefaultRowProperties(JustificationValues.Right, 16));
+                    rowValues.AddTuple(fracao.ID, GetDefaultRowProperties(JustificationValues.Left, FONTSIZE_TABLE_SMALL));
+                    rowValues.AddTuple(fracao.Nome, GetDefaultRowProperties(JustificationValues.Left, FONTSIZE_TABLE_SMALL));
+                    rowValues.AddTuple(fracao.Permilagem?.ToString("N4"), GetDefaultRowProperties(JustificationValues.Right, FONTSIZE_TABLE_SMALL));
+                    rowValues.AddTuple(fracao.Votos.ToString(), GetDefaultRowProperties(JustificationValues.Right, FONTSIZE_TABLE_SMALL));
                     // The representatives cell can span several lines, so it is centred vertically
                     // within the fixed-height row.
-                    rowValues.AddTuple(GetRepresentantes(participante), GetDefaultRowProperties(JustificationValues.Left, 16).Add(TableBuilderProperties.PropertyTypes.TableCellProperties, new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center }));
+                    rowValues.AddTuple(GetRepresentantes(participante), GetDefaultRowProperties(JustificationValues.Left, FONTSIZE_TABLE_SMALL).Add(TableBuilderProperties.PropertyTypes.TableCellProperties, new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center }));
 
-                    rowValues.AddTuple("", GetDefaultRowProperties(JustificationValues.Left, 16).Add(TableBuilderProperties.PropertyTypes.TableCellProperties,
+                    rowValues.AddTuple("", GetDefaultRowProperties(JustificationValues.Left, FONTSIZE_TABLE_SMALL).Add(TableBuilderProperties.PropertyTypes.TableCellProperties,
                         new TableCellBorders(
                         new TopBorder { Val = new EnumValue<BorderValues>(BorderValues.None), Size = 12U, Space = 0U },
                         new BottomBorder { Val = new EnumValue<BorderValues>(BorderValues.None), Size = 12U, Space = 0U }
@@ -408,7 +408,7 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                     )));
                     // Only the signature cell draws a thicker bottom border, size 18 in eighths of
                     // a point, as a signing line.
-                    rowValues.AddTuple("", GetDefaultRowProperties(JustificationValues.Center, 16).Add(TableBuilderProperties.PropertyTypes.TableCellProperties,
+                    rowValues.AddTuple("", GetDefaultRowProperties(JustificationValues.Center, FONTSIZE_TABLE_SMALL).Add(TableBuilderProperties.PropertyTypes.TableCellProperties,
                         new TableCellBorders(
                         new BottomBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 18U, Space = 0U }
                     )));
@@ -587,13 +587,13 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                     .ThenBy(sel => sel.NDespesa);
 
                 List<Tuple<string, TableBuilderProperties>> headerValues = new List<Tuple<string, TableBuilderProperties>>();
-                headerValues.AddTuple("Despesa", GetDefaultHeaderProperties(JustificationValues.Center, 16));
-                headerValues.AddTuple("Data", GetDefaultHeaderProperties(JustificationValues.Center, 16));
-                headerValues.AddTuple("Data Pag.", GetDefaultHeaderProperties(JustificationValues.Center, 16));
-                headerValues.AddTuple("Descrição", GetDefaultHeaderProperties(JustificationValues.Center, 16));
-                headerValues.AddTuple("Fornecedor", GetDefaultHeaderProperties(JustificationValues.Center, 16));
-                headerValues.AddTuple("Nº Doc.", GetDefaultHeaderProperties(JustificationValues.Center, 16));
-                headerValues.AddTuple("Valor", GetDefaultHeaderProperties(JustificationValues.Right, 16));
+                headerValues.AddTuple("Despesa", GetDefaultHeaderProperties(JustificationValues.Center, FONTSIZE_TABLE_SMALL));
+                headerValues.AddTuple("Data", GetDefaultHeaderProperties(JustificationValues.Center, FONTSIZE_TABLE_SMALL));
+                headerValues.AddTuple("Data Pag.", GetDefaultHeaderProperties(JustificationValues.Center, FONTSIZE_TABLE_SMALL));
+                headerValues.AddTuple("Descrição", GetDefaultHeaderProperties(JustificationValues.Center, FONTSIZE_TABLE_SMALL));
+                headerValues.AddTuple("Fornecedor", GetDefaultHeaderProperties(JustificationValues.Center, FONTSIZE_TABLE_SMALL));
+                headerValues.AddTuple("Nº Doc.", GetDefaultHeaderProperties(JustificationValues.Center, FONTSIZE_TABLE_SMALL));
+                headerValues.AddTuple("Valor", GetDefaultHeaderProperties(JustificationValues.Right, FONTSIZE_TABLE_SMALL));
 
                 var headerProperties = new TableRowProperties();
                 var header = new TableHeader
@@ -625,7 +625,7 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                         new List<OpenXmlElement>()
                         {
                             new Bold { Val = OnOffValue.FromBoolean(true) },
-                            new FontSize { Val = (16.ToString()) }
+                            new FontSize { Val = (FONTSIZE_TABLE_SMALL.ToString()) }
                         },
                         new List<OpenXmlElement>()
                         {
@@ -641,17 +641,17 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                     {
                         List<Tuple<string, TableBuilderProperties>> rowValues = new List<Tuple<string, TableBuilderProperties>>();
 
-                        rowValues.AddTuple(despesa.NDespesa.ToString(), GetDefaultRowProperties(JustificationValues.Center, 16));
-                        rowValues.AddTuple(despesa.Data.ToString("dd/MM/yyyy"), GetDefaultRowProperties(JustificationValues.Center, 16));
+                        rowValues.AddTuple(despesa.NDespesa.ToString(), GetDefaultRowProperties(JustificationValues.Center, FONTSIZE_TABLE_SMALL));
+                        rowValues.AddTuple(despesa.Data.ToString("dd/MM/yyyy"), GetDefaultRowProperties(JustificationValues.Center, FONTSIZE_TABLE_SMALL));
                         // Expenses with no payment date show a blank cell.
                         rowValues.AddTuple(despesa.DataPagamento.HasValue ? despesa.DataPagamento.Value.ToString("dd/MM/yyyy") : string.Empty, 
-                            GetDefaultRowProperties(JustificationValues.Center, 16));
-                        rowValues.AddTuple(despesa.Nome, GetDefaultRowProperties(JustificationValues.Left, 16));
+                            GetDefaultRowProperties(JustificationValues.Center, FONTSIZE_TABLE_SMALL));
+                        rowValues.AddTuple(despesa.Nome, GetDefaultRowProperties(JustificationValues.Left, FONTSIZE_TABLE_SMALL));
                         // The supplier name is passed through Wrap(25) to keep it inside its
                         // column width.
-                        rowValues.AddTuple(despesa.Fornecedor.Wrap(25), GetDefaultRowProperties(JustificationValues.Left, 16));
-                        rowValues.AddTuple(despesa.Referencia ?? string.Empty, GetDefaultRowProperties(JustificationValues.Left, 16));
-                        rowValues.AddTuple(despesa.Valor.ToString("C2"), GetCurrencyFieldProperties(null, 16));
+                        rowValues.AddTuple(despesa.Fornecedor.Wrap(25), GetDefaultRowProperties(JustificationValues.Left, FONTSIZE_TABLE_SMALL));
+                        rowValues.AddTuple(despesa.Referencia ?? string.Empty, GetDefaultRowProperties(JustificationValues.Left, FONTSIZE_TABLE_SMALL));
+                        rowValues.AddTuple(despesa.Valor.ToString("C2"), GetCurrencyFieldProperties(null, FONTSIZE_TABLE_SMALL));
 
                         subTotalDespesas += despesa.Valor;
 
@@ -660,18 +660,18 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
 
                     var footerValues = new List<Tuple<string, TableBuilderProperties>>();
                     // columnCount / 2 is 3 for seven columns, so 3 + 1 + 3 cells fill the row.
-                    footerValues.AddTuple("Subtotal", GetDefaultFooterProperties(JustificationValues.Left, (columnCount / 2), 16));
-                    footerValues.AddTuple(string.Empty, GetDefaultFooterProperties(JustificationValues.Center, null, 16));
-                    footerValues.AddTuple(subTotalDespesas.ToString("C2"), GetDefaultFooterProperties(JustificationValues.Right, (columnCount / 2), 16));
+                    footerValues.AddTuple("Subtotal", GetDefaultFooterProperties(JustificationValues.Left, (columnCount / 2), FONTSIZE_TABLE_SMALL));
+                    footerValues.AddTuple(string.Empty, GetDefaultFooterProperties(JustificationValues.Center, null, FONTSIZE_TABLE_SMALL));
+                    footerValues.AddTuple(subTotalDespesas.ToString("C2"), GetDefaultFooterProperties(JustificationValues.Right, (columnCount / 2), FONTSIZE_TABLE_SMALL));
 
                     table.Append(AppendRow(footerValues));
                     totalDespesas += subTotalDespesas;
                 }
 
                 var totalValues = new List<Tuple<string, TableBuilderProperties>>();
-                totalValues.AddTuple("Total", GetDefaultFooterProperties(JustificationValues.Left, (columnCount / 2), 16));
-                totalValues.AddTuple(string.Empty, GetDefaultFooterProperties(JustificationValues.Center, null, 16));
-                totalValues.AddTuple(totalDespesas.ToString("C2"), GetDefaultFooterProperties(JustificationValues.Right, (columnCount / 2), 16));
+                totalValues.AddTuple("Total", GetDefaultFooterProperties(JustificationValues.Left, (columnCount / 2), FONTSIZE_TABLE_SMALL));
+                totalValues.AddTuple(string.Empty, GetDefaultFooterProperties(JustificationValues.Center, null, FONTSIZE_TABLE_SMALL));
+                totalValues.AddTuple(totalDespesas.ToString("C2"), GetDefaultFooterProperties(JustificationValues.Right, (columnCount / 2), FONTSIZE_TABLE_SMALL));
 
                 table.Append(AppendRow(totalValues));
             }
@@ -773,17 +773,17 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                     await _financialCentralService.GetExpensesToPrintAsync(filter).ConfigureAwait(false);
 
                 List<Tuple<string, TableBuilderProperties>> headerValues = new List<Tuple<string, TableBuilderProperties>>();
-                headerValues.AddTuple("Despesa", GetDefaultHeaderProperties(JustificationValues.Center, 16));
-                headerValues.AddTuple("Data", GetDefaultHeaderProperties(JustificationValues.Center, 16));
+                headerValues.AddTuple("Despesa", GetDefaultHeaderProperties(JustificationValues.Center, FONTSIZE_TABLE_SMALL));
+                headerValues.AddTuple("Data", GetDefaultHeaderProperties(JustificationValues.Center, FONTSIZE_TABLE_SMALL));
                 // The third header is labelled only for PaidByMeAndReimbursedByFree listings.
                 // Other listings keep the column, but its header is blank.
                 headerValues.AddTuple(filter.ListingType.Equals(ExpenseListingTypeEnum.PaidByMeAndReimbursedByFree) ? 
                     "Data Pag." : string.Empty, 
-                    GetDefaultHeaderProperties(JustificationValues.Center, 16));
-                headerValues.AddTuple("Descrição", GetDefaultHeaderProperties(JustificationValues.Center, 16));
-                headerValues.AddTuple("Fornecedor", GetDefaultHeaderProperties(JustificationValues.Center, 16));
-                headerValues.AddTuple("Nº Doc.", GetDefaultHeaderProperties(JustificationValues.Center, 16));
-                headerValues.AddTuple("Valor", GetDefaultHeaderProperties(JustificationValues.Right, 16));
+                    GetDefaultHeaderProperties(JustificationValues.Center, FONTSIZE_TABLE_SMALL));
+                headerValues.AddTuple("Descrição", GetDefaultHeaderProperties(JustificationValues.Center, FONTSIZE_TABLE_SMALL));
+                headerValues.AddTuple("Fornecedor", GetDefaultHeaderProperties(JustificationValues.Center, FONTSIZE_TABLE_SMALL));
+                headerValues.AddTuple("Nº Doc.", GetDefaultHeaderProperties(JustificationValues.Center, FONTSIZE_TABLE_SMALL));
+                headerValues.AddTuple("Valor", GetDefaultHeaderProperties(JustificationValues.Right, FONTSIZE_TABLE_SMALL));
 
                 var headerProperties = new TableRowProperties();
                 var header = new TableHeader
@@ -818,7 +818,7 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                         new List<OpenXmlElement>()
                         {
                             new Bold { Val = OnOffValue.FromBoolean(true) },
-                            new FontSize { Val = (16.ToString()) }
+                            new FontSize { Val = (FONTSIZE_TABLE_SMALL.ToString()) }
                         },
                         new List<OpenXmlElement>()
                         {
@@ -837,10 +837,10 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                             new List<Tuple<string, TableBuilderProperties>>();
 
                         rowValues.AddTuple(sortedExpense.ExpenseNumber, 
-                            GetDefaultRowProperties(JustificationValues.Center, 16));
+                            GetDefaultRowProperties(JustificationValues.Center, FONTSIZE_TABLE_SMALL));
 
                         rowValues.AddTuple(sortedExpense.ExpenseDate.ToString("dd/MM/yyyy"), 
-                            GetDefaultRowProperties(JustificationValues.Center, 16));
+                            GetDefaultRowProperties(JustificationValues.Center, FONTSIZE_TABLE_SMALL));
 
                         // A payment date goes in the row only when there is exactly one payment.
                         // With none the cell stays blank. With several, each date goes on its own
@@ -853,25 +853,25 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
 
                             rowValues.AddTuple(
                                 paymentDate == null ? string.Empty : paymentDate,
-                                GetDefaultRowProperties(JustificationValues.Center, 16));
+                                GetDefaultRowProperties(JustificationValues.Center, FONTSIZE_TABLE_SMALL));
                         }
                         else
                         {
                             rowValues.AddTuple(string.Empty, 
-                                GetDefaultRowProperties(JustificationValues.Center, 16));
+                                GetDefaultRowProperties(JustificationValues.Center, FONTSIZE_TABLE_SMALL));
                         }
 
                         rowValues.AddTuple(sortedExpense.RubricName, 
-                            GetDefaultRowProperties(JustificationValues.Left, 16));
+                            GetDefaultRowProperties(JustificationValues.Left, FONTSIZE_TABLE_SMALL));
 
                         rowValues.AddTuple(sortedExpense.SupplierName.Wrap(25), 
-                            GetDefaultRowProperties(JustificationValues.Left, 16));
+                            GetDefaultRowProperties(JustificationValues.Left, FONTSIZE_TABLE_SMALL));
 
                         rowValues.AddTuple(sortedExpense.DocumentNumber ?? string.Empty, 
-                            GetDefaultRowProperties(JustificationValues.Left, 16));
+                            GetDefaultRowProperties(JustificationValues.Left, FONTSIZE_TABLE_SMALL));
 
                         rowValues.AddTuple(sortedExpense.Value?.ToString("C2") ?? string.Empty, 
-                            GetCurrencyFieldProperties(null, 16));
+                            GetCurrencyFieldProperties(null, FONTSIZE_TABLE_SMALL));
 
                         // A null Value prints as an empty cell and counts as 0 in the subtotal.
                         subTotalExpenses += sortedExpense.Value ?? 0;
@@ -888,19 +888,19 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                                 List<Tuple<string, TableBuilderProperties>> paymentValues = 
                                     new List<Tuple<string, TableBuilderProperties>>();
 
-                                paymentValues.AddTuple(string.Empty, GetDefaultRowProperties(JustificationValues.Center, 15));
-                                paymentValues.AddTuple(string.Empty, GetDefaultRowProperties(JustificationValues.Center, 15));
+                                paymentValues.AddTuple(string.Empty, GetDefaultRowProperties(JustificationValues.Center, FONTSIZE_TABLE_SMALLER));
+                                paymentValues.AddTuple(string.Empty, GetDefaultRowProperties(JustificationValues.Center, FONTSIZE_TABLE_SMALLER));
 
                                 paymentValues.AddTuple(payment.PaymentDate?.ToString("dd/MM/yyyy") ?? string.Empty, 
-                                    GetDefaultRowProperties(JustificationValues.Center, 15));
+                                    GetDefaultRowProperties(JustificationValues.Center, FONTSIZE_TABLE_SMALLER));
 
-                                paymentValues.AddTuple(string.Empty, GetDefaultRowProperties(JustificationValues.Left, 15));
-                                paymentValues.AddTuple(string.Empty, GetDefaultRowProperties(JustificationValues.Left, 15));
-                                paymentValues.AddTuple(string.Empty, GetDefaultRowProperties(JustificationValues.Left, 15));
+                                paymentValues.AddTuple(string.Empty, GetDefaultRowProperties(JustificationValues.Left, FONTSIZE_TABLE_SMALLER));
+                                paymentValues.AddTuple(string.Empty, GetDefaultRowProperties(JustificationValues.Left, FONTSIZE_TABLE_SMALLER));
+                                paymentValues.AddTuple(string.Empty, GetDefaultRowProperties(JustificationValues.Left, FONTSIZE_TABLE_SMALLER));
 
                                 paymentValues.AddTuple(payment.Value != null
                                     ? "-" + payment.Value?.ToString("C2") : string.Empty,
-                                    GetCurrencyFieldProperties(null, 15));
+                                    GetCurrencyFieldProperties(null, FONTSIZE_TABLE_SMALLER));
 
                                 table.Append(AppendRow(paymentValues));
                             }
@@ -911,9 +911,9 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
 
                     // The label spans 3 columns, one blank cell follows, and the amount spans the
                     // last 3 columns.
-                    footerValues.AddTuple("Subtotal", GetDefaultFooterProperties(JustificationValues.Left, (columnCount / 2), 16));
-                    footerValues.AddTuple(string.Empty, GetDefaultFooterProperties(JustificationValues.Center, null, 16));
-                    footerValues.AddTuple(subTotalExpenses.ToString("C2"), GetDefaultFooterProperties(JustificationValues.Right, (columnCount / 2), 16));
+                    footerValues.AddTuple("Subtotal", GetDefaultFooterProperties(JustificationValues.Left, (columnCount / 2), FONTSIZE_TABLE_SMALL));
+                    footerValues.AddTuple(string.Empty, GetDefaultFooterProperties(JustificationValues.Center, null, FONTSIZE_TABLE_SMALL));
+                    footerValues.AddTuple(subTotalExpenses.ToString("C2"), GetDefaultFooterProperties(JustificationValues.Right, (columnCount / 2), FONTSIZE_TABLE_SMALL));
 
                     table.Append(AppendRow(footerValues));
 
@@ -923,9 +923,9 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                 }
 
                 List<Tuple<string, TableBuilderProperties>> totalValues = new List<Tuple<string, TableBuilderProperties>>();
-                totalValues.AddTuple("Total", GetDefaultFooterProperties(JustificationValues.Left, (columnCount / 2), 16));
-                totalValues.AddTuple(string.Empty, GetDefaultFooterProperties(JustificationValues.Center, null, 16));
-                totalValues.AddTuple(totalExpenses.ToString("C2"), GetDefaultFooterProperties(JustificationValues.Right, (columnCount / 2), 16));
+                totalValues.AddTuple("Total", GetDefaultFooterProperties(JustificationValues.Left, (columnCount / 2), FONTSIZE_TABLE_SMALL));
+                totalValues.AddTuple(string.Empty, GetDefaultFooterProperties(JustificationValues.Center, null, FONTSIZE_TABLE_SMALL));
+                totalValues.AddTuple(totalExpenses.ToString("C2"), GetDefaultFooterProperties(JustificationValues.Right, (columnCount / 2), FONTSIZE_TABLE_SMALL));
 
                 table.Append(AppendRow(totalValues));
             }

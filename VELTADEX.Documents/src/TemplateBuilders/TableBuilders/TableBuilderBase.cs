@@ -157,7 +157,7 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
             List<Tuple<string, TableBuilderProperties>> cells = new List<Tuple<string, TableBuilderProperties>>();
             cells.AddTuple(string.Empty,
                 new TableBuilderProperties(
-                    new List<OpenXmlElement>() { new FontSize() { Val = ((short)16).ToString() } },
+                    new List<OpenXmlElement>() { new FontSize() { Val = FONTSIZE_TABLE_SMALL.ToString() } },
                     new List<OpenXmlElement>() { new GridSpan() { Val = columns } },
                     GetDefaultTableParagraphProperties(JustificationValues.Left)
                     ));

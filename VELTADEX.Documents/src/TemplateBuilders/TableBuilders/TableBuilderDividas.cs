@@ -409,7 +409,7 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                         // header count.
                         headerZona.AddTuple("Zona - " + zona.Key, new TableBuilderProperties(new List<OpenXmlElement> {
                             new Bold { Val = true },
-                            new FontSize { Val = ((short)16).ToString() }
+                            new FontSize { Val = FONTSIZE_TABLE_SMALL.ToString() }
                         }, new List<OpenXmlElement> { new GridSpan { Val = nrColunas } }, GetDefaultTableParagraphProperties(JustificationValues.Left)));
 
                         dividaTable.Append(AppendRow(headerZona));
@@ -440,12 +440,12 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
 
                         ///Footer
                         var footer = new List<Tuple<string, TableBuilderProperties>>();
-                        footer.AddTuple(string.Empty, GetDefaultFooterProperties(JustificationValues.Center, 2, 16));
-                        footer.AddTuple("Subtotal", GetDefaultFooterProperties(JustificationValues.Right, fontSize: 16));
+                        footer.AddTuple(string.Empty, GetDefaultFooterProperties(JustificationValues.Center, 2, FONTSIZE_TABLE_SMALL));
+                        footer.AddTuple("Subtotal", GetDefaultFooterProperties(JustificationValues.Right, fontSize: FONTSIZE_TABLE_SMALL));
                         // The amount cell spans nrColunas / 2 columns, which is 5 / 2 = 2.
                         // Together with the spanning blank cell of 2 and the label cell of 1, this
                         // fills all 5 columns.
-                        footer.AddTuple(sub.ToString("C2"), GetDefaultFooterProperties(JustificationValues.Right, nrColunas / 2, 16));
+                        footer.AddTuple(sub.ToString("C2"), GetDefaultFooterProperties(JustificationValues.Right, nrColunas / 2, FONTSIZE_TABLE_SMALL));
 
                         dividaTable.Append(AppendRow(footer));
                     }
@@ -453,7 +453,7 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                     ApplySpacer(dividaTable, nrColunas);
 
                     var footerTotal = new List<Tuple<string, TableBuilderProperties>>();
-                    footerTotal.AddTuple(string.Empty, GetDefaultFooterProperties(JustificationValues.Center, 2, 16));
+                    footerTotal.AddTuple(string.Empty, GetDefaultFooterProperties(JustificationValues.Center, 2, FONTSIZE_TABLE_SMALL));
                     footerTotal.AddTuple("Total", GetDefaultFooterProperties(JustificationValues.Right));
                     // The grand total uses the same 2 + 1 + 2 spans as the zone subtotal, so the
                     // columns line up.

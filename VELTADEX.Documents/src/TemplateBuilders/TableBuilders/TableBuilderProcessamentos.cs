@@ -58,7 +58,7 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                         valores.AddTuple(registro.Description, GetRowProperties());
                         // "C2" formats with the current thread culture's currency symbol and two
                         // decimals, e.g. 12.5 becomes "12,50 €" under a Portuguese culture.
-                        valores.AddTuple(registro.Value.ToString("C2"), GetCurrencyFieldProperties(GetRowProperties(), 20));
+                        valores.AddTuple(registro.Value.ToString("C2"), GetCurrencyFieldProperties(GetRowProperties(), FONTSIZE_TABLE_NORMAL));
                         table.AppendChild(AppendRow(valores));
                     }
                 }

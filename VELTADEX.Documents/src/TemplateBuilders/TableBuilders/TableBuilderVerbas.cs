@@ -62,7 +62,7 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                         // depends on the server's culture.
                         values.AddTuple(record.StartDate.ToShortDateString(), GetRowProperties());
                         values.AddTuple(record.EndDate.ToShortDateString(), GetRowProperties());
-                        values.AddTuple(record.UnpaidValue.ToString("C2"), GetCurrencyFieldProperties(GetRowProperties(), 20));
+                        values.AddTuple(record.UnpaidValue.ToString("C2"), GetCurrencyFieldProperties(GetRowProperties(), FONTSIZE_TABLE_NORMAL));
                         table.AppendChild(AppendRow(values));
                     }
                 }
