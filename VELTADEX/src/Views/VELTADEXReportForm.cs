@@ -37,7 +37,7 @@ namespace VELTADEX.Views
             {
                 if (_reportGenerator == null && _reportGeneratorFactory != null)
                 {
-                    _reportGenerator = _reportGeneratorFactory(_reportCancellationToken);
+                    _reportGenerator = _reportGeneratorFactory(_reportCancellationTokenSource);
                     base.ReportGenerator = _reportGenerator;
                 }
                 return _reportGenerator;

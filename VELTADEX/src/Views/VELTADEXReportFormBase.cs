@@ -12,7 +12,7 @@ namespace VELTADEX.Views
     public abstract class VELTADEXReportFormBase<TReportGenerator> : Form where TReportGenerator : ReportGeneratorBase
     {
         protected readonly Func<System.Threading.CancellationTokenSource> _tokenFactory;
-        protected readonly System.Threading.CancellationTokenSource _reportCancellationToken;
+        protected readonly System.Threading.CancellationTokenSource _reportCancellationTokenSource;
         private ReportGeneratorBase report;
         protected bool m_dirty;
         protected static readonly ILogger log = Serilog.Log.ForContext(typeof(VELTADEXReportFormBase<TReportGenerator>)); 
@@ -64,7 +64,7 @@ namespace VELTADEX.Views
             // With no factory there is no token source, and confirming close while a report runs
             // then requests no cancellation.
             if (tokenFactory != null)
-                _reportCancellationToken = tokenFactory();
+                _reportCancellationTokenSource = tokenFactory();
         }
 
         /// <summary>
@@ -131,8 +131,8 @@ namespace VELTADEX.Views
                 {
                     // Cancellation is only requested; the message tells the user the work may not
                     // stop.
-                    if (_reportCancellationToken != null)
-                        _reportCancellationToken.Cancel(false);
+                    if (_reportCancellationTokenSource != null)
+                        _reportCancellationTokenSource.Cancel(false);
                     m_dirty = false;
                 }
                 else

@@ -20,14 +20,14 @@ namespace VELTADEX.Views
         private readonly ReceitaService receitaService;
         private readonly IBankAccountService bankAccountService;
 
-        public frmAnaliseExercicio(VELTADEX.Contracts.IServicesProvider provider, Func <System.Threading.CancellationTokenSource, Reports.Generators.ReportGenerator> reportGeneratorFactory, Func<System.Threading.CancellationTokenSource> cancellationTokenSource) : base(provider, reportGeneratorFactory, cancellationTokenSource)
+        public frmAnaliseExercicio(VELTADEX.Contracts.IServicesProvider provider, Func <System.Threading.CancellationTokenSource, Reports.Generators.ReportGenerator> reportGeneratorFactory, Func<System.Threading.CancellationTokenSource> tokenFactory) : base(provider, reportGeneratorFactory, tokenFactory)
         {
             InitializeComponent();
             receitaService = provider.Resolve<ReceitaService>();
             bankAccountService = provider.Resolve<IBankAccountService>();
         }
 
-        public frmAnaliseExercicio(CondominioKey condominio, DateTime dataMin, DateTime dataMax, VELTADEX.Contracts.IServicesProvider provider, Func<System.Threading.CancellationTokenSource, Reports.Generators.ReportGenerator> reportGeneratorFactory, Func<System.Threading.CancellationTokenSource> cancellationTokenSource) : this(provider, reportGeneratorFactory, cancellationTokenSource)
+        public frmAnaliseExercicio(CondominioKey condominio, DateTime dataMin, DateTime dataMax, VELTADEX.Contracts.IServicesProvider provider, Func<System.Threading.CancellationTokenSource, Reports.Generators.ReportGenerator> reportGeneratorFactory, Func<System.Threading.CancellationTokenSource> tokenFactory) : this(provider, reportGeneratorFactory, tokenFactory)
         {
             Condominio = condominio;
             DataMin = dataMin;

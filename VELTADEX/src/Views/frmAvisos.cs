@@ -17,7 +17,7 @@ namespace VELTADEX.Views
         private readonly FracaoController _fracaoController;
         private List<Aviso> lstData;
 
-        public frmAvisos(IServicesProvider provider, Func<System.Threading.CancellationTokenSource, Reports.Generators.ReportGenerator> reportGeneratorFactory, Func<System.Threading.CancellationTokenSource> cancellationTokenSource) : base(provider, reportGeneratorFactory, cancellationTokenSource)
+        public frmAvisos(IServicesProvider provider, Func<System.Threading.CancellationTokenSource, Reports.Generators.ReportGenerator> reportGeneratorFactory, Func<System.Threading.CancellationTokenSource> tokenFactory) : base(provider, reportGeneratorFactory, tokenFactory)
         {
             InitializeComponent();
 

@@ -146,7 +146,7 @@ namespace VELTADEX.Views
         private void frmAvisosemSerie_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Closing the form cancels report generation that is still in progress.
-            _reportCancellationToken?.Cancel();
+            _reportCancellationTokenSource?.Cancel();
         }
 
         #endregion

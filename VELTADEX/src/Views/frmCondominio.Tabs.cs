@@ -685,12 +685,12 @@ namespace VELTADEX.Views
         /// </summary>
         /// <param name="provider">The provider.</param>
         /// <param name="reportGeneratorFactory">The report generator factory.</param>
-        /// <param name="cancellationTokenSource">The CancellationToken source.</param>
+        /// <param name="tokenFactory">The CancellationTokenSource factory.</param>
         public frmCondominio(
             IServicesProvider provider,
             Func<CancellationTokenSource, ReportGenerator> reportGeneratorFactory,
-            Func<CancellationTokenSource> cancellationTokenSource)
-            : base(provider, reportGeneratorFactory, cancellationTokenSource)
+            Func<CancellationTokenSource> tokenFactory)
+            : base(provider, reportGeneratorFactory, tokenFactory)
         {
             this.InitializeComponent();
             // Correspondence and scanning groups are hidden whenever this form is constructed.

@@ -24,14 +24,14 @@ namespace VELTADEX.Views
         private readonly ExtraordinaryBudgetService _extraordinaryBudgetService;
         private readonly IUsersService _usersService;
         private readonly Func<CancellationTokenSource, ReportGenerator> _reportGeneratorFactory;
-        private readonly Func<CancellationTokenSource> _cancellationTokenSource;
+        private readonly Func<CancellationTokenSource> _tokenFactory;
 
-        public frmVerbasExtraordinarias(IServicesProvider provider, Func<CancellationTokenSource> cancellationTokenSource) : base(provider)
+        public frmVerbasExtraordinarias(IServicesProvider provider, Func<CancellationTokenSource> tokenFactory) : base(provider)
         {
             _extraordinaryBudgetService = provider.Resolve<ExtraordinaryBudgetService>();
             _usersService = provider.Resolve<IUsersService>();
             _reportGeneratorFactory = provider.Resolve<Func<CancellationTokenSource, ReportGenerator>>();
-            _cancellationTokenSource = cancellationTokenSource;
+            _tokenFactory = tokenFactory;
             Text = "Verbas Extraordinárias";
             Icon = Properties.Resources.VELTADEX;
         }
@@ -52,7 +52,7 @@ namespace VELTADEX.Views
         {
             // Passes the base form's SelectedCommonhold rather than the commonholdId argument, so
             // both must refer to the same commonhold.
-            var form = new frmVerbasExtraordinariasCriar(servicesProvider, _reportGeneratorFactory, SelectedCommonhold, _cancellationTokenSource);
+            var form = new frmVerbasExtraordinariasCriar(servicesProvider, _reportGeneratorFactory, SelectedCommonhold, _tokenFactory);
             return form.ShowDialog(this);
         }
 
@@ -65,7 +65,7 @@ namespace VELTADEX.Views
 
         protected override void CallReadForm(CondominioKey commonholdId, int id, IServicesProvider servicesProvider)
         {
-            var form = new frmVerbasExtraordinariasVer(id, servicesProvider, _reportGeneratorFactory, _cancellationTokenSource);
+            var form = new frmVerbasExtraordinariasVer(id, servicesProvider, _reportGeneratorFactory, _tokenFactory);
             // Opened modeless, so several budgets can be viewed at once and the list stays usable.
             form.Show(this);
         }

@@ -33,7 +33,7 @@ namespace VELTADEX.Views
         private const string COLUMN_INSTALLMENT_VALUE = "Prestacao";
 
 
-        public frmVerbasExtraordinariasCriar(IServicesProvider provider, Func<CancellationTokenSource, ReportGenerator> reportGeneratorFactory, CondominioKey commonhold, Func<CancellationTokenSource> cancellationTokenSource) : base(provider, reportGeneratorFactory, cancellationTokenSource)
+        public frmVerbasExtraordinariasCriar(IServicesProvider provider, Func<CancellationTokenSource, ReportGenerator> reportGeneratorFactory, CondominioKey commonhold, Func<CancellationTokenSource> tokenFactory) : base(provider, reportGeneratorFactory, tokenFactory)
         {
             InitializeComponent();
             _zonaController = provider.Resolve<ZonaController>();
@@ -163,8 +163,8 @@ namespace VELTADEX.Views
 
             txtDescription.Text = String.Empty;
 
-            // Index 1 is Proporcional, the same default as in the designer.
-            rblDistribution.SelectedIndex = 1;
+            // Proporcional, the same default as in the designer.
+            rblDistribution.SelectedIndex = (int)ExtraordinaryBudget.DistributionTypes.Proportional;
 
             dataGridView1.DataSource = null;
 
@@ -364,7 +364,7 @@ namespace VELTADEX.Views
             if (amount == 0)
                 return;
 
-            if (rblDistribution.SelectedIndex == 0)
+            if (rblDistribution.SelectedIndex == (int)ExtraordinaryBudget.DistributionTypes.Equitative)
             {
                 //Equitativa
                 int numRows = 0;

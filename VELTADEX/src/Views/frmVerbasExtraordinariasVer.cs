@@ -42,8 +42,8 @@ namespace VELTADEX.Views
         public frmVerbasExtraordinariasVer(int id,
                         IServicesProvider provider,
                         Func<System.Threading.CancellationTokenSource, ReportGenerator> reportGeneratorFactory,
-                        Func<System.Threading.CancellationTokenSource> cancellationTokenSource)
-           : base(provider, reportGeneratorFactory, cancellationTokenSource)
+                        Func<System.Threading.CancellationTokenSource> tokenFactory)
+           : base(provider, reportGeneratorFactory, tokenFactory)
         {
             InitializeComponent();
 

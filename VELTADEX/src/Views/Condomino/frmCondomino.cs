@@ -63,12 +63,8 @@ namespace VELTADEX.Views.Condomino
             }
         }
 
-        private int _ownerId;
-
         public void InitializeForUpdate(VELTADEX.Contracts.IServicesProvider provider, UnitPersonVM vm)
         {
-            _ownerId = vm.Person.CodPagador;
-
             // The designer items are replaced so the combo order matches the MaritalStatus enum
             // and the text comes from localized resources.
             comboEstadoCivil.Items.Clear();

@@ -90,7 +90,7 @@ namespace VELTADEX.Views.Litigations
                 });
         }
 
-        private bool Validate()
+        private bool ValidateInputs()
         {
             return ValidateStakeholders() && ValidateText();
         }
@@ -146,9 +146,9 @@ namespace VELTADEX.Views.Litigations
 
         private async void btnOk_Click(object sender, EventArgs e)
         {
-            if (Validate())
+            if (ValidateInputs())
             {
-                // Validate already fails when nothing is selected, so this only guards against a
+                // ValidateInputs already fails when nothing is selected, so this only guards against a
                 // null list slipping past it.
                 if (_stakeholders == null)
                 {
@@ -214,7 +214,7 @@ namespace VELTADEX.Views.Litigations
 
         private async void btnTest_Click(object sender, EventArgs e)
         {
-            if (Validate())
+            if (ValidateInputs())
             {
                 using (new LongTaskRunningStateHandler(this, new[] { btnOk, btnStakeholders, btnTest }))
                 {
@@ -244,7 +244,7 @@ namespace VELTADEX.Views.Litigations
         private string ReportLitigations(IEnumerable<Litigation> litigations, Dictionary<string, IEnumerable<LitigationNote>> notes, DateTime startDate)
         {
             return txtMensagem.Text + "\r\n\r\n\r\n\r\n" +
-                   $"-------------------------------------------- NOTAS{(startDate > DateTime.MinValue ? $" desde {startDate.ToShortDateString(): string.Empty}" : string.Empty)} --------------------------------------------\r\n\r\n" +
+                   $"-------------------------------------------- NOTAS{(startDate > DateTime.MinValue ? $" desde {startDate.ToShortDateString()}" : string.Empty)} --------------------------------------------\r\n\r\n" +
                    string.Join($@"*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*{Environment.NewLine}", litigations.Select(x => ReportLitigation(x, notes[x.Id]))) +
                    "\r\n" +
                    "\r\n--------------------------------------------\r\n";
@@ -330,7 +330,7 @@ namespace VELTADEX.Views.Litigations
                 {
                     // Answering No cancels the remaining generation. Yes lets processing continue
                     // past the error.
-                    _reportCancellationToken?.Cancel(true);
+                    _reportCancellationTokenSource?.Cancel(true);
                 }
             }
         }

@@ -80,8 +80,8 @@ namespace VELTADEX.Views.Litigations
         private ToolStripMenuItem NotesEditToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator2;
 
-        public frmLitigationsDetail(IServicesProvider provider, string id, CondominioKey commonhold, Func<CancellationTokenSource> cancellationTokenSource)
-            : base(provider, null, cancellationTokenSource)
+        public frmLitigationsDetail(IServicesProvider provider, string id, CondominioKey commonhold, Func<CancellationTokenSource> tokenFactory)
+            : base(provider, null, tokenFactory)
         {
             InitializeComponent();
             _litigationService = provider.Resolve<LitigationService>();

@@ -136,12 +136,10 @@ namespace VELTADEX.Views.Search
                 case CommonholdState.Inactive:
                     checkAtivo.Checked = false;
                     checkAtivo.CheckState = CheckState.Unchecked;
-                    _searchState = checkAtivo.Checked ? CommonholdState.Inactive : CommonholdState.Active;
                     break;
                 case CommonholdState.Active:
                     checkAtivo.Checked = true;
                     checkAtivo.CheckState = CheckState.Checked;
-                    _searchState = checkAtivo.Checked ? CommonholdState.Active : CommonholdState.Inactive;
                     break;
             }
         }

@@ -419,9 +419,7 @@ namespace VELTADEX.Views.FinancialMovements.Expenses
                                     DueDate = dataToPrint.Expense.DueDate
                                 };
 
-                                var cancelationTokenSource = new CancellationToken();
-
-                                var docResult = await this._expenseOrRevenueReport.GenerateDoc(reportData, cancelationTokenSource).ConfigureAwait(true);
+                                var docResult = await this._expenseOrRevenueReport.GenerateDoc(reportData, CancellationToken.None).ConfigureAwait(true);
 
                                 if (docResult.Success)
                                 {

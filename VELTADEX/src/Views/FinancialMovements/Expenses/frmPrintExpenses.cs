@@ -97,30 +97,30 @@ namespace VELTADEX.Views.FinancialMovements.Expenses
     {
       comboLiquidationState.DisplayMember = "Text";
       comboLiquidationState.ValueMember = "Value";
-      comboLiquidationState.Items.Add(new { Value = 0, Text = "Todos" });
-      comboLiquidationState.Items.Add(new { Value = 1, Text = "Liquidadas" });
-      comboLiquidationState.Items.Add(new { Value = 2, Text = "Por Liquidar" });
+      comboLiquidationState.Items.Add(new { Value = (int)LiquidationStateEnum.All, Text = "Todos" });
+      comboLiquidationState.Items.Add(new { Value = (int)LiquidationStateEnum.Settled, Text = "Liquidadas" });
+      comboLiquidationState.Items.Add(new { Value = (int)LiquidationStateEnum.NotSettled, Text = "Por Liquidar" });
       comboLiquidationState.SelectedItem = comboLiquidationState.Items[0];
 
       comboProcessualType.DisplayMember = "Text"; 
       comboProcessualType.ValueMember = "Value";
-      comboProcessualType.Items.Add(new { Value = 0, Text = "Todos" });
-      comboProcessualType.Items.Add(new { Value = 1, Text = "Orçamento" });
-      comboProcessualType.Items.Add(new { Value = 2, Text = "Fundo de reserva" });
-      comboProcessualType.Items.Add(new { Value = 3, Text = "Seguro" });
-      comboProcessualType.Items.Add(new { Value = 4, Text = "Extraordinário" });
+      comboProcessualType.Items.Add(new { Value = (int)ExpenseProcessualTypeEnum.All, Text = "Todos" });
+      comboProcessualType.Items.Add(new { Value = (int)ExpenseProcessualTypeEnum.Budget, Text = "Orçamento" });
+      comboProcessualType.Items.Add(new { Value = (int)ExpenseProcessualTypeEnum.ReserveFund, Text = "Fundo de reserva" });
+      comboProcessualType.Items.Add(new { Value = (int)ExpenseProcessualTypeEnum.Insurance, Text = "Seguro" });
+      comboProcessualType.Items.Add(new { Value = (int)ExpenseProcessualTypeEnum.Extraordinary, Text = "Extraordinário" });
       comboProcessualType.SelectedItem = comboProcessualType.Items[0];
 
       comboListingType.DisplayMember = "Text";
       comboListingType.ValueMember = "Value";
-      comboListingType.Items.Add(new { Value = 0, Text = "Resumida" });
-      comboListingType.Items.Add(new { Value = 1, Text = "Detalhada" });
+      comboListingType.Items.Add(new { Value = (int)ExpenseListingTypeEnum.Summarized, Text = "Resumida" });
+      comboListingType.Items.Add(new { Value = (int)ExpenseListingTypeEnum.Detailed, Text = "Detalhada" });
       comboListingType.SelectedItem = comboListingType.Items[0];
 
       comboSortBy.DisplayMember = "Text";
       comboSortBy.ValueMember = "Value";
-      comboSortBy.Items.Add(new { Value = 0, Text = "Data" });
-      comboSortBy.Items.Add(new { Value = 1, Text = "Nº de lançamento" });
+      comboSortBy.Items.Add(new { Value = (int)ExpensePrintOrderByEnum.Date, Text = "Data" });
+      comboSortBy.Items.Add(new { Value = (int)ExpensePrintOrderByEnum.ReleaseNumber, Text = "Nº de lançamento" });
       comboSortBy.SelectedItem = comboSortBy.Items[0];
     }
 
