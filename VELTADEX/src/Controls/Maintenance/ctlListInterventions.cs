@@ -6,6 +6,7 @@ using VELTADEX.Maintenance.Client.Admin.Contracts;
 using VELTADEX.Maintenance.Entities;
 using VELTADEX.Patterns.ResultObject;
 using VELTADEX.Services.Entities;
+using VELTADEX.Shared;
 using VELTADEX.UIHelpers.Controls;
 using VELTADEX.ViewModels;
 using VELTADEX.Views.Maintenance;
@@ -246,20 +247,12 @@ namespace VELTADEX.Controls.Maintenance
                 // On a failed reload the button is disabled, which also blocks opening jobs by
                 // double-click until a retry succeeds.
                 log.Error(ex.Details, ex);
-                Action failAction = () =>
+                this.InvokeIfRequired(() =>
                 {
                     lblStatus.Image = null;
                     lblStatus.BackColor = Color.Red;
                     btnCreateIntervention.Enabled = false;
-                };
-                if (InvokeRequired)
-                {
-                    Invoke(failAction);
-                }
-                else
-                {
-                    failAction();
-                }
+                });
             }
         }
 
