@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using VELTADEX.Shared;
 
 namespace VELTADEX.UIHelpers.Helpers
 {
@@ -23,16 +24,23 @@ namespace VELTADEX.UIHelpers.Helpers
             _owner = owner;
             _controls = toDisable ?? new Control[0];
             _enabled = _controls.Select(c => c.Enabled).ToArray();
-            foreach (var control in _controls)
-                control.Enabled = false;
-            _owner.UseWaitCursor = true;
+            // Some callers run on a pool thread (Task.Run); the controls change on the UI thread.
+            _owner.InvokeIfRequired(() =>
+            {
+                foreach (var control in _controls)
+                    control.Enabled = false;
+                _owner.UseWaitCursor = true;
+            });
         }
 
         public void Dispose()
         {
-            for (int i = 0; i < _controls.Length; i++)
-                _controls[i].Enabled = _enabled[i];
-            _owner.UseWaitCursor = false;
+            _owner.InvokeIfRequired(() =>
+            {
+                for (int i = 0; i < _controls.Length; i++)
+                    _controls[i].Enabled = _enabled[i];
+                _owner.UseWaitCursor = false;
+            });
         }
     }
 }
