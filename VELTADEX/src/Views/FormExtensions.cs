@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using VELTADEX.Shared;
 
 namespace VELTADEX.Views
 {
@@ -8,9 +9,9 @@ namespace VELTADEX.Views
     {
         public static void FireNotification(this Form form, string title, string text = null)
         {
-            // Runs on a pool thread so the caller never waits; the icon is disposed after five
-            // seconds, which removes the balloon from the tray.
-            Task.Run(async () =>
+            // Runs on the form's UI thread, which owns the icon's window, and the caller never waits;
+            // the icon is disposed after five seconds, which removes the balloon from the tray.
+            form.InvokeIfRequired(async () =>
             {
                 using (var notification = new NotifyIcon
                 {
