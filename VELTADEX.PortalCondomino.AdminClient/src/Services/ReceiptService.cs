@@ -25,12 +25,14 @@ public class ReceiptService : IReceiptService
     }
 
     /// <summary>
-    /// The receipt's lines with the description of the notice each one pays.
+    /// The receipt's lines with the description of the notice each one pays, when the receipt is
+    /// the payer's.
     /// </summary>
-    public IEnumerable<ReceiptDetail> GetReceiptDetails(int id)
+    public IEnumerable<ReceiptDetail> GetReceiptDetails(int id, int holderId)
     {
         return (from l in _db.TLinhasRecibo.AsNoTracking()
-                where l.CodRecibo == id
+                join r in _db.TRecibo.AsNoTracking() on l.CodRecibo equals r.CodRecibo
+                where l.CodRecibo == id && r.CodPagador == holderId
                 join a in _db.TAviso.AsNoTracking() on l.CodDoc equals a.CodAviso into notices
                 from a in notices.DefaultIfEmpty()
                 select new { l.CodRecibo, l.CodDoc, l.TipoDoc, l.Valor, Descricao = a == null ? null : a.Descricao })

@@ -65,7 +65,9 @@ namespace VELTADEX.PortalCondomino.Controllers
         [HttpGet("Details/{id}")]
         public ActionResult Details(int id)
         {
-            var model = InternalGetDetails(id);
+            ViewBagExtensions.FillBackOfficeViewBag(HttpContext, ViewBag);
+
+            var model = InternalGetDetails(id, int.Parse(ViewBag.HolderId));
             return PartialView("_Details", model);
         }
     }

@@ -27,11 +27,11 @@ namespace VELTADEX.PortalCondomino.Controllers
             return model;
         }
 
-        protected RecibosDetalheModel InternalGetDetails(int id)
+        protected RecibosDetalheModel InternalGetDetails(int id, int holderId)
         {
             RecibosDetalheModel model = new RecibosDetalheModel();
 
-            model.Registos = _receiptService.GetReceiptDetails(id);
+            model.Registos = _receiptService.GetReceiptDetails(id, holderId);
 
             return model;
         }

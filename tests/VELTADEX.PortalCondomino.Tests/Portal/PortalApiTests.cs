@@ -66,6 +66,13 @@ public class PortalApiTests
         using var balance = new HttpRequestMessage(HttpMethod.Get, "/api/balance/C01") { Headers = { Authorization = new("Bearer", mobile) } };
         var account = await (await client.SendAsync(balance)).Content.ReadFromJsonAsync<JsonElement>();
         Assert.Equal(60m, account.GetProperty("saldoFinal").GetDecimal());
+        // A receipt's lines go to its payer only.
+        foreach (var (receipt, lines) in new[] { (1, 1), (2, 0) })
+        {
+            using var details = new HttpRequestMessage(HttpMethod.Get, $"/api/receipts/{receipt}/details") { Headers = { Authorization = new("Bearer", mobile) } };
+            var model = await (await client.SendAsync(details)).Content.ReadFromJsonAsync<JsonElement>();
+            Assert.Equal(lines, model.GetProperty("registos").GetArrayLength());
+        }
 
         var spa = await TokenAsync(client, new() { ["grant_type"] = "password", ["client_id"] = "spa", ["scope"] = "spa", ["username"] = "123456789", ["password"] = "segredo" });
         using var debts = new HttpRequestMessage(HttpMethod.Get, "/backoffice/debts/C01") { Headers = { Authorization = new("Bearer", spa) } };

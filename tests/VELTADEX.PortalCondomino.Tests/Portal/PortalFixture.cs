@@ -18,7 +18,7 @@ namespace VELTADEX.PortalCondomino.Tests.Portal;
 /// <summary>
 /// The portal and the reCAPTCHA stand-in on free ports, on databases of their own in a temporary
 /// folder: commonhold C01 with payer 1 (Ana, the user 123456789 / segredo) owing 60 of a notice of
-/// 100 after a receipt of 40, and payer 2 (Rui, 987654321) with no account yet.
+/// 100 after a receipt of 40, and payer 2 (Rui, 987654321) with a receipt of 30 and no account yet.
 /// </summary>
 public class PortalFixture : IAsyncLifetime
 {
@@ -60,6 +60,8 @@ public class PortalFixture : IAsyncLifetime
             main.TAviso.Add(new TAviso { CodAviso = 1, CodCondominio = "C01", CodFraccao = "A", CodPagador = 1, Descricao = "Quota", Valor = 100, Debito = 60, DtEmissao = today.AddDays(-40), DtVencimento = today.AddDays(-10) });
             main.TRecibo.Add(new TRecibo { CodRecibo = 1, CodCondominio = "C01", NRecibo = 7, CodPagador = 1, Valor = 40, Data = today });
             main.TLinhasRecibo.Add(new TLinhasRecibo { CodRecibo = 1, CodDoc = 1, Valor = 40, TipoDoc = "A" });
+            main.TRecibo.Add(new TRecibo { CodRecibo = 2, CodCondominio = "C01", NRecibo = 8, CodPagador = 2, Valor = 30, Data = today });
+            main.TLinhasRecibo.Add(new TLinhasRecibo { CodRecibo = 2, CodDoc = 2, Valor = 30, TipoDoc = "A" });
             main.SaveChanges();
         }
         using (var auth = Auth())

@@ -38,6 +38,9 @@ public class PortalPagesTests
         var receipts = await PageAsync(client, "/Recibos");
         Assert.Contains($"<td>7</td>", receipts);
         Assert.Contains($"Total: <strong>{40m:N2}</strong>", receipts);
+        // A receipt's lines are shown to its payer only.
+        Assert.Contains($"<td>Quota</td><td>{40m:N2}</td>", await PageAsync(client, "/Recibos/Details/1"));
+        Assert.DoesNotContain("<td>A 2</td>", await PageAsync(client, "/Recibos/Details/2"));
 
         using (var main = _portal.Main())
         {

@@ -49,7 +49,13 @@ namespace VELTADEX.PortalCondomino.Controllers.Mobile
         [ProducesResponseType(500)]
         public async Task<IActionResult> GetDetail(int id)
         {
-            var model = InternalGetDetails(id);
+            var pagadorId = this.GetUserId();
+            if (pagadorId == null)
+            {
+                return Unauthorized();
+            }
+
+            var model = InternalGetDetails(id, pagadorId.Value);
 
             return Ok(model);
         }
