@@ -61,6 +61,9 @@ public class Startup
                                                     {
                                                         options.KnownNetworks.Clear();
                                                         options.KnownProxies.Clear();
+                                                        // Only the reverse proxies of the setting KnownProxies are trusted with these headers.
+                                                        foreach (var proxy in Configuration.GetSection("KnownProxies").Get<string[]>() ?? Array.Empty<string>())
+                                                            options.KnownProxies.Add(System.Net.IPAddress.Parse(proxy));
                                                         options.ForwardedHeaders = ForwardedHeaders.All;
                                                     });
         var dataProtectionFolder = GetDataProtectionFolder();
