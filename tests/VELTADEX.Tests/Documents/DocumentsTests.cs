@@ -98,7 +98,7 @@ namespace VELTADEX.Tests.Documents
                 var supplier = core.Supplier.Add(new SupplierEntity { Name = "Elevadores Norte" });
                 var rubric = core.Rubric.Add(new RubricEntity { Name = "Manutenção de elevadores", CreatedAt = DateTime.Now });
                 core.SaveChanges();
-                core.Expense.Add(new ExpenseEntity { CommonholdId = "DC03", ExpenseNumber = "7", DocumentNumber = "FT 2025/31", SupplierId = supplier.Id, RubricId = rubric.Id, ExpenseDate = new DateTime(2025, 2, 10), Value = 120.5m, CreatedAt = DateTime.Now });
+                core.Expense.Add(new ExpenseEntity { CommonholdId = "DC03", ExpenseNumber = "7", Description = "Revisão anual", DocumentNumber = "FT 2025/31", SupplierId = supplier.Id, RubricId = rubric.Id, ExpenseDate = new DateTime(2025, 2, 10), Value = 120.5m, CreatedAt = DateTime.Now });
                 core.Expense.Add(new ExpenseEntity { CommonholdId = "DC03", ExpenseNumber = "8", DocumentNumber = "FT 2025/99", SupplierId = supplier.Id, RubricId = rubric.Id, ExpenseDate = new DateTime(2025, 6, 1), Value = 80m, CreatedAt = DateTime.Now });
                 core.SaveChanges();
             }
@@ -111,7 +111,8 @@ namespace VELTADEX.Tests.Documents
             var text = Text(result.Message);
             Assert.Contains("Despesas: Edifício Cais", text);
             Assert.Contains("Manutenção de elevadores", text);
-            Assert.Contains("Elevadores NorteFT 2025/31" + 120.5m.ToString("C2"), text);
+            // Under its rubric's title, the expense's own description.
+            Assert.Contains("Revisão anualElevadores NorteFT 2025/31" + 120.5m.ToString("C2"), text);
             Assert.DoesNotContain("FT 2025/99", text);
         }
 

@@ -861,7 +861,7 @@ namespace VELTADEX.Documents.TemplateBuilders.TableBuilders
                                 GetDefaultRowProperties(JustificationValues.Center, FONTSIZE_TABLE_SMALL));
                         }
 
-                        rowValues.AddTuple(sortedExpense.RubricName, 
+                        rowValues.AddTuple(sortedExpense.Description ?? string.Empty, 
                             GetDefaultRowProperties(JustificationValues.Left, FONTSIZE_TABLE_SMALL));
 
                         rowValues.AddTuple(sortedExpense.SupplierName.Wrap(25), 

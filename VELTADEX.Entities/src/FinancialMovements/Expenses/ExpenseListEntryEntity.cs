@@ -24,6 +24,7 @@ namespace VELTADEX.Entities.FinancialMovements.Expenses
 
         public int RubricId { get; set; }
         public string RubricName { get; set; }
+        public string Description { get; set; }
 
         public DateTime ExpenseDate { get; set; }
         public DateTime? DueDate { get; set; }

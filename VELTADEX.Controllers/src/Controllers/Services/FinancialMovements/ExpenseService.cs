@@ -388,6 +388,7 @@ namespace VELTADEX.Controllers.Services.FinancialMovements
                        DocumentNumber = expense.DocumentNumber,
                        RubricId = expense.RubricId,
                        RubricName = ru.Name,
+                       Description = expense.Description,
                        ExpenseDate = expense.ExpenseDate,
                        DueDate = expense.DueDate,
                        Value = expense.Value,
