@@ -105,6 +105,12 @@ namespace VELTADEX.Tests.Desktop.Financial
             _ui.Press(expense, "btnGravar");
             _ui.Dismiss("Dados incompatíveis");
             _ui.Set(expense, "txtDescricao", "Limpeza de março");
+            // A value changed to 0 is refused with one message, and leaves no value to save.
+            _ui.Later(expense, () => expense.Get<TextBox>("txtPaymentValue").Text = "0");
+            _ui.Dismiss("Dados incorrentos");
+            _ui.Press(expense, "btnGravar");
+            _ui.Dismiss("Dados incompatíveis");
+            _ui.Set(expense, "txtPaymentValue", "120");
             _ui.Press(expense, "btnGravar");
             _ui.Closed(expense);
             _ui.WaitFor(() => grid.Rows.Count == 1);
@@ -112,6 +118,14 @@ namespace VELTADEX.Tests.Desktop.Financial
 
             // "Gravar/Imprimir" on the edited expense saves it and writes its document.
             expense = _ui.OpenWith<frmExpenses>(list, "btnAlterar");
+            // A due date set while editing is saved, with the supplier's document it asks for.
+            _ui.WaitFor(() => expense.Get<TextBox>("txtDescricao").Text == "Limpeza de março");
+            _ui.Set(expense, "txtSupplierNdoc", "FT 12");
+            _ui.Ui(() =>
+            {
+                expense.Get<CheckBox>("checkDueDate").Checked = true;
+                expense.Get<DateTimePicker>("datePickerdueDate").Value = new DateTime(2024, 4, 30);
+            });
             var output = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Output");
             var written = Directory.Exists(output) ? Directory.GetFiles(output, "Despesa_*.docx", SearchOption.AllDirectories) : new string[0];
             _ui.Press(expense, "btnGravarImprimir");
@@ -133,6 +147,8 @@ namespace VELTADEX.Tests.Desktop.Financial
                 Assert.Equal(new DateTime(2024, 3, 5), core.Payment.Single(p => p.ExpenseId == id).PaymentDate.Value.Date);
                 Assert.Equal(120m, core.Payment.Single(p => p.ExpenseId == id).Value);
                 Assert.True(core.Expense.Find(id).Settled);
+                // Saved again since, the expense keeps its due date.
+                Assert.Equal(new DateTime(2024, 4, 30), core.Expense.Find(id).DueDate.Value.Date);
             }
             // The payment deleted from its own window leaves the expense unpaid.
             expense = _ui.OpenWith<frmExpenses>(list, "btnAlterar");

@@ -168,19 +168,21 @@ namespace VELTADEX.Views.FinancialMovements.Expenses
             await this.ctlCommonholdAutoComplete.LoadDataAsync(this._condominioService).ConfigureAwait(true);
             // Preselects the expense's commonhold by ID once the control's list has loaded.
             this.ctlCommonholdAutoComplete.SelectedItem = new CondominioKey() { ID = this._vmToUpdate.Expense.CommonholdId };
-            this.InvokeIfRequired(() =>
+            this.InvokeIfRequired(async () =>
             {
 
                 try
                 {
 
-                    this.GetRubricsAsync();
-                    this.GetSuppliersAsync();
+                    await this.GetRubricsAsync().ConfigureAwait(true);
+                    await this.GetSuppliersAsync().ConfigureAwait(true);
                     this.comboFornecedores.SelectedValue = this._vmToUpdate.Supplier.Id;
                     this.comboRubricas.SelectedValue = this._vmToUpdate.Expense.RubricId;
                     this.txtDescricao.Text = this._vmToUpdate.Expense.Description;
                     this.txtSupplierNdoc.Text = this._vmToUpdate.Expense.DocumentNumber;
                     this.datePickerExpenseDate.Value = this._vmToUpdate.Expense.ExpenseDate;
+                    this.checkDueDate.Checked = this._vmToUpdate.Expense.DueDate != null;
+                    this.datePickerdueDate.Value = this._vmToUpdate.Expense.DueDate ?? this.datePickerdueDate.Value;
                     this.txtPaymentValue.Text = this._vmToUpdate.Expense.Value.ToString("N2");
                     this.checkTemFatura.Checked = this._vmToUpdate.Expense.Invoice;
 
@@ -368,6 +370,7 @@ namespace VELTADEX.Views.FinancialMovements.Expenses
                         this._vmToUpdate.Expense.SupplierId = expense.SupplierId;
                         this._vmToUpdate.Expense.Description = expense.Description;
                         this._vmToUpdate.Expense.ExpenseDate = this.datePickerExpenseDate.Value;
+                        this._vmToUpdate.Expense.DueDate = expense.DueDate;
                         this._vmToUpdate.Expense.CommonholdId = expense.CommonholdId;
                         this._vmToUpdate.Expense.Value = decimal.Parse(this.txtPaymentValue.Text);
 
@@ -604,7 +607,10 @@ namespace VELTADEX.Views.FinancialMovements.Expenses
         private void txtPaymentValue_TextChanged(object sender, EventArgs e)
         {
             // Accepts any number the current culture parses. Zero, negative or unparsable input
-            // shows a message and empties the box.
+            // shows a message and empties the box; an empty box is not valid and shows none.
+            _expenseValueOk = false;
+            if (string.IsNullOrEmpty(txtPaymentValue.Text))
+                return;
             if (!decimal.TryParse(txtPaymentValue.Text, out var valueTest))
             {
                 MessageBox.Show("Insira apenas numeros separados por virgula ou ponto.", "Dados incorrentos");
@@ -687,12 +693,12 @@ namespace VELTADEX.Views.FinancialMovements.Expenses
             try
             {
                 if (this._context == ContextType.Update)
-                    this._formOpener.ShowDialog<frmPayment>(this, form => form.InitializeForInsertMode(this._vmToUpdate.Expense.Id, this._provider, PaymentContextTypeEnum.Expense), (form, result) =>
+                    this._formOpener.ShowDialog<frmPayment>(this, form => form.InitializeForInsertMode(this._vmToUpdate.Expense.Id, this._provider, PaymentContextTypeEnum.Expense), async (form, result) =>
                     {
                         if (result == DialogResult.OK)
                         {
                             this._reloadParent = true;
-                            this.ReloadPaymentsAsync().ConfigureAwait(true).GetAwaiter().GetResult();
+                            await this.ReloadPaymentsAsync().ConfigureAwait(true);
                         }
                     });
             }
@@ -795,12 +801,12 @@ namespace VELTADEX.Views.FinancialMovements.Expenses
                             MessageBox.Show("Não foi possivel obter informações sobre o pagamento!", "Upps!");
                             return;
                         }
-                        this._formOpener.ShowDialog<frmPayment>(this, form => form.InitializeForUpdate(this._provider, vm, PaymentContextTypeEnum.Expense), (form, result) =>
+                        this._formOpener.ShowDialog<frmPayment>(this, form => form.InitializeForUpdate(this._provider, vm, PaymentContextTypeEnum.Expense), async (form, result) =>
                         {
                             if (result == DialogResult.OK)
                             {
                                 this._reloadParent = true;
-                                this.ReloadPaymentsAsync().ConfigureAwait(true).GetAwaiter().GetResult();
+                                await this.ReloadPaymentsAsync().ConfigureAwait(true);
                             }
                         });
                     }
@@ -829,12 +835,12 @@ namespace VELTADEX.Views.FinancialMovements.Expenses
             var paymentId = (int)this.dataGridPayments.CurrentRow.Cells["Id"].Value;
             var vm = await this._financialCentralService.GetPaymentByIdAsync(paymentId).ConfigureAwait(true);
 
-            this._formOpener.ShowDialog<frmPayment>(this, form => form.InitializeForUpdate(this._provider, vm, PaymentContextTypeEnum.Expense), (form, result) =>
+            this._formOpener.ShowDialog<frmPayment>(this, form => form.InitializeForUpdate(this._provider, vm, PaymentContextTypeEnum.Expense), async (form, result) =>
             {
                 if (result == DialogResult.OK)
                 {
                     this._reloadParent = true;
-                    this.ReloadPaymentsAsync().ConfigureAwait(true).GetAwaiter().GetResult();
+                    await this.ReloadPaymentsAsync().ConfigureAwait(true);
                 }
             });
         }
