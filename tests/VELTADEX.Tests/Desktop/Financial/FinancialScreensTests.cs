@@ -251,7 +251,9 @@ namespace VELTADEX.Tests.Desktop.Financial
             revenue = _ui.OpenWith<frmRevenue>(list, "btnAlterar");
             var payment = EditPayment(revenue);
             _ui.Ui(() => payment.Get<ComboBox>("comboFormasPag").SelectedValue = method);
-            _ui.Set(payment, "txtValor", "100");
+            // The amount as typed before its decimals: the comma stays in the box.
+            _ui.Set(payment, "txtValor", "100,");
+            Assert.Equal("100,", _ui.Ui(() => payment.Get<TextBox>("txtValor").Text));
             _ui.Press(payment, "btnGravar");
             _ui.Closed(payment);
             _ui.WaitFor(() => revenue.Get<TextBox>("txtTotalInDue").Text == 20m.ToString("N2"));

@@ -74,7 +74,7 @@ namespace VELTADEX.Views.FinancialMovements.Payments
                 this._paymentContextType = paymentContextType;
                 ConfigureServices(provider);
 
-                this.InvokeIfRequired(() =>
+                this.InvokeIfRequired(async () =>
                 {
                     this.datePickerPagoData.Value = vm.PaymentDate ?? DateTime.Now;
                     this.txtNServico.Text = vm.ServiceNumber;
@@ -82,10 +82,8 @@ namespace VELTADEX.Views.FinancialMovements.Payments
                     // here and the catch below shows the initialization error.
                     this.txtValor.Text = vm.Value.Value.ToString("N2");
 
-                    // The load is not awaited, so the combo may not yet have its data source when
-                    // SelectedValue is set on the next line; the selection can then be lost once
-                    // the list arrives.
-                    GetPaymentMethodsAsync().ConfigureAwait(false);
+                    // The list is loaded before the payment's method is selected in it.
+                    await GetPaymentMethodsAsync().ConfigureAwait(true);
 
                     this.comboFormasPag.SelectedValue = vm.MethodId;
                 });
@@ -102,9 +100,8 @@ namespace VELTADEX.Views.FinancialMovements.Payments
         {
             try
             {
-                // ConfigureAwait(false) means the combo is bound from whatever thread the service
-                // completes on, not necessarily the UI thread.
-                List<PaymentMethodEntity> paymentMethods = await _financialMovementsCentralizedService.GetPaymentMethodEntitiesAsync().ConfigureAwait(false);
+                // ConfigureAwait(true) binds the combo on the UI thread.
+                List<PaymentMethodEntity> paymentMethods = await _financialMovementsCentralizedService.GetPaymentMethodEntitiesAsync().ConfigureAwait(true);
                 if (paymentMethods != null && paymentMethods.Any())
                 {
                     this.comboFormasPag.DisplayMember = "Text";
@@ -259,12 +256,10 @@ namespace VELTADEX.Views.FinancialMovements.Payments
             _paymentValueOk = false;
             if (!string.IsNullOrEmpty(txtValor.Text))
             {
-                // A trailing comma is stripped so that a value typed as "12," mid-entry is not
-                // rejected before the decimals are typed. Setting Text here raises this handler
-                // again, and that nested call sees the trimmed text.
-                txtValor.Text = txtValor.Text.TrimEnd(',');
+                // A trailing comma is left out of the check, so that a value typed as "12," mid-entry
+                // is not rejected before the decimals are typed; the box keeps it.
                 decimal value;
-                if (decimal.TryParse(txtValor.Text, out value) == false)
+                if (decimal.TryParse(txtValor.Text.TrimEnd(','), out value) == false)
                 {
                     MessageBox.Show("Insira apenas numeros separados por virgula ou ponto.", "Dados incorretos");
                     // Clearing the text re-enters this handler with an empty string, which leaves
