@@ -32,6 +32,7 @@ namespace VELTADEX.Views.Litigations
         private CondominioKey _commonhold;
         private IEnumerable<UnitStakeholderView> _stakeholders;
         private IEnumerable<Litigation> _litigations;
+        private DateTime _litigationsLoadedAt;
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Button btnStakeholders;
         private System.Windows.Forms.Label lblRemetentesEmailLabel;
@@ -141,6 +142,7 @@ namespace VELTADEX.Views.Litigations
         {
             _commonhold = condominioKey;
             lblCondominio.Text = condominioKey.Nome;
+            _litigationsLoadedAt = DateTime.Now;
             _litigations = await _litigationService.GetLitigationsAsync(new EntitySearchFilter { CommonholdId = condominioKey.ID }).ConfigureAwait(true);
         }
 
@@ -198,9 +200,9 @@ namespace VELTADEX.Views.Litigations
 
                     // The new cutoff is written only after GeraCircularesAsync returns. If
                     // generation throws, the stored date stays put and the next letter covers the
-                    // same period again. It is read from the clock after sending, so items created
-                    // while the letters were being generated fall before the next cutoff.
-                    commonhold.Dates["LastReportLitigations"] = DateTime.Now;
+                    // same period again. It is the time the lawsuits were loaded, so items created
+                    // after that, which this letter did not see, go into the next one.
+                    commonhold.Dates["LastReportLitigations"] = _litigationsLoadedAt;
                     _commonholdService.UpdateCondominio(commonhold);
                 }
             }

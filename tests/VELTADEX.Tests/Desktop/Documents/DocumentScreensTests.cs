@@ -210,7 +210,8 @@ namespace VELTADEX.Tests.Desktop.Documents
                 Assert.Contains("Construtora Sul", pdf);
                 Assert.DoesNotContain("Construtora Leste", pdf);
             }
-            Assert.True((await Resolve<ICondominioService>().GetCondominioAsync(key.ID)).Dates.ContainsKey("LastReportLitigations"));
+            // The next letter reports from when this one loaded its lawsuits, before it was sent.
+            Assert.True((await Resolve<ICondominioService>().GetCondominioAsync(key.ID)).Dates["LastReportLitigations"] < start);
             Assert.False(Queued("Circular para " + key.Nome, byLetter));
             _ui.Ui(letter.Close);
             _ui.Ui(circulares.Close);
