@@ -614,9 +614,8 @@ namespace VELTADEX.Views
                         {
                             DeclaracaoIRS docDeclaracaoIRS = _provider.Resolve<DeclaracaoIRS>();
                             PagadorKey pagador = (this.dgvPagadores.Rows[e.RowIndex].DataBoundItem as PagadorView).GetKey();
-                            // The condominium comes from the combo's current selection, not from
-                            // _current, so the two must match when the button is clicked.
-                            await docDeclaracaoIRS.GerarDeclaracao(this.cbCondominio.SelectedItem as CondominioKey, pagador,
+                            // The condominium is the one shown, whose payers the grid lists.
+                            await docDeclaracaoIRS.GerarDeclaracao(_current.Condominio, pagador,
                                 (int)ano.Feedback);
                         }
                         catch (Exception ex)
@@ -635,7 +634,7 @@ namespace VELTADEX.Views
                     LockPagadoresTab();
                     DeclaracaoNaoDivida docDeclaracaoNaoDivida = _provider.Resolve<DeclaracaoNaoDivida>();
                     PagadorKey pagador = (this.dgvPagadores.Rows[e.RowIndex].DataBoundItem as PagadorView).GetKey();
-                    await docDeclaracaoNaoDivida.GerarDeclaracao(this.cbCondominio.SelectedItem as CondominioKey, pagador);
+                    await docDeclaracaoNaoDivida.GerarDeclaracao(_current.Condominio, pagador);
                     UnlockPagadoresTab();
                 }
                 else if (string.Compare(dgvPagadores.Columns[e.ColumnIndex].Name, "BtnAbrirAlienacaoDataGridViewButtonColumn") == 0)
@@ -644,7 +643,7 @@ namespace VELTADEX.Views
                     DeclaracaoAlienacao docDeclaracaoAlienacao = _provider.Resolve<DeclaracaoAlienacao>();
                     PagadorKey pagador = (this.dgvPagadores.Rows[e.RowIndex].DataBoundItem as PagadorView).GetKey();
                     // The sale declaration is always dated with the current time.
-                    await docDeclaracaoAlienacao.GerarDeclaracao(this.cbCondominio.SelectedItem as CondominioKey, pagador, DateTime.Now);
+                    await docDeclaracaoAlienacao.GerarDeclaracao(_current.Condominio, pagador, DateTime.Now);
                     UnlockPagadoresTab();
                 }
             }

@@ -389,6 +389,37 @@ namespace VELTADEX.Tests.Desktop.Commonhold
         }
 
         [Fact]
+        public void TheNoDebtDeclarationIsForTheCommonholdWhosePayersAreShown()
+        {
+            Screens.DocumentFolders();
+            var code = Screens.NewCode();
+            var name = "Edifício Declaração " + code;
+            var payer = 0;
+            Screens.Rows(db =>
+            {
+                db.TCondominio.Add(new TCondominio { CodCondominio = code, Nome = name, Morada = "Rua da Paz 9", NContribuinte = "903456789", Estado = "1" });
+                var p = db.TPagador.Add(new TPagador { Nome = "Marco Pago " + code, NContribuinte = "234567890" });
+                db.SaveChanges();
+                payer = p.CodPagador;
+                db.TFraccao.Add(new TFraccao { CodCondominio = code, CodFraccao = "A", Nome = "R/C", CodProprietario = payer });
+                db.PagadoresCondominios.Add(new PagadoresCondominio { CodCondominio = code, CodFraccao = "A", CodPagador = payer, TipoPagador = 1 });
+            });
+            var record = _ui.Record(code, "tabPageCondominos");
+            var grid = _ui.Ui(() => record.Get<DataGridView>("dgvPagadores"));
+            _ui.WaitFor(() => grid.Rows.Count == 1);
+            // The list's placeholder, once chosen, leaves the record and its payers as they are.
+            _ui.Ui(() => record.Get<ComboBox>("cbCondominio").SelectedIndex = 0);
+
+            var file = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Output", "DeclaracaoNaoDivida_" + payer + ".docx");
+            _ui.Post(() => typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["BtnAbrirNaoDividaDataGridViewButtonColumn"].Index, 0) }));
+            _ui.WaitFor(() => System.IO.File.Exists(file) && grid.Enabled);
+            using (var document = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(file, false))
+                Assert.Contains(name + " sito Rua da Paz 9", document.MainDocumentPart.Document.Body.InnerText);
+            _ui.Ui(record.Close);
+        }
+
+        [Fact]
         public void TheAcknowledgementsListEachPayerOnceAndAttachOne()
         {
             var file = Screens.DocumentFolders();
