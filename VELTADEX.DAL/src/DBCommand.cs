@@ -28,13 +28,20 @@ namespace VELTADEX.DAL
                 // gives null and the next line throws.
                 var conn = dbContext.Database.Connection as SqlConnection;
                 // With this set, errors raised by the procedure arrive as InfoMessage events sent
-                // to the callback instead of as exceptions.
+                // to the callback as they come; the first of them fails the import below.
                 conn.FireInfoMessageEventOnUserErrors = true;
-                conn.InfoMessage += delegate (object x, SqlInfoMessageEventArgs e) { callback?.Invoke(e.Message); };
+                SqlError error = null;
+                conn.InfoMessage += delegate (object x, SqlInfoMessageEventArgs e)
+                {
+                    callback?.Invoke(e.Message);
+                    error = error ?? e.Errors.Cast<SqlError>().FirstOrDefault(y => y.Class > 10);
+                };
                 // Allows up to ten minutes, because the periodic update runs much longer than the
                 // default timeout.
                 dbContext.Database.CommandTimeout = 600; // segundos
                 dbContext.Database.ExecuteSqlCommand("EXEC dbo.db_update_periodic @p0", Authority.User.UserName);
+                if (error != null)
+                    throw new InvalidOperationException(error.Message);
             }
         }
         /// <summary>

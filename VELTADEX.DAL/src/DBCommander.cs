@@ -1,6 +1,7 @@
 using System;
 using System.Data.Entity;
 using System.Data.SqlClient;
+using System.Linq;
 using VELTADEX.Contracts.Messaging;
 using VELTADEX.UTL.Interfaces;
 
@@ -32,21 +33,25 @@ namespace VELTADEX.DAL
             using (var dbContext = _utlDbContextFactory())
             {
                 var connection = dbContext.Connection;
-                // Without this flag, user errors of low severity raised by the procedure would
-                // throw instead of reaching the InfoMessage handler as progress messages.
+                // With this flag the procedure's messages reach the InfoMessage handler as they
+                // come, and so do its user errors: the first of those fails the import below.
                 connection.FireInfoMessageEventOnUserErrors = true;
+                SqlError error = null;
                 connection.InfoMessage += (sender, e) =>
                 {
                     if (callback != null)
                         callback(e.Message);
+                    error = error ?? e.Errors.Cast<SqlError>().FirstOrDefault(x => x.Class > 10);
                 };
                 // The same 120 seconds is passed to the procedure as its third argument, so the
                 // database sees the client's timeout.
                 dbContext.CommandTimeout = 120;
                 dbContext.ExecuteSqlCommand("EXEC dbo.db_update_periodic @p0, @p1, @p2", Authority.User.UserName, Environment.MachineName, dbContext.CommandTimeout);
+                if (error != null)
+                    throw new InvalidOperationException(error.Message);
             }
-            // Published only after the context is disposed and only if the procedure did not
-            // throw, so listeners are told of completed imports only.
+            // Published only after the context is disposed and only if the procedure neither
+            // threw nor raised a user error, so listeners are told of completed imports only.
             _messageProducer.Publish(new Tuple<string, DateTime>("Import", DateTime.UtcNow));
         }
 
