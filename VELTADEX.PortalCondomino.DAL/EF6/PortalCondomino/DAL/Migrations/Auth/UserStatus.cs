@@ -24,7 +24,6 @@ namespace VELTADEX.PortalCondomino.DAL.Migrations.Auth
                         UpdateDate = c.DateTime(nullable: false),
                     })
                 .PrimaryKey(t => t.Id)
-                .ForeignKey("dbo.Users", t => t.UserId, cascadeDelete: true)
                 .Index(t => t.UserId);
             
             // The link is reversed here: access requests now point to users through a nullable
@@ -36,6 +35,8 @@ namespace VELTADEX.PortalCondomino.DAL.Migrations.Auth
             // Existing users get the column default for a non-nullable boolean, which is false.
             AddColumn("dbo.Users", "Active", c => c.Boolean(nullable: false));
             AddPrimaryKey("dbo.Users", "Id");
+            // The claims' key to Users can only be made once Users has its Id primary key again.
+            AddForeignKey("dbo.UserClaims", "UserId", "dbo.Users", "Id", cascadeDelete: true);
             CreateIndex("dbo.UserAccessRequests", "UserId");
             AddForeignKey("dbo.UserAccessRequests", "UserId", "dbo.Users", "Id");
             DropColumn("dbo.UserAccessRequests", "Active");
