@@ -74,19 +74,19 @@ namespace VELTADEX.Views.FinancialMovements.Payments
                 this._paymentContextType = paymentContextType;
                 ConfigureServices(provider);
 
-                this.InvokeIfRequired(async () =>
+                this.InvokeIfRequired(() =>
                 {
                     this.datePickerPagoData.Value = vm.PaymentDate ?? DateTime.Now;
                     this.txtNServico.Text = vm.ServiceNumber;
                     // Value is read through .Value, so a PaymentEntity whose Value is null throws
                     // here and the catch below shows the initialization error.
                     this.txtValor.Text = vm.Value.Value.ToString("N2");
-
-                    // The list is loaded before the payment's method is selected in it.
-                    await GetPaymentMethodsAsync().ConfigureAwait(true);
-
-                    this.comboFormasPag.SelectedValue = vm.MethodId;
                 });
+
+                // The list is loaded before the payment's method is selected in it.
+                await GetPaymentMethodsAsync().ConfigureAwait(true);
+
+                this.comboFormasPag.SelectedValue = vm.MethodId;
 
             }
             catch (Exception ex)
